@@ -1,0 +1,27 @@
+using System.Xml;
+using System;
+using System.Xml.Serialization;
+
+namespace PribeDex.Interop.StruXml.Data
+{
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.4084.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [XmlType(Namespace="urn:pribedex", TypeName = "curve_type")]
+    [XmlRoot(Namespace="urn:pribedex", IsNullable=true, ElementName="curve_type")]
+    public class Curve_type : Edge_type {
+        
+        private Style_type styleField;
+        
+        [System.Xml.Serialization.XmlElementAttribute(ElementName = "style")]
+        public Style_type Style {
+            get {
+                return this.styleField;
+            }
+            set {
+                this.styleField = value;
+            }
+        }
+    }
+}

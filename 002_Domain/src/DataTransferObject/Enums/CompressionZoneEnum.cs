@@ -1,0 +1,11 @@
+namespace Domain.DataTransferObject.Enums
+{
+    public enum CompressionZoneEnum
+    {
+        /// <summary>
+        /// Starts at 1, so default(CompressionZoneEnum) is not a named member.
+        /// </summary>
+        PlasticityClass = 1,
+        ElasticityClass = 2
+    }
+}

@@ -1,0 +1,25 @@
+using System;
+using Domain.DataTransferObject.CrossSection.Dto;
+using Domain.DataTransferObject.Enums;
+using Domain.Models.Dimension.ElementDefinition;
+using Domain.Models.Dimension.Material.Sections;
+using Domain.Models.Dimension.Mark.Bars;
+using Domain.Models.Dimension.ProfileSections;
+using Domain.Models.Dimension.SectionMaterial;
+using Domain.Services.ProfileSectionService;
+
+namespace Domain.Models.Dimension.Material
+{
+    public interface IMaterial : IModel
+    {
+        #region Properties
+        string Name { get; set; }
+        MaterialType MaterialType { get; set; }
+        /// <summary>
+        /// Refers to the matching type record, such as concrete, steel or timber, selected by
+        /// MaterialType.
+        /// </summary>
+        Guid MaterialPropertyGuid { get; set; }
+        #endregion
+    }
+}

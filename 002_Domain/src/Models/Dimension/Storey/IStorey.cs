@@ -1,0 +1,16 @@
+using Domain.Models.Dimension.DataAbstract;
+
+namespace Domain.Models.Dimension.Storey
+{
+    public interface IStorey : IModel
+    {
+        string Name { get; set; }
+
+        double Height { get; set; }
+
+        /// <summary>
+        /// The plane is derived from the storey's Height.
+        /// </summary>
+        Common.Geometry.Plane GetStoreyPlane();
+    }
+}

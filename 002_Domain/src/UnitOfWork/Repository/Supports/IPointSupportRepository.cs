@@ -1,0 +1,12 @@
+using Common.Geometry;
+using Domain.Models.Dimension.Support;
+using Domain.Services.Plane;
+using Domain.UnitOfWork.Repository.Loads;
+
+namespace Domain.UnitOfWork.Repository.Supports {
+    /// <summary>
+    /// Point supports can be queried by plane through IListOnPlane.
+    /// </summary>
+    public interface IPointSupportRepository : IRepository<IPointSupport>, IListOnPlane<IPointSupport> {
+    }
+}

@@ -1,0 +1,10 @@
+namespace Fluent.StruXML.Common
+{
+    /// <summary>
+    /// Sets a thickness value.
+    /// </summary>
+    public interface IThicknessBuilder<out TBuilder> : IFluentInterface
+    {
+        TBuilder SetThickness(double thickness);
+    }
+}

@@ -1,0 +1,10 @@
+namespace Fluent.StruXML.Loads.PointLoad
+{
+    /// <summary>
+    /// Step that sets the magnitude of a point load.
+    /// </summary>
+    public interface IValueBuilder<out TBuilder>
+    {
+        TBuilder SetValue(double value);
+    }
+}

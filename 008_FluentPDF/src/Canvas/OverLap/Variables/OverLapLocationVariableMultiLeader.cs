@@ -1,0 +1,69 @@
+using System.Collections.Generic;
+using Google.OrTools.Sat;
+using FluentPDF.Common;
+
+namespace FluentPDF.Canvas.OverLap.Variables
+{
+	/// <summary>
+	/// Two-direction element whose own X and Y offsets are subtracted from the other element's
+	/// shifted corner.
+	/// </summary>
+	internal class OverLapLocationVariableMultiLeader : OverLapLocationVariableTwoDirection
+	{
+		public OverLapLocationVariableMultiLeader(CpModel model, CpSolver solver) : base(model, solver)
+		{
+		}
+
+		public List<IntVar> SetConstraintBetweenRectangles(OverLapLocationVariableOneDirection otherOverLapLocationVariableOneDirection)
+		{
+			IList<PdfPointInt> otherOrderedPoints = otherOverLapLocationVariableOneDirection.GetOrderedPoints();
+			IntVar otherLambda = otherOverLapLocationVariableOneDirection.GetLambda();
+			PdfPointInt otherDirection = otherOverLapLocationVariableOneDirection.GetDirection();
+
+			List<IntVar> boolVars = new List<IntVar>();
+
+			for (int i = 0; i < 4; i++)
+			{
+				// Empty names are allowed; the model does not need unique names for these
+				// booleans.
+				IntVar variable = Model.NewBoolVar("");
+
+				PdfLineSegmentInt sidelineSegment = OrderedLineSegments[i];
+				PdfPointInt pdfPointInt = otherOrderedPoints[i];
+
+				// Both rectangles move: the other corner by lambda times its direction, this side
+				// by DirectionX and DirectionY.
+				Model.Add((sidelineSegment.Point2.GetX() - sidelineSegment.Point1.GetX()) * ((pdfPointInt.GetY() + otherLambda * otherDirection.GetY()) - sidelineSegment.Point1.GetY() - DirectionY) -
+				          (sidelineSegment.Point2.GetY() - sidelineSegment.Point1.GetY()) * ((pdfPointInt.GetX() + otherLambda * otherDirection.GetX()) - sidelineSegment.Point1.GetX() - DirectionX) < 0).OnlyEnforceIf(variable);
+
+				boolVars.Add(variable);
+			}
+
+			return boolVars;
+		}
+
+		public List<IntVar> SetConstraintBetweenRectangles(OverLapLocationVariableTwoDirection overLapLocationVariableTwoDirection)
+		{
+			IList<PdfPointInt> otherOrderedPoints = overLapLocationVariableTwoDirection.GetOrderedPoints();
+			IntVar otherDirectionX = overLapLocationVariableTwoDirection.GetDirectionX();
+			IntVar otherDirectionY = overLapLocationVariableTwoDirection.GetDirectionY();
+
+			List<IntVar> boolVars = new List<IntVar>();
+
+			for (int i = 0; i < 4; i++)
+			{
+				IntVar variable = Model.NewBoolVar("");
+
+				PdfLineSegmentInt sidelineSegment = OrderedLineSegments[i];
+				PdfPointInt pdfPointInt = otherOrderedPoints[i];
+
+				Model.Add((sidelineSegment.Point2.GetX() - sidelineSegment.Point1.GetX()) * ((pdfPointInt.GetY() + otherDirectionY) - sidelineSegment.Point1.GetY() - DirectionY) -
+				          (sidelineSegment.Point2.GetY() - sidelineSegment.Point1.GetY()) * ((pdfPointInt.GetX() + otherDirectionX) - sidelineSegment.Point1.GetX() - DirectionX) < 0).OnlyEnforceIf(variable);
+
+				boolVars.Add(variable);
+			}
+
+			return boolVars;
+		}
+	}
+}

@@ -1,0 +1,14 @@
+using System;
+
+namespace FluentPDF.Enum
+{
+    /// <summary>
+    /// Starts at 1; three statuses for informational output.
+    /// </summary>
+    public enum InfoType
+    {
+        Approved = 1,
+        Error,
+        Warning,
+    }
+}

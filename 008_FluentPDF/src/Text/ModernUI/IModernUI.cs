@@ -1,0 +1,159 @@
+using FluentPDF.Common;
+using FluentPDF.Text.FontAwesome;
+
+namespace FluentPDF.Text.ModernUI
+{
+    /// <summary>
+    /// Every member returns IFontBuilder, so picking a symbol always leads to the same follow-up
+    /// options whichever symbol is chosen.
+    /// </summary>
+    public interface IModernUI : IFluentInterface
+    {
+        /// <summary>
+        /// Each call selects exactly one symbol. Other symbols are chosen through further calls,
+        /// not by passing a value here.
+        /// </summary>
+        IFontBuilder Image();
+        IFontBuilder ImageMultiple();
+        IFontBuilder ImageHdr();
+        IFontBuilder ImageRedeye();
+        IFontBuilder ImageFocus();
+        IFontBuilder ImageAnts();
+        /// <summary>
+        /// Members are declared in related groups, such as arrows, vector tools and text
+        /// formatting.
+        /// </summary>
+        IFontBuilder ArrowCollapsed();
+        IFontBuilder ArrowExpand();
+        IFontBuilder VectorPen();
+        IFontBuilder VectorPenAdd();
+        IFontBuilder VectorPenMinus();
+        IFontBuilder VectorPenConvert();
+        IFontBuilder FullscreenBox();
+        IFontBuilder Fullscreen();
+        IFontBuilder DrawPencil();
+        IFontBuilder Edit();
+        IFontBuilder DrawPenReflection();
+        IFontBuilder DrawPen();
+        IFontBuilder DrawPenAdd();
+        IFontBuilder DrawPenMinus();
+        IFontBuilder DrawMarkerReflection();
+        IFontBuilder DrawMarker();
+        IFontBuilder DrawPaintbrush();
+        IFontBuilder DrawButton();
+        IFontBuilder DrawBrushReflection();
+        IFontBuilder DrawBrush();
+        IFontBuilder Dropper();
+        IFontBuilder VectorLineCurve();
+        IFontBuilder VectorLineSpline();
+        IFontBuilder VectorLine();
+        IFontBuilder VectorRectangle();
+        IFontBuilder VectorPolygon();
+        IFontBuilder VectorCircle();
+        IFontBuilder VectorStar();
+        IFontBuilder VectorGroupRemoved();
+        IFontBuilder VectorGroup();
+        IFontBuilder RedoPoint();
+        IFontBuilder UndoPoint();
+        IFontBuilder Redo();
+        IFontBuilder Undo();
+        IFontBuilder RedoCurve();
+        IFontBuilder UndoCurve();
+        IFontBuilder TransformRotateRight();
+        IFontBuilder TransformRotateLeft();
+        IFontBuilder TransformRotateCounterclockwise();
+        IFontBuilder TransformRotateClockwise();
+        IFontBuilder TransformFlipVertical();
+        IFontBuilder TransformFlipHorizontal();
+        IFontBuilder TilesPlus();
+        IFontBuilder TilesMinus();
+        IFontBuilder TilesFour();
+        IFontBuilder TilesNine();
+        IFontBuilder TilesSixteen();
+        IFontBuilder TextBold();
+        IFontBuilder TextItalic();
+        IFontBuilder TextUnderline();
+        IFontBuilder TextStrikethrough();
+        IFontBuilder TextOverline();
+        IFontBuilder TextSize();
+        IFontBuilder TextSizePlus();
+        IFontBuilder TextSizeMinus();
+        IFontBuilder TextSizeUp();
+        IFontBuilder TextSizeDown();
+        IFontBuilder TextSerif();
+        IFontBuilder TextSans();
+        IFontBuilder TextScript();
+        IFontBuilder TextAlignLeft();
+        IFontBuilder TextAlignCenter();
+        IFontBuilder TextAlignRight();
+        IFontBuilder TextAlignJustify();
+        IFontBuilder Crop();
+        IFontBuilder Crosshair();
+        IFontBuilder DimensionLineWidthShort();
+        IFontBuilder DimensionLineHeight();
+        IFontBuilder DimensionLineHeightShort();
+        IFontBuilder DimensionBoxWidth();
+        IFontBuilder DimensionBoxHeight();
+        IFontBuilder DimensionArrowLineWidthThick();
+        IFontBuilder DimensionArrowLineWidth();
+        IFontBuilder DimensionArrowLineWidthShort();
+        IFontBuilder DimensionArrowLineHeightThick();
+        IFontBuilder DimensionArrowLineHeight();
+        IFontBuilder DimensionArrowLineHeightShort();
+        IFontBuilder DimensionArrowBoxWidth();
+        IFontBuilder DimensionArrowBoxHeight();
+        IFontBuilder DimensionLineWidth();
+        /// <summary>
+        /// These four members differ only in direction, so a wrong pick changes stacking order
+        /// without any compile-time error.
+        /// </summary>
+        IFontBuilder LayerArrangeSolidSendtoback();
+        IFontBuilder LayerArrangeSolidBringtofront();
+        IFontBuilder LayerArrangeSolidSendbackward();
+        IFontBuilder LayerArrangeSolidBringforward();
+        IFontBuilder AlignLeft();
+        IFontBuilder AlignCenter();
+        IFontBuilder AlignRight();
+        IFontBuilder AlignJustify();
+        IFontBuilder Printer();
+        IFontBuilder PrinterText();
+        IFontBuilder PrinterBlank();
+        IFontBuilder Layer();
+        IFontBuilder LayerDown();
+        IFontBuilder LayerUp();
+        IFontBuilder LayerAdd();
+        IFontBuilder LayerMinus();
+        IFontBuilder LayerDelete();
+        IFontBuilder ImageExport();
+        IFontBuilder ImageGallery();
+        IFontBuilder ListOne();
+        IFontBuilder ListTwo();
+        IFontBuilder List();
+        IFontBuilder ListCreate();
+        IFontBuilder ListStar();
+        IFontBuilder ListGear();
+        IFontBuilder ListSelect();
+        IFontBuilder ListReorderDown();
+        IFontBuilder ListReorder();
+        IFontBuilder ListReorderUp();
+        IFontBuilder ListHidden();
+        IFontBuilder ListMerge();
+        IFontBuilder SectionExpandAll();
+        IFontBuilder SectionCollapseAll();
+        IFontBuilder SectionExpand();
+        IFontBuilder SectionCollapse();
+        IFontBuilder CheckmarkCross();
+        IFontBuilder CheckmarkUncrossed();
+        IFontBuilder FolderOpen();
+        IFontBuilder Folder();
+        IFontBuilder FolderLock();
+        IFontBuilder FolderEllipsis();
+        /// <summary>
+        /// These three names keep a different casing style from the rest. Callers must use them as
+        /// spelled.
+        /// </summary>
+        IFontBuilder Appbarcursordefault();
+        IFontBuilder Appbarcursordefaultoutline();
+        IFontBuilder Appbarcursorhand();
+    }
+}
