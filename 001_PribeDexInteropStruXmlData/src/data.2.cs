@@ -471,6 +471,14 @@ namespace PribeDex.Interop.StruXml.Data {
         /// <remarks/>
         [System.Xml.Serialization.XmlEnumAttribute(Name="wall")]
         Wall,
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute(Name="concrete")]
+        Concrete,
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute(Name="timber_frame")]
+        TimberFrame,
     }
     
     /// <remarks/>
@@ -613,15 +621,15 @@ namespace PribeDex.Interop.StruXml.Data {
         
         /// <remarks/>
         [System.Xml.Serialization.XmlEnumAttribute(Name="top")]
-        Top,
+        top,
         
         /// <remarks/>
         [System.Xml.Serialization.XmlEnumAttribute(Name="center")]
-        Center,
+        center,
         
         /// <remarks/>
         [System.Xml.Serialization.XmlEnumAttribute(Name="bottom")]
-        Bottom,
+        bottom,
     }
     
     /// <remarks/>

@@ -12,7 +12,6 @@ using Fluent.StruXML.StructureGrid.Storeys;
 using Fluent.StruXML.Supports;
 using Microsoft.Win32;
 using PribeDex.Interop.StruXml.Data;
-using DataStructure;
 using IAddLoadCaseGamma = Fluent.StruXML.Loads.LoadCombination.IAddLoadCaseGamma;
 
 namespace Fluent.StruXML
@@ -59,7 +58,7 @@ namespace Fluent.StruXML
             return new AxisBuilder(this, currentDatabase);
         }
 
-        public IGuidBuilder<INameBuilder<IDimensionXBuilder<IDimensionYBuilder<IOrigoBuilder<IDirectionBuilder<IStoreyBuilder>>>>>> AddStorey()
+        public IGuidBuilder<INameBuilder<IDimensionXBuilder<IDimensionYBuilder<IOrigoBuilder<StructureGrid.Storeys.IDirectionBuilder<IStoreyBuilder>>>>>> AddStorey()
         {
             return new StoreyBuilder(this, currentDatabase);
         }

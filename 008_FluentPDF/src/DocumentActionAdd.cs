@@ -4,7 +4,6 @@ using FluentPDF.Common;
 using FluentPDF.Enum;
 using iText.Kernel.Geom;
 using iText.Kernel.Pdf;
-using iText.Kernel.Utils;
 using iText.Layout;
 using iText.Layout.Borders;
 using iText.Layout.Element;
@@ -65,22 +64,22 @@ namespace FluentPDF
                 if (blockElementAction.GetToolTipString() == null)
                     new FluentPDF.Action.ToolTip.ToolTip(blockElementAction.ToolTip(),
                             pdfDocument.GetNumberOfPages(), GetElementsLeftBottomCorner(inputBottomMargin),
-                            GetElementsRightTopCorner(inputBottomMargin))
+                            GetElementsRightTopCorner(inputBottomMargin), 6)
                         .CreateToolTip(this);
                 else
                     new FluentPDF.Action.ToolTip.ToolTip(blockElementAction.GetToolTipString(),
                             blockElementAction.GetToolTipFont(), pdfDocument.GetNumberOfPages(),
                             GetElementsLeftBottomCorner(inputBottomMargin),
-                            GetElementsRightTopCorner(inputBottomMargin))
+                            GetElementsRightTopCorner(inputBottomMargin), 6)
                         .CreateToolTip(this);
             else if (blockElementAction.GetHasReferenceTo())
                 ActionCreator.CreateGoTo(currentLastPageOfDocument,
                     GetElementsLeftBottomCorner(inputBottomMargin),
-                    GetElementsRightTopCorner(inputBottomMargin), blockElementAction.GetReferenceNameTo());
+                    GetElementsRightTopCorner(inputBottomMargin), blockElementAction.GetReferenceNameTo(), null);
             else if (blockElementAction.GetHasHyperlink())
                 ActionCreator.CreateURI(currentLastPageOfDocument,
                     GetElementsLeftBottomCorner(inputBottomMargin),
-                    GetElementsRightTopCorner(inputBottomMargin), blockElementAction.GetHyperlink());
+                    GetElementsRightTopCorner(inputBottomMargin), blockElementAction.GetHyperlink(), null);
         }
 
         /// <summary>
@@ -134,7 +133,7 @@ namespace FluentPDF
         {
             // A paragraph is wrapped in a table with no border, padding or margin, so the measured
             // width and height come from the table.
-            var occArea = new Table(1)
+            var occArea = new iText.Layout.Element.Table(1)
                 .SetBorder(Border.NO_BORDER)
                 .AddCell(new Cell()
                     .SetPadding(0)

@@ -606,7 +606,7 @@ namespace PribeDex.Eyeshot_src
 
                 // Shift fixes a line pick. Otherwise the press starts as a single pick, which
                 // OnMouseMove may turn into a box.
-                if (Keyboard.Modifiers.HasFlag(ModifierKeys.Shift))
+                if (Keyboard.Modifiers.HasFlag(System.Windows.Input.ModifierKeys.Shift))
                     currentPickState = PickState.Line;
                 else
                     currentPickState = PickState.Pick;
@@ -710,7 +710,7 @@ namespace PribeDex.Eyeshot_src
                     return;
                 }
 
-                if (Keyboard.Modifiers.HasFlag(ModifierKeys.Control))
+                if (Keyboard.Modifiers.HasFlag(System.Windows.Input.ModifierKeys.Control))
                 {
                     // Add to existing selection
                     var newIdentities = new List<int>();

@@ -10,6 +10,7 @@ namespace Common.DataModels
     All,
     StruXML,
     Dimension,
-    Language
+    Language,
+    SummaryFiles
   }
 }

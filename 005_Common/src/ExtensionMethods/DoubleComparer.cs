@@ -3,6 +3,7 @@ using System.Collections.Generic;
 
 namespace Common.ExtensionMethods
 {
+    using Math = System.Math;
     /// <summary>
     /// Treats doubles as equal when they differ by at most 10^-decimalTolerance; for example,
     /// tolerance 3 gives 0.001.

@@ -4,6 +4,7 @@ using System.Linq;
 
 namespace Common.ExtensionMethods
 {
+    using Math = System.Math;
     public static class DoubleListExtensionMethods
     {
         /// <summary>

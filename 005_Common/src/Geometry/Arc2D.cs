@@ -8,7 +8,6 @@ using Common.Geometry.Builder.Common;
 using Common.Geometry.Builder.Line;
 using Common.Geometry.Common;
 using Common.Geometry.EqualityComparer;
-using Common.Geometry.Extension;
 using Common.Geometry.Intersection;
 using Common.Geometry.IsOn;
 using Common.Geometry.LineRayCalculations;
@@ -20,6 +19,7 @@ using Common.InversionOfControl;
 
 namespace Common.Geometry
 {
+    using Math = System.Math;
     public sealed class Arc2D : IGeometry2D<Arc2D>, 
         IFloatingEquatable<Arc2D>, 
         IEquatable<Arc2D>,

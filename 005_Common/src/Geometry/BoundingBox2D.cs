@@ -9,6 +9,7 @@ using System.Linq;
 
 namespace Common.Geometry
 {
+	using Math = System.Math;
 	/// <summary>
 	/// Axis-aligned 2D box kept as minimum corner, maximum corner and their difference in Size;
 	/// every mutating method recomputes Size after moving the corners so the three stay consistent.

@@ -9,6 +9,7 @@ using System.Linq;
 
 namespace Common.Geometry
 {
+	using Math = System.Math;
 	/// <summary>
 	/// Axis-aligned 3D box; also exposes its Minimum-to-Maximum diagonal as a direction, line and
 	/// line segment.

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Common.FileManagement;
-using Common.G3DCommon;
 using Common.Geometry.Builder.Circle;
 using Common.Geometry.Builder.Common;
 using Common.Geometry.Builder.Line;
@@ -12,11 +11,11 @@ using Common.Implementations;
 using Common.Interfaces;
 using Common.Interfaces.Geometry;
 using Common.Interfaces.Geometry.Dimensions3D;
-using Common.Interfaces.Unity;
 using Common.InversionOfControl;
 
 namespace Common.Geometry
 {
+    using Math = System.Math;
     /// <summary>
     ///     Defines the <see cref="Circle2D" />
     /// </summary>

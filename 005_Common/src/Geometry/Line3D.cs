@@ -1,17 +1,16 @@
 using System;
 using Common.FileManagement;
-using Common.G3DCommon;
 using Common.Geometry.Builder.Common;
 using Common.Geometry.Builder.Line;
 using Common.Geometry.Builder.Line3D;
 using Common.Interfaces;
 using Common.Interfaces.Geometry;
 using Common.Interfaces.Geometry.Dimensions3D;
-using Common.Interfaces.Unity;
 using Common.InversionOfControl;
 
 namespace Common.Geometry
 {
+    using Math = System.Math;
     /// <summary>
     ///     Defines the <see cref="Line3D" />
     /// </summary>

@@ -14,6 +14,7 @@ using Common.InversionOfControl;
 
 namespace Common.Geometry
 {
+	using Math = System.Math;
 	public sealed class LineRay : ILine2DExtensions, IDirection<Point2D>, ILine2D<LineRay, LineRay>, IDistance<Point2D>, IGeometry2D<LineRay>, IFloatingEquatable<LineRay>, IEquatable<LineRay>, IAddSubtractPoint<LineRay, Point2D>, ICloneable<LineRay>, IBox2DExtension, IGlobalTransformation<LineRay>, IScale<LineRay>, ILineRayIntersections2D, ILineRayIntersectionCount
 	{
 		public Point2D Point { get; }

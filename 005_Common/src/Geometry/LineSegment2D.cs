@@ -19,6 +19,7 @@ using Math = System.Math;
 
 namespace Common.Geometry
 {
+    using Math = System.Math;
     /// <summary>
     /// Two-dimensional segment whose constructors normally order the points so that Point1 has the
     /// smaller X, or the smaller Y when X differs by less than 1e-6. Add, Subtract, Scale and

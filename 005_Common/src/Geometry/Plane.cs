@@ -104,6 +104,11 @@ namespace Common.Geometry
             return line.GetPointOnLine(scalor);
         }
 
+        public Point3D GetIntersectionPoint(Line3D line, UsePointOnLinePrecision usePointOnLinePrecision)
+        {
+            return GetIntersectionPoint(line, usePointOnLinePrecision == UsePointOnLinePrecision.YES ? 4 : 6);
+        }
+
         public Point3D GetIntersectionPoint(LineSegment3D lineSegment3D, int decimalTolerance = 6)
         {
             var point = GetIntersectionPoint(lineSegment3D.Get3DLine(), decimalTolerance);

@@ -10,6 +10,7 @@ using Newtonsoft.Json.Linq;
 
 namespace Common.Implementations
 {
+    using File = System.IO.File;
     public sealed class FileManager : IFileManager
     {
         /// <summary>

@@ -6,6 +6,7 @@ using System.Windows.Media.Imaging;
 
 namespace Common.ValueConverters
 {
+    using File = System.IO.File;
     /// <summary>
     /// Loads an image file named by a path string into a fully decoded BitmapImage, so the file is
     /// not held open after conversion.

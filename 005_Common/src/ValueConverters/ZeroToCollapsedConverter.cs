@@ -4,6 +4,7 @@ using System.Windows;
 
 namespace Common.ValueConverters
 {
+    using Math = System.Math;
     /// <summary>
     /// Collapses an element when the bound number is within 0.01 of zero.
     /// </summary>

@@ -13,6 +13,8 @@ using System.Windows.Controls;
 
 namespace Common.Videos
 {
+    using Window = System.Windows.Window;
+    using Math = System.Math;
     public partial class FullScreenVideoPlayer
     {
         //Variables

@@ -11,6 +11,7 @@ using Common.FileManagement;
 
 namespace Common.Videos
 {
+    using Math = System.Math;
     /// <summary>
     /// Interaction logic for VideoPlayer.xaml
     /// </summary>

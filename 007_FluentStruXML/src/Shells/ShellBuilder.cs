@@ -38,7 +38,7 @@ namespace Fluent.StruXML.Shells
         /// </summary>
         public IMaterialGuidBuilder<IThicknessBuilder<IPlacementBuilder<ILocalXBuilder<ILocalYBuilder<Geometry.IOuterGeometry<Walls.ISlabBuilder>>>>>> Wall()
         {
-            PribeDex.Interop.StruXml.Data.Slab_part_type slabPartType = SlabPart(PribeDex.Interop.StruXml.Data.Slabtype.wall);
+            PribeDex.Interop.StruXml.Data.Slab_part_type slabPartType = SlabPart(PribeDex.Interop.StruXml.Data.Slabtype.Wall);
 
             return new Walls.SlabBuilder(fluentStruXML, slabPartType);
         }
@@ -48,7 +48,7 @@ namespace Fluent.StruXML.Shells
         /// </summary>
         public IMaterialGuidBuilder<IThicknessBuilder<IPlacementBuilder<ILocalXBuilder<ILocalYBuilder<Geometry.IOuterGeometry<Walls.ISlabBuilder>>>>>> Plate()
         {
-            PribeDex.Interop.StruXml.Data.Slab_part_type slabPartType = SlabPart(PribeDex.Interop.StruXml.Data.Slabtype.plate);
+            PribeDex.Interop.StruXml.Data.Slab_part_type slabPartType = SlabPart(PribeDex.Interop.StruXml.Data.Slabtype.Plate);
 
             return new Walls.SlabBuilder(fluentStruXML, slabPartType);
         }

@@ -1,4 +1,3 @@
-using FluentPDF.Annotation;
 using FluentPDF.Chart.Graph;
 using FluentPDF.Common;
 using FluentPDF.Enum;

@@ -56,7 +56,7 @@ namespace FluentPDF.Common
                 // Load from Embedded Resources
                 var stream = Assembly.GetExecutingAssembly().GetManifestResourceStream($"FluentPDF.Resources.Fonts.{fontName}");
                 // Write the fonts to user disk
-                using (Stream destination = File.Create(fontFile))
+                using (Stream destination = System.IO.File.Create(fontFile))
                     CopyStream(stream, destination);
 
                 stream?.Dispose();

@@ -6,7 +6,7 @@ namespace FluentPDF.ExtensionMethods
     {
         #region methodsè
 
-        public static double Round(this double value, int decimalNumbers)
+        public static double Round(this double value, int decimalNumbers = 6)
         {
             return Math.Round(value, decimalNumbers);
         }
@@ -16,7 +16,7 @@ namespace FluentPDF.ExtensionMethods
         /// with 3 gives magnitude 4 and Math.Max(0, -1) = 0 decimals, so 1235, not 1230. Values
         /// below 1 are rounded to decisiveNumbers decimals.
         /// </summary>
-        public static double RoundToDecisive(this double value, int decisiveNumbers)
+        public static double RoundToDecisive(this double value, int decisiveNumbers = 6)
         {
             var val = Round(Math.Abs(value), 0);
 

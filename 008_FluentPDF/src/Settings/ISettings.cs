@@ -11,6 +11,8 @@ using FluentPDF.Settings.Decimals;
 
 namespace FluentPDF.Settings
 {
+    using Languages = FluentPDF.Enum.Languages;
+
     /// <summary>
     /// Every setter returns ISettings, so several settings can be chained.
     /// </summary>

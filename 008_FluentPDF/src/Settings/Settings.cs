@@ -10,6 +10,8 @@ using FluentPDF.Settings.Sizes;
 
 namespace FluentPDF.Settings
 {
+    using Languages = FluentPDF.Enum.Languages;
+
     /// <summary>
     /// Holds every report-wide setting and owns the header and script objects whose output is only
     /// written when Close runs.

@@ -33,7 +33,7 @@ namespace FluentPDF.Table
         private IPdfOCG actionLayer;
 
         internal CellArrowRenderer(
-            Cell modelElement,
+            iText.Layout.Element.Cell modelElement,
             PdfPoint arrowPoint,
             LocationRectangle arrowCellLocationStart,
             Color arrowColor,
@@ -55,7 +55,7 @@ namespace FluentPDF.Table
         public override IRenderer GetNextRenderer()
         {
             return new CellArrowRenderer(
-                (Cell)this.modelElement,
+                (iText.Layout.Element.Cell)this.modelElement,
                 this.arrowPoint,
                 this.arrowCellLocationStart,
                 this.arrowColor,
@@ -105,7 +105,7 @@ namespace FluentPDF.Table
             PdfLayer tooltipLayer = new PdfLayer(string.Empty, pdfDocument);
             PdfPage pdfPage = pdfDocument.GetLastPage();
             PdfCanvas pdfCanvas = new PdfCanvas(pdfPage);
-            Layer.Layer layer = layerService?.GetLayerWithName(layerName);
+            FluentPDF.Layer.Layer layer = layerService?.GetLayerWithName(layerName);
 
             // Null here means neither a canvas layer nor a membership was found, and the arrow
             // goes straight on the tooltip layer.

@@ -20,7 +20,7 @@ namespace FluentPDF.Table
         private readonly IPdfBuilder pdfBuilder;
         private readonly TableBuilder tableBuilder;
 
-        internal CellToolTipRenderer(Cell modelElement, List<IBlockElement> toolTip, IPdfBuilder pdfBuilder, TableBuilder tableBuilder)
+        internal CellToolTipRenderer(iText.Layout.Element.Cell modelElement, List<IBlockElement> toolTip, IPdfBuilder pdfBuilder, TableBuilder tableBuilder)
             : base(modelElement)
         {
             this.toolTip = toolTip;
@@ -30,7 +30,7 @@ namespace FluentPDF.Table
 
         public override IRenderer GetNextRenderer()
         {
-            return new CellToolTipRenderer((Cell)this.modelElement, this.toolTip, this.pdfBuilder, this.tableBuilder);
+            return new CellToolTipRenderer((iText.Layout.Element.Cell)this.modelElement, this.toolTip, this.pdfBuilder, this.tableBuilder);
         }
 
         public override void Draw(DrawContext drawContext)

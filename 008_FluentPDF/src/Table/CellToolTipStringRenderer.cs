@@ -20,7 +20,7 @@ namespace FluentPDF.Table
         private readonly IPdfBuilder pdfBuilder;
         private readonly TableBuilder tableBuilder;
 
-        internal CellToolTipStringRenderer(Cell modelElement, string toolTip, PdfFont font, IPdfBuilder pdfBuilder, TableBuilder tableBuilder)
+        internal CellToolTipStringRenderer(iText.Layout.Element.Cell modelElement, string toolTip, PdfFont font, IPdfBuilder pdfBuilder, TableBuilder tableBuilder)
             : base(modelElement)
         {
             this.toolTip = toolTip;
@@ -31,7 +31,7 @@ namespace FluentPDF.Table
 
         public override IRenderer GetNextRenderer()
         {
-            return new CellToolTipStringRenderer((Cell)this.modelElement, this.toolTip, this.font, this.pdfBuilder, this.tableBuilder);
+            return new CellToolTipStringRenderer((iText.Layout.Element.Cell)this.modelElement, this.toolTip, this.font, this.pdfBuilder, this.tableBuilder);
         }
 
         public override void Draw(DrawContext drawContext)

@@ -1,7 +1,5 @@
 using System.Windows.Controls;
-using Common.Icons.Base;
 using Common.InversionOfControl.Base;
-using PrefabPrint.ViewModels.AddHandle;
 using PribeDex.Eyeshot_src.ViewModels;
 
 namespace PrefabPrint.Pages

@@ -175,7 +175,7 @@ namespace PrefabPrint.PlasticOptimization
         private bool OptimizeSolution(ILoadCombination loadCombination, double gammaSelfWeight)
         {
             var objectiveFunction = plasticElements.SetLoadCombination(loadCombination, gammaSelfWeight, 
-                unitOfWork.OtherProjectInformationRepository.GetRedistributionType() == RedistributionTypeEnum.SameLoadCase);
+                unitOfWork.OtherProjectInformationRepository.GetRedistributionType() == RedistributionTypeEnum.PlasticOptimized);
             // A failed optimisation gives an infinite or NaN objective, and that survives the
             // subtraction from 100, so the checks below can pick it out.
             var normalizedUtil = 100 - plasticElements.OptimizeElements(objectiveFunction);
@@ -388,9 +388,9 @@ namespace PrefabPrint.PlasticOptimization
                 // into the shell's local axes, so they can be added to the shell totals. The
                 // copies keep edgeLimit unchanged for GetRotationCapacity below.
                 var connectionLimit = edgeLimit.
-                    DeepCopy<IPlasticLimits>().
+                    DeepCopy().
                     Rotate(edge.GetQuaternion()).
-                    DeepCopy<IPlasticLimits>().
+                    DeepCopy().
                     Rotate(quaternion.DeepCopy().Inverse());
 
                 plasticLimits.MovingLocalX.Negative = plasticLimits.MovingLocalX.Negative + connectionLimit.MovingLocalX.Negative;

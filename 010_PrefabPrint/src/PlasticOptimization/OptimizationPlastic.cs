@@ -48,10 +48,10 @@ namespace PrefabPrint.PlasticOptimization
                 return;
             }
 
-            // Redistribution type None means the user opted out; the method returns silently with
+            // Redistribution type FEMDesign means the user opted out; the method returns silently with
             // no message.
             if (unitOfWork.OtherProjectInformationRepository.GetRedistributionType() ==
-                Domain.DataTransferObject.Enums.RedistributionTypeEnum.None)
+                Domain.DataTransferObject.Enums.RedistributionTypeEnum.FEMDesign)
             {
                 return;
             }

@@ -5,7 +5,6 @@ using System.Threading;
 using Common.ExtensionMethods;
 using Common.Geometry;
 using Common.InversionOfControl.Base;
-using Common.InversionOfControl.InjectionWithConstructorSetUp;
 using Common.Language.Architecture;
 using Common.Language.Default;
 using Common.ViewModels.Dialogs.MessageBox;
@@ -21,10 +20,8 @@ using FluentPDF.Enum;
 using FluentPDF.File;
 using PrefabPrint.Print.Dialog;
 using PrefabPrint.Print.Drawing;
-using PrefabPrint.Print.Drawing.BasAttached;
 using PrefabPrint.Print.Drawing.Object;
 using PrefabPrint.Print.Equilibrium.FullStructure;
-using PrefabPrint.Print.Equilibrium.Truss;
 using PrefabPrint.Print.FrontPage;
 using PrefabPrint.Print.LoadCombinationInformation;
 using PrefabPrint.Print.Specification;
@@ -32,6 +29,8 @@ using PrefabPrint.Print.StoreyFloorPlan;
 using PrefabPrint.Print.StoreyReactionInformation;
 using PrefabPrint.Print.TableOfContent;
 using PrefabPrint.Print.Tables.Bars;
+using PaperSize = FluentPDF.Enum.PaperSize;
+using SectionType = FluentPDF.Enum.SectionType;
 
 namespace PrefabPrint.Print
 {
@@ -152,7 +151,7 @@ namespace PrefabPrint.Print
 
                 pdfSections.AddCrossSectionsAsImagesToPdf(); // Section calculation
 
-                if (unitOfWork.PrintSettingsRepository.GetPrintFormat() == PrintFormat.Prefab)
+                if (unitOfWork.PrintSettingsRepository.GetPrintFormat() == PrintFormat.FullSizeFormat)
                 {
                     // Print floorplans - the storeys define the floorplan. The storeyline information is stored in truss.
                     this.AddStoreys();
@@ -165,7 +164,7 @@ namespace PrefabPrint.Print
                     {
                         // The elevations chapter heading is added once, before any plane, and is
                         // referenced as "ElevationsChapter".
-                        pdfBuilder.Add.Page().NewPage(PaperSize.A3).IsPortrait().Add.Section(SectionType.Unnumbered)
+                        pdfBuilder.Add.Page().NewPage(PaperSize.A3).IsPortrait().Add.Section(SectionType.Chapter)
                             .Text(architectureLanguage.Elevations.UppercaseFirst()).ReferenceForThis("ElevationsChapter").AddToDocumentHere();
                         bool firstPlaneCreated = true;
                         foreach (Plane plane in planes)
@@ -195,7 +194,7 @@ namespace PrefabPrint.Print
 
                 // The equilibrium check needs a redistribution type other than None as well as the
                 // print setting.
-                if (unitOfWork.OtherProjectInformationRepository.GetRedistributionType() != RedistributionTypeEnum.None && unitOfWork.PrintSettingsRepository.GetPrintEquilibriumCheck())
+                if (unitOfWork.OtherProjectInformationRepository.GetRedistributionType() != RedistributionTypeEnum.FEMDesign && unitOfWork.PrintSettingsRepository.GetPrintEquilibriumCheck())
                 {
                     pdfStructureEquilibrium.AddEquilibriumCheck();
                 }

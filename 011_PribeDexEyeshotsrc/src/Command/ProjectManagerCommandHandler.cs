@@ -48,9 +48,6 @@ namespace PribeDex.Eyeshot_src.Command
         /// </summary>
         public MultiCommand Isolate { get; }
         public MultiCommand IsolateAxis { get; }
-        /// <summary>
-        /// IsolatePlane is exposed here but is not part of IProjectManagerCommandHandler.
-        /// </summary>
         public MultiCommand IsolatePlane { get; }
         public MultiCommand SelectByElementType { get; }
         public MultiCommand SelectPlane { get; }

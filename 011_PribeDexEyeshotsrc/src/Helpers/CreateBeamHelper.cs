@@ -124,7 +124,7 @@ namespace PribeDex.Eyeshot_src.Helpers
             }
         }
 
-        private static void SetSection(ModelBuilderData.SectionGeometry section, IContour outerGeometry, Point2D maxSize)
+        private static void SetSection(SectionGeometry section, IContour outerGeometry, Point2D maxSize)
         {
             // A circle is described by one edge, so the first edge's radius gives the diameter,
             // e.g. radius 0.15 m gives H = 300 mm.

@@ -2,12 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Common.Geometry;
-using Common.Utils.StringValidator;
 using Domain.Models.Dimension.Mark;
 using Domain.Models.Dimension.Mark.Panels;
 using Domain.Models.Dimension.Material;
 using Domain.Models.Dimension.Section;
-using Domain.Models.Dimension.SectionZPosition;
 using Domain.Services.Element;
 using Domain.UnitOfWork;
 using Common.Interfaces.Geometry;
@@ -21,7 +19,6 @@ using Domain.Models.Dimension.Mark.Bars;
 using Domain.Models.Dimension.Mark.Fictitious;
 using Domain.Models.Dimension.Axis;
 using Domain.Models.Dimension;
-using Domain.Models.View.Colour;
 
 namespace PribeDex.Eyeshot_src.Helpers
 {

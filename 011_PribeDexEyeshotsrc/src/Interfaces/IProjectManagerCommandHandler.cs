@@ -3,8 +3,7 @@ using PribeDex.Eyeshot_src.ViewModels.Base;
 namespace PribeDex.Eyeshot_src.Interfaces
 {
     /// <summary>
-    /// Exposes a subset of the handler's commands, which means consumers of this interface cannot
-    /// reach IsolatePlane.
+    /// The project browser commands that view models add their handlers to.
     /// </summary>
     public interface IProjectManagerCommandHandler
     {
@@ -17,6 +16,7 @@ namespace PribeDex.Eyeshot_src.Interfaces
         MultiCommand Isolate { get; }
         MultiCommand SelectStabilizingElements { get; }
         MultiCommand IsolateAxis { get; }
+        MultiCommand IsolatePlane { get; }
         MultiCommand SelectByElementType { get; }
         MultiCommand SelectPlane { get; }
         MultiCommand PrintPlaneSelection { get; }

@@ -8,6 +8,12 @@ namespace PribeDex.Eyeshot_src.ModelBuilderData
     /// </summary>
     public class SectionGeometry : ElementGeometry
     {
+        // Values of RidgeType.
+        public const int RIDGE_ZERO = 0;
+        public const int RIDGE_CENTER = 1;
+        public const int RIDGE_VARIABLE = 2;
+        public const int RIDGE_END = 3;
+
         public SectionGeometry()
         {
             Parameters = new Dictionary<SectionStyleParameterType, double>();

@@ -5,42 +5,22 @@ using System.Windows.Input;
 using Common.InversionOfControl.FluentAPI;
 using Common.ViewModels.Base;
 using Domain.DataTransferObject.Enums;
-using Domain.DataTransferObject.Enums.Mark;
 using Domain.UnitOfWork;
-using Impact;
-using PribeDex.Eyeshot_src.ControlStates;
-using PribeDex.Eyeshot_src.Core;
 using PribeDex.Eyeshot_src.Interfaces;
-using PribeDex.Viewport;
 using System.Windows.Forms.Integration;
 using System.Windows.Forms;
 using devDept.Graphics;
-using PribeDex.Eyeshot_src.Models;
 using Domain.Services.Selector;
 using Domain.Services.Element;
 using Domain.Models.Dimension.Mark.Covers;
 using Domain.Models.Dimension.Mark.Bars;
 using PribeDex.Eyeshot_src.ViewModels.TreeBrowser;
-using Domain.Legacy_Code.Building.DataProcessing;
-using PribeDex.Eyeshot_src.Mark;
 using PribeDex.Eyeshot_src.Selection;
 using PribeDex.Eyeshot_src.ViewPort;
 using devDept.Eyeshot;
-using PribeDex.Building;
-using PribeDex.Core;
-using PribeDex.Eyeshot_src.Factories;
-using PribeDex.Eyeshot_src.Messaging;
-using PribeDex.Mark;
-using PribeDex.Models;
-using PribeDex.Viewports;
-using PribeDex.Interfaces;
 using devDept.Geometry;
 using System.Drawing;
 using PribeDex.Eyeshot_src.ViewModels.Base;
-using Domain.Models.Mark.Covers;
-using Domain.Models.Common;
-using Domain.Models.Mark.Bars;
-using Domain.Models.Members.Bars;
 using Domain.Models.Dimension.ElementDefinition;
 using Domain.Models.Dimension;
 using Domain.Models.Dimension.Axis;
@@ -58,7 +38,7 @@ namespace PribeDex.Eyeshot_src.ViewModels
         {
             // Only the FEM-Design redistribution type counts as a FEM-Design calculation; any
             // other stored type leaves this false.
-            FEMDesignCalculation = unitOfWork.OtherProjectInformationRepository.GetRedistributionType() == RedistributionTypeEnum.FEMDesignAnalysis;
+            FEMDesignCalculation = unitOfWork.OtherProjectInformationRepository.GetRedistributionType() == RedistributionTypeEnum.FEMDesign;
             // The wrapper has to exist before anything else, because ImpactViewport reads through
             // it and is used by the initialization steps that follow.
             viewportWrapper = new ImpactViewportControlWrapper(defaultAntialiasingSamplesNumberType);
@@ -84,6 +64,9 @@ namespace PribeDex.Eyeshot_src.ViewModels
             CommandHandler.Isolate.Add(new RelayParameterizedCommand(IsolateExecute));
             CommandHandler.SelectStabilizingElements.Add(new RelayCommand(SelectStabilizingElements));
             CommandHandler.IsolateAxis.Add(new RelayParameterizedCommand(IsolateAxisExecute));
+            CommandHandler.IsolatePlane.Add(new RelayParameterizedCommand(IsolatePlaneExecute));
+            CommandHandler.SelectPlane.Add(new RelayParameterizedCommand(SelectPlaneExecute));
+            CommandHandler.SelectByElementType.Add(new RelayParameterizedCommand(SelectByElementTypeExecute));
 
             CommandHandler.ToggleHidden.Add(new RelayParameterizedCommand(ToggleHiddenElementsExecute));
 
@@ -488,6 +471,58 @@ namespace PribeDex.Eyeshot_src.ViewModels
 
             ImpactViewport.IsolateById(selectedEntities);
             ImpactViewport.Invalidate();
+        }
+
+        private void IsolatePlaneExecute(object param)
+        {
+            // Like IsolateAxis, for the shells and bars on a plane; any other parameter is ignored.
+            if (param is not global::Common.Geometry.Plane plane)
+            {
+                return;
+            }
+
+            ImpactViewport.IsolateById(GetEntityIdsOnPlane(plane));
+            ImpactViewport.Invalidate();
+        }
+
+        private void SelectPlaneExecute(object param)
+        {
+            if (param is not global::Common.Geometry.Plane plane)
+            {
+                return;
+            }
+
+            elementHandler.Select(GetEntityIdsOnPlane(plane));
+            ImpactViewport.Invalidate();
+        }
+
+        private void SelectByElementTypeExecute(object param)
+        {
+            if (param is not ElementType elementType)
+            {
+                return;
+            }
+
+            elementHandler.Select(ProjectRoot.ElementDictionary.Values
+                .Where(vm => vm.ElementType == elementType)
+                .Select(vm => vm.Id).ToList());
+            ImpactViewport.Invalidate();
+        }
+
+        /// <summary>
+        /// Sets the selector's location to the plane and maps its shells and bars to entity ids
+        /// through the project tree.
+        /// </summary>
+        private List<int> GetEntityIdsOnPlane(global::Common.Geometry.Plane plane)
+        {
+            buildingSelector.Location.Set.Plane(plane).SetLocation(true);
+
+            var elementGuids = buildingSelector.Shells().SelectAll().Select(x => x.Element.Guid)
+                .Concat(buildingSelector.Bars().SelectAll().Select(x => x.Element.Guid)).ToList();
+
+            return ProjectRoot.ElementDictionary.Values
+                .Where(vm => elementGuids.Contains(vm.ElementGuid))
+                .Select(vm => vm.Id).ToList();
         }
 
         private void SelectStabilizingElements()

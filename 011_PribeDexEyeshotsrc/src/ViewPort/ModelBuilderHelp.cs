@@ -10,7 +10,6 @@ using PribeDex.Eyeshot_src.Enums;
 using PribeDex.Eyeshot_src.ExtensionMethods;
 using PribeDex.Eyeshot_src.Geometry.Dimension2D;
 using PribeDex.Eyeshot_src.Geometry.Dimension2D.Enums;
-using PribeDex.Eyeshot_src.Geometry.Dimension3D;
 using PribeDex.Eyeshot_src.ModelBuilderData;
 using Mesh = devDept.Eyeshot.Entities.Mesh;
 using Point = PribeDex.Eyeshot_src.Geometry.Dimension2D.Point;

@@ -6,12 +6,10 @@ using System.Xml.Serialization;
 using Domain.Converter.StruXML;
 using Common.Geometry;
 using Common.Math;
-using Common.Resources;
 using Domain.Models.Dimension.EdgeConnection;
 using Domain.Models.Dimension.GeometryParts;
 using Domain.Models.Dimension.SectionMaterial;
 using PribeDex.Interop.StruXml.Data;
-using Common.Logger;
 using Domain.Converter.StruXML.Elements.MarkTypes;
 using Common.Interfaces;
 

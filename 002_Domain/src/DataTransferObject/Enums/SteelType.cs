@@ -1,4 +1,3 @@
-using Common.Code;
 
 namespace Domain.DataTransferObject.Enums
 {

@@ -1,3 +1,4 @@
+using Common.ExtensionMethods;
 using Common.Geometry;
 using Common.Interfaces;
 using Common.Interfaces.Geometry;
@@ -97,7 +98,7 @@ namespace Domain.Rotation2D.Reactions
         {
             return new ReactionSegment2D
             {
-                ElementConnections = Common.ExtensionMethods.ExtensionMethods.DeepCopy(ElementConnections),
+                ElementConnections = ElementConnections.DeepCopy(),
                 Location = Location.DeepCopy(),
                 NormalLoad = NormalLoad.DeepCopy(),
                 ShearLoad = ShearLoad?.DeepCopy(),

@@ -11,7 +11,6 @@ using Common.Interfaces;
 using Common.Interfaces.Geometry;
 using DataStructureDimension.Enums;
 using Domain.DataTransferObject.Enums;
-using Domain.DataTransferObject.Results.Material.Concrete;
 using Domain.Interfaces;
 using Domain.Models.Dimension.DimensionResult;
 using Domain.Models.Dimension.EdgeConnection;
@@ -341,7 +340,7 @@ namespace Domain.Rotation2D.Reactions
         }
 
         public Point2D GetDirection()
-            => new(GetStartPoint(), GetEndPoint()).ConvertToUnitVector();
+            => new Point2D(GetStartPoint(), GetEndPoint()).ConvertToUnitVector();
 
         public bool Equals(ReactionShearLoad2D other)
         {

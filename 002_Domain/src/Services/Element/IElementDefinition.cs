@@ -24,12 +24,12 @@ namespace Domain.Services.Element
         IStorey GetStorey();
         IMaterial GetMaterial();
 
-        bool IsOnPlane(Plane plane);
+        bool IsOnPlane(global::Common.Geometry.Plane plane);
         /// <summary>
         /// The tolerance can be given as a number of decimals or as a distance.
         /// </summary>
-        bool IsOnPlane(Plane plane, int decimalTolerance);
-        bool IsOnPlane(Plane plane, double tolerance);
+        bool IsOnPlane(global::Common.Geometry.Plane plane, int decimalTolerance);
+        bool IsOnPlane(global::Common.Geometry.Plane plane, double tolerance);
         bool HasSection();
         bool HasMaterial();
         bool HasThickness();

@@ -2,12 +2,8 @@ using Domain.Models.Dimension.ElementDefinition;
 using Domain.Models.Dimension.Loads.LineLoad;
 using Domain.Models.Dimension.Loads.PointLoad;
 using Domain.Models.Dimension.Mark.Slabs;
-using Domain.Models.Dimension.Size;
-using Domain.Models.Dimension.LoadCase.Types.Self;
 using Domain.Models.Dimension.LoadCombination.LoadCase;
-using Domain.Models.Dimension.Material.Common;
 using Domain.Models.Dimension.Material.Types;
-using Domain.Services.DimensionHelper;
 
 
 namespace Domain.Services.Loads

@@ -1,12 +1,8 @@
 using System;
 using System.Collections.Generic;
-using Domain.Models.Dimension.ElementDefinition.Material;
 using Domain.Models.Dimension.Mark.Bars;
 using Domain.Models.Dimension.Material;
 using Domain.Models.Dimension.Material.Types;
-using Domain.Services.BuildingProject;
-using Domain.Services.DimensionHelper;
-using Domain.Services.Unit;
 
 namespace Domain.Services.Material
 {

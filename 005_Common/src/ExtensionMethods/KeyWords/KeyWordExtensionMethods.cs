@@ -5,6 +5,7 @@ using Common.Builders.Common;
 
 namespace Common.ExtensionMethods.KeyWords
 {
+    using Math = System.Math;
     public static class KeyWordExtensionMethods
     {
         /// <summary>

@@ -5,6 +5,7 @@ using Common.Interfaces.Geometry;
 
 namespace Common.Geometry.BoundingBox
 {
+    using Math = System.Math;
     /// <summary>
     /// Computes an axis-aligned box around an arc from its endpoints and every quarter-turn point
     /// that the arc passes.

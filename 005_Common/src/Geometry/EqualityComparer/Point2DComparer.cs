@@ -5,6 +5,7 @@ using Common.ExtensionMethods;
 
 namespace Common.Geometry.EqualityComparer
 {
+    using Math = System.Math;
     /// <summary>
     /// Compares 2D points within tolerance and hashes by rounding to a matching number of decimals.
     /// </summary>

@@ -8,6 +8,7 @@ using Common.Interfaces;
 
 namespace Common.Geometry.Intersection
 {
+    using Math = System.Math;
     /// <summary>
     /// Intersects two circles from their centre distance and radii. Duplicates within the tolerance
     /// are merged by the set.

@@ -1,7 +1,6 @@
 using Common.Implementations.Builders;
 using Common.Interfaces;
 using System.Linq;
-using Common.Tolerance;
 
 namespace Common.Geometry.Intersection
 {

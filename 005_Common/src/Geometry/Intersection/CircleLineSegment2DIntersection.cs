@@ -4,7 +4,6 @@ using Common.ExtensionMethods;
 using Common.Geometry.EqualityComparer;
 using Common.Implementations.Builders;
 using Common.Interfaces;
-using Common.Tolerance;
 
 namespace Common.Geometry.Intersection
 {

@@ -1,6 +1,5 @@
 using Common.Implementations.Builders;
 using Common.Interfaces;
-using Common.Tolerance;
 
 namespace Common.Geometry.Intersection
 {

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Common.Implementations.Builders;
 using Common.Interfaces;
-using Common.Tolerance;
 
 namespace Common.Geometry.Intersection
 {

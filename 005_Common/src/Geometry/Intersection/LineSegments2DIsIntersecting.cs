@@ -1,10 +1,10 @@
 using System;
 using Common.Implementations.Builders;
 using Common.Interfaces;
-using Common.Tolerance;
 
 namespace Common.Geometry.Intersection
 {
+    using Math = System.Math;
     /// <summary>
     /// Boolean segment–segment test whose parallel flags live on this instance, so a chained call
     /// such as OnlyParallelIntersections().Tolerance(x) reads them.

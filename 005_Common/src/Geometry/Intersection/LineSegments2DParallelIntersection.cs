@@ -3,7 +3,6 @@ using System.Linq;
 using Common.ExtensionMethods;
 using Common.Implementations.Builders;
 using Common.Interfaces;
-using Common.Tolerance;
 
 namespace Common.Geometry.Intersection
 {

@@ -4,6 +4,7 @@ using Common.Interfaces;
 
 namespace Common.Geometry.IsOn
 {
+    using Math = System.Math;
     /// <summary>
     /// Tests whether a point lies on an arc. First the point must be on the full circle, then its
     /// angle must fall within the arc's sweep.

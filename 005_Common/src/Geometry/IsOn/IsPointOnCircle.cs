@@ -4,6 +4,7 @@ using Common.Interfaces;
 
 namespace Common.Geometry.IsOn
 {
+    using Math = System.Math;
     /// <summary>
     /// A point counts as on the circle when its distance from the centre differs from the radius by
     /// strictly less than the tolerance.

@@ -4,6 +4,7 @@ using Common.Interfaces;
 
 namespace Common.Geometry.IsOn
 {
+    using Math = System.Math;
     /// <summary>
     /// A point counts as on the line when its distance to the line is less than the tolerance. A
     /// null point returns false rather than throwing.

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Common.ExtensionMethods;
 using Common.Interfaces;
-using Common.Interfaces.LineRayCalculations;
 
 namespace Common.Geometry.LineRayCalculations
 {

@@ -6,6 +6,7 @@ using Common.ViewModels.Drawing;
 
 namespace Common.StaticFunctions.Path
 {
+	using Math = System.Math;
 	public static class GeometryPaths
 	{
 		/// <summary>

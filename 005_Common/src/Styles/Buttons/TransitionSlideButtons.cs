@@ -12,10 +12,10 @@ namespace Common.Styles.Buttons
 		/// UIPropertyMetadata(true) makes both keys visible unless a value is set.
 		/// </summary>
 		private static readonly DependencyProperty IsGoBackKeyVisibleProperty =
-			DependencyProperty.Register(nameof(IsGoBackKeyVisible), typeof(bool), typeof(TextBox.TextBoxLatexVariable), new UIPropertyMetadata(true));
+			DependencyProperty.Register(nameof(IsGoBackKeyVisible), typeof(bool), typeof(TransitionSlideButtons), new UIPropertyMetadata(true));
 
 		private static readonly DependencyProperty IsGoForwardKeyVisibleProperty =
-			DependencyProperty.Register(nameof(IsGoForwardKeyVisible), typeof(bool), typeof(TextBox.TextBoxLatexVariable), new UIPropertyMetadata(true));
+			DependencyProperty.Register(nameof(IsGoForwardKeyVisible), typeof(bool), typeof(TransitionSlideButtons), new UIPropertyMetadata(true));
 
 		public bool IsGoBackKeyVisible
 		{

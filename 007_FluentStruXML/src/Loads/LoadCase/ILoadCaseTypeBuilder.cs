@@ -22,7 +22,9 @@ namespace Fluent.StruXML.Loads.LoadCase
         Fire = 11,
         Deviation = 12,
         Notional = 13,
-        Pile = 14
+        Pile = 14,
+        SelfWeight = DeadLoad,
+        Permanent = Static
     }
 
     /// <summary>

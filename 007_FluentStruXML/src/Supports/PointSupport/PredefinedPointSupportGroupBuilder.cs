@@ -1,7 +1,6 @@
 using Fluent.StruXML.Common;
 using Fluent.StruXML.Supports.Common;
 using PribeDex.Interop.StruXml.Data;
-using DataStructure;
 
 namespace Fluent.StruXML.Supports.PointSupport
 {

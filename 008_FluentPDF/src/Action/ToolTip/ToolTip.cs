@@ -275,9 +275,9 @@ namespace FluentPDF.Action.ToolTip
             return topRight.DeepCopy().Translate(new PdfPoint(heightDiff, widthDiff));
         }
 
-        private Table CreateToolTipTable()
+        private iText.Layout.Element.Table CreateToolTipTable()
         {
-            var tooltipTable = new Table(1)
+            var tooltipTable = new iText.Layout.Element.Table(1)
                 .SetBorder(new SolidBorder(iText.Kernel.Colors.DeviceRgb.BLACK, 1));
 
             // Each element goes in its own borderless cell of a one-column table, so only the

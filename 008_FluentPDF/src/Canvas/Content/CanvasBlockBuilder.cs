@@ -12,7 +12,6 @@ using iText.IO.Image;
 using iText.Kernel.Geom;
 using iText.Kernel.Pdf;
 using iText.Kernel.Pdf.Canvas;
-using iText.Kernel.Pdf.Canvas.Parser.Data;
 using iText.Kernel.Pdf.Xobject;
 using iText.Layout;
 using iText.Layout.Element;
@@ -27,7 +26,7 @@ namespace FluentPDF.Canvas.Content
     /// per-instance GUID, and later places that image on the canvas, with optional layer and action
     /// area.
     /// </summary>
-    internal class CanvasBlockBuilder : ICanvasBlockBuilder
+    internal class CanvasBlockBuilder : ICanvasBlockBuilder, ICanvasObject
     {
         private readonly PdfPoint lowerLeftCorner = new PdfPoint(0, 0);
 
@@ -353,7 +352,7 @@ namespace FluentPDF.Canvas.Content
             var xObject = new PdfFormXObject(rect);
             xObject.MakeIndirect(pdfDocument);
             var redCanvas = new iText.Layout.Canvas(new PdfCanvas(xObject, pdfDocument), rect);
-            var table = new Table(1)
+            var table = new iText.Layout.Element.Table(1)
                 .SetBorder(iText.Layout.Borders.Border.NO_BORDER);
             foreach (var element in elementsObject)
             { 
@@ -375,7 +374,7 @@ namespace FluentPDF.Canvas.Content
         /// </summary>
         internal PdfPoint GetBlockElementSize()
         {
-            var table = new Table(1)
+            var table = new iText.Layout.Element.Table(1)
                 .SetBorder(iText.Layout.Borders.Border.NO_BORDER);
             foreach (var element in elementsObject)
             {

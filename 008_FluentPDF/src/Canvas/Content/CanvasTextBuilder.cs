@@ -19,7 +19,7 @@ namespace FluentPDF.Canvas.Content
     /// Places multi-line text at a point, with rotation, horizontal and vertical alignment, an
     /// optional underline, an optional jump target and an action area covering the text.
     /// </summary>
-    internal class CanvasTextBuilder : UnicodeTextBuilder<ICanvasTextBuilder>, ICanvasTextBuilder
+    internal class CanvasTextBuilder : UnicodeTextBuilder<ICanvasTextBuilder>, ICanvasTextBuilder, ICanvasObject
     {
         private readonly PdfFont font = Fonts.Regular;
         private CanvasObject canvasObject;
@@ -307,7 +307,7 @@ namespace FluentPDF.Canvas.Content
             double extraShift = 0;
             // Lines are walked from last to first, so the bottom line gets no extra shift and each
             // earlier line sits 1.5 font sizes higher.
-            foreach (var words in splitText.Reverse())
+            foreach (var words in splitText.AsEnumerable().Reverse())
             {
                 // Widths come from the regular font field, so underlines are measured with that
                 // font.

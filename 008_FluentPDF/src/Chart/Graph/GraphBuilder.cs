@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using FluentPDF.Action;
-using FluentPDF.ArtifactIntersector;
 using FluentPDF.Canvas;
 using FluentPDF.Canvas.Content;
 using FluentPDF.Canvas.Content.MultiLeader;
@@ -10,12 +9,10 @@ using FluentPDF.Canvas.Shape.Path;
 using FluentPDF.Canvas.Shape.Path.Circle;
 using FluentPDF.Canvas.Shape.Path.Symbol;
 using FluentPDF.Chart.Axis;
-using FluentPDF.Chart.BestFitting;
 using FluentPDF.Chart.Graph.Enum;
 using FluentPDF.Chart.Interfaces;
 using FluentPDF.Chart.Layout;
 using FluentPDF.Common;
-using FluentPDF.Common.Serialization;
 using FluentPDF.Common.Style;
 using FluentPDF.Enum;
 using FluentPDF.EqualityComparer;
@@ -25,7 +22,7 @@ using FluentPDF.Mathematical;
 using FluentPDF.Mathematical.Converter;
 using FluentPDF.Text.Regular;
 using static FluentPDF.ExtensionMethods.ExtensionMethods;
-using static FluentPDF.Mathematical.SecantMethod;
+using static FluentPDF.Chart.SecantMethod;
 
 namespace FluentPDF.Chart.Graph
 {
@@ -411,7 +408,7 @@ namespace FluentPDF.Chart.Graph
                 scatterPoint.Center(newPoint.GetX(), newPoint.GetY())
                     .Size(symbolSize)
                     .Action
-                    .ToolTip(string.Format("{0} ; {1}", x, y))
+                    .ToolTip(string.Format("{0} ; {1}", x, y), Fonts.Regular)
                     .Set()
                     .Fill(symbolFillColor)
                     .Stroke(color)

@@ -5,7 +5,6 @@ using FluentPDF.Canvas.Shape.Path;
 using FluentPDF.Chart.Graph;
 using FluentPDF.Chart.Graph.Enum;
 using FluentPDF.Common;
-using FluentPDF.Common.Color;
 using FluentPDF.Common.Placement;
 using FluentPDF.Enum;
 using FluentPDF.File;
@@ -23,7 +22,7 @@ namespace FluentPDF.Chart.Layout
     /// Draws the chart legend. Each entry has eye icons and clickable areas that switch the graph's
     /// layers on and off.
     /// </summary>
-    internal class LegendBuilder : ILegendBuilder
+    internal class LegendBuilder : ILegendBuilder, IBoundaryPlacement<ILegendBuilder>, IFontStyleBuilder<ILegendBuilder>
     {
         internal LocationRectangle LegendLocation;
         internal double Width;

@@ -7,7 +7,7 @@ using FluentPDF.Text.Unicode;
 
 namespace FluentPDF.Chart.Layout
 {
-    internal class TitleBuilder : UnicodeTextBuilder<ITitleBuilder>, ITitleBuilder
+    internal class TitleBuilder : UnicodeTextBuilder<ITitleBuilder>, ITitleBuilder, IBoundaryPlacement<ITitleBuilder>, IFontStyleBuilder<ITitleBuilder>
     {
         private readonly IPdfBuilder pdfBuilder;
         private bool showTitle;

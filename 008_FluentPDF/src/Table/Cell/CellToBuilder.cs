@@ -339,7 +339,7 @@ namespace FluentPDF.Table.Cell
 
             foreach (var value in text.Split(new[] { Environment.NewLine, "\n" }, StringSplitOptions.None))
             {
-                textWidth = Math.Max(textWidth, Regular.GetWidth(value, Common.Conversion.FontSize(tableBuilder.DefaultFontSize)));
+                textWidth = System.Math.Max(textWidth, Regular.GetWidth(value, Common.Conversion.FontSize(tableBuilder.DefaultFontSize)));
             }
 
             // Add some extra width.
@@ -420,14 +420,14 @@ namespace FluentPDF.Table.Cell
 
         private void SetHorizontalAlignment()
         {
-            if (textAlignment != HorizontalAlignment.Left)
+            if (textAlignment != Enum.HorizontalAlignment.Left)
             {
                 cell.SetTextAlignment(Common.Conversion.TextAlignment(textAlignment));
                 return;
             }
             if (1 < columnSpan)
             {
-                cell.SetTextAlignment(Common.Conversion.TextAlignment(HorizontalAlignment.Center));
+                cell.SetTextAlignment(Common.Conversion.TextAlignment(Enum.HorizontalAlignment.Center));
                 return;
             }
 

@@ -1,3 +1,4 @@
+using FluentPDF.Common;
 using FluentPDF.File;
 using FluentPDF.Images;
 using FluentPDF.Info;

@@ -11,7 +11,8 @@ namespace FluentPDF.Text.Regular
     public interface IRegularTextBuilder:
         IActionBuilder<IRegularTextBuilder>,
         IReferenceThisObject<IRegularTextBuilder>, IGetText,
-        ITextStyleBuilderFacade<IRegularTextBuilder>, IAppendText<IRegularTextBuilder>
+        ITextStyleBuilderFacade<IRegularTextBuilder>, IAppendText<IRegularTextBuilder>,
+        IBuilder<BlockElementAction>, IAddHere
     {
         /// <summary>
         /// The result is a PdfPoint, which carries the measured size as a pair of values.

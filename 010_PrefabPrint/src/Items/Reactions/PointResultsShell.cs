@@ -5,7 +5,6 @@ using Common.Geometry;
 using Domain.DataTransferObject.Enums;
 using Domain.Models.Dimension;
 using Domain.Models.Dimension.BarShellResult;
-using Domain.Models.Dimension.CircularConnections;
 using Domain.Models.Dimension.Loads.PointLoad;
 using Domain.Models.Dimension.Mark;
 using Domain.Models.Dimension.Mark.Bars;

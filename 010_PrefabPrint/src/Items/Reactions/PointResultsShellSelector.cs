@@ -1,6 +1,5 @@
 using Common.Geometry;
 using Domain.Models.Dimension.BarShellResult;
-using Domain.Models.Dimension.CircularConnections;
 using Domain.Models.Dimension.Loads.PointLoad;
 using Domain.Services.Element;
 using Domain.UnitOfWork;

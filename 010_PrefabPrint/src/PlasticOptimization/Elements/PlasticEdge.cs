@@ -37,7 +37,7 @@ public class PlasticEdge : PlasticLine
         VertexId = $"S{shellElement.GetUniqueElementId()}E{GetUniqueId()}S{GetSectionNumber()}";
         // ReSharper disable once VirtualMemberCallInConstructor
         PlasticEdgeLimits = new PlasticEdgeLimits3D(this, shellElement.MaterialLimits, Resultant, edgeConnection.PlasticLimits,
-            edgeConnection.Stiffnesses, edgeConnection.Detach == DetachEnum.FreeFloatingX, edgeConnection.FrictionCoefficient);
+            edgeConnection.Stiffnesses, edgeConnection.Detach == DetachEnum.YLocalDirectionTension, edgeConnection.FrictionCoefficient);
     }
 
     public List<PlasticEdge> ConnectedTo { get; } = new();
@@ -178,7 +178,7 @@ public class PlasticEdge : PlasticLine
         {
             // Edges connect only when their segments match to 3 decimals. Partial overlaps are not
             // linked here, so edges are expected to be split first.
-            if (!edge.Get3DLineSegment().Equals(LineSegment, precision: 3))
+            if (!edge.Get3DLineSegment().Equals(LineSegment, decimalTolerance: 3))
                 continue;
             ConnectedTo.Add(edge);
         }
@@ -340,7 +340,7 @@ public class PlasticEdge : PlasticLine
     {
         // Rebuilds the limits with the same rules as the constructor, for a new edge connection.
         PlasticEdgeLimits = new PlasticEdgeLimits3D(this, shellElement.MaterialLimits, Resultant, edgeConnection.PlasticLimits,
-            edgeConnection.Stiffnesses, edgeConnection.Detach == DetachEnum.FreeFloatingX, edgeConnection.FrictionCoefficient);
+            edgeConnection.Stiffnesses, edgeConnection.Detach == DetachEnum.YLocalDirectionTension, edgeConnection.FrictionCoefficient);
     }
 
     internal IStiffnesses GetGlobalStiffnesses()

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Domain.Models.Dimension.EdgeConnection;
-using Domain.Models.Dimension.Load;
 using Domain.Models.Dimension.Stiffness;
 using Domain.Models.Dimension.Support;
 using Domain.UnitOfWork;
@@ -11,7 +10,6 @@ using PrefabPrint.PlasticOptimization.Geometry;
 using PrefabPrint.PlasticOptimization.Utilization;
 using PrefabPrint.PlasticOptimization.Utilization.Constraints;
 using PrefabPrint.PlasticOptimization.Utilization.Plastic;
-using PrefabPrint.PlasticOptimization.Utilization.Requirement;
 using PrefabPrint.PlasticOptimization.Utilization.Variables.Edge;
 using Quaternion = System.Windows.Media.Media3D.Quaternion;
 

@@ -89,14 +89,14 @@ namespace PrefabPrint.PlasticOptimization.Elements
             // The copy keeps the resultant whole, so its length can still be read as the load
             // value.
             var direction = resultant.DeepCopy().ConvertToUnitVector();
-            // Reported as a custom point load on the support's element, with a unit direction and
+            // Reported as a point force on the support's element, with a unit direction and
             // a magnitude, e.g. a resultant of (0, 3, 4) gives direction (0, 0.6, 0.8) and value
             // 5.
             return new PointLoad
             {
                 AssignedToElementGuid = pointSupport.Guid,
                 LoadCaseGuid = setLoadCombinationGuid,
-                LoadType = LoadType.Custom,
+                LoadType = LoadType.Force,
                 Placement = Position,
                 Direction = new Point3D(direction.X, direction.Y, direction.Z),
                 Value = resultant.GetLength()

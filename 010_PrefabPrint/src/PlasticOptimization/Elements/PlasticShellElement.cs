@@ -98,7 +98,7 @@ namespace PrefabPrint.PlasticOptimization.Elements
                 // This edge is built with a locked detach, default plastic limits and free
                 // stiffness, and the caller's edgeConnection is ignored.
                 edges.Add(new PlasticEdge(solver, uniqueEdgeIdTracker, this,
-                    new EdgeConnection() {Detach = Domain.DataTransferObject.Enums.DetachEnum.Locked, PlasticLimits = new PlasticLimits(), Stiffnesses = new Stiffnesses(Domain.Models.Dimension.Stiffness.StiffnessPredefined.Free)}, start, lineSegment,
+                    new EdgeConnection() {Detach = Domain.DataTransferObject.Enums.DetachEnum.None, PlasticLimits = new PlasticLimits(), Stiffnesses = new Stiffnesses(Domain.Models.Dimension.Stiffness.StiffnessPredefined.Free)}, start, lineSegment,
                     rotationToGlobal, splitIndex, true));
             }
             else

@@ -13,11 +13,9 @@ using Domain.Services.Element;
 using Domain.UnitOfWork;
 using Google.OrTools.LinearSolver;
 using MoreLinq;
-using PrefabPrint.PlasticOptimization.ElementGroup;
 using PrefabPrint.PlasticOptimization.Elements;
 using PrefabPrint.PlasticOptimization.Supports;
 using PrefabPrint.PlasticOptimization.Utilization.Forces;
-using PrefabPrint.PlasticOptimization.Volume;
 using PrefabPrint.Services.Bars.Anchorage;
 
 #endregion

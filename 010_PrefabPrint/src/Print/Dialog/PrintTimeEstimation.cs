@@ -16,7 +16,6 @@ using Domain.Services.LoadCombinations;
 using Domain.UnitOfWork;
 using Common.ViewModels.Dialogs.ProgressBox;
 using FluentPDF.File;
-using StruXML.Serializer.StruXML.v4_9_13;
 
 namespace PrefabPrint.Print.Dialog
 {

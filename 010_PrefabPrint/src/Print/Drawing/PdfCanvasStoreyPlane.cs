@@ -18,6 +18,7 @@ using PrefabPrint.Print.Drawing.Object;
 using PrefabPrint.Print.Drawing.Storey;
 using PrefabPrint.Print.Drawing.Storey.Loads.Maximum.Layers;
 using PrefabPrint.Print.Drawing.Storey.Loads.PrintTypes;
+using PdfCanvasDimensionLines = PrefabPrint.Print.Drawing.Storey.PdfCanvasDimensionLines;
 
 namespace PrefabPrint.Print.Drawing
 {

@@ -15,6 +15,7 @@ using PrefabPrint.Print.StoreyReactionInformation;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using SectionType = FluentPDF.Enum.SectionType;
 
 namespace PrefabPrint.Print.Drawing
 {
@@ -86,10 +87,10 @@ namespace PrefabPrint.Print.Drawing
 
                 // The standard format always uses a portrait A4 page; any other format sizes the
                 // page to the drawing, so the measured size is only used there.
-                if (unitOfWork.PrintSettingsRepository.GetPrintFormat() == PrintFormat.StandardDin)
+                if (unitOfWork.PrintSettingsRepository.GetPrintFormat() == PrintFormat.A4Format)
                 {
                     pdfBuilder.Add.Page()
-                              .NewPage(PaperSize.A4)
+                              .NewPage(FluentPDF.Enum.PaperSize.A4)
                               .IsPortrait();
                 }
                 else

@@ -14,13 +14,10 @@ namespace PrefabPrint.Print.Element
             switch (materialType)
             {
                 case MaterialType.Concrete:
-                case MaterialType.RecycledConcrete:
-                case MaterialType.LightWeightConcrete:
-                case MaterialType.Sandwich:
                     return FluentPDF.Enum.Color.Red;
-                case MaterialType.Rolled:
+                case MaterialType.SteelRolled:
                     return FluentPDF.Enum.Color.Blue;
-                case MaterialType.Cold:
+                case MaterialType.SteelColdWorked:
                     return FluentPDF.Enum.Color.Magenta;
                 // Any material not listed above throws, so a new material kind needs a colour here
                 // before it can be printed.

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using Common.ExtensionMethods;
 using Common.ExtensionMethods.Collections;
-using Common.ExtensionMethods.Drawing;
 using Common.ExtensionMethods.Geometry;
 using Common.Interfaces.Geometry;
 using Common.Language.BuildingElements;
@@ -109,7 +108,7 @@ namespace PrefabPrint.Print.ElementInformation
                     return buildingElementsLanguage.Beam;
                 case Domain.DataTransferObject.Enums.ElementType.Column:
                     return buildingElementsLanguage.Column;
-                case Domain.DataTransferObject.Enums.ElementType.TrussConnection:
+                case Domain.DataTransferObject.Enums.ElementType.Truss:
                     return mechanicsLanguage.TrussConnection;
                 default:
                     // Any element kind other than beam, column or truss connection throws.

@@ -213,7 +213,7 @@ namespace PrefabPrint.Print.FrontPage
 
             if(string.IsNullOrEmpty(language))
             {
-                pdfBuilder.Settings.SetLanguage(Languages.English);
+                pdfBuilder.Settings.SetLanguage(Languages.enGB);
                 return;
             }
 

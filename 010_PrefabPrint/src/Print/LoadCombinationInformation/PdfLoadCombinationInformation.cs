@@ -67,14 +67,14 @@ namespace PrefabPrint.Print.LoadCombinationInformation
                 .AddCell(pdfBuilder.Add
                     .Text(mechanicsLanguage.LoadCombination)
                     .TextStyle
-                    .Size(FontSize.Small)
+                    .Size(FontSize.Scriptsize)
                     .Return()
                     .Build())
                 .Build()
                 .AddCell(pdfBuilder.Add
                     .Text(loadCombinationsLanguage.LoadCombinationType)
                     .TextStyle
-                    .Size(FontSize.Small)
+                    .Size(FontSize.Scriptsize)
                     .Return()
                     .Build())
                 .Build()
@@ -85,7 +85,7 @@ namespace PrefabPrint.Print.LoadCombinationInformation
                 .AddCell(pdfBuilder.Add
                     .Text(mechanicsLanguage.Load.UppercaseFirst())
                     .TextStyle
-                    .Size(FontSize.Small)
+                    .Size(FontSize.Scriptsize)
                     .Return()
                     .Build())
                 .Build()
@@ -153,7 +153,7 @@ namespace PrefabPrint.Print.LoadCombinationInformation
         private void CreateHeader()
         {
             pdfBuilder.Add
-                .Section(SectionType.SubChapter)
+                .Section(SectionType.Section)
                 .Text(mechanicsLanguage.LoadCombinations)
                 .ReferenceForThis("LoadCombinationChapter")
                 .AddToDocumentHere();
@@ -229,16 +229,16 @@ namespace PrefabPrint.Print.LoadCombinationInformation
                         .Text(loadCombination.Name)
                         .ReferenceForThis(loadCombination.Guid.ToString())
                         .TextStyle
-                        .Size(FontSize.ExtraSmall)
+                        .Size(FontSize.Tiny)
                         .Return()
                         .Build()
                     )
-                    .VerticalAlignment(VerticalAlignment.Center)
+                    .VerticalAlignment(VerticalAlignment.Middle)
                     .RowSpan(numberOfRows)
                     .Build()
                     .AddCell(LoadCombinationType(loadCombination.LoadCombinationType))
                     .RowSpan(numberOfRows)
-                    .VerticalAlignment(VerticalAlignment.Center)
+                    .VerticalAlignment(VerticalAlignment.Middle)
                     .Build();
             }
 
@@ -260,7 +260,7 @@ namespace PrefabPrint.Print.LoadCombinationInformation
                         .Images()
                         .FontAwesomeSolid()
                         .Check()
-                        .Size(FontSize.ExtraSmall)
+                        .Size(FontSize.Tiny)
                         .Build()
                     )
                     .TextAlignment(HorizontalAlignment.Center)
@@ -282,7 +282,7 @@ namespace PrefabPrint.Print.LoadCombinationInformation
                 {
                     tableBuilder.AddCell(pdfBuilder.Add
                             .Images()
-                            .InformationImageType(inEquilibrium[loadCombination.Guid] ? InfoType.Good : InfoType.Info)
+                            .InformationImageType(inEquilibrium[loadCombination.Guid] ? InfoType.Approved : InfoType.Warning)
                             .Build()
                         )
                         .Action

@@ -11,6 +11,7 @@ using Domain.Models.Dimension;
 using Domain.DataTransferObject.Enums;
 using Common.ExtensionMethods;
 using Common.Language.Mechanics;
+using SectionType = FluentPDF.Enum.SectionType;
 
 namespace PrefabPrint.Print.LoadInformation
 {
@@ -62,7 +63,7 @@ namespace PrefabPrint.Print.LoadInformation
         private void CreateHeader()
         {
             pdfBuilder.Add
-                .Section(SectionType.SubSubChapter)
+                .Section(SectionType.Sub2Section)
                 .Text(mechanicsLanguage.External.UppercaseFirst() + " " +
                       mechanicsLanguage.Loads)
                 .RemoveSectionNumberAndBookmark(true)
@@ -79,7 +80,7 @@ namespace PrefabPrint.Print.LoadInformation
 
             // Objects are only drawn explicitly for the small-tables format; otherwise the canvas
             // keeps whatever it already contains.
-            if (unitOfWork.PrintSettingsRepository.GetPrintFormat() == PrintFormat.SmallTables)
+            if (unitOfWork.PrintSettingsRepository.GetPrintFormat() == PrintFormat.FullSizeFormat)
             {
                 var showObjects = new ShowObjects
                 {

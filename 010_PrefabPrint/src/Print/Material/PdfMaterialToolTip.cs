@@ -96,10 +96,10 @@ namespace PrefabPrint.Print.Material
             var material = unitOfWork.MaterialRepository.Get(materialGuid);
             switch (material.MaterialType)
             {
-                case MaterialType.Ribbed:
-                case MaterialType.Plain:
-                case MaterialType.Carbon:
-                case MaterialType.Prestresssteel:
+                case MaterialType.Steel:
+                case MaterialType.SteelRolled:
+                case MaterialType.SteelColdWorked:
+                case MaterialType.SteelWelded:
                     materialProperties.Append(", Stål").TextStyle.UnderLine().Return().AppendLine();
                     SteelProperties(material, anchorage);
                     break;
@@ -155,7 +155,7 @@ namespace PrefabPrint.Print.Material
             // strength.
             var loadCombinationType =
                 unitOfWork.LoadCombinationRepository.Get(LoadCombinationGuid)?.LoadCombinationType ??
-                LoadCombinationType.ULS_Permanent;
+                LoadCombinationType.Ultimate;
 
             if (unitOfWork.PrintSettingsRepository.GetPrintCalculationChecks())
             {

@@ -28,7 +28,7 @@ namespace PrefabPrint.Print.Sections
       // A plane not on a grid line gets the general elevation title. Otherwise the title is the
       // grid line word plus the grid line's name.
       string title = gridLine == null ? this.architectureLanguage.Elevation.UppercaseFirst() : this.architectureLanguage.GridLine.UppercaseFirst() + " " + gridLine.GetGridLineName();
-      this.pdfBuilder.Add.Section(SectionType.Level1Text).Text(title).ReferenceForThis(this.buildingSelector.Reference.Plane()).AddToDocumentHere();
+      this.pdfBuilder.Add.Section(SectionType.Section).Text(title).ReferenceForThis(this.buildingSelector.Reference.Plane()).AddToDocumentHere();
     }
 
     /// <summary>

@@ -72,7 +72,7 @@ namespace PrefabPrint.Print.Specification
 
             // The sub-heading is placed inside a table cell with its number and bookmark removed.
             // It is a legend heading, not a section of its own.
-            table.AddCell(pdfBuilder.Add.Section(SectionType.Sub)
+            table.AddCell(pdfBuilder.Add.Section(SectionType.Sub3Section)
                                 .Text(instructionLanguage.Symbols)
                                 .RemoveSectionNumberAndBookmark()
                                 .Build())
@@ -83,7 +83,7 @@ namespace PrefabPrint.Print.Specification
                 .Build();
             Symbols(table);
 
-            table.AddCell(pdfBuilder.Add.Section(SectionType.Sub)
+            table.AddCell(pdfBuilder.Add.Section(SectionType.Sub3Section)
                                 .Text(mechanicsLanguage.Loads.UppercaseFirst())
                                 .RemoveSectionNumberAndBookmark()
                                 .Build())
@@ -111,7 +111,7 @@ namespace PrefabPrint.Print.Specification
                                     .Width(135)
                                     .TextAlignment(HorizontalAlignment.Center)
                                 .Build();
-            table2.AddCell(pdfBuilder.Add.Section(SectionType.Sub)
+            table2.AddCell(pdfBuilder.Add.Section(SectionType.Sub3Section)
                                 .Text(instructionLanguage.ReactionDefinition.UppercaseFirst())
                                 .RemoveSectionNumberAndBookmark()
                                 .Build())
@@ -137,7 +137,7 @@ namespace PrefabPrint.Print.Specification
                                     .Width(115)
                                     .TextAlignment(HorizontalAlignment.Center)
                                 .Build();
-            table3.AddCell(pdfBuilder.Add.Section(SectionType.Sub)
+            table3.AddCell(pdfBuilder.Add.Section(SectionType.Sub3Section)
                                 .Text(instructionLanguage.Example)
                                 .RemoveSectionNumberAndBookmark()
                                 .Build())
@@ -149,7 +149,7 @@ namespace PrefabPrint.Print.Specification
             table3.AddCell(WallExample())
                 .Build()
                 .AddCell(instructionLanguage.WallExample)
-                    .VerticalAlignment(VerticalAlignment.Center)
+                    .VerticalAlignment(VerticalAlignment.Middle)
                 .Build();
             table3.SetMargin(0)
                     .SetPadding(0)
@@ -169,50 +169,50 @@ namespace PrefabPrint.Print.Specification
                 sbStorey.Append(" " + instructionLanguage.StoreyClick);
             }
             table.AddCell(pdfIcons.StoreyIcon.GetDefaultIcon())
-                .VerticalAlignment(VerticalAlignment.Center)
+                .VerticalAlignment(VerticalAlignment.Middle)
                 .Build()
                 .AddCell(sbStorey.ToString())
-                    .VerticalAlignment(VerticalAlignment.Center)
+                    .VerticalAlignment(VerticalAlignment.Middle)
                 .Build();
 
             table.AddCell(pdfIcons.GridLineIcon.GetDefaultIcon())
-                .VerticalAlignment(VerticalAlignment.Center)
+                .VerticalAlignment(VerticalAlignment.Middle)
                 .SetPaddingTop(1)
                 .Build()
             .AddCell(instructionLanguage.GridLineDescription)
-                .VerticalAlignment(VerticalAlignment.Center)
+                .VerticalAlignment(VerticalAlignment.Middle)
                 .Build();
 
             table.AddCell(pdfBuilder.Add.Images()
-                .GoTo()
+                .GoTo(null)
                 .Build())
-                .VerticalAlignment(VerticalAlignment.Center)
+                .VerticalAlignment(VerticalAlignment.Middle)
                 .SetPaddingTop(1)
                 .Build()
             .AddCell(instructionLanguage.ShowLocation)
-                .VerticalAlignment(VerticalAlignment.Center)
+                .VerticalAlignment(VerticalAlignment.Middle)
                 .Build();
 
             table.AddCell(pdfBuilder.Add.Images()
                 .FontAwesomeSolid()
                 .EyeSolid()
                 .Build())
-                .VerticalAlignment(VerticalAlignment.Center)
+                .VerticalAlignment(VerticalAlignment.Middle)
                 .SetPaddingTop(1)
                 .Build()
             .AddCell(instructionLanguage.LayerIsVisible)
-                .VerticalAlignment(VerticalAlignment.Center)
+                .VerticalAlignment(VerticalAlignment.Middle)
                 .Build();
 
             table.AddCell(pdfBuilder.Add.Images()
                 .FontAwesomeSolid()
                 .EyeSlashSolid()
                 .Build())
-                .VerticalAlignment(VerticalAlignment.Center)
+                .VerticalAlignment(VerticalAlignment.Middle)
                 .SetPaddingTop(1)
                 .Build()
             .AddCell(instructionLanguage.LayerIsHidden)
-            .VerticalAlignment(VerticalAlignment.Center)
+            .VerticalAlignment(VerticalAlignment.Middle)
             .Build();
 
             // The design-check markers follow the layer-visibility rows in the same Symbols block.
@@ -237,12 +237,12 @@ namespace PrefabPrint.Print.Specification
             {
                 sbApproved.Append(" " + instructionLanguage.ToolTipDesignIcon);
             }
-            table.AddCell(pdfBuilder.Add.Images().InformationImageType(InfoType.Green).Build())
-                .VerticalAlignment(VerticalAlignment.Center)
+            table.AddCell(pdfBuilder.Add.Images().InformationImageType(InfoType.Approved).Build())
+                .VerticalAlignment(VerticalAlignment.Middle)
                 .SetPaddingTop(1)
                 .Build()
             .AddCell(sbApproved.ToString())
-                .VerticalAlignment(VerticalAlignment.Center)
+                .VerticalAlignment(VerticalAlignment.Middle)
                 .Build();
 
             StringBuilder sbWarning = new(instructionLanguage.WarningIcon);
@@ -250,12 +250,12 @@ namespace PrefabPrint.Print.Specification
             {
                 sbWarning.Append(" " + instructionLanguage.ToolTipDesignIcon);
             }
-            table.AddCell(pdfBuilder.Add.Images().InformationImageType(InfoType.Yellow).Build())
-                .VerticalAlignment(VerticalAlignment.Center)
+            table.AddCell(pdfBuilder.Add.Images().InformationImageType(InfoType.Warning).Build())
+                .VerticalAlignment(VerticalAlignment.Middle)
                 .SetPaddingTop(1)
                 .Build()
             .AddCell(sbWarning.ToString())
-                .VerticalAlignment(VerticalAlignment.Center)
+                .VerticalAlignment(VerticalAlignment.Middle)
                 .Build();
 
             StringBuilder sbError = new(instructionLanguage.ErrorIcon);
@@ -263,12 +263,12 @@ namespace PrefabPrint.Print.Specification
             {
                 sbError.Append(" " + instructionLanguage.ToolTipDesignIcon);
             }
-            table.AddCell(pdfBuilder.Add.Images().InformationImageType(InfoType.Red).Build())
-                .VerticalAlignment(VerticalAlignment.Center)
+            table.AddCell(pdfBuilder.Add.Images().InformationImageType(InfoType.Error).Build())
+                .VerticalAlignment(VerticalAlignment.Middle)
                 .SetPaddingTop(1)
                 .Build()
             .AddCell(sbError.ToString())
-                .VerticalAlignment(VerticalAlignment.Center)
+                .VerticalAlignment(VerticalAlignment.Middle)
                 .Build();
         }
 
@@ -295,21 +295,21 @@ namespace PrefabPrint.Print.Specification
                 .SetPaddingTop(1)
                 .Build()
                 .AddCell(instructionLanguage.NormalLineLoad)
-                    .VerticalAlignment(VerticalAlignment.Center)
+                    .VerticalAlignment(VerticalAlignment.Middle)
                 .Build();
 
             table.AddCell(pdfIcons.PointLoad.GetDefaultIcon())
                 .SetPaddingTop(1)
                 .Build()
                 .AddCell(instructionLanguage.PointLoad)
-                    .VerticalAlignment(VerticalAlignment.Center)
+                    .VerticalAlignment(VerticalAlignment.Middle)
                 .Build();
 
             table.AddCell(pdfIcons.PointMomentIcon.GetDefaultIcon())
                 .SetPaddingTop(1)
                 .Build()
                 .AddCell(instructionLanguage.Moment)
-                    .VerticalAlignment(VerticalAlignment.Center)
+                    .VerticalAlignment(VerticalAlignment.Middle)
                 .Build();
 
             table.SetMargin(0)
@@ -328,7 +328,7 @@ namespace PrefabPrint.Print.Specification
                 .SetPaddingTop(1)
                 .Build()
                 .AddCell(instructionLanguage.LineLoadReaction)
-                .VerticalAlignment(VerticalAlignment.Center)
+                .VerticalAlignment(VerticalAlignment.Middle)
                 .Build();
 
             // A nested table that puts the two action/reaction symbol texts side by side with the
@@ -365,10 +365,10 @@ namespace PrefabPrint.Print.Specification
                 .SetPaddingTop(-2.5)
                 .Build()
                 .AddCell(table2.Build())
-                    .VerticalAlignment(VerticalAlignment.Center)
+                    .VerticalAlignment(VerticalAlignment.Middle)
                 .Build()
                 .AddCell(instructionLanguage.LineLoadActionReaction)
-                .VerticalAlignment(VerticalAlignment.Center)
+                .VerticalAlignment(VerticalAlignment.Middle)
                 .Build();
 
             // The brown exclamation marker row describes beam reactions.
@@ -379,7 +379,7 @@ namespace PrefabPrint.Print.Specification
                                     .Build())
                 .Build()
             .AddCell(instructionLanguage.BeamReactions)
-                .VerticalAlignment(VerticalAlignment.Center)
+                .VerticalAlignment(VerticalAlignment.Middle)
                 .Build();
         }
 
@@ -403,7 +403,7 @@ namespace PrefabPrint.Print.Specification
                         .LineTo(50, 60)
                         .LineTo(0, 60)
                         .Close().Set()
-                    .Fill(Color.Wheat)
+                    .Fill(Color.LightGray)
                     .Stroke(Color.Black)
                     .LineWidth(0.1);
             // Lower panel: the same outline shifted down by 30, so the opening runs from y 25 down
@@ -417,7 +417,7 @@ namespace PrefabPrint.Print.Specification
                         .LineTo(50, 30)
                         .LineTo(0, 30)
                         .Close().Set()
-                    .Fill(Color.Wheat)
+                    .Fill(Color.LightGray)
                     .Stroke(Color.Black)
                     .LineWidth(0.1);
 

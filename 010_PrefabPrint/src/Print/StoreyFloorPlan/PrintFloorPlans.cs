@@ -194,7 +194,7 @@ namespace PrefabPrint.Print.StoreyFloorPlan
             // Plain plans sit one level under the chapter. Load-combination kinds sit under their
             // level 2 section, so they use level 3. The reference joins Guid and kind, so each
             // storey gets a separate target per kind.
-            pdfBuilder.Add.Section(type == StoreyFloorPlanEnum.FloorPlan ? SectionType.Level2 : SectionType.Level3)
+            pdfBuilder.Add.Section(type == StoreyFloorPlanEnum.FloorPlan ? SectionType.Section : SectionType.SubSection)
                 .Text(storey.Name).ReferenceForThis(storey.Guid + type.ToString()).AddToDocumentHere();
 
             // Load combination
@@ -241,7 +241,7 @@ namespace PrefabPrint.Print.StoreyFloorPlan
                 else first = false;
 
                 // Load combination
-                pdfBuilder.Add.Section(SectionType.Level4).Text(loadCombination.Name).AddToDocumentHere();
+                pdfBuilder.Add.Section(SectionType.Sub2Section).Text(loadCombination.Name).AddToDocumentHere();
                 // Switches the selector to this combination before drawing, so the reactions shown
                 // belong to it.
                 buildingSelector.Loads.Set.LoadCombination(loadCombination.Guid);
@@ -349,11 +349,11 @@ namespace PrefabPrint.Print.StoreyFloorPlan
                     return;
                 case StoreyFloorPlanEnum.OneLoadCombinationOnPage:
                 case StoreyFloorPlanEnum.AllLoadCombinationOnPage:
-                    pdfBuilder.Add.Section(SectionType.Level2).Text(mechanicsLanguage.LoadCombinations).
+                    pdfBuilder.Add.Section(SectionType.Section).Text(mechanicsLanguage.LoadCombinations).
                         ReferenceForThis("LoadCombinationFloorPlanChapter").AddToDocumentHere();
                     return;
                 case StoreyFloorPlanEnum.MaximumValueLoadCombinationTypesOnPage:
-                    pdfBuilder.Add.Section(SectionType.Level2).Text(printingLanguage.MaximumLoadCombinationType.UppercaseFirst()).
+                    pdfBuilder.Add.Section(SectionType.Section).Text(printingLanguage.MaximumLoadCombinationType.UppercaseFirst()).
                         ReferenceForThis("MaximumLoadCombinationFloorPlanChapter").AddToDocumentHere();
                     return;
                 default:
@@ -363,7 +363,7 @@ namespace PrefabPrint.Print.StoreyFloorPlan
 
         private void PrintChapterHeader()
         {
-            pdfBuilder.Add.Section(SectionType.Level1).Text(architectureLanguage.FloorPlans.UppercaseFirst()).ReferenceForThis("FloorPlanChapter").AddToDocumentHere();
+            pdfBuilder.Add.Section(SectionType.Chapter).Text(architectureLanguage.FloorPlans.UppercaseFirst()).ReferenceForThis("FloorPlanChapter").AddToDocumentHere();
         }
 
         private double RightSideIconHeight()

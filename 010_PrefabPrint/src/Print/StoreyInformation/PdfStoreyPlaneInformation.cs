@@ -70,7 +70,7 @@ namespace PrefabPrint.Print.StoreyInformation
 
         private void CreateInformationHeader()
         {
-            pdfBuilder.Add.Section(SectionType.LocationSubSubSection).Text(defaultLanguage.Informations.UppercaseFirst()).RemoveSectionNumberAndBookmark(true).AddToDocumentHere();
+            pdfBuilder.Add.Section(SectionType.Sub2Section).Text(defaultLanguage.Informations.UppercaseFirst()).RemoveSectionNumberAndBookmark(true).AddToDocumentHere();
         }
 
         private PdfPoint CreateDimensionPlane()

@@ -3,9 +3,6 @@ using Common.ExtensionMethods;
 using Common.Geometry;
 using Common.Language.Mechanics;
 using Domain.DataTransferObject.Enums;
-using Domain.DataTransferObject.Mark.Bars.Truss;
-using Domain.Models.Dimension.Localization;
-using Domain.Models.Dimension.Location;
 using Domain.Services.Selector;
 using Domain.UnitOfWork;
 using FluentPDF.Breaking.NewPage;
@@ -18,6 +15,8 @@ using PrefabPrint.Print.Drawing.Elevation;
 using PrefabPrint.Print.Tables.Anchorage.PointLoads;
 using PrefabPrint.Print.Tables.Bars;
 using PrefabPrint.Print.Tables.EdgeConnections;
+using PaperSize = FluentPDF.Enum.PaperSize;
+using SectionType = FluentPDF.Enum.SectionType;
 
 namespace PrefabPrint.Print.StoreyReactionInformation
 {
@@ -70,14 +69,14 @@ namespace PrefabPrint.Print.StoreyReactionInformation
         private void CreateHeader()
         {
             if (unitOfWork.PrintSettingsRepository.GetPrintFormat() ==
-                PrintFormat.Custom)
+                PrintFormat.A4Format)
             {
                 // Only the Custom format starts a new landscape A3 page here; in other formats the
                 // heading follows on the current page.
                 this.pdfBuilder.Add.Page().NewPage(PaperSize.A3).IsLandScape();
             }
 
-            this.pdfBuilder.Add.Section(SectionType.Subsubsection)
+            this.pdfBuilder.Add.Section(SectionType.Sub2Section)
                 .Text(mechanicsLanguage.Reactions.UppercaseFirst()).RemoveSectionNumberAndBookmark(true).AddToDocumentHere();
         }
 
@@ -92,7 +91,7 @@ namespace PrefabPrint.Print.StoreyReactionInformation
 
             // In Prefab format the plane is drawn with most objects shown, including results for
             // the selected load combination.
-            if (unitOfWork.PrintSettingsRepository.GetPrintFormat() == PrintFormat.Prefab)
+            if (unitOfWork.PrintSettingsRepository.GetPrintFormat() == PrintFormat.FullSizeFormat)
             {
                 // Shows lots of object, as the reactions should not yet have been printed.
                 var showObjects = new ShowObjects()

@@ -17,6 +17,7 @@ using FluentPDF.File;
 using PrefabPrint.Print.Dialog;
 using PrefabPrint.Print.Drawing.Elevation;
 using PrefabPrint.Print.Drawing.Elevation.Maximum;
+using SectionType = FluentPDF.Enum.SectionType;
 
 namespace PrefabPrint.Print.Summary
 {
@@ -68,7 +69,7 @@ namespace PrefabPrint.Print.Summary
                 .StartIteration();
 
             // Every format other than A4 returns here, so nothing is added to the document.
-            if (unitOfWork.PrintSettingsRepository.GetPrintFormat() != PrintFormat.A4)
+            if (unitOfWork.PrintSettingsRepository.GetPrintFormat() != PrintFormat.FullSizeFormat)
             {
                 return;
             }
@@ -116,7 +117,7 @@ namespace PrefabPrint.Print.Summary
             // The "Max" prefix keeps this reference distinct from the plain plane reference that
             // the summary pages use for their subheader.
             pdfBuilder.Add
-                .Section(SectionType.Header)
+                .Section(SectionType.SubSection)
                 .Text(printingLanguage.MaximumLoadCombinationType.UppercaseFirst())
                 .ReferenceForThis("Max" + buildingSelector.Reference.Plane())
                 .AddToDocumentHere();

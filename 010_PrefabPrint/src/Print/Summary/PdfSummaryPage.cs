@@ -22,6 +22,8 @@ using PrefabPrint.Print.Tables.ShellInformation;
 using PrefabPrint.Print.Summary.Text;
 using System;
 using Common.Language.Default;
+using PaperSize = FluentPDF.Enum.PaperSize;
+using SectionType = FluentPDF.Enum.SectionType;
 
 namespace PrefabPrint.Print.Summary
 {
@@ -85,7 +87,7 @@ namespace PrefabPrint.Print.Summary
 
             // The A4 version always receives true for addChapter, and this method returns without
             // using the sizing below.
-            if (unitOfWork.PrintSettingsRepository.GetPrintFormat() == PrintFormat.Seperate)
+            if (unitOfWork.PrintSettingsRepository.GetPrintFormat() == PrintFormat.A4Format)
             {
                 pdfSummaryPageA4.Create(true);
                 return;
@@ -127,7 +129,7 @@ namespace PrefabPrint.Print.Summary
             }
             
             
-            if (unitOfWork.PrintSettingsRepository.GetPrintFormat() == PrintFormat.Seperate)
+            if (unitOfWork.PrintSettingsRepository.GetPrintFormat() == PrintFormat.A4Format)
             {
                 pdfBuilder
                     .Add
@@ -151,7 +153,7 @@ namespace PrefabPrint.Print.Summary
 
             pdfBuilder
                 .Add
-                .Section(SectionType.SubHeader)
+                .Section(SectionType.SubSection)
                 .Text(text)
                 .ReferenceForThis(buildingSelector.Reference.Plane())
                 .AddToDocumentHere();
@@ -163,7 +165,7 @@ namespace PrefabPrint.Print.Summary
         /// </summary>
         private Point2D CreatePlane(ShowObjects visibleObjects)
         {
-           pdfCanvasElevation.CreateStoreyCanvas(unitOfWork.PrintSettingsRepository.GetPrintFormat() != PrintFormat.Seperate);
+           pdfCanvasElevation.CreateStoreyCanvas(unitOfWork.PrintSettingsRepository.GetPrintFormat() != PrintFormat.A4Format);
 
            // Anchorage overhang to the left, in model units; this is zero when there is none.
            var differenceToElementWithAnchorage =
@@ -193,7 +195,7 @@ namespace PrefabPrint.Print.Summary
            var pointOnCanvas = canvas
                .GetCurrentPageLocationOfPointOnCanvas(point.X, point.Y);
 
-           if (unitOfWork.PrintSettingsRepository.GetPrintFormat() == PrintFormat.Seperate)
+           if (unitOfWork.PrintSettingsRepository.GetPrintFormat() == PrintFormat.A4Format)
            {
                string referenceFile = Guid.NewGuid().ToString();
                var size = canvas.GetCurrentCanvasSize(true);

@@ -18,6 +18,7 @@ using PrefabPrint.Print.Drawing.PaperSize.DrawingPaperSize;
 using PrefabPrint.Print.Sections;
 using PrefabPrint.Print.Tables.ShellInformation;
 using PrefabPrint.Print.Summary.Text;
+using PaperSize = FluentPDF.Enum.PaperSize;
 
 namespace PrefabPrint.Print.Summary
 {

@@ -20,6 +20,8 @@ using PrefabPrint.Print.Drawing.PaperSize.DrawingPaperSize;
 using PrefabPrint.Print.Tables.ShellInformation;
 using PrefabPrint.Print.Summary.Text;
 using System;
+using PaperSize = FluentPDF.Enum.PaperSize;
+using SectionType = FluentPDF.Enum.SectionType;
 
 namespace PrefabPrint.Print.Summary
 {
@@ -75,7 +77,7 @@ namespace PrefabPrint.Print.Summary
             // table is placed relative to it.
             Point2D topEndPoint;
 
-            if (unitOfWork.PrintSettingsRepository.GetPrintFormat() == PrintFormat.Seperate)
+            if (unitOfWork.PrintSettingsRepository.GetPrintFormat() == PrintFormat.A4Format)
             {
                 pdfBuilder
                     .Add
@@ -138,7 +140,7 @@ namespace PrefabPrint.Print.Summary
             
             
             // In the Seperate format the weight table starts on a fresh A4 portrait page.
-            if (unitOfWork.PrintSettingsRepository.GetPrintFormat() == PrintFormat.Seperate)
+            if (unitOfWork.PrintSettingsRepository.GetPrintFormat() == PrintFormat.A4Format)
             {
                 pdfBuilder
                     .Add
@@ -163,7 +165,7 @@ namespace PrefabPrint.Print.Summary
 
             pdfBuilder
                 .Add
-                .Section(SectionType.SubHeader)
+                .Section(SectionType.SubSection)
                 .Text(text)
                 .ReferenceForThis(buildingSelector.Reference.Plane())
                 .AddToDocumentHere();
@@ -175,7 +177,7 @@ namespace PrefabPrint.Print.Summary
         /// </summary>
         private Point2D CreatePlane(ShowObjects visibleObjects)
         {
-           pdfCanvasElevation.CreateStoreyCanvas(unitOfWork.PrintSettingsRepository.GetPrintFormat() != PrintFormat.Seperate);
+           pdfCanvasElevation.CreateStoreyCanvas(unitOfWork.PrintSettingsRepository.GetPrintFormat() != PrintFormat.A4Format);
 
            // This is how far anchorage reaches left of the element, in model units. It is zero
            // when there is no anchorage on that side.
@@ -209,7 +211,7 @@ namespace PrefabPrint.Print.Summary
            var pointOnCanvas = canvas
                .GetCurrentPageLocationOfPointOnCanvas(point.X, point.Y);
 
-           if (unitOfWork.PrintSettingsRepository.GetPrintFormat() == PrintFormat.Seperate)
+           if (unitOfWork.PrintSettingsRepository.GetPrintFormat() == PrintFormat.A4Format)
            {
                string referenceFile = Guid.NewGuid().ToString();
                var size = canvas.GetCurrentCanvasSize(true);

@@ -44,6 +44,8 @@ using PrefabPrint.Print.StoreyFloorPlan;
 using PrefabPrint.Print.Summary.Text;
 using Domain.UnitOfWork;
 using iText.Kernel.Pdf.Navigation;
+using PaperSize = FluentPDF.Enum.PaperSize;
+using SectionType = FluentPDF.Enum.SectionType;
 
 namespace PrefabPrint.Print.TableOfContent
 {
@@ -113,7 +115,7 @@ namespace PrefabPrint.Print.TableOfContent
                 return;
             }
             printTimeEstimation.TableOfContent().StartIteration();
-            pdfBuilder.Add.Section().Text(
+            pdfBuilder.Add.Section(SectionType.Chapter).Text(
                 $"{defaultLanguage.TableOfContents.UppercaseFirst()} / {defaultLanguage.Summary.UppercaseFirst()}").RemoveSectionNumber(true).AddToDocumentHere();
             // Two columns: a narrow indent and the text. Chapter rows span both columns, and
             // sub-entries skip the first cell to appear indented.
@@ -123,14 +125,14 @@ namespace PrefabPrint.Print.TableOfContent
             // order the chapters are printed in, or the numbers disagree with the document.
             headerIndex = 1;
             table.AddCell(pdfBuilder.Add
-                    .Text($"{headerIndex}  {instructionLanguage.Instruction}").TextStyle.Size(FontSize.Small)
-                    .Color(FluentPDF.Enum.Color.Primary).Return().Build())
+                    .Text($"{headerIndex}  {instructionLanguage.Instruction}").TextStyle.Size(FontSize.Scriptsize)
+                    .Color(FluentPDF.Enum.Color.PribeDex).Return().Build())
                 .TextAlignment(HorizontalAlignment.Center).Action.ReferenceTo("InstructionChapter")
                 .ColumnSpan(2).SetMargin(0).SetPadding(0).Build();
             headerIndex++;
             table.AddCell(pdfBuilder.Add
-                    .Text($"{headerIndex}  {mechanicsLanguage.LoadCombinations}").TextStyle.Size(FontSize.Small)
-                    .Color(FluentPDF.Enum.Color.Primary).Return().Build())
+                    .Text($"{headerIndex}  {mechanicsLanguage.LoadCombinations}").TextStyle.Size(FontSize.Scriptsize)
+                    .Color(FluentPDF.Enum.Color.PribeDex).Return().Build())
                 .TextAlignment(HorizontalAlignment.Center).Action.ReferenceTo("LoadCombinationChapter")
                 .ColumnSpan(2).SetMargin(0).SetPadding(0).Build();
             
@@ -138,8 +140,8 @@ namespace PrefabPrint.Print.TableOfContent
             {
                 headerIndex++;
                 table.AddCell(pdfBuilder.Add
-                    .Text($"{headerIndex}  {architectureLanguage.FloorPlans.UppercaseFirst()}").TextStyle.Size(FontSize.Small)
-                    .Color(FluentPDF.Enum.Color.Primary).Return().Build())
+                    .Text($"{headerIndex}  {architectureLanguage.FloorPlans.UppercaseFirst()}").TextStyle.Size(FontSize.Scriptsize)
+                    .Color(FluentPDF.Enum.Color.PribeDex).Return().Build())
                     .TextAlignment(HorizontalAlignment.Center).Action.ReferenceTo("FloorPlanChapter")
                     .ColumnSpan(2).SetMargin(0).SetPadding(0).Build();                
 
@@ -159,8 +161,8 @@ namespace PrefabPrint.Print.TableOfContent
                         {
 
                             table.SkipCells(1).AddCell(pdfBuilder.Add
-                                    .Text($"{headerIndex}.{floorPlanTableIterator}  {storey.Name}").TextStyle.Size(FontSize.XSmall)
-                                    .Color(FluentPDF.Enum.Color.Primary).Return().Build())
+                                    .Text($"{headerIndex}.{floorPlanTableIterator}  {storey.Name}").TextStyle.Size(FontSize.Tiny)
+                                    .Color(FluentPDF.Enum.Color.PribeDex).Return().Build())
                                 .SetMargin(0).SetPadding(0).Action.ReferenceTo($"{storey.Guid}{StoreyFloorPlanEnum.FloorPlan}")
                                 .Build();
                             floorPlanTableIterator += 1;
@@ -176,8 +178,8 @@ namespace PrefabPrint.Print.TableOfContent
             {
                 headerIndex++;
                 table.AddCell(pdfBuilder.Add
-                    .Text($"{headerIndex}  {architectureLanguage.Elevations.UppercaseFirst()}").TextStyle.Size(FontSize.Small)
-                    .Color(FluentPDF.Enum.Color.Primary).Return().Build())
+                    .Text($"{headerIndex}  {architectureLanguage.Elevations.UppercaseFirst()}").TextStyle.Size(FontSize.Scriptsize)
+                    .Color(FluentPDF.Enum.Color.PribeDex).Return().Build())
                     .TextAlignment(HorizontalAlignment.Center).Action.ReferenceTo("ElevationsChapter")
                     .ColumnSpan(2).SetMargin(0).SetPadding(0).Build();
                 
@@ -200,8 +202,8 @@ namespace PrefabPrint.Print.TableOfContent
                 {
                     headerIndex++;
                     table.AddCell(pdfBuilder.Add
-                        .Text($"{headerIndex}  {buildingElementsLanguage.Beams.UppercaseFirst()}").TextStyle.Size(FontSize.Small)
-                        .Color(FluentPDF.Enum.Color.Primary).Return().Build())
+                        .Text($"{headerIndex}  {buildingElementsLanguage.Beams.UppercaseFirst()}").TextStyle.Size(FontSize.Scriptsize)
+                        .Color(FluentPDF.Enum.Color.PribeDex).Return().Build())
                         .TextAlignment(HorizontalAlignment.Center).Action.ReferenceTo("BeamsChapter")
                         .ColumnSpan(2).SetMargin(0).SetPadding(0).Build(); 
                 }
@@ -212,8 +214,8 @@ namespace PrefabPrint.Print.TableOfContent
                 {
                     headerIndex++;
                     table.AddCell(pdfBuilder.Add
-                        .Text($"{headerIndex}  {buildingElementsLanguage.Columns.UppercaseFirst()}").TextStyle.Size(FontSize.Small)
-                        .Color(FluentPDF.Enum.Color.Primary).Return().Build())
+                        .Text($"{headerIndex}  {buildingElementsLanguage.Columns.UppercaseFirst()}").TextStyle.Size(FontSize.Scriptsize)
+                        .Color(FluentPDF.Enum.Color.PribeDex).Return().Build())
                         .TextAlignment(HorizontalAlignment.Center).Action.ReferenceTo("ColumnsChapter")
                         .ColumnSpan(2).SetMargin(0).SetPadding(0).Build(); 
                 }
@@ -224,8 +226,8 @@ namespace PrefabPrint.Print.TableOfContent
                 {
                     headerIndex++;
                     table.AddCell(pdfBuilder.Add
-                        .Text($"{headerIndex}  {buildingElementsLanguage.FictitiousBars.UppercaseFirst()}").TextStyle.Size(FontSize.Small)
-                        .Color(FluentPDF.Enum.Color.Primary).Return().Build())
+                        .Text($"{headerIndex}  {buildingElementsLanguage.FictitiousBars.UppercaseFirst()}").TextStyle.Size(FontSize.Scriptsize)
+                        .Color(FluentPDF.Enum.Color.PribeDex).Return().Build())
                         .TextAlignment(HorizontalAlignment.Center).Action.ReferenceTo("FictitiousBarsChapter")
                         .ColumnSpan(2).SetMargin(0).SetPadding(0).Build(); 
                 }                
@@ -236,24 +238,24 @@ namespace PrefabPrint.Print.TableOfContent
             if (unitOfWork.PrintSettingsRepository.GetPrintEquilibriumCheck())
             {
                 table.AddCell(pdfBuilder.Add
-                        .Text($"{headerIndex}  {equilibriumPdfLanguage.EquilibriumCheck.UppercaseFirst()}").TextStyle.Size(FontSize.Small)
-                        .Color(FluentPDF.Enum.Color.Primary).Return().Build())
+                        .Text($"{headerIndex}  {equilibriumPdfLanguage.EquilibriumCheck.UppercaseFirst()}").TextStyle.Size(FontSize.Scriptsize)
+                        .Color(FluentPDF.Enum.Color.PribeDex).Return().Build())
                     .TextAlignment(HorizontalAlignment.Center).Action.ReferenceTo("EquilibriumControl")
                     .ColumnSpan(2).SetMargin(0).SetPadding(0).Build().SkipCells(1)
                     .AddCell(pdfBuilder.Add
                         .Text($"{headerIndex}.1 {mechanicsLanguage.Characteristic.UppercaseFirst()} {actionsOnStructuresLanguage.SelfWeight}")
-                        .TextStyle.Size(FontSize.XSmall)
-                        .Color(FluentPDF.Enum.Color.Primary).Return().Build()).SetMargin(0).SetPadding(0).Action
+                        .TextStyle.Size(FontSize.Tiny)
+                        .Color(FluentPDF.Enum.Color.PribeDex).Return().Build()).SetMargin(0).SetPadding(0).Action
                     .ReferenceTo("weightEquilibrium").Build().SkipCells(1)
                     .AddCell(pdfBuilder.Add
                         .Text($"{headerIndex}.2 {mechanicsLanguage.Characteristic.UppercaseFirst()} {mechanicsLanguage.LoadCase}")
-                        .TextStyle.Size(FontSize.XSmall)
-                        .Color(FluentPDF.Enum.Color.Primary).Return().Build()).SetMargin(0).SetPadding(0).Action
+                        .TextStyle.Size(FontSize.Tiny)
+                        .Color(FluentPDF.Enum.Color.PribeDex).Return().Build()).SetMargin(0).SetPadding(0).Action
                     .ReferenceTo("CharacteristicLoadCases").Build().SkipCells(1)
                     .AddCell(pdfBuilder.Add
                         .Text($"{headerIndex}.3 {mechanicsLanguage.LoadCombinations.UppercaseFirst()}")
-                        .TextStyle.Size(FontSize.XSmall)
-                        .Color(FluentPDF.Enum.Color.Primary).Return().Build()).SetMargin(0).SetPadding(0).Action
+                        .TextStyle.Size(FontSize.Tiny)
+                        .Color(FluentPDF.Enum.Color.PribeDex).Return().Build()).SetMargin(0).SetPadding(0).Action
                     .ReferenceTo("LoadCombinationControl").Build();
             }
 
@@ -279,8 +281,8 @@ namespace PrefabPrint.Print.TableOfContent
                 .AddColumn().Width(22).TextAlignment(HorizontalAlignment.Center)
                 .AddColumn().Width(14).TextAlignment(HorizontalAlignment.Center)
                 .Build().AddCell(pdfBuilder.Add
-                        .Text($"{headerIndex}.{index} {gridLineString}").TextStyle.Size(FontSize.XSmall)
-                        .Color(FluentPDF.Enum.Color.Primary).Return().Build()).SetMargin(0).SetPadding(0).Build();
+                        .Text($"{headerIndex}.{index} {gridLineString}").TextStyle.Size(FontSize.Tiny)
+                        .Color(FluentPDF.Enum.Color.PribeDex).Return().Build()).SetMargin(0).SetPadding(0).Build();
 
             if (buildingSelector.Shells().GetFEMMarks().Any())
             {
@@ -319,8 +321,8 @@ namespace PrefabPrint.Print.TableOfContent
             if (unitOfWork.PrintSettingsRepository.GetFloorPlanOneLoadCombinationPerPage() || unitOfWork.PrintSettingsRepository.GetFloorPlanAllLoadCombinationsInOne())
             {
                 table.SkipCells(1).AddCell(pdfBuilder.Add
-                        .Text($"{headerIndex}.{tableIterator}  {mechanicsLanguage.LoadCombinations.UppercaseFirst()}").TextStyle.Size(FontSize.XSmall)
-                        .Color(FluentPDF.Enum.Color.Primary).Return().Build())
+                        .Text($"{headerIndex}.{tableIterator}  {mechanicsLanguage.LoadCombinations.UppercaseFirst()}").TextStyle.Size(FontSize.Tiny)
+                        .Color(FluentPDF.Enum.Color.PribeDex).Return().Build())
                     .SetMargin(0).SetPadding(0).Action.ReferenceTo("LoadCombinationFloorPlanChapter")
                     .Build();
                 tableIterator++;
@@ -329,8 +331,8 @@ namespace PrefabPrint.Print.TableOfContent
             if (unitOfWork.PrintSettingsRepository.GetFloorPlanMaximumLoadCombinationType())
             {
                 table.SkipCells(1).AddCell(pdfBuilder.Add
-                        .Text($"{headerIndex}.{tableIterator}  {printingLanguage.MaximumLoadCombinationType.UppercaseFirst()}").TextStyle.Size(FontSize.XSmall)
-                        .Color(FluentPDF.Enum.Color.Primary).Return().Build())
+                        .Text($"{headerIndex}.{tableIterator}  {printingLanguage.MaximumLoadCombinationType.UppercaseFirst()}").TextStyle.Size(FontSize.Tiny)
+                        .Color(FluentPDF.Enum.Color.PribeDex).Return().Build())
                     .SetMargin(0).SetPadding(0).Action.ReferenceTo("MaximumLoadCombinationFloorPlanChapter")
                     .Build();
                 tableIterator++;
@@ -429,11 +431,11 @@ namespace PrefabPrint.Print.TableOfContent
                 // values that round to 1 from raising it.
                 var shear = designEdgeConnectionCapacityUtilizationManager.GetShear().GetMaximumUtilization(femMarks);
                 return 1.001 < (shear)
-                    ? pdfBuilder.Add.Images().InformationImageType(InfoType.SufficientCapacityWithNoticeInVisualization).Build().Build()
-                    : pdfBuilder.Add.Images().InformationImageType(InfoType.SufficientCapacity).Build().Build();
+                    ? pdfBuilder.Add.Images().InformationImageType(InfoType.Warning).Build().Build()
+                    : pdfBuilder.Add.Images().InformationImageType(InfoType.Approved).Build().Build();
             }
 
-            return pdfBuilder.Add.Images().InformationImageType(InfoType.InSufficientCapacity).Build().Build();
+            return pdfBuilder.Add.Images().InformationImageType(InfoType.Error).Build().Build();
         }
 
         /// <summary>
@@ -619,7 +621,7 @@ namespace PrefabPrint.Print.TableOfContent
                     Point3D unitForce = new Point3D(force.X, force.Y, force.Z);
                     IPointLoad load = new Domain.Models.Dimension.Loads.PointLoad.PointLoad
                     {
-                        LoadType = Domain.DataTransferObject.Enums.LoadType.Self,
+                        LoadType = Domain.DataTransferObject.Enums.LoadType.Force,
                         Value = unitForce.GetLength(),
                         Direction = unitForce.ConvertToUnitVector()
                     };
@@ -639,7 +641,7 @@ namespace PrefabPrint.Print.TableOfContent
         /// </summary>
         public double GetWeightShellElement(Domain.Models.Dimension.Mark.Slabs.ISlabMark shell)
         {
-            if (shell.Type == ElementType.Fictitious)
+            if (shell.Type == ElementType.FictitiousShell)
                 return 0;
             double density = materialService.GetDensity(unitOfWork.MaterialRepository.Get(shell.Material));
             double area = shell.Geometry.Area() * shell.Thickness;
@@ -654,7 +656,7 @@ namespace PrefabPrint.Print.TableOfContent
         /// </summary>
         public double GetWeightBarElement(Domain.Models.Dimension.Mark.Bars.IBarMark bar)
         {
-            if (bar.Type == ElementType.External)
+            if (bar.Type == ElementType.FictitiousBar)
                 return 0;
             IEnumerable<Guid> materials = unitOfWork.SectionMaterialRepository.GetAllMaterialsInSection(bar.StartSection);
             double density = materialService.GetDensity(unitOfWork.MaterialRepository.Get(materials.First()));
@@ -668,7 +670,7 @@ namespace PrefabPrint.Print.TableOfContent
         /// </summary>
         public double GetWeightShellElement(IFictitiousShellMark fictitiousShellMark)
         {
-            if (fictitiousShellMark.Type == ElementType.Fictitious)
+            if (fictitiousShellMark.Type == ElementType.FictitiousShell)
                 return 0;
             double density = fictitiousShellMark.Density;
             double area = fictitiousShellMark.Geometry.Area();

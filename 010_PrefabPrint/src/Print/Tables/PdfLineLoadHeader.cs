@@ -112,7 +112,7 @@ namespace PrefabPrint.Print.Tables
 
             if (isElementConnectionVisible)
                 table.AddCell(pdfBuilder
-                        .Add.Text($"{elementTypesLanguage.Elements}").TextStyle.Bold().Size(FluentPDF.Enum.FontSize._9)
+                        .Add.Text($"{elementTypesLanguage.Elements}").TextStyle.Bold().Size(FluentPDF.Enum.FontSize.Tiny)
                         .Return().Build())
                     .TextAlignment(FluentPDF.Enum.HorizontalAlignment.Center)
                     .Build();
@@ -120,14 +120,14 @@ namespace PrefabPrint.Print.Tables
             table.AddCell(pdfBuilder
                     .Add.Text(
                         $"{geometryLanguage.Coordinates.UppercaseFirst()}, m").TextStyle.Bold()
-                    .Size(FluentPDF.Enum.FontSize._9).Return().Build())
+                    .Size(FluentPDF.Enum.FontSize.Tiny).Return().Build())
                 .VerticalAlignment(FluentPDF.Enum.VerticalAlignment.Bottom)
                 .ColumnSpan(coordinateCellSpan)
                 .Build();
 
             // Each force heading is a two-column inner table. The first column holds the symbol
             // image and the second the unit. The heading spans all force columns.
-            if (forceType == ForceType.NormalForce)
+            if (forceType == ForceType.ForceY)
             {
                 // The image is read from a resource embedded in this assembly, so the resource
                 // name must match the embedded file name.
@@ -139,19 +139,19 @@ namespace PrefabPrint.Print.Tables
                                 pdfBuilder.Add.Images().ImageFromStream().ReadStream(
                                     Assembly.GetExecutingAssembly()
                                         .GetManifestResourceStream(@"PrefabPrint.Resources.normalForce.svg"),
-                                    FluentPDF.Enum.ImageType.Default, "normalForce").Width(5).Build())
+                                    FluentPDF.Enum.ImageType.Svg, "normalForce").Width(5).Build())
                             .Build()
                             .AddCell(
                                 pdfBuilder.Add
                                     .Text("kN/m")
-                                    .TextStyle.Bold().Size(FluentPDF.Enum.FontSize._7).Return().Build())
+                                    .TextStyle.Bold().Size(FluentPDF.Enum.FontSize.tiny).Return().Build())
                             .Build()
                             .Build())
                     .ColumnSpan(ForceColumnCellSpan())
                     .Build();
             }
 
-            if (forceType == ForceType.ShearForce)
+            if (forceType == ForceType.ForceX)
             {
                 table.AddCell(
                         pdfBuilder.Add.Table()
@@ -161,12 +161,12 @@ namespace PrefabPrint.Print.Tables
                                 pdfBuilder.Add.Images().ImageFromStream().ReadStream(
                                     Assembly.GetExecutingAssembly()
                                         .GetManifestResourceStream("PrefabPrint.Resources.shearForce.svg"),
-                                    FluentPDF.Enum.ImageType.Default, "shearForce").Width(5).Build())
+                                    FluentPDF.Enum.ImageType.Svg, "shearForce").Width(5).Build())
                             .Build()
                             .AddCell(
                                 pdfBuilder.Add
                                     .Text("kN/m")
-                                    .TextStyle.Bold().Size(FluentPDF.Enum.FontSize._7).Return().Build())
+                                    .TextStyle.Bold().Size(FluentPDF.Enum.FontSize.tiny).Return().Build())
                             .Build()
                             .Build())
                     .ColumnSpan(ForceColumnCellSpan())
@@ -174,7 +174,7 @@ namespace PrefabPrint.Print.Tables
             }
 
             // Moment loads use kNm/m, while normal and shear loads use kN/m.
-            if (forceType == ForceType.Moment)
+            if (forceType == ForceType.MomentZ)
             {
                 table.AddCell(
                         pdfBuilder.Add.Table()
@@ -184,10 +184,10 @@ namespace PrefabPrint.Print.Tables
                                 pdfBuilder.Add.Images().ImageFromStream().ReadStream(
                                     Assembly.GetExecutingAssembly()
                                         .GetManifestResourceStream(@"PrefabPrint.Resources.lineMoment.svg"),
-                                    FluentPDF.Enum.ImageType.Default, "lineMoment").Width(5).Build())
+                                    FluentPDF.Enum.ImageType.Svg, "lineMoment").Width(5).Build())
                             .Build()
                             .AddCell(
-                                pdfBuilder.Add.Text("kNm/m").TextStyle.Bold().Size(FluentPDF.Enum.FontSize._7).Return()
+                                pdfBuilder.Add.Text("kNm/m").TextStyle.Bold().Size(FluentPDF.Enum.FontSize.tiny).Return()
                                     .Build())
                             .Build()
                             .Build())
@@ -214,7 +214,7 @@ namespace PrefabPrint.Print.Tables
                 .AddColumn().Width(25).Duplicate(ForceColumnCellSpan());
 
             // A3 pages get a trailing 10-wide column. Neither header row puts a cell in it.
-            if (unitOfWork.PrintSettingsRepository.GetPrintFormat() == PrintFormat.A3)
+            if (unitOfWork.PrintSettingsRepository.GetPrintFormat() == PrintFormat.FullSizeFormat)
                 tableColumnBuilder.AddColumn().Width(10);
 
             return tableColumnBuilder.Build();
@@ -327,17 +327,17 @@ namespace PrefabPrint.Print.Tables
         {
             switch (forceType)
             {
-                case ForceType.ShearForce:
+                case ForceType.ForceX:
                     return "v";
-                case ForceType.NormalForce:
+                case ForceType.ForceY:
                     return "q";
-                case ForceType.TY:
+                case ForceType.ForceZ:
                     throw new ArgumentOutOfRangeException();
-                case ForceType.Moment:
+                case ForceType.MomentZ:
                     return "m";
-                case ForceType.RigiditySNDefinition:
+                case ForceType.MomentX:
                     throw new ArgumentOutOfRangeException();
-                case ForceType.RigiditySMDefinition:
+                case ForceType.MomentY:
                     throw new ArgumentOutOfRangeException();
                 default:
                     throw new ArgumentOutOfRangeException();

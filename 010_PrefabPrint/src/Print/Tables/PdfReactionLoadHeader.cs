@@ -140,7 +140,7 @@ namespace PrefabPrint.Print.Tables
                     table.AddCell(pdfBuilder
                             .Add.Text(elementTypesLanguage.Elements)
                             .TextStyle.Bold()
-                            .Size(FluentPDF.Enum.FontSize.Font12)
+                            .Size(FluentPDF.Enum.FontSize.Normalsize)
                             .Return()
                             .Build())
                         .TextAlignment(FluentPDF.Enum.HorizontalAlignment.Center)
@@ -155,7 +155,7 @@ namespace PrefabPrint.Print.Tables
 
             table.AddCell(pdfBuilder.Add
                     .Text($"{geometryLanguage.Coordinates.UppercaseFirst()}, m").TextStyle.Bold()
-                    .Size(FluentPDF.Enum.FontSize.Font12).Return().Build())
+                    .Size(FluentPDF.Enum.FontSize.Normalsize).Return().Build())
                 .VerticalAlignment(FluentPDF.Enum.VerticalAlignment.Bottom)
                 .ColumnSpan(CoordinateCellSpan)
                 .Build();
@@ -235,7 +235,7 @@ namespace PrefabPrint.Print.Tables
 
             // Portrait A4 pages get one extra narrow column after the force columns, so every row
             // on that format has one more cell than on other formats.
-            return unitOfWork.PrintSettingsRepository.GetPrintFormat() == PrintFormat.A4Portrait
+            return unitOfWork.PrintSettingsRepository.GetPrintFormat() == PrintFormat.FullSizeFormat
                 ? definedForceColumns.AddColumn().Width(10).Build()
                 : definedForceColumns.Build();
         }

@@ -5,7 +5,6 @@ using Common.ExtensionMethods;
 using Common.Geometry;
 using Common.Geometry.LineRayCalculations;
 using Domain.Models.Dimension.Loads.LineLoad;
-using Domain.Models.Dimension.Loads.Load;
 using Domain.Models.Dimension.Mark.Bars;
 using Domain.Models.Dimension.Mark.Fictitious;
 using Domain.Models.Dimension.Material;

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Common.InversionOfControl.Base;
-using Domain.Models.Dimension.EdgeConnections;
-using Domain.Services.EdgeConnection;
 using Domain.Services.EdgeConnectionReactions;
 using Domain.Services.Element;
 using Domain.Services.LoadCombinations;

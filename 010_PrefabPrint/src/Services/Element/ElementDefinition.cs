@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Common.Extensions;
 using Common.Geometry;
 using Common.InversionOfControl.Base;
 using Domain.DataTransferObject.Enums;
@@ -20,8 +19,6 @@ using Domain.Models.Dimension.Storey;
 using Domain.Services.Bar;
 using Domain.Services.Element;
 using Domain.UnitOfWork;
-using Common.ExtensionMethods.Math;
-using Common.Geometry.Ransac.LineCircle;
 using Common.ExtensionMethods.Geometry;
 
 

@@ -5,7 +5,6 @@ using Domain.Models.Dimension.LoadCombination.LoadCase;
 using Domain.Models.Dimension.Loads;
 using Domain.Services.LoadCombinations;
 using Domain.UnitOfWork;
-using Domain.UnitOfWork.MappedRepositories;
 using PrefabPrint.Services.LoadCombinations.Equilibrium.LoadTypes;
 using System;
 using System.Collections.Generic;

@@ -10,21 +10,19 @@ using Domain.Models.Dimension.Mark.Panels;
 using Domain.Models.Dimension.Mark.Slabs;
 using Domain.Models.Dimension.Section;
 using Domain.Services.Element;
+using Domain.Services.Selector;
 using Domain.Services.Selector.Loads;
 using Domain.Services.Selector.Location;
-using Domain.Services.Selector.Location.Campaign;
 using Domain.UnitOfWork;
 using PrefabPrint.Converters.FEMDesignResults.FixEquilibrium;
 using PrefabPrint.Services.Loads.Builder;
 using PrefabPrint.Services.Shell;
-using PrefabPrint.Services.Storey;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using Common.InversionOfControl.Base;
 using Domain.Services.Bar;
 using Domain.Services.Bar.Anchorage;
-using Domain.Services.Loads.Point;
 
 namespace PrefabPrint.Services.Location
 {

@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Common.Exceptions;
 using Common.Geometry;
-using Common.MathInterfaces.Matrices;
 using Domain.DataTransferObject.Enums;
 using Domain.Models.Dimension;
 using Domain.Models.Dimension.FEMResult;

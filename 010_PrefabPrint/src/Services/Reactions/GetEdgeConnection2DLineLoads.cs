@@ -6,15 +6,12 @@ using Common.Geometry;
 
 using Domain.Models.Dimension;
 using Domain.Models.Dimension.DimensionResult;
-using Domain.Models.Dimension.FEMMark;
 using Domain.Models.Dimension.GeometryParts;
 using Domain.Models.Dimension.Mark.Covers;
 using Domain.Rotation2D.Reactions;
-using Domain.Rotation2D.Reactions.Convert;
 using Domain.Services.EdgeConnectionReactions;
 using Domain.Services.Element;
 using Domain.Services.Selector;
-using Domain.Services.SessionFile;
 using Domain.Settings;
 using Domain.UnitOfWork;
 

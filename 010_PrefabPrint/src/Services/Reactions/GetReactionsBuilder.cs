@@ -14,12 +14,7 @@ using Domain.Models.Dimension.Mark.Covers;
 using Domain.Rotation2D.Loads.Line;
 using Domain.Rotation2D.Reactions;
 using Domain.Services.Element;
-using Domain.Services.History;
 using Domain.Services.Selector.Reactions;
-using Domain.Services.Settings;
-using Domain.Services.Settings.General;
-using Domain.Settings.General;
-using Domain.Settings.View;
 
 using PrefabPrint.Services.Shell;
 

@@ -1,5 +1,4 @@
 using Common.Geometry;
-using Domain.Extensions.Common.Values;
 using Domain.Models.Dimension.Support;
 using Domain.Services.Plane;
 using Domain.UnitOfWork;

@@ -1,12 +1,7 @@
-using PribeDex.Eyeshot_src.Shared;
 using System.Windows;
 using System.Windows.Controls;
-using Domain.Utilities;
 using devDept.Eyeshot.Entities;
-using devDept.Eyeshot.Translators;
 using devDept.Geometry;
-using Domain.Components;
-using Domain.Components.ControlProperties;
 
 namespace PribeDex.Eyeshot_src.Controls.Properties
 {

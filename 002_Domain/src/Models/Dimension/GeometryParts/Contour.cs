@@ -14,7 +14,7 @@ using Domain.DataTransferObject;
 using Domain.DataTransferObject.Enums;
 using Domain.DataTransferObject.GeometryParts;
 using Domain.Models.Dimension.GeometryParts.LineRay;
-using ICloneable = Common.FileManagement.ICloneable<IContour>;
+using ICloneable = Common.FileManagement.ICloneable<Domain.Models.Dimension.GeometryParts.IContour>;
 
 namespace Domain.Models.Dimension.GeometryParts
 {

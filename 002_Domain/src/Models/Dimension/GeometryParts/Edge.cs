@@ -996,6 +996,28 @@ namespace Domain.Models.Dimension.GeometryParts
             }
         }
 
+        public bool IsIntersecting(Line2D line2D)
+        {
+            return GetIntersection(line2D).Any(point => point != null);
+        }
+
+        /// <summary>
+        /// The other edge is taken as a line segment, an arc or, for the remaining types, a circle.
+        /// </summary>
+        public IEnumerable<Point2D> GetIntersection(IEdge edge)
+        {
+            switch (edge.EdgeType)
+            {
+                case EdgeType.Line:
+                    return GetIntersection(LineSegment2D.NewLineSegment().Point1(edge.Points[0]).Point2(edge.Points[1]));
+                case EdgeType.Arc:
+                    return GetIntersections(Arc2D.NewArc().Center(edge.Points[0]).Radius(edge.Radius)
+                        .StartAngle(edge.StartAngle).EndAngle(edge.EndAngle));
+                default:
+                    return GetIntersections(Circle2D.NewCircle().Center(edge.Points[0]).Radius(edge.Radius));
+            }
+        }
+
         public double GetLength()
         {
             switch (EdgeType)

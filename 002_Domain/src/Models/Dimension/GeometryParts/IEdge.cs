@@ -1,4 +1,3 @@
-using Common.Code;
 using Common.FileManagement;
 using Common.Geometry;
 using Common.Geometry.Builder.Line;

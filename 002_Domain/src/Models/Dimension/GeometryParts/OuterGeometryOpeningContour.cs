@@ -103,7 +103,7 @@ namespace Domain.Models.Dimension.GeometryParts
                         .NewLine()
                         .StartPoint(startPointOnEdge)
                         .EndPoint(endPointOnEdge)
-                        .GetDirection().IsAnyZero())
+                        .GetDirection().IsOneDirection())
                     {
                         AddRecessForStartEndSameLine();
                     }

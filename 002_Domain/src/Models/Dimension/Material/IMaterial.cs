@@ -1,12 +1,8 @@
 using System;
-using Domain.DataTransferObject.CrossSection.Dto;
 using Domain.DataTransferObject.Enums;
 using Domain.Models.Dimension.ElementDefinition;
-using Domain.Models.Dimension.Material.Sections;
 using Domain.Models.Dimension.Mark.Bars;
-using Domain.Models.Dimension.ProfileSections;
 using Domain.Models.Dimension.SectionMaterial;
-using Domain.Services.ProfileSectionService;
 
 namespace Domain.Models.Dimension.Material
 {

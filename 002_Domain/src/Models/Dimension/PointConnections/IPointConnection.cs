@@ -1,10 +1,10 @@
 using System;
 using System.Collections.Generic;
 using Domain.DataTransferObject.Enums;
-using Domain.Models.Dimension.Connections;
 using DataStructureDimension.Enums;
 using Common.Geometry;
 using Common.Interfaces.Geometry;
+using Common.Interfaces.Geometry.Dimensions3D;
 using Common.FileManagement;
 
 namespace Domain.Models.Dimension.PointConnections

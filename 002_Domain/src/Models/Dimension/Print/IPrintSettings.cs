@@ -1,5 +1,4 @@
 using Domain.DataTransferObject.Enums;
-using Domain.Models.Dimension.ElementResults;
 using Common.FileManagement;
 
 namespace Domain.Models.Dimension.Print

@@ -1,5 +1,3 @@
-using Domain.Models.Dimension.Codes;
-using Domain.Models.Dimension.ElementResults;
 using Domain.DataTransferObject.Enums;
 using Domain.DataTransferObject.ProjectInformation;
 using Common.Enum;

@@ -1,4 +1,3 @@
-using Domain.Models.Dimension.DataAbstract;
 
 namespace Domain.Models.Dimension.Storey
 {

@@ -3,7 +3,6 @@ using Common.Geometry;
 using Common.Interfaces.Geometry;
 using Common.Interfaces.Geometry.Dimensions3D;
 using Domain.DataTransferObject.Enums;
-using Domain.Models.Dimension.DataAbstract;
 using Domain.Models.Dimension.DimensionResult;
 using Domain.Models.Dimension.Loads.LineLoad;
 using System;

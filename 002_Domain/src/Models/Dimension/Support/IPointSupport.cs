@@ -2,7 +2,6 @@ using Common.FileManagement;
 using Common.Geometry;
 using Common.Interfaces.Geometry;
 using Common.Interfaces.Geometry.Dimensions3D;
-using Domain.Models.Dimension.DataAbstract;
 using System;
 
 namespace Domain.Models.Dimension.Support

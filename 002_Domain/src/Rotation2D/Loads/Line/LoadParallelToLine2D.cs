@@ -5,12 +5,10 @@ using JetBrains.Annotations;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Common.Extensions;
 using Common.ExtensionMethods.Geometry;
 using Common.Geometry;
 using Common.Interfaces.Geometry;
 using Common.InversionOfControl.Base;
-using Common.Utility;
 using Common.ViewModels.Dialogs;
 using Common.ViewModels.Dialogs.MessageBox;
 

@@ -1,6 +1,5 @@
 using System;
 using JetBrains.Annotations;
-using Common.Extensions;
 using Common.ExtensionMethods.Geometry;
 using Common.FileManagement;
 using Domain.Models.Dimension.Loads.LineLoad;

@@ -1,6 +1,5 @@
 using System;
 using JetBrains.Annotations;
-using Common.Extensions;
 using Common.Geometry;
 using Common.Interfaces;
 using Common.Interfaces.Geometry;

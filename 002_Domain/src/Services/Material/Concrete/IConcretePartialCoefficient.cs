@@ -1,6 +1,5 @@
 using System;
 using DataStructureDimension.Enums;
-using Domain.Models.Dimension.RebarRegion;
 using Domain.Models.Dimension.Material.Types;
 
 namespace Domain.Services.Material.Concrete

@@ -1,6 +1,5 @@
 using System;
 using Common.InversionOfControl.FluentAPI;
-using Domain.Services.Point;
 
 namespace Domain.Services.Selector.Reference
 {

@@ -1,4 +1,3 @@
-using DataStructure.DataClasses;
 using Domain.DataTransferObject.Enums;
 
 namespace Domain.UnitOfWork.Repository.Print

@@ -1,5 +1,4 @@
 using Common.Geometry;
-using Domain.Models.Dimension.LinePlaneRelationship;
 using Domain.Models.Dimension.Support;
 using Domain.Services.Plane;
 using Domain.UnitOfWork.Repository.Loads;

@@ -4,6 +4,7 @@ using System;
 
 namespace Common.Geometry.Builder.Arc
 {
+    using Math = System.Math;
     /// <summary>
     /// Fluent builder for an arc. Angles are in radians. When a rotation direction is set, the
     /// angles are rebuilt from the start angle and the arc length.

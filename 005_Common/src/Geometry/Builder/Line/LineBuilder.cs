@@ -5,6 +5,7 @@ using Common.InversionOfControl.Base;
 
 namespace Common.Geometry.Builder.Line
 {
+    using Math = System.Math;
     /// <summary>
     /// Fluent builder for a 2D line, given by a start point and then either an end point or a
     /// direction.

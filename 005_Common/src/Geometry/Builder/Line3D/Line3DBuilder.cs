@@ -4,6 +4,7 @@ using Common.InversionOfControl.Base;
 
 namespace Common.Geometry.Builder.Line3D
 {
+    using Math = System.Math;
     /// <summary>
     /// Fluent builder for a 3D line. Endpoint equality is checked to 14 digits.
     /// </summary>

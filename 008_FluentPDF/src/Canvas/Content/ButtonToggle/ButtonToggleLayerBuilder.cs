@@ -21,7 +21,7 @@ namespace FluentPDF.Canvas.Content.ButtonToggle
     /// Fluent builder for a toggle button; setters only record state, and the layers and drawing
     /// happen later in SetGroup and Create, in that order.
     /// </summary>
-    internal class ButtonToggleLayerBuilder : ButtonToggleLayerCreator, IButtonToggleLayerBuilder
+    internal class ButtonToggleLayerBuilder : ButtonToggleLayerCreator, IButtonToggleLayerBuilder, ICanvasObject
     {
         private readonly CanvasObject canvasObject;
         internal ButtonToggleLayerBuilder(CanvasObject canvasObject, List<string> namesOfLayersToToggle) : base(canvasObject, namesOfLayersToToggle)
@@ -170,6 +170,19 @@ namespace FluentPDF.Canvas.Content.ButtonToggle
         public IButtonBuilder SetZIndex(int zIndex)
         {
             canvasObject.ZIndex = zIndex;
+            return this;
+        }
+
+        public void ScaleEverything(double scalingFactor)
+        {
+            ScaleEverythingExceptFontSize(scalingFactor);
+        }
+
+        /// <summary>
+        /// The button is built from its CanvasObject in the constructor, so nothing is left to do.
+        /// </summary>
+        public ICanvasObject Construct(CanvasObject inputCanvasObject)
+        {
             return this;
         }
 

@@ -74,7 +74,7 @@ internal class NoOverLapGroup
             {
                 // The pair is kept apart when at least one of the eight separating-side literals
                 // from either item holds.
-                List<IntVar> orEnforcers = [];
+                List<BoolVar> orEnforcers = [];
                 orEnforcers.AddRange(overlapTwoDirectionObjects[i]
                     .SetConstraintBetweenRectangles(overlapTwoDirectionObjects[j]));
                 orEnforcers.AddRange(overlapTwoDirectionObjects[j]
@@ -85,7 +85,7 @@ internal class NoOverLapGroup
             foreach (OverLapLocationVariableOneDirection overLapLocationVariableOneDirection in
                      overlapOneDirectionObjects)
             {
-                List<IntVar> orEnforcers = [];
+                List<BoolVar> orEnforcers = [];
                 orEnforcers.AddRange(overlapTwoDirectionObjects[i]
                     .SetConstraintBetweenRectangles(overLapLocationVariableOneDirection));
                 orEnforcers.AddRange(overLapLocationVariableOneDirection
@@ -103,7 +103,7 @@ internal class NoOverLapGroup
                 // The box test skips multi-leader pairs whose widened boxes cannot meet.
                 if (overLapLocationVariableMultiLeaders[i].CanIntersect(overLapLocationVariableMultiLeaders[j]))
                 {
-                    List<IntVar> orEnforcers = [];
+                    List<BoolVar> orEnforcers = [];
                     orEnforcers.AddRange(overLapLocationVariableMultiLeaders[i]
                         .SetConstraintBetweenRectangles(overLapLocationVariableMultiLeaders[j] as
                             OverLapLocationVariableTwoDirection));
@@ -120,7 +120,7 @@ internal class NoOverLapGroup
                 // The two-direction item needs a box from SetBoundingBox before this test runs.
                 if (overlapTwoDirectionObject.CanIntersect(overLapLocationVariableMultiLeaders[i]))
                 {
-                    List<IntVar> orEnforcers = [];
+                    List<BoolVar> orEnforcers = [];
                     orEnforcers.AddRange(overLapLocationVariableMultiLeaders[i]
                         .SetConstraintBetweenRectangles(overlapTwoDirectionObject));
                     orEnforcers.AddRange(overlapTwoDirectionObject
@@ -133,7 +133,7 @@ internal class NoOverLapGroup
             //OverLapLocationVariableOneDirectionの制約
             foreach (OverLapLocationVariableOneDirection overlapOneDirectionObject in overlapOneDirectionObjects)
             {
-                List<IntVar> orEnforcers = new();
+                List<BoolVar> orEnforcers = new();
                 orEnforcers.AddRange(overLapLocationVariableMultiLeaders[i]
                     .SetConstraintBetweenRectangles(overlapOneDirectionObject));
                 orEnforcers.AddRange(overlapOneDirectionObject
@@ -150,7 +150,7 @@ internal class NoOverLapGroup
             //OverLapLocationVariableOneDirection同士の制約
             for (var j = i + 1; j < overlapOneDirectionObjects.Count; j++)
             {
-                List<IntVar> orEnforcers = [];
+                List<BoolVar> orEnforcers = [];
                 orEnforcers.AddRange(
                     overlapOneDirectionObjects[i].SetConstraintBetweenRectangles(overlapOneDirectionObjects[j]));
                 orEnforcers.AddRange(
@@ -161,7 +161,7 @@ internal class NoOverLapGroup
             //OverLapLocationVariableTwoDirectionの制約
             foreach (OverLapLocationVariableTwoDirection overlapTwoDirectionObject in overlapTwoDirectionObjects)
             {
-                List<IntVar> orEnforcers = new();
+                List<BoolVar> orEnforcers = new();
                 orEnforcers.AddRange(
                     overlapOneDirectionObjects[i].SetConstraintBetweenRectangles(overlapTwoDirectionObject));
                 orEnforcers.AddRange(
@@ -172,7 +172,7 @@ internal class NoOverLapGroup
             //OverLapLocationVariableMultiLeaderの制約は、一回目のループで完了済みのため、省略可能
             for (var j = i + 1; j < overLapLocationVariableMultiLeaders.Count; j++)
             {
-                List<IntVar> orEnforcers = new();
+                List<BoolVar> orEnforcers = new();
                 orEnforcers.AddRange(overLapLocationVariableMultiLeaders[i]
                     .SetConstraintBetweenRectangles(
                         overLapLocationVariableMultiLeaders[j] as OverLapLocationVariableTwoDirection));

@@ -16,19 +16,19 @@ namespace FluentPDF.Canvas.OverLap.Variables
 		{
 		}
 
-		public List<IntVar> SetConstraintBetweenRectangles(OverLapLocationVariableOneDirection otherOverLapLocationVariableOneDirection)
+		public List<BoolVar> SetConstraintBetweenRectangles(OverLapLocationVariableOneDirection otherOverLapLocationVariableOneDirection)
 		{
 			IList<PdfPointInt> otherOrderedPoints = otherOverLapLocationVariableOneDirection.GetOrderedPoints();
 			IntVar otherLambda = otherOverLapLocationVariableOneDirection.GetLambda();
 			PdfPointInt otherDirection = otherOverLapLocationVariableOneDirection.GetDirection();
 
-			List<IntVar> boolVars = new List<IntVar>();
+			List<BoolVar> boolVars = new List<BoolVar>();
 
 			// Each of the four sides pairs with the opposite corner of the other rectangle in
 			// OrderedPoints.
 			for (int i = 0; i < 4; i++)
 			{
-				IntVar variable = Model.NewBoolVar(Guid.NewGuid().ToString());
+				BoolVar variable = Model.NewBoolVar(Guid.NewGuid().ToString());
 
 				PdfLineSegmentInt sidelineSegment = OrderedLineSegments[i];
 				PdfPointInt pdfPointInt = otherOrderedPoints[i];
@@ -45,17 +45,17 @@ namespace FluentPDF.Canvas.OverLap.Variables
 			return boolVars;
 		}
 
-		public List<IntVar> SetConstraintBetweenRectangles(OverLapLocationVariableTwoDirection overLapLocationVariableTwoDirection)
+		public List<BoolVar> SetConstraintBetweenRectangles(OverLapLocationVariableTwoDirection overLapLocationVariableTwoDirection)
 		{
 			IList<PdfPointInt> otherOrderedPoints = overLapLocationVariableTwoDirection.GetOrderedPoints();
 			IntVar otherDirectionX = overLapLocationVariableTwoDirection.GetDirectionX();
 			IntVar otherDirectionY = overLapLocationVariableTwoDirection.GetDirectionY();
 
-			List<IntVar> boolVars = new List<IntVar>();
+			List<BoolVar> boolVars = new List<BoolVar>();
 
 			for (int i = 0; i < 4; i++)
 			{
-				IntVar variable = Model.NewBoolVar(Guid.NewGuid().ToString());
+				BoolVar variable = Model.NewBoolVar(Guid.NewGuid().ToString());
 
 				PdfLineSegmentInt sidelineSegment = OrderedLineSegments[i];
 				PdfPointInt pdfPointInt = otherOrderedPoints[i];

@@ -14,19 +14,19 @@ namespace FluentPDF.Canvas.OverLap.Variables
 		{
 		}
 
-		public List<IntVar> SetConstraintBetweenRectangles(OverLapLocationVariableOneDirection otherOverLapLocationVariableOneDirection)
+		public List<BoolVar> SetConstraintBetweenRectangles(OverLapLocationVariableOneDirection otherOverLapLocationVariableOneDirection)
 		{
 			IList<PdfPointInt> otherOrderedPoints = otherOverLapLocationVariableOneDirection.GetOrderedPoints();
 			IntVar otherLambda = otherOverLapLocationVariableOneDirection.GetLambda();
 			PdfPointInt otherDirection = otherOverLapLocationVariableOneDirection.GetDirection();
 
-			List<IntVar> boolVars = new List<IntVar>();
+			List<BoolVar> boolVars = new List<BoolVar>();
 
 			for (int i = 0; i < 4; i++)
 			{
 				// Empty names are allowed; the model does not need unique names for these
 				// booleans.
-				IntVar variable = Model.NewBoolVar("");
+				BoolVar variable = Model.NewBoolVar("");
 
 				PdfLineSegmentInt sidelineSegment = OrderedLineSegments[i];
 				PdfPointInt pdfPointInt = otherOrderedPoints[i];
@@ -42,17 +42,17 @@ namespace FluentPDF.Canvas.OverLap.Variables
 			return boolVars;
 		}
 
-		public List<IntVar> SetConstraintBetweenRectangles(OverLapLocationVariableTwoDirection overLapLocationVariableTwoDirection)
+		public List<BoolVar> SetConstraintBetweenRectangles(OverLapLocationVariableTwoDirection overLapLocationVariableTwoDirection)
 		{
 			IList<PdfPointInt> otherOrderedPoints = overLapLocationVariableTwoDirection.GetOrderedPoints();
 			IntVar otherDirectionX = overLapLocationVariableTwoDirection.GetDirectionX();
 			IntVar otherDirectionY = overLapLocationVariableTwoDirection.GetDirectionY();
 
-			List<IntVar> boolVars = new List<IntVar>();
+			List<BoolVar> boolVars = new List<BoolVar>();
 
 			for (int i = 0; i < 4; i++)
 			{
-				IntVar variable = Model.NewBoolVar("");
+				BoolVar variable = Model.NewBoolVar("");
 
 				PdfLineSegmentInt sidelineSegment = OrderedLineSegments[i];
 				PdfPointInt pdfPointInt = otherOrderedPoints[i];

@@ -51,15 +51,15 @@ namespace FluentPDF.Canvas.OverLap.Variables
 			// Both limits below 1 add no constraint, so lambda may stay at zero.
 			if (Math.Max(positiveMinimumDistance, negativeMinimumDistance) > 0.99)
 			{
-				IntVar variable1 = Model.NewBoolVar(Guid.NewGuid().ToString());
-				IntVar variable2 = Model.NewBoolVar(Guid.NewGuid().ToString());
+				BoolVar variable1 = Model.NewBoolVar(Guid.NewGuid().ToString());
+				BoolVar variable2 = Model.NewBoolVar(Guid.NewGuid().ToString());
 
 				// Lambda must end strictly outside the band from the negative limit to the
 				// positive limit; with 5, lambda is at most -6 or at least 6.
 				Model.Add((lambda < negativeMinimumDistance)).OnlyEnforceIf(variable1);
 				Model.Add((positiveMinimumDistance < lambda)).OnlyEnforceIf(variable2);
 
-				Model.AddBoolOr(new List<IntVar> { variable1, variable2 });
+				Model.AddBoolOr(new List<ILiteral> { variable1, variable2 });
 			}
 
 			return this;
@@ -70,17 +70,17 @@ namespace FluentPDF.Canvas.OverLap.Variables
 			return Direction;
 		}
 
-		public List<IntVar> SetConstraintBetweenRectangles(OverLapLocationVariableOneDirection otherOverLapLocationVariableOneDirection)
+		public List<BoolVar> SetConstraintBetweenRectangles(OverLapLocationVariableOneDirection otherOverLapLocationVariableOneDirection)
 		{
 			IList<PdfPointInt> otherOrderedPoints = otherOverLapLocationVariableOneDirection.GetOrderedPoints();
 			IntVar otherLambda = otherOverLapLocationVariableOneDirection.lambda;
 			PdfPointInt otherDirection = otherOverLapLocationVariableOneDirection.Direction;
 			
-			List<IntVar> boolVars = new List<IntVar>();
+			List<BoolVar> boolVars = new List<BoolVar>();
 
 			for (int i = 0; i < 4; i++)
 			{
-				IntVar variable = Model.NewBoolVar(Guid.NewGuid().ToString());
+				BoolVar variable = Model.NewBoolVar(Guid.NewGuid().ToString());
 
 				PdfLineSegmentInt sidelineSegment = OrderedLineSegments[i];
 				PdfPointInt pdfPointInt = otherOrderedPoints[i];
@@ -96,17 +96,17 @@ namespace FluentPDF.Canvas.OverLap.Variables
 			return boolVars;
 		}
 
-		public List<IntVar> SetConstraintBetweenRectangles(OverLapLocationVariableTwoDirection overLapLocationVariableTwoDirection)
+		public List<BoolVar> SetConstraintBetweenRectangles(OverLapLocationVariableTwoDirection overLapLocationVariableTwoDirection)
 		{
 			IList<PdfPointInt> otherOrderedPoints = overLapLocationVariableTwoDirection.GetOrderedPoints();
 			IntVar otherDirectionX = overLapLocationVariableTwoDirection.GetDirectionX();
 			IntVar otherDirectionY = overLapLocationVariableTwoDirection.GetDirectionY();
 
-			List<IntVar> boolVars = new List<IntVar>();
+			List<BoolVar> boolVars = new List<BoolVar>();
 
 			for (int i = 0; i < 4; i++)
 			{
-				IntVar variable = Model.NewBoolVar(Guid.NewGuid().ToString());
+				BoolVar variable = Model.NewBoolVar(Guid.NewGuid().ToString());
 
 				PdfLineSegmentInt sidelineSegment = OrderedLineSegments[i];
 				PdfPointInt pdfPointInt = otherOrderedPoints[i];

@@ -117,14 +117,14 @@ internal class OverLapLocationVariableTwoDirection : OverLapLocationVariable,
         if (MinimumDistance <= 280) return this;
         // Each axis must move beyond the minimum distance in one direction or the other, so a zero
         // shift is ruled out on both axes.
-        IntVar containX = Model.NewBoolVar(Guid.NewGuid().ToString());
-        IntVar leftX = Model.NewBoolVar(Guid.NewGuid().ToString());
+        BoolVar containX = Model.NewBoolVar(Guid.NewGuid().ToString());
+        BoolVar leftX = Model.NewBoolVar(Guid.NewGuid().ToString());
         Model.Add(DirectionX < -MinimumDistance).OnlyEnforceIf(containX);
         Model.Add(MinimumDistance < DirectionX).OnlyEnforceIf(leftX);
         Model.AddBoolOr([containX, leftX]);
 
-        IntVar containY = Model.NewBoolVar(Guid.NewGuid().ToString());
-        IntVar leftY = Model.NewBoolVar(Guid.NewGuid().ToString());
+        BoolVar containY = Model.NewBoolVar(Guid.NewGuid().ToString());
+        BoolVar leftY = Model.NewBoolVar(Guid.NewGuid().ToString());
         Model.Add(DirectionY < -MinimumDistance).OnlyEnforceIf(containY);
         Model.Add(MinimumDistance < DirectionY).OnlyEnforceIf(leftY);
         Model.AddBoolOr([containY, leftY]);
@@ -147,17 +147,17 @@ internal class OverLapLocationVariableTwoDirection : OverLapLocationVariable,
     /// times its direction, strictly right of edge i of this item after its shift, using the sign
     /// of the cross product.
     /// </summary>
-    public List<IntVar> SetConstraintBetweenRectangles(
+    public List<BoolVar> SetConstraintBetweenRectangles(
         OverLapLocationVariableOneDirection otherOverLapLocationVariableOneDirection)
     {
         IList<PdfPointInt> points2 = otherOverLapLocationVariableOneDirection.GetOrderedPoints();
         IntVar Lambda2 = otherOverLapLocationVariableOneDirection.GetLambda();
         PdfPointInt Direction2 = otherOverLapLocationVariableOneDirection.GetDirection();
-        List<IntVar> rc = new List<IntVar>();
+        List<BoolVar> rc = new List<BoolVar>();
         for (var i = 0; i < 4; i++)
         {
             //Constraint：掩饰不定式を使用し、点と線の位置関係を制約にする。
-            IntVar up = Model.NewBoolVar(Guid.NewGuid().ToString());
+            BoolVar up = Model.NewBoolVar(Guid.NewGuid().ToString());
             PdfLineSegmentInt os1 = OrderedLineSegments[i];
             PdfPointInt os2 = points2[i];
             Model.Add((os1.Point2.GetX() - os1.Point1.GetX()) * (os2.GetY() + Lambda2 * Direction2.GetY() -
@@ -174,17 +174,17 @@ internal class OverLapLocationVariableTwoDirection : OverLapLocationVariable,
     /// Same test against another two-direction item; that item's DirectionX and DirectionY serve as
     /// its shift, so the names Lambda2 and Direction2 hold the X and Y shifts.
     /// </summary>
-    public List<IntVar> SetConstraintBetweenRectangles(
+    public List<BoolVar> SetConstraintBetweenRectangles(
         OverLapLocationVariableTwoDirection overLapLocationVariableTwoDirection)
     {
         IList<PdfPointInt> points2 = overLapLocationVariableTwoDirection.GetOrderedPoints();
         IntVar Lambda2 = overLapLocationVariableTwoDirection.DirectionX;
         IntVar Direction2 = overLapLocationVariableTwoDirection.DirectionY;
-        List<IntVar> rc = new List<IntVar>();
+        List<BoolVar> rc = new List<BoolVar>();
         for (var i = 0; i < 4; i++)
         {
             //Constraint：掩饰不定式を使用し、点と線の位置関係を制約にする。
-            IntVar up = Model.NewBoolVar(Guid.NewGuid().ToString());
+            BoolVar up = Model.NewBoolVar(Guid.NewGuid().ToString());
             PdfLineSegmentInt os1 = OrderedLineSegments[i];
             PdfPointInt os2 = points2[i];
             Model.Add((os1.Point2.GetX() - os1.Point1.GetX()) * (os2.GetY() + Direction2 - os1.Point1.GetY() -

@@ -21,7 +21,6 @@ using Domain.Services.Bar.Anchorage;
 using Domain.Services.EdgeConnectionReactions;
 using Domain.Services.Element;
 using Domain.UnitOfWork;
-using PrefabPrint.Converters.DataSetMakers;
 using PrefabPrint.Converters.FEMDesignResults.FixEquilibrium;
 using PrefabPrint.Converters.FEMDesignResults.LoadBalances;
 using PrefabPrint.Dialogs.PREFABResult;
@@ -80,7 +79,7 @@ namespace PrefabPrint.Converters.FEMDesignResults.ConvertToDimensionResults
             // With no redistribution, the design results are rebuilt from the imported line
             // results. Any other redistribution type goes through the plastic optimization
             // instead.
-            if (unitOfWork.OtherProjectInformationRepository.GetRedistributionType() == RedistributionTypeEnum.None)
+            if (unitOfWork.OtherProjectInformationRepository.GetRedistributionType() == RedistributionTypeEnum.FEMDesign)
             {
                 RefreshDimensionResults();
             }

@@ -5,7 +5,6 @@ using Common.Geometry;
 using Domain.DataTransferObject.Enums;
 using Domain.Models.Dimension;
 using Domain.Models.Dimension.DimensionResult;
-using Domain.Models.Dimension.Element;
 using Domain.Models.Dimension.ElementDefinition;
 using Domain.Models.Dimension.GeometryParts;
 

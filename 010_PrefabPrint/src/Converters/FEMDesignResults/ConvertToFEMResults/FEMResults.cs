@@ -18,7 +18,6 @@ using Domain.Models.Dimension.Mark.Covers;
 using Domain.Models.Dimension.PointConnections;
 using Domain.Models.Dimension.Support;
 using Domain.Services.Element;
-using Domain.Services.Materials;
 using Domain.UnitOfWork;
 using PrefabPrint.Converters.FEMDesignResults.AnalysisResults.Definition;
 using PrefabPrint.Converters.FEMDesignResults.ConvertToDimensionResults;

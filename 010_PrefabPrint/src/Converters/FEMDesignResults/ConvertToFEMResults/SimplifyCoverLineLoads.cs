@@ -1,13 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Common.ExtensionMethods.FileManagement;
 using Common.ExtensionMethods.Geometry.Dimensions3D;
 using Common.Geometry;
 using Common.Geometry.Builder;
 using Common.Geometry.Builder.Common;
 using Common.Geometry.Builder.Line;
-using Common.Geometry.Dimensions3D;
 using Domain.Models.Dimension.ElementDefinition;
 using Domain.Models.Dimension.Loads;
 using Domain.Models.Dimension.Loads.LineLoad;

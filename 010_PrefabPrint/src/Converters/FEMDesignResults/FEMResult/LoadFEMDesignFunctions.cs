@@ -4,6 +4,7 @@ using Domain.Models.Dimension.LoadCombination;
 using PrefabPrint.Converters.FEMDesignResults.AnalysisResults.Definition;
 using PrefabPrint.Converters.FEMDesignResults.AnalysisResults.Enums;
 using System.Collections.Generic;
+using ElementType = PrefabPrint.Converters.FEMDesignResults.AnalysisResults.Enums.ElementType;
 
 namespace PrefabPrint.Converters.FEMDesignResults.FEMResult
 {

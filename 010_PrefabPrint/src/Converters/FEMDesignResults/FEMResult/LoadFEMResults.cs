@@ -20,6 +20,7 @@ using Domain.Models.Dimension.ElementDefinition;
 using Domain.Models.Dimension.Mark.Bars;
 using Common.Geometry;
 using PrefabPrint.Converters.FEMDesignResults.AnalysisResults.Functions;
+using Element = PrefabPrint.Converters.FEMDesignResults.AnalysisResults.Definition.Element;
 
 namespace PrefabPrint.Converters.FEMDesignResults.FEMResult
 {

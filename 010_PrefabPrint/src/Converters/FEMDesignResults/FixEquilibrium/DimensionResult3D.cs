@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Common.ExtensionMethods.FileManagement;
-using Common.ExtensionMethods.Geometry.Dimensions2D;
 using Common.ExtensionMethods.Geometry.Dimensions3D;
 using Common.FileManagement;
 using Common.Geometry;
@@ -19,7 +17,6 @@ using Domain.Models.Dimension.Loads.LineLoad;
 using Domain.Models.Dimension.Mark.Covers;
 using Domain.Services.Element;
 using Domain.UnitOfWork;
-using ExtensionMethods;
 
 namespace PrefabPrint.Converters.FEMDesignResults.FixEquilibrium
 {

@@ -1,16 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Common.ExtensionMethods.Geometry.Dimensions2D;
 using Common.Geometry;
 using Common.Interfaces.Geometry.Dimensions3D;
-using Common.Interfaces.Serialization;
-using Domain.Enums;
 using Domain.Models.Dimension;
 using Domain.Models.Dimension.Mark.Covers;
 using Domain.Services.Element;
-using Domain.Services.Geometry.Intersection;
-using ExtensionMethods;
 
 namespace PrefabPrint.Converters.FEMDesignResults.FixEquilibrium
 {

@@ -149,7 +149,7 @@ namespace PrefabPrint.Implementations.Common.FileManagement
                 if (unitOfWork.OtherProjectInformationRepository.GetCompressionZoneEnum() ==
                     CompressionZoneEnum.Compression)
                 {
-                    unitOfWork.OtherProjectInformationRepository.SetRedistributionType(RedistributionTypeEnum.None);
+                    unitOfWork.OtherProjectInformationRepository.SetRedistributionType(RedistributionTypeEnum.FEMDesign);
                 }
                 else if (!sameFEMDesignFile)
                 {
@@ -164,12 +164,12 @@ namespace PrefabPrint.Implementations.Common.FileManagement
                     unitOfWork.BarRepository.GetAllWhichIsNotTrusses().Any() ||
                     unitOfWork.FictitiousBarRepository.GetAll().Any())
                 {
-                    unitOfWork.OtherProjectInformationRepository.SetRedistributionType(RedistributionTypeEnum.None);
+                    unitOfWork.OtherProjectInformationRepository.SetRedistributionType(RedistributionTypeEnum.FEMDesign);
                 }
 
                 // Plastic optimization replaces the plain dimension-result refresh; only one of
                 // the two runs.
-                if (unitOfWork.OtherProjectInformationRepository.GetRedistributionType() != RedistributionTypeEnum.None)
+                if (unitOfWork.OtherProjectInformationRepository.GetRedistributionType() != RedistributionTypeEnum.FEMDesign)
                 {
                     optimizationPlastic.Optimize();
                 }

@@ -190,9 +190,9 @@ namespace PrefabPrint.Implementations.Converter.StruXML
 				SlabMarks = elementConverterService.GetSlabMarks(),
 				PanelMarks = elementConverterService.GetPanelMarks(),
 
-				FEMResults = new List<Domain.Models.Dimension.FEMResult.IFEMResult>(),
+				FEMResults = new List<global::Domain.Models.Dimension.FEMResult.IFEMResult>(),
 
-				BarResults = new List<Domain.Models.Dimension.FEMResult.IFEMResult>(),
+				BarResults = new List<global::Domain.Models.Dimension.FEMResult.IFEMResult>(),
 
 				LineSupports = lineSupports,
 				PointSupports = pointSupports,

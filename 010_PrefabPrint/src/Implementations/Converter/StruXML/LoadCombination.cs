@@ -29,7 +29,7 @@ namespace PrefabPrint.Implementations.Converter.StruXML
 
 			foreach (Load_combination_type load_combination_type in databaseStruXML.GetLoadCombinations())
 			{
-				loadCombinations.Add(new Domain.Models.Dimension.LoadCombination.LoadCombination()
+				loadCombinations.Add(new global::Domain.Models.Dimension.LoadCombination.LoadCombination()
 				{
 					Guid = new Guid(load_combination_type.Guid),
 					Name = load_combination_type.Name,

@@ -1,7 +1,6 @@
 using Common.Geometry;
 using Common.Geometry.Builder.Line;
 using Domain.DataTransferObject.Enums;
-using Domain.Models.Dimension.Geometry;
 using Domain.Models.Dimension.GeometryParts;
 using Domain.Models.Dimension.Section;
 using PrefabPrint.Implementations.Converter.StruXML.EdgeConnection;
@@ -73,7 +72,7 @@ namespace PrefabPrint.Implementations.Converter.StruXML
             // any other type makes the cast throw.
             foreach (var bar in databaseStruXML.GetBars().Select(x => x.Items.First()).Cast<Bar_part_type>())
             {
-                Domain.Models.Dimension.Section.Section section;
+                global::Domain.Models.Dimension.Section.Section section;
                 var sec = bar.Complex_section;
                 // With a null name the lifted comparison gives false, but the empty check below
                 // skips that case first anyway.
@@ -130,7 +129,7 @@ namespace PrefabPrint.Implementations.Converter.StruXML
                     Holes = edgeTypeConverter.CreateListOfContours(region.Contour, threshold)
                 };
 
-                var section = new Domain.Models.Dimension.Section.Section
+                var section = new global::Domain.Models.Dimension.Section.Section
                 {
                     Guid = Guid.NewGuid(),
                     Name = sectionType.Name,

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Common.ExtensionMethods.Collections;
 using Common.ExtensionMethods.Geometry.Dimensions3D;
 using Common.Services.ProjectInformation;
 using Domain;

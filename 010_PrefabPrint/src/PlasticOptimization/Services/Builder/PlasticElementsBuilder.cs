@@ -3,7 +3,6 @@ using Domain.Models.Dimension.Mark.Bars;
 using Domain.Models.Dimension.Mark.Fictitious;
 using Domain.Models.Dimension.Mark.Slabs;
 using Domain.Models.Dimension.Storey;
-using Domain.Models.Setting.Bar;
 using Domain.Services.Bar.Anchorage;
 using Domain.Services.Element;
 using Domain.UnitOfWork;

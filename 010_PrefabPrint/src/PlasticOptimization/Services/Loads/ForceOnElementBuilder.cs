@@ -4,8 +4,6 @@ using System.Linq;
 using Common.Geometry;
 using Common.InversionOfControl.Base;
 using Common.ViewModels.Dialogs.MessageLogBox;
-using Domain.DataTransferObject.Forces;
-using Domain.DataTransferObject.Resultant;
 using Domain.Language.PlasticOptimizationModeling;
 using Domain.Models.Dimension.Loads.LineLoad;
 using Domain.Models.Dimension.Loads.PointLoad;
@@ -69,9 +67,9 @@ namespace PrefabPrint.PlasticOptimization.Services.Loads
 
                 foreach (var lineLoad in lineLoadList.Where(x => x.LoadCaseGuid == loadCase.Guid))
                 {
-                    // Only permanent loads add to the resultant force, while every load, whatever
+                    // Only force loads add to the resultant force, while every load, whatever
                     // its type, adds to the moment.
-                    if (lineLoad.LoadType == Domain.DataTransferObject.Enums.LoadType.Permanent)
+                    if (lineLoad.LoadType == Domain.DataTransferObject.Enums.LoadType.Force)
                     {
                         sumForce.Add(lineLoad.GetResultantVector());
                     }
@@ -82,7 +80,7 @@ namespace PrefabPrint.PlasticOptimization.Services.Loads
 
                 foreach (var pointLoad in pointLoadList.Where(x => x.LoadCaseGuid == loadCase.Guid))
                 {
-                    if (pointLoad.LoadType == Domain.DataTransferObject.Enums.LoadType.Permanent)
+                    if (pointLoad.LoadType == Domain.DataTransferObject.Enums.LoadType.Force)
                     {
                         // DeepCopy keeps Scale from changing the stored direction of the load.
                         sumForce.Add(pointLoad.Direction.DeepCopy().Scale(pointLoad.Value));
@@ -117,7 +115,7 @@ namespace PrefabPrint.PlasticOptimization.Services.Loads
                 IoC.Logger.Warn($"The following point loads is assigned to supports:\r\n{pointLoadList.First().GetStringTable(pointLoadList)}");
                 MessageLogBoxDialogViewModel listBoxDialogViewModel = new MessageLogBoxDialogViewModel
                 {
-                    Icon = Common.Enum.InformationTypeEnum.Information,
+                    Icon = Common.Enum.InformationTypeEnum.Info,
                     Title = plasticOptimizationModelingLanguage.PointLoadsOnSupportTitle
                 };
                 listBoxDialogViewModel.MessageStringBuilder.Append(plasticOptimizationModelingLanguage.PointLoadAssignedToSupport);
@@ -129,7 +127,7 @@ namespace PrefabPrint.PlasticOptimization.Services.Loads
                 IoC.Logger.Warn($"The following line loads is assigned to supports:\r\n{lineLoadList.First().GetStringTable(lineLoadList)}");
                 MessageLogBoxDialogViewModel listBoxDialogViewModel = new MessageLogBoxDialogViewModel
                 {
-                    Icon = Common.Enum.InformationTypeEnum.Information,
+                    Icon = Common.Enum.InformationTypeEnum.Info,
                     Title = plasticOptimizationModelingLanguage.LineLoadsOnSupportTitle
                 };
                 listBoxDialogViewModel.MessageStringBuilder.Append(plasticOptimizationModelingLanguage.LineLoadAssignedToSupport);

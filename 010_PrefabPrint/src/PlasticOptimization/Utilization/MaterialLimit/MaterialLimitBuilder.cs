@@ -36,7 +36,7 @@ namespace PrefabPrint.PlasticOptimization.Utilization.MaterialLimit
         private IEdgeForce2D GetUltimateShellPlasticLimit(ISlabMark slabMark)
         {
             var material = unitOfWork.MaterialRepository.Get(slabMark.Material);
-            if (material.MaterialType == MaterialType.CONCRETE)
+            if (material.MaterialType == MaterialType.Concrete)
             {
                 // The design values are multiplied by thickness and 1000, turning a stress into a
                 // force per unit length.
@@ -59,7 +59,7 @@ namespace PrefabPrint.PlasticOptimization.Utilization.MaterialLimit
         private IEdgeForce2D GetOtherShellPlasticLimit(ISlabMark slabMark)
         {
             IMaterial material = unitOfWork.MaterialRepository.Get(slabMark.Material);
-            if (material.MaterialType == MaterialType.CONCRETE)
+            if (material.MaterialType == MaterialType.Concrete)
             {
                 var shearLimit = concreteDesignValues.UpperShearLimit(slabMark.Material)
                     * slabMark.Thickness * 1000;

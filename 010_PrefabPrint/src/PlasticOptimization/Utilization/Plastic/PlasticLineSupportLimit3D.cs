@@ -53,12 +53,12 @@ namespace PrefabPrint.PlasticOptimization.Utilization.Plastic
 
         public bool IsDetachedTensionY()
         {
-            return detachDirection == DetachEnum.POSITIVE_Y;
+            return detachDirection == DetachEnum.YLocalDirectionTension;
         }
 
         public bool IsDetachedTensionZ()
         {
-            return detachDirection == DetachEnum.POSITIVE_Z;
+            return detachDirection == DetachEnum.ZLocalDirectionTension;
         }
 
         public bool IsPureShear()

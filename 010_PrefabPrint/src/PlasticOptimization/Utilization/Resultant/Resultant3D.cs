@@ -1,6 +1,5 @@
 using Common.Geometry;
 using Common.Math;
-using DataStructureDimension.Interface;
 
 namespace PrefabPrint.PlasticOptimization.Utilization.Resultant
 {

@@ -1,5 +1,4 @@
 using Common.Interfaces.Math;
-using DataStructureDimension.Interface;
 using Domain.Models.Dimension.DimensionResult;
 using PrefabPrint.PlasticOptimization.Utilization.Resultant.NormalForce;
 using System;

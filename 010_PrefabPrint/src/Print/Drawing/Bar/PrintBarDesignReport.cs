@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Common.InversionOfControl.Base;
-using Common.InversionOfControl.Implementations.FontAwesomeIcons.SingleIcons;
 using PrefabPrint.Print.Tables.Bars;
 using Domain.DataTransferObject.Enums;
 using Domain.Models.Dimension;
@@ -10,16 +9,10 @@ using Domain.Models.Dimension.LoadCombination;
 using Domain.Models.Dimension.Mark.Bars;
 using Domain.Services.Element;
 using Domain.Services.LoadCombinations;
-using Domain.Services.PositiveBeads;
 using Domain.UnitOfWork;
 using FluentPDF.File;
-using FluentPDF.PageProperties;
-using PrefabPrint.Drawing;
 using PrefabPrint.Services.Bars;
 using PrefabPrint.Services.LoadCombinations;
-using PrefabPrint.Services.PositiveBeads;
-using StruXML.Serializer.StruXML;
-using StruXML.Serializer.StruXML.v4_9_13;
 
 namespace PrefabPrint.Print.Drawing.Bar
 {

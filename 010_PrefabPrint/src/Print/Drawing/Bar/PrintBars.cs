@@ -8,7 +8,6 @@ using Domain.Services.Print.Bars;
 using PrefabPrint.Print.Drawing.Bar;
 using Domain.UnitOfWork;
 using FluentPDF.File;
-using Domain.File.Drawing;
 using Domain.File.IO;
 using Domain.Models.Dimension;
 using Domain.Models.Dimension.Mark.Bars;

@@ -9,22 +9,18 @@ using Domain.Language.Printing;
 using Domain.Services.Element;
 using Domain.Services.Selector;
 using Domain.Services.Selector.Elements;
-using Domain.Services.Selector.IElementsCreated;
 using Domain.Services.Settings;
 using FluentPDF.Canvas;
 using FluentPDF.Common;
 using FluentPDF.Enum;
-using FluentPDF.Common.Pdf;
 using FluentPDF.File;
 using log4net;
 using PrefabPrint.Print.Drawing.Icons;
-using PrefabPrint.Print.Drawing.Labels;
+using PrefabPrint.Print.Drawing.Object.Load.Point;
 using PrefabPrint.Print.Drawing.Layers;
 using PrefabPrint.Print.Drawing.Layers.Force;
 using PrefabPrint.Print.Drawing.Object;
-using PrefabPrint.Print.Drawing.Tables;
 using PrefabPrint.Print.Enums;
-using PrefabPrint.View.Windows.Settings;
 
 namespace PrefabPrint.Print.Drawing.Elevation
 {

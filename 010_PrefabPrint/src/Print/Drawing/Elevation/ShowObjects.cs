@@ -4,8 +4,6 @@ using Domain.Models.Dimension.Loads.PointLoad;
 using Domain.Services.Selector;
 using Domain.Services.Selector.Elements;
 using PrefabPrint.Print.Enums;
-using PrefabPrint.Print.Models.ExportForPrefabWeb;
-using PrefabPrint.Print.Models.Plane;
 
 namespace PrefabPrint.Print.Drawing.Elevation
 {
@@ -28,7 +26,7 @@ namespace PrefabPrint.Print.Drawing.Elevation
         {
             switch (type)
             {
-                case ChapterEnum.SummaryPlanAnnotation:
+                case ChapterEnum.Summary:
                     SummaryVisibleObjects();
                     break;
                 default:
@@ -86,11 +84,11 @@ namespace PrefabPrint.Print.Drawing.Elevation
             }
             if (PointLoadIsDrawn)
             {
-                if (buildingSelector.Loads.Get.PointLoads().Any(x => x.LoadType == Domain.DataTransferObject.Enums.LoadType.Permanent))
+                if (buildingSelector.Loads.Get.PointLoads().Any(x => x.LoadType == Domain.DataTransferObject.Enums.LoadType.Force))
                 {
                     numberOfButtons++;
                 }
-                if (buildingSelector.Loads.Get.PointLoads().Any(x => x.LoadType == Domain.DataTransferObject.Enums.LoadType.Variable))
+                if (buildingSelector.Loads.Get.PointLoads().Any(x => x.LoadType == Domain.DataTransferObject.Enums.LoadType.Moment))
                 {
                     numberOfButtons++;
                 }

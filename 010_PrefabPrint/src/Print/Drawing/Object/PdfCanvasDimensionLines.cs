@@ -12,7 +12,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Common.FileManagement;
 using Domain.Models.Dimension.Mark;
-using FluentPDF.Canvas.Content.Enum;
 
 namespace PrefabPrint.Print.Drawing.Object
 {

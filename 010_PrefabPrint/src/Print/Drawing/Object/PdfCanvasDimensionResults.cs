@@ -3,7 +3,6 @@ using System.Linq;
 using Common.ExtensionMethods;
 using Common.Geometry.Builder.Plane;
 using Common.Language.Mechanics;
-using Domain.Reactions2D.Reactions;
 using Domain.Rotation2D.Reactions;
 using Domain.Services.LoadCombinations;
 using Domain.Services.Selector;

@@ -121,7 +121,7 @@ namespace PrefabPrint.Print.Drawing.Object
             var startPoint = edge.GetStartPoint2D();
             switch (edge.EdgeType)
             {
-                case EdgeType.SimpleLine:
+                case EdgeType.Line:
                     return pathBuilder
                         .MoveTo(startPoint.X, startPoint.Y)
                         .LineTo(edge.GetEndPoint2D().X, edge.GetEndPoint2D().Y);
@@ -159,7 +159,7 @@ namespace PrefabPrint.Print.Drawing.Object
             var startPoint = edge.Points.First();
             switch (edge.EdgeType)
             {
-                case EdgeType.SimpleLine:
+                case EdgeType.Line:
                     return pathBuilder
                         .LineTo(startPoint.X, startPoint.Y);
                 case EdgeType.Arc:

@@ -1,14 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Common.Enums.PointEquals;
 using Common.ExtensionMethods;
 using Common.Geometry;
 using Common.Geometry.Builder.Common;
 using Common.Geometry.Builder.Line;
 using Common.Language.Architecture;
 using Domain.Models.Dimension.Axis;
-using Domain.Reactions2D.Reactions;
 using Domain.Services.Element;
 using Domain.Services.Selector;
 using Domain.UnitOfWork;
@@ -179,7 +177,7 @@ namespace PrefabPrint.Print.Drawing.Object
                 .LineTo(end.X, end.Y)
                 .Close().Set()
                 .Stroke(FluentPDF.Enum.Color.Blue)
-                .LineStyle(LineStyle.Dash)
+                .LineStyle(LineStyle.Dashed)
                 .LineWidth(0.6f)
                 .AddToLayer(gridLineName)
                 .Build();

@@ -74,7 +74,7 @@ namespace PrefabPrint.Print.Drawing.Object
         {
             // PointLoads returns both kinds of load. Only the ones typed PointLoad are drawn here,
             // and the moments are handled in CreateMomentLoads.
-            var pointLoads = buildingSelector.Loads.Get.PointLoads().Where(x => x.LoadType == LoadType.PointLoad).ToList();
+            var pointLoads = buildingSelector.Loads.Get.PointLoads().Where(x => x.LoadType == LoadType.Force).ToList();
             layerName = "PointLoads";
             // With no loads the method returns early, so no button or membership is made for this
             // kind.
@@ -114,7 +114,7 @@ namespace PrefabPrint.Print.Drawing.Object
         {
             if (addPointLoadsButton)
             {
-                pdfCanvasPointLoad.AddButtonLayer(LoadType.PointLoad, layerName);
+                pdfCanvasPointLoad.AddButtonLayer(LoadType.Force, layerName);
                 addPointLoadsButton = false;
             }
             AddLayerMembership();

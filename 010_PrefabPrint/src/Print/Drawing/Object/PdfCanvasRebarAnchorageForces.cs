@@ -106,7 +106,7 @@ namespace PrefabPrint.Print.Drawing.Object
             // Only the first line result of the bar is used, and its X component is taken as the
             // normal force N. Negative N counts as compression.
             if (!unitOfWork.BarResultRepository.GetAllResultWithinLoadCombinationElement(buildingSelector.Loads.Get.LoadCombination().Guid, bar.Truss.Element.Guid).Any()) return;
-            var barResult = unitOfWork.BarResultRepository.GetAllResultWithinLoadCombinationElementAndLineIndex(buildingSelector.Loads.Get.LoadCombination().Guid, bar.Truss.Element.Guid).LineResults.FirstOrDefault();
+            var barResult = unitOfWork.BarResultRepository.GetAllResultWithinLoadCombinationElementAndLineIndex(buildingSelector.Loads.Get.LoadCombination().Guid, bar.Truss.Element.Guid, 0).LineResults.FirstOrDefault();
             if (barResult == null) return;
 
             double N = barResult.Force.X;
@@ -143,7 +143,7 @@ namespace PrefabPrint.Print.Drawing.Object
 
             var pointLoad = new PointLoad
             {
-                LoadType = Domain.DataTransferObject.Enums.LoadType.Rebar,
+                LoadType = Domain.DataTransferObject.Enums.LoadType.Force,
                 Placement = point.TransformLocalToGlobal(shell.Element.Quaternion, shell.Element.Placement),
                 Value = normalForce,
                 Direction = anchorage.Direction(anchorage.StartConnectedElementGuid == shell.Element.Guid)

@@ -61,7 +61,7 @@ namespace PrefabPrint.Print.Drawing.Object
             }
 
             // A plate layer is needed whenever any FEM mark is not a wall.
-            if (buildingSelector.Shells().GetFEMMarks().Any(x => x.Mark.Type != Domain.DataTransferObject.Enums.ElementType.WALL))
+            if (buildingSelector.Shells().GetFEMMarks().Any(x => x.Mark.Type != Domain.DataTransferObject.Enums.ElementType.Wall))
             {
                 firstLayer.Layer
                     .Name(elementTypesLanguage.Plates.UppercaseFirst())
@@ -72,7 +72,7 @@ namespace PrefabPrint.Print.Drawing.Object
             {
                 var pdfPdfColor = PdfMaterial.Color(unitOfWork.MaterialRepository.Get(definition.Mark.Material).MaterialType);
 
-                var layer = definition.Mark.Type == Domain.DataTransferObject.Enums.ElementType.WALL ? this.elementTypesLanguage.Walls : this.elementTypesLanguage.Plates;
+                var layer = definition.Mark.Type == Domain.DataTransferObject.Enums.ElementType.Wall ? this.elementTypesLanguage.Walls : this.elementTypesLanguage.Plates;
                 // Only one button is made, for the first physical mark's layer, always with the
                 // wall icon. When the first mark is a plate, the button controls the plate layer.
                 if (!createdIcons)
@@ -102,7 +102,7 @@ namespace PrefabPrint.Print.Drawing.Object
 
             foreach (var definition in buildingSelector.Shells().GetFictitiousShells())
             {
-                firstLayer = PdfCanvasGeometry.DrawPlaneElements(firstLayer, definition, FluentPDF.Enum.Color.Transparent, elementTypesLanguage.Plates.UppercaseFirst(), pdfShellInformationText.FictitiousShellInformationToolTip(definition));
+                firstLayer = PdfCanvasGeometry.DrawPlaneElements(firstLayer, definition, FluentPDF.Enum.Color.None, elementTypesLanguage.Plates.UppercaseFirst(), pdfShellInformationText.FictitiousShellInformationToolTip(definition));
             }
         }
 

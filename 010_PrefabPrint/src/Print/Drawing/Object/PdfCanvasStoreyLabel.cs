@@ -6,7 +6,6 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using Common.Language.Architecture;
-using Domain.Models.Dimension.Base;
 using FluentPDF.File;
 using PrefabPrint.Print.StoreyFloorPlan;
 
@@ -127,7 +126,7 @@ namespace PrefabPrint.Print.Drawing.Object
                             pdfBuilder.Add
                                 .Text(storey.Name)
                                 .TextStyle
-                                .Size(FluentPDF.Enum.FontSize.Title1)
+                                .Size(FluentPDF.Enum.FontSize.Large)
                                 .Color(FluentPDF.Enum.Color.Magenta)
                                 .Return()
                                 .Build()
@@ -135,7 +134,7 @@ namespace PrefabPrint.Print.Drawing.Object
                         .Add(pdfBuilder.Add
                                 .Text($"{storey.Height.ToString("N3", CultureInfo.InvariantCulture)}")
                                 .TextStyle
-                                .Size(FluentPDF.Enum.FontSize.Title1)
+                                .Size(FluentPDF.Enum.FontSize.Large)
                                 .Bold()
                                 .UnderLine()
                                 .Color(FluentPDF.Enum.Color.Magenta)

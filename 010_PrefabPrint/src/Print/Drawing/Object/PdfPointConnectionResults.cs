@@ -2,7 +2,6 @@ using System.Linq;
 using System.Text;
 using Common.Geometry;
 using Common.Interfaces.Common;
-using Domain.DataTransferObject.Element;
 using Domain.DataTransferObject.Enums;
 using Domain.DataTransferObject.Loads.PointLoad;
 using Domain.Language.PrintElements;
@@ -86,8 +85,8 @@ namespace PrefabPrint.Print.Drawing.Object
 			{
 				StringBuilder stringBuilder = new StringBuilder();
 				stringBuilder.Append(printElementsLanguage.From).AppendLine(":").Append(string.Join(", ", result.GetConnectedBarNames()));
-				pdfCanvasPointLoad.Create(result.Force, "");
-				pdfCanvasPointLoad.Create(result.Moment, "");
+				pdfCanvasPointLoad.Create(result.Force, "", null, appendToToolTip: stringBuilder.ToString());
+				pdfCanvasPointLoad.Create(result.Moment, "", null, appendToToolTip: stringBuilder.ToString());
 			}
 		}
 	}

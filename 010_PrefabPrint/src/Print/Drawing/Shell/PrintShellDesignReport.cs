@@ -121,7 +121,7 @@ namespace PrefabPrint.Print.Drawing.Shell
                           .AddToDocumentHere();
 
                 pdfBuilder.Add
-                          .Section(SectionType.SubSubSection)
+                          .Section(SectionType.Sub2Section)
                           .Text(mechanicsLanguage.Force.UppercaseFirst())
                           .RemoveSectionNumberAndBookmark(true)
                           .AddToDocumentHere();
@@ -148,7 +148,7 @@ namespace PrefabPrint.Print.Drawing.Shell
                 double currentLocationY = yForceLocation - span;
                 pdfBuilder.Set.CursorPositionPage(0, currentLocationY);
                 
-                pdfBuilder.Add.Section(SectionType.SubSubSection)
+                pdfBuilder.Add.Section(SectionType.Sub2Section)
                           .Text(mechanicsLanguage.Reactions.UppercaseFirst())
                           .RemoveSectionNumberAndBookmark(true)
                           .AddToDocumentHere();
@@ -216,7 +216,7 @@ namespace PrefabPrint.Print.Drawing.Shell
                       .RelativeToCanvas(panelStart.X, panelStart.Y)
                       .Append(printingLanguage.Layers.UppercaseFirst())
                       .SetBuildReference("LeftSidePanel")
-                      .VerticalAlignment(VerticalAlignment.Center)
+                      .VerticalAlignment(VerticalAlignment.Middle)
                       .FontSize(16)
                       .Build();
         }

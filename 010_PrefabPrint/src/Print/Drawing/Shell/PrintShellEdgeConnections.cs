@@ -6,7 +6,6 @@ using Common.Geometry;
 using Common.Interfaces.Geometry;
 using Domain.Models.Dimension.EdgeConnection;
 using Domain.Models.Dimension.GeometryParts;
-using Domain.Models.Dimension.GeometryParts.Object.Shell;
 using Domain.Models.Dimension.Material;
 using Domain.Models.Dimension.Mark.Covers;
 using Domain.Services.Element;
@@ -44,7 +43,7 @@ namespace PrefabPrint.Print.Drawing.Shell
             pdfBuilder.Add.Page().OtherPageSize()
                 .Width(Max(boundingBox.Size.X * 10 + 80, MinimumPageWidth))
                 .Height(boundingBox.Size.Y * 10 + 110);
-            pdfBuilder.Add.Section(SectionType.SubSubTitle).Text(element.Element.Name)
+            pdfBuilder.Add.Section(SectionType.Sub2Section).Text(element.Element.Name)
                 .RemoveSectionNumberAndBookmark(true).AddToDocumentHere();
 
             var maximumLineLoadSize = Max(pdfBuilder.Settings.Sizes.GetMaximumLineLoadSize(),

@@ -25,7 +25,6 @@ using FluentPDF.File;
 using PrefabPrint.Print.Drawing.Icons;
 using PrefabPrint.Print.FrontPage;
 using Domain.Print;
-using Common.Language.DefaultText;
 using Domain.DataTransferObject.Enums;
 using FluentPDF.Enum;
 using PrefabPrint.Print.Element;

@@ -10,13 +10,11 @@ using Domain.UnitOfWork;
 using FluentPDF.Action;
 using FluentPDF.Canvas;
 using FluentPDF.Common;
-using FluentPDF.Common.PdfModels;
 using FluentPDF.Common.Style;
 using FluentPDF.Enum;
 using FluentPDF.File;
 using MoreLinq;
 using PrefabPrint.Print.Drawing.Icons;
-using PrefabPrint.Print.Drawing.Logo;
 using PrefabPrint.Print.Drawing.Object;
 using PrefabPrint.Print.Element;
 using PrefabPrint.Print.ElementInformation;
@@ -167,7 +165,7 @@ namespace PrefabPrint.Print.Drawing.Storey
             // do not change the element's own model data.
             var adjustedPlacement = ((Point2D)elementDefinition.Element.Placement.DeepCopy()).Add(alignmentPoint.Rotate(angle));
             var shape = canvas.AddShape();
-            PdfCanvasGeometry.Geometry(shape, ((IGeometry)rotatedGeometry.DeepCopy()).Add(adjustedPlacement), Color.BlackText);
+            PdfCanvasGeometry.Geometry(shape, ((IGeometry)rotatedGeometry.DeepCopy()).Add(adjustedPlacement), Color.Black);
             var layerToLink = isBottomAnchorage ? bottomLayerName : topLayerName;
             var isolatedLayerToLink = IsolateStabilizingElements && !elementDefinition.Element.IsStabilizingElement
                 ? layerToLink + "NonStabilizingElement"
@@ -196,7 +194,7 @@ namespace PrefabPrint.Print.Drawing.Storey
                 // then scaled by 10 to canvas units.
                 var diameter = PipeAnchorages(geometry.OuterGeometry.Edges.First().Radius * 2) * 10;
                 canvas.AddShape().MoveTo(adjustedPlacement.X, adjustedPlacement.Y).Circle().Center(adjustedPlacement.X, adjustedPlacement.Y).Radius(diameter/2)
-                    .Set().Stroke(Color.BlackText).AddToLayer(isolatedLayerToLink)
+                    .Set().Stroke(Color.Black).AddToLayer(isolatedLayerToLink)
                     .Build();
             }
 
@@ -234,10 +232,10 @@ namespace PrefabPrint.Print.Drawing.Storey
         private void AddLayer()
         {
             var layerName2 = elementTypesLanguage.Anchorages;
-            var layerName = ElementType.Anchorage.ToString();
+            var layerName = ElementType.RebarAnchorage.ToString();
             // The parent layer is hidden from the layer list, so it is only switched through the
             // button and the membership layers.
-            canvas.Layer.Name(ElementType.Anchorage.ToString()).HideInLayers().Build();
+            canvas.Layer.Name(ElementType.RebarAnchorage.ToString()).HideInLayers().Build();
             var createCanvas = pdfBuilder.ContinueCanvas();
             // The button is placed at the lower-left corner of the "LeftSidePanel" object, which
             // must already exist on the canvas.

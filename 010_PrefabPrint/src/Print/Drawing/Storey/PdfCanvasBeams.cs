@@ -154,7 +154,7 @@ namespace PrefabPrint.Print.Drawing.Storey
             var layerNameToUse = IsolateStabilizingElements && !elementDefinition.Element.IsStabilizingElement
                 ? layerName + "NonStabilizingElement"
                 : layerName;
-            barPath.Action.ToolTip(elementDefinition.Mark.Name, Fonts.Regular).Set().Fill(Color.DarkYellow)
+            barPath.Action.ToolTip(elementDefinition.Mark.Name, Fonts.Regular).Set().Fill(Color.Olive)
                 .AddToLayer(layerNameToUse).Build();
 
             var upperLeftPoint = fictitiousBarDimensionWithRadius.Edges.First().GetStartPoint2D().DeepCopy()
@@ -167,7 +167,7 @@ namespace PrefabPrint.Print.Drawing.Storey
         private void AddLayer()
         {
             var layerLabel = elementTypesLanguage.Beams.UppercaseFirst();
-            layerName = ElementType.AllBeams.ToString();
+            layerName = ElementType.Beam.ToString();
             Canvas.Layer.Name(layerName).HideInLayers().Build();
             // The sizes are narrowed only while the toggle button is built, then reset to the
             // default line load size below.
@@ -176,7 +176,7 @@ namespace PrefabPrint.Print.Drawing.Storey
             // must already exist on the canvas.
             var leftLowerCorner = pdfBuilder.ContinueCanvas().GetObjectPosition("LeftSidePanel").LeftLowerCorner();
             Canvas.AddHideLayerButton().RelativeToCanvas(leftLowerCorner.GetX(), leftLowerCorner.GetY())
-                .Width(10).Height(13).VerticalAlignment(VerticalAlignment.MiddleCenter)
+                .Width(10).Height(13).VerticalAlignment(VerticalAlignment.Middle)
                 .SetBuildReference("LeftSidePanel").Icon(pdfIcons.BeamIcon.GetNameReference()).Description(layerLabel)
                 .AddToLayer(layerName).Build();
             pdfBuilder.Settings.Sizes.SetLineLoadDefaultSize();

@@ -1,4 +1,3 @@
-using Common.Command;
 using Common.ExtensionMethods;
 using Common.ExtensionMethods.Geometry;
 using Common.Geometry;
@@ -10,7 +9,6 @@ using Domain.Models.Dimension.Material;
 using Domain.Models.Dimension.Mark.Covers;
 using Domain.Models.Dimension.Mark.Fictitious;
 using Domain.Models.Dimension.Mark.Slabs;
-using Domain.Services.Element.Deflection;
 using Domain.UnitOfWork;
 using FluentPDF.Canvas;
 using FluentPDF.File;
@@ -241,7 +239,7 @@ namespace PrefabPrint.Print.Drawing.Storey
                       .LineTo(outerLine.Point1.X, outerLine.Point1.Y)
                       .Close()
                       .Set()
-                      .Fill(Color.DimGray)
+                      .Fill(Color.DarkGray)
                       .LineWidthMillimeter(0.1f)
                       .Stroke(Color.Black)
                       .AddToLayer(openingLayerName)
@@ -282,7 +280,7 @@ namespace PrefabPrint.Print.Drawing.Storey
             Canvas.AddHideLayerButton().RelativeToCanvas(point.GetX(), point.GetY())
                   .Width(10)
                   .Height(13)
-                  .VerticalAlignment(VerticalAlignment.UpperBorder)
+                  .VerticalAlignment(VerticalAlignment.Top)
                   .SetBuildReference("LeftSidePanel")
                   .Icon(pdfIcons.WallIcon.GetNameReference())
                   .Description(elementTypesLanguage.Walls.UppercaseFirst())

@@ -2,6 +2,7 @@ using Domain.Language.EquilibriumPdf;
 using Domain.Language.Printing;
 using FluentPDF.Enum;
 using FluentPDF.File;
+using PrefabPrint.Print.Enums;
 using PrefabPrint.Print.Equilibrium.FullStructure.Tables;
 using PrefabPrint.Print.Equilibrium.FullStructure.Tables.Loads;
 using PrefabPrint.Print.Equilibrium.FullStructure.Tables.LoadCombination;

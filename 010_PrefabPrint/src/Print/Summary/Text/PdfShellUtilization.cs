@@ -49,7 +49,7 @@ namespace PrefabPrint.Print.Summary.Text
         {
             // The four joint rows appear only when at least one shell is not a slab; with only
             // slabs, just the anchorage section is written.
-            if (buildingSelector.Shells().SelectAll().Any(x => x.Mark.Type != ElementType.Slab))
+            if (buildingSelector.Shells().SelectAll().Any(x => x.Mark.Type != ElementType.Plate))
             {
                 CompressionUtilization();
                 MaximumTensionUtilization();
@@ -88,7 +88,7 @@ namespace PrefabPrint.Print.Summary.Text
 
             // The 10^-3 margin keeps values up to 1.001 green, so 1.0005 stays green and 1.002
             // turns red.
-            var action = pdfBuilder.Add.Images().InformationImageType(1 < maximumUtilization - Math.Pow(10, -3) ? InfoType.Red : InfoType.Green).Build();
+            var action = pdfBuilder.Add.Images().InformationImageType(1 < maximumUtilization - Math.Pow(10, -3) ? InfoType.Error : InfoType.Approved).Build();
 
             UtilizationTable()
                 .AddCell(action)
@@ -128,7 +128,7 @@ namespace PrefabPrint.Print.Summary.Text
 
             // Compression uses a strict 1.0 limit with no tolerance, unlike the shear and sliding
             // rows.
-            var action = pdfBuilder.Add.Images().InformationImageType(1 < maximumUtilization ? InfoType.Red : InfoType.Green).Build();
+            var action = pdfBuilder.Add.Images().InformationImageType(1 < maximumUtilization ? InfoType.Error : InfoType.Approved).Build();
 
             UtilizationTable()
                 .AddCell(action)
@@ -137,7 +137,7 @@ namespace PrefabPrint.Print.Summary.Text
                 .Build()
                 .AddCell(CompressionFormula(maximumUtilization))
                 .Build()
-                .HorizontalAlignment(HorizontalAlignment.Centered)
+                .HorizontalAlignment(HorizontalAlignment.Center)
                 .AddToDocumentHere();
         }
         private string CompressionFormula(double maximumUtilization)
@@ -167,7 +167,7 @@ namespace PrefabPrint.Print.Summary.Text
 
             // 100 here is the percentage counterpart of the ratio limit 1 used in compression,
             // with no tolerance.
-            var action = pdfBuilder.Add.Images().InformationImageType(100 < maximumUtilization ? InfoType.Red : InfoType.Green).Build();
+            var action = pdfBuilder.Add.Images().InformationImageType(100 < maximumUtilization ? InfoType.Error : InfoType.Approved).Build();
 
             UtilizationTable()
                 .AddCell(action)
@@ -210,13 +210,13 @@ namespace PrefabPrint.Print.Summary.Text
             }
 
             // Same 10^-3 tolerance as the sliding row.
-            var action = pdfBuilder.Add.Images().InformationImageType(1 < maximumUtilization - Math.Pow(10, -3) ? InfoType.Red : InfoType.Green).Build();
+            var action = pdfBuilder.Add.Images().InformationImageType(1 < maximumUtilization - Math.Pow(10, -3) ? InfoType.Error : InfoType.Approved).Build();
 
             UtilizationTable()
                 .AddCell(action)
                 .Action.ToolTip(ShearToolTip(elementMaximumShearUtilization), Fonts.Regular)
                 .Build()
-                .AddCell(ShearFormula(maximumUtilization)).Build().HorizontalAlignment(HorizontalAlignment.Centered).AddToDocumentHere();
+                .AddCell(ShearFormula(maximumUtilization)).Build().HorizontalAlignment(HorizontalAlignment.Center).AddToDocumentHere();
         }
         private string ShearFormula(double maximumUtilization)
         {
@@ -302,7 +302,7 @@ namespace PrefabPrint.Print.Summary.Text
         /// </summary>
         private ITableBuilder UtilizationTable()
         {
-            return pdfBuilder.Add.Table().AddColumn().Width(-1).DuplicateBuild(2).HorizontalAlignment(HorizontalAlignment.Centered);
+            return pdfBuilder.Add.Table().AddColumn().Width(-1).DuplicateBuild(2).HorizontalAlignment(HorizontalAlignment.Center);
         }
 
         /// <summary>
@@ -312,7 +312,7 @@ namespace PrefabPrint.Print.Summary.Text
         private void AddEmptyTable(string formula)
         {
             UtilizationTable()
-                .AddCell(pdfBuilder.Add.Images().InformationImageType(InfoType.Green).Build())
+                .AddCell(pdfBuilder.Add.Images().InformationImageType(InfoType.Approved).Build())
                 .Build()
                 .AddCell(formula)
                 .Build()

@@ -3,7 +3,6 @@ using Common.ExtensionMethods.Geometry;
 using Common.Language.Geometry;
 using Common.Language.Mechanics;
 using Domain.DataTransferObject.Enums;
-using Domain.Factories.Dimension.Mark;
 using Domain.Language.Printing;
 using Domain.Models.Dimension.LoadCombination;
 using Domain.Models.Dimension.Mark.Bars;
@@ -12,7 +11,6 @@ using Domain.UnitOfWork;
 using FluentPDF.File;
 using FluentPDF.Table;
 using FluentPDF.Table.Column;
-using FluentPDF.Table.Components;
 using System;
 using System.Linq;
 using Enum = FluentPDF.Enum;
@@ -57,7 +55,7 @@ namespace PrefabPrint.Print.Tables.Bars
             // Struts never fetch a mark or material, so materialType stays 0 and the switch falls
             // to the default branch, which prints only the common rows; barMark stays null, which
             // is why no section rows follow for struts.
-            if (barElement.Mark.Type != ElementType.Strut)
+            if (barElement.Mark.Type != ElementType.FictitiousBar)
             {
                 this.barMark = barElement.CastElementDefinition<IBarMark>();
                 var barMaterials = unitOfWork.SectionMaterialRepository.GetAllMaterialsInSection(this.barMark.Mark.StartSection);
@@ -76,10 +74,10 @@ namespace PrefabPrint.Print.Tables.Bars
                     table.AddToDocumentHere();
                     break;
 
-                case MaterialType.Steel_275:
-                case MaterialType.Steel_355:
-                case MaterialType.Steel_460:
-                case MaterialType.Steel_550:
+                case MaterialType.Steel:
+                case MaterialType.SteelRolled:
+                case MaterialType.SteelColdWorked:
+                case MaterialType.SteelWelded:
                     PrintCommonInformation();
                     new PdfSteelBarInformationTable(unitOfWork, pdfBuilder, table, barMark).Print();
                     PrintSectionInformation();
@@ -103,21 +101,21 @@ namespace PrefabPrint.Print.Tables.Bars
         {
             string name = this.barElement.Element.Name;
             // A null element name prints as an empty bold line rather than being skipped.
-            pdfBuilder.Add.Text(name ?? "").TextStyle.Bold().Size(Enum.FontSize.Normal).Return().AddToDocumentHere();
+            pdfBuilder.Add.Text(name ?? "").TextStyle.Bold().Size(Enum.FontSize.Normalsize).Return().AddToDocumentHere();
             // A null combination means the report covers every combination, so the generic heading
             // is printed instead.
             if (this.loadCombination != null)
             {
-                pdfBuilder.Add.Section(Enum.SectionType.None).Text(this.LoadCombinationName(this.loadCombination.Name)).RemoveSectionNumber().TextStyle.Italic().Size(Enum.FontSize.Mid).Return().AddToDocumentHere();
+                pdfBuilder.Add.Section(Enum.SectionType.Sub3Section).Text(this.LoadCombinationName(this.loadCombination.Name)).RemoveSectionNumber().TextStyle.Italic().Size(Enum.FontSize.Footnotesize).Return().AddToDocumentHere();
             }
             else
             {
-                pdfBuilder.Add.Section(Enum.SectionType.None).Text(printingLanguage.AllLoadCombinations.UppercaseFirst()).RemoveSectionNumber().TextStyle.Italic().Size(Enum.FontSize.Mid).Return().AddToDocumentHere();
+                pdfBuilder.Add.Section(Enum.SectionType.Sub3Section).Text(printingLanguage.AllLoadCombinations.UppercaseFirst()).RemoveSectionNumber().TextStyle.Italic().Size(Enum.FontSize.Footnotesize).Return().AddToDocumentHere();
             }
 
             // The line between index 0 and 1 is added before the first row, ahead of the length
             // row.
-            table.DefaultTextSize(Enum.FontSize.Mid)
+            table.DefaultTextSize(Enum.FontSize.Footnotesize)
                 .SetMarginLeft(-2)
                 .AddLineBetween().StartIndex(0).EndIndex(1)
                 .AddCell(geometryLanguage.Length.UppercaseFirst())
@@ -154,7 +152,7 @@ namespace PrefabPrint.Print.Tables.Bars
                     .AddCell(pdfBuilder.Add.Table()
                         .AddColumn().Width(0)
                         .DuplicateBuild(2)
-                        .DefaultTextSize(Enum.FontSize.Mid)
+                        .DefaultTextSize(Enum.FontSize.Footnotesize)
                         .HorizontalAlignment(Enum.HorizontalAlignment.Left)
                         .SetMarginLeft(-2.1)
                         .AddCell(startSection ?? "").Build()
@@ -170,7 +168,7 @@ namespace PrefabPrint.Print.Tables.Bars
                     .AddCell(pdfBuilder.Add.Table()
                         .AddColumn().Width(0)
                         .DuplicateBuild(2)
-                        .DefaultTextSize(Enum.FontSize.Mid)
+                        .DefaultTextSize(Enum.FontSize.Footnotesize)
                         .HorizontalAlignment(Enum.HorizontalAlignment.Left)
                         .SetMarginLeft(-2.1)
                         .AddCell(startSection ?? "").Build()
@@ -182,7 +180,7 @@ namespace PrefabPrint.Print.Tables.Bars
                     .AddCell(pdfBuilder.Add.Table()
                         .AddColumn().Width(0)
                         .DuplicateBuild(2)
-                        .DefaultTextSize(Enum.FontSize.Mid)
+                        .DefaultTextSize(Enum.FontSize.Footnotesize)
                         .HorizontalAlignment(Enum.HorizontalAlignment.Left)
                         .SetMarginLeft(-2.1)
                         .AddCell(endSection ?? "").Build()

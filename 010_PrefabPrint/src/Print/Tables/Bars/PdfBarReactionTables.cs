@@ -27,6 +27,8 @@ using FluentPDF.Text.Style;
 using iText.Layout.Element;
 using Common.ExtensionMethods;
 using Common.Geometry;
+using PaperSize = FluentPDF.Enum.PaperSize;
+using SectionType = FluentPDF.Enum.SectionType;
 
 namespace PrefabPrint.Print.Tables.Bars
 {
@@ -81,12 +83,12 @@ namespace PrefabPrint.Print.Tables.Bars
 
             // In the horizontal format each section starts on a fresh portrait A4 page before its
             // title.
-            if (unitOfWork.PrintSettingsRepository.GetPrintFormat() == PrintFormat.HorizontalValnetro)
+            if (unitOfWork.PrintSettingsRepository.GetPrintFormat() == PrintFormat.A4Format)
             {
                 pdfBuilder.Add.Page().NewPage(PaperSize.A4).IsPortrait();
             }
 
-            pdfBuilder.Add.Section(SectionType.Title).Text(printingLanguage.BeamReactionsOnPlane)
+            pdfBuilder.Add.Section(SectionType.SubSection).Text(printingLanguage.BeamReactionsOnPlane)
                 .AddToDocumentHere();
             
             CreatePrintFormat(barReactions2D);
@@ -102,12 +104,12 @@ namespace PrefabPrint.Print.Tables.Bars
 
             barReactions2D = barReactions2D.OrderBy(x => x.GetLocation().Y).ThenBy(x => x.GetLocation().X).ToList(); // Needs to be sorted before it is populated in CreateBarReactionTable
 
-            if (unitOfWork.PrintSettingsRepository.GetPrintFormat() == PrintFormat.HorizontalValnetro)
+            if (unitOfWork.PrintSettingsRepository.GetPrintFormat() == PrintFormat.A4Format)
             {
                 pdfBuilder.Add.Page().NewPage(PaperSize.A4).IsPortrait();
             }
 
-            pdfBuilder.Add.Section(SectionType.Title).Text(printingLanguage.IntersectingBeamReactions)
+            pdfBuilder.Add.Section(SectionType.SubSection).Text(printingLanguage.IntersectingBeamReactions)
                 .AddToDocumentHere();
             CreatePrintFormat(barReactions2D);
         }
@@ -250,10 +252,10 @@ namespace PrefabPrint.Print.Tables.Bars
 
             switch (printFormat)
             {
-                case PrintFormat.Vertical:
+                case PrintFormat.FullSizeFormat:
                     CreateBarReactionTable(barReactions2D);
                     break;
-                case PrintFormat.HorizontalValnetro:
+                case PrintFormat.A4Format:
                     var totalRows = barReactions2D.Count;
                     var startAt = 0;
                     while (startAt < totalRows)
@@ -407,7 +409,7 @@ namespace PrefabPrint.Print.Tables.Bars
                         // the row location scaled by 10 and offset from the drawing's lower left
                         // corner given to Create.
                         if (unitOfWork.PrintSettingsRepository.GetPrintFormat() ==
-                            PrintFormat.Vertical)
+                            PrintFormat.FullSizeFormat)
                         {
                             tableBuilder
                                 .AddCell(
@@ -447,7 +449,7 @@ namespace PrefabPrint.Print.Tables.Bars
                 .AddColumn().Width(20);
             // The extra column holds the link arrow, and it exists only in the vertical format,
             // matching the cell added per row.
-            if (unitOfWork.PrintSettingsRepository.GetPrintFormat() == PrintFormat.Vertical)
+            if (unitOfWork.PrintSettingsRepository.GetPrintFormat() == PrintFormat.FullSizeFormat)
             { 
                 columnBuilder.AddColumn().Width(10);
             }
@@ -456,7 +458,7 @@ namespace PrefabPrint.Print.Tables.Bars
                 .AddTopLine()
                 .AddCell(pdfBuilder.Add
                     .Text(architectureLanguage.Storey.UppercaseFirst())
-                    .TextStyle.Size(FontSize.Medium)
+                    .TextStyle.Size(FontSize.Footnotesize)
                     .Return()
                     .Build()
                 )
@@ -465,7 +467,7 @@ namespace PrefabPrint.Print.Tables.Bars
 
                 .AddCell(pdfBuilder.Add
                     .Text(defaultLanguage.Name.UppercaseFirst())
-                    .TextStyle.Size(FontSize.Medium)
+                    .TextStyle.Size(FontSize.Footnotesize)
                     .Return()
                     .Build()
                 )
@@ -523,8 +525,8 @@ namespace PrefabPrint.Print.Tables.Bars
             // the plane normal.
             return (0 < momentValue
                     ? pdfBuilder.Add.Images().ModernUI().TransformRotateCounterclockwise()
-                        .Size(FontSize.Medium)
-                    : pdfBuilder.Add.Images().ModernUI().TransformRotateClockwise().Size(FontSize.Medium)
+                        .Size(FontSize.Footnotesize)
+                    : pdfBuilder.Add.Images().ModernUI().TransformRotateClockwise().Size(FontSize.Footnotesize)
                 )
                 .Build()
                 .Build();

@@ -20,6 +20,8 @@ using Document = iText.Layout.Document;
 using Domain.Language.Printing;
 
 using PrefabPrint.Items.Reactions;
+using PaperSize = FluentPDF.Enum.PaperSize;
+using SectionType = FluentPDF.Enum.SectionType;
 
 namespace PrefabPrint.Print.Tables.Bars
 {
@@ -71,12 +73,12 @@ namespace PrefabPrint.Print.Tables.Bars
 
             // On A4 the table starts on its own portrait page before the subtitle; on A3 it
             // follows the current content.
-            if (unitOfWork.PrintSettingsRepository.GetPrintFormat() == PrintFormat.A4)
+            if (unitOfWork.PrintSettingsRepository.GetPrintFormat() == PrintFormat.A4Format)
             {
                 pdfBuilder.Add.Page().NewPage(PaperSize.A4).IsPortrait();
             }
 
-            pdfBuilder.Add.Section(SectionType.SUBTITLE).Text(printingLanguage.BeamReactionsOnPlane).AddToDocumentHere();
+            pdfBuilder.Add.Section(SectionType.SubSection).Text(printingLanguage.BeamReactionsOnPlane).AddToDocumentHere();
 
             CreatePrintFormat(barReactions2D);
         }
@@ -111,13 +113,13 @@ namespace PrefabPrint.Print.Tables.Bars
 
             switch (printFormat)
             {
-                case PrintFormat.A3:
+                case PrintFormat.FullSizeFormat:
                 {
                     CreateBarReactionTable(barReactions2D);
 
                     break;
                 }
-                case PrintFormat.A4:
+                case PrintFormat.A4Format:
                 {
                     int lookupCounts = barReactions2D.Count;
 
@@ -181,12 +183,12 @@ namespace PrefabPrint.Print.Tables.Bars
                 // The line spans the whole row: indexes 0 to 10 on A3, which has the extra locator
                 // arrow column, and 0 to 9 on A4.
                 table.AddLineBetween().StartIndex(0)
-                    .EndIndex(unitOfWork.PrintSettingsRepository.GetPrintFormat() == PrintFormat.A3 ? 10 : 9)
+                    .EndIndex(unitOfWork.PrintSettingsRepository.GetPrintFormat() == PrintFormat.FullSizeFormat ? 10 : 9)
                     .AddCell(storey.Name)
                     .MaxWidth(40)
                     .RowSpan(storeyRowSpan)
-                    .VerticalAlignment(VerticalAlignment.MIDDLE)
-                    .TextAlignment(HorizontalAlignment.CENTER)
+                    .VerticalAlignment(VerticalAlignment.Middle)
+                    .TextAlignment(HorizontalAlignment.Center)
                     .Build();
 
                 PointResultsShell previousPointResultsShell = null;
@@ -203,7 +205,7 @@ namespace PrefabPrint.Print.Tables.Bars
                             // Separator between elements starts after the storey column, so it
                             // ends two indexes earlier than the storey line.
                             table.AddLineBetween().StartIndex(0)
-                                .EndIndex(unitOfWork.PrintSettingsRepository.GetPrintFormat() == PrintFormat.A3 ? 8 : 7);
+                                .EndIndex(unitOfWork.PrintSettingsRepository.GetPrintFormat() == PrintFormat.FullSizeFormat ? 8 : 7);
                         }
                     }
 
@@ -258,16 +260,16 @@ namespace PrefabPrint.Print.Tables.Bars
                         table.AddCell(0).ColumnSpan(2).Build();
                     }
 
-                    if (unitOfWork.PrintSettingsRepository.GetPrintFormat() == PrintFormat.A3)
+                    if (unitOfWork.PrintSettingsRepository.GetPrintFormat() == PrintFormat.FullSizeFormat)
                     {
                         // Only on A3 does each row get a locator arrow pointing at the reaction on
                         // the drawing: the plan origin plus the position times 10, the drawing's
                         // scale factor against metres.
-                        table.AddCell(pdfBuilder.Add.Images().FontAwesomeRegular().ArrowAltCircleRightRegular().Color(Color.GREEN).Build())
+                        table.AddCell(pdfBuilder.Add.Images().FontAwesomeRegular().ArrowAltCircleRightRegular().Color(Color.Green).Build())
                             .AddArrow()
                             .ArrowTo(leftBottomCornerCoordinateSystem.X + point2D.X * 10, leftBottomCornerCoordinateSystem.Y + point2D.Y * 10)
-                            .ArrowLineStartLocation(LocationRectangle.MiddleRight)
-                            .Color(Color.GREEN)
+                            .ArrowLineStartLocation(LocationRectangle.RightMiddle)
+                            .Color(Color.Green)
                             .Build()
                             .Build();
                     }
@@ -289,22 +291,22 @@ namespace PrefabPrint.Print.Tables.Bars
                 .AddColumn().Width(30)
                 .AddColumn().Width(18).Duplicate(2).AddColumn().Width(8).AddColumn().Width(20).AddColumn().Width(8).AddColumn().Width(20).AddColumn().Width(8).AddColumn().Width(20);
 
-            if (unitOfWork.PrintSettingsRepository.GetPrintFormat() == PrintFormat.A3)
+            if (unitOfWork.PrintSettingsRepository.GetPrintFormat() == PrintFormat.FullSizeFormat)
             {
                 table.AddColumn().Width(10);
             }
 
             return table.Build()
                 .AddTopLine()
-                .AddCell(pdfBuilder.Add.Text(architectureLanguage.Storey.UppercaseFirst()).TextStyle.Size(FontSize.Size11).Return().Build())
-                .TextAlignment(HorizontalAlignment.CENTER).Build()
-                .AddCell(pdfBuilder.Add.Text(defaultLanguage.Name.UppercaseFirst()).TextStyle.Size(FontSize.Size11).Return().Build()).Build()
+                .AddCell(pdfBuilder.Add.Text(architectureLanguage.Storey.UppercaseFirst()).TextStyle.Size(FontSize.Footnotesize).Return().Build())
+                .TextAlignment(HorizontalAlignment.Center).Build()
+                .AddCell(pdfBuilder.Add.Text(defaultLanguage.Name.UppercaseFirst()).TextStyle.Size(FontSize.Footnotesize).Return().Build()).Build()
                 .AddCell(pdfBuilder.Add.Text().AppendMath("x").Append(", m").Build()).Build()
                 .AddCell(pdfBuilder.Add.Text().AppendMath("y").Append(", m").Build()).Build()
                 .AddCell(pdfBuilder.Add.Text().AppendMath("Q").AppendSubScript("x").Append(", kN").Build()).ColumnSpan(2).Build()
                 .AddCell(pdfBuilder.Add.Text().AppendMath("Q").AppendSubScript("y").Append(", kN").Build()).ColumnSpan(2).Build()
                 .AddCell(pdfBuilder.Add.Text().AppendMath("M").Append(", kNm").Build()).ColumnSpan(2).Build()
-                .HorizontalAlignment(HorizontalAlignment.CENTER)
+                .HorizontalAlignment(HorizontalAlignment.Center)
                 .AddMidLine();
         }
 
@@ -336,8 +338,8 @@ namespace PrefabPrint.Print.Tables.Bars
         /// Positive moment is shown counterclockwise, negative clockwise.
         /// </summary>
         private IBlockElement MomentArrow(double momentValue) => (momentValue > 0)
-            ? pdfBuilder.Add.Images().ModernUI().TransformRotateCounterclockwise().Size(FontSize.Size11).Build().Build()
-            : pdfBuilder.Add.Images().ModernUI().TransformRotateClockwise().Size(FontSize.Size11).Build().Build();
+            ? pdfBuilder.Add.Images().ModernUI().TransformRotateCounterclockwise().Size(FontSize.Footnotesize).Build().Build()
+            : pdfBuilder.Add.Images().ModernUI().TransformRotateClockwise().Size(FontSize.Footnotesize).Build().Build();
 
         #endregion
     }

@@ -8,7 +8,6 @@ using Common.InversionOfControl.Base;
 using Common.Language.Geometry;
 using Common.Language.Mechanics;
 using Common.Language.BuildingElements;
-using Common.Views.Dialogs.Save.Pdf;
 using Domain.Models.Dimension.BarResult;
 using Domain.Models.Dimension.LoadCombination;
 using Domain.Models.Dimension.Mark.Bars;
@@ -28,6 +27,8 @@ using FluentPDF.Common.Style;
 using FluentPDF.Enum;
 using FluentPDF.Text.Sections;
 using PrefabPrint.Services.Bars;
+using PaperSize = FluentPDF.Enum.PaperSize;
+using SectionType = FluentPDF.Enum.SectionType;
 
 namespace PrefabPrint.Print.Tables.Bars
 {
@@ -284,7 +285,7 @@ namespace PrefabPrint.Print.Tables.Bars
                 .SetGraphPosition().RelativeToPage(x: 110, y: height - 8.62).LeftTop().MergeGraphAreaTolerance(MergeAreaTolerance)
                 .Axis().X().NumberInterval(XInterval).GridColor(GridColor).ShowGrid(true).Label($"{geometryLanguage.Length.UppercaseFirst()} [m]").Build().Build()
                 .Axis().Y().Mirror(MirrorYAxis).ShowGrid(true).NumberInterval(YInterval).GridColor(GridColor).Label($"{mechanicsLanguage.Load.UppercaseFirst()} [kN]").Build().Build()
-               .Legend().IsVisible(true).Location().OutsideGraphBoundary(LocationRectangle.BoundaryRight).Build()
+               .Legend().IsVisible(true).Location().OutsideGraphBoundary(LocationRectangle.RightMiddle).Build()
                .AddPointGraph().AddPointSeries(normalForce.Select(x => new PdfPoint(x.Placement, x.Value))).ShowPoints(ShowPoints).Label(mechanicsLanguage.NormalForce.UppercaseFirst()).Build().Stroke(Color.Red).ShowPeaksLeader(ShowPeaksLeader).UseGraphColor(ShowPeakGraphs).Build()
                .AddPointGraph().AddPointSeries(shearForceInY.Select(x => new PdfPoint(x.Placement, x.Value))).ShowPoints(ShowPoints).Label($"{mechanicsLanguage.ShearLoad.UppercaseFirst()} Y").Build().Stroke(Color.Blue).ShowPeaksLeader(ShowPeaksLeader).UseGraphColor(ShowPeakGraphs).Build()
                .AddPointGraph().AddPointSeries(shearForceInZ.Select(x => new PdfPoint(x.Placement, x.Value))).ShowPoints(ShowPoints).Label($"{mechanicsLanguage.ShearLoad.UppercaseFirst()} Z").Build().Stroke(Color.Green).ShowPeaksLeader(ShowPeaksLeader).UseGraphColor(ShowPeakGraphs).Build()
@@ -295,7 +296,7 @@ namespace PrefabPrint.Print.Tables.Bars
                 .SetGraphPosition().RelativeToPage(x: 110, y: height - 70).LeftTop().MergeGraphAreaTolerance(MergeAreaTolerance)
                 .Axis().X().NumberInterval(XInterval).GridColor(GridColor).ShowGrid(true).Label($"{geometryLanguage.Length.UppercaseFirst()} [m]").Build().Build()
                 .Axis().Y().Mirror(MirrorYAxis).ShowGrid(true).NumberInterval(YInterval).GridColor(GridColor).Label($"{mechanicsLanguage.Moment.UppercaseFirst()} [kNm]").Build().Build()
-             .Legend().IsVisible(true).Location().OutsideGraphBoundary(LocationRectangle.BoundaryRight).Build()
+             .Legend().IsVisible(true).Location().OutsideGraphBoundary(LocationRectangle.RightMiddle).Build()
                .AddPointGraph().AddPointSeries(torsion.Select(x => new PdfPoint(x.Placement, x.Value))).ShowPoints(ShowPoints).Label($"{mechanicsLanguage.Torsion.UppercaseFirst()}").Build().Stroke(Color.Red).ShowPeaksLeader(ShowPeaksLeader).UseGraphColor(ShowPeakGraphs).Build()
                .AddPointGraph().AddPointSeries(momentInY.Select(x => new PdfPoint(x.Placement, x.Value))).ShowPoints(ShowPoints).Label($"{mechanicsLanguage.Moment.UppercaseFirst()} Y").Build().Stroke(Color.Blue).ShowPeaksLeader(ShowPeaksLeader).UseGraphColor(ShowPeakGraphs).Build()
                .AddPointGraph().AddPointSeries(momentInZ.Select(x => new PdfPoint(x.Placement, x.Value))).ShowPoints(ShowPoints).Label($"{mechanicsLanguage.Moment.UppercaseFirst()} Z").Build().Stroke(Color.Green).ShowPeaksLeader(ShowPeaksLeader).UseGraphColor(ShowPeakGraphs).Build()
@@ -325,7 +326,7 @@ namespace PrefabPrint.Print.Tables.Bars
                 .SetGraphPosition().RelativeToPage(x: 110, y: height - 8.62).LeftTop().MergeGraphAreaTolerance(MergeAreaTolerance)
                 .Axis().X().NumberInterval(XInterval).GridColor(GridColor).ShowGrid(true).Label($"{geometryLanguage.Length.UppercaseFirst()} [m]").Build().Build()
                 .Axis().Y().Mirror(MirrorYAxis).ShowGrid(true).NumberInterval(YInterval).GridColor(GridColor).Label($"{mechanicsLanguage.Load.UppercaseFirst()} [kN]").Build().Build()
-               .Legend().IsVisible(true).Location().OutsideGraphBoundary(LocationRectangle.BoundaryRight).Build()
+               .Legend().IsVisible(true).Location().OutsideGraphBoundary(LocationRectangle.RightMiddle).Build()
                .AddMaxMinGraph().AddGraphGroup();
             groupBuilder = AddGraphGroup(barResultService, groupBuilder, elementNormalForces, mechanicsLanguage.NormalForce.UppercaseFirst(), Color.Red).AddMaxMinGraph().AddGraphGroup();
             groupBuilder = AddGraphGroup(barResultService, groupBuilder, elementShearForcesInY, $"{mechanicsLanguage.ShearLoad.UppercaseFirst()} Y", Color.Blue).AddMaxMinGraph().AddGraphGroup();
@@ -338,7 +339,7 @@ namespace PrefabPrint.Print.Tables.Bars
                 .SetGraphPosition().RelativeToPage(x: 110, y: height - 70).LeftTop().MergeGraphAreaTolerance(MergeAreaTolerance)
                 .Axis().X().NumberInterval(XInterval).ShowGrid(true).Label($"{geometryLanguage.Length.UppercaseFirst()} [m]").Build().Build()
                 .Axis().Y().Mirror(MirrorYAxis).ShowGrid(true).NumberInterval(YInterval).GridColor(Color.Olive).Label($"{mechanicsLanguage.Moment.UppercaseFirst()} [kNm]").Build().Build()
-               .Legend().IsVisible(true).Location().OutsideGraphBoundary(LocationRectangle.BoundaryRight).Build()
+               .Legend().IsVisible(true).Location().OutsideGraphBoundary(LocationRectangle.RightMiddle).Build()
                .AddMaxMinGraph().AddGraphGroup();
             groupBuilder = AddGraphGroup(barResultService, groupBuilder, elementTorsion, mechanicsLanguage.Torsion.UppercaseFirst(), Color.Red).AddMaxMinGraph().AddGraphGroup();
             groupBuilder = AddGraphGroup(barResultService, groupBuilder, elementMomentAroundY, $"{mechanicsLanguage.Moment.UppercaseFirst()} Y", Color.Blue).AddMaxMinGraph().AddGraphGroup();
@@ -382,7 +383,7 @@ namespace PrefabPrint.Print.Tables.Bars
                 type = buildingElementsLanguage.FictitiousBar.UppercaseFirst();
             }
 
-            pdfBuilder.Add.Section(SectionType.Header).Text($"{type} {elementDefinition.Element.Name}").AddToDocumentHere();
+            pdfBuilder.Add.Section(SectionType.SubSection).Text($"{type} {elementDefinition.Element.Name}").AddToDocumentHere();
         }
     }
 }

@@ -4,7 +4,6 @@ using Common.Language.Mechanics;
 using Common.Language.Default;
 using Common.Language.MaterialTypes;
 using Domain.Models.Dimension.Mark.Bars;
-using Domain.Models.Dimension.Size;
 using Domain.Services.Element;
 using Domain.UnitOfWork;
 using FluentPDF.File;

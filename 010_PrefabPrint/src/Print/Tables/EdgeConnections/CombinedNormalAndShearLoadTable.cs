@@ -128,7 +128,7 @@ namespace PrefabPrint.Print.Tables.EdgeConnections
 						table.AddCell(storey.Name)
 						     .MaxWidth(40)
 						     .RowSpan(amountToShow)
-						     .VerticalAlignment(FluentPDF.Enum.VerticalAlignment.Center)
+						     .VerticalAlignment(FluentPDF.Enum.VerticalAlignment.Middle)
 						     .Build();
 					}
 
@@ -140,7 +140,7 @@ namespace PrefabPrint.Print.Tables.EdgeConnections
 
 						// Breaking only on an exact match relies on spaceUsageOnSite rising by one
 						// per row. Only A3 output breaks pages; other formats keep adding rows.
-						if (printFormat == PrintFormat.A3 && spaceUsageOnSite == maxHeight)
+						if (printFormat == PrintFormat.A4Format && spaceUsageOnSite == maxHeight)
 						{
 							// If table does not fit we add another page for the table
 							table.AddBottomLine().HorizontalAlignment(FluentPDF.Enum.HorizontalAlignment.Center).AddToDocumentHere();
@@ -156,7 +156,7 @@ namespace PrefabPrint.Print.Tables.EdgeConnections
 							table.AddCell(storey.Name)
 							     .MaxWidth(40)
 							     .RowSpan(amountToShow)
-							     .VerticalAlignment(FluentPDF.Enum.VerticalAlignment.Center)
+							     .VerticalAlignment(FluentPDF.Enum.VerticalAlignment.Middle)
 							     .Build();
 
 							// The count restarts so that the next storey measures against the
@@ -209,7 +209,7 @@ namespace PrefabPrint.Print.Tables.EdgeConnections
 			     .Build()
 			     .AddCell(pdfBuilder.Add.Text(Math.Abs(setLineLoad.NormalLoad.GetStartValue()))
 			                        .TextStyle.Color(setLineLoad.NormalLoad.IsStartValueCompression ? FluentPDF.Enum.Color.Blue : FluentPDF.Enum.Color.Red)
-			                        .Size(FluentPDF.Enum.FontSize.Small)
+			                        .Size(FluentPDF.Enum.FontSize.Scriptsize)
 			                        .Return()
 			                        .Build())
 			     .Build();
@@ -218,7 +218,7 @@ namespace PrefabPrint.Print.Tables.EdgeConnections
 			{
 				table.AddCell(pdfBuilder.Add.Text(Math.Abs(setLineLoad.NormalLoad.GetEndValue()))
 				                        .TextStyle.Color(setLineLoad.NormalLoad.IsEndValueCompression ? FluentPDF.Enum.Color.Blue : FluentPDF.Enum.Color.Red)
-				                        .Size(FluentPDF.Enum.FontSize.Small)
+				                        .Size(FluentPDF.Enum.FontSize.Scriptsize)
 				                        .Return()
 				                        .Build())
 				     .Build();
@@ -232,7 +232,7 @@ namespace PrefabPrint.Print.Tables.EdgeConnections
 			                                      .Scale(0.5)
 			                                      .Add(startPoint);
 
-			if (unitOfWork.PrintSettingsRepository.GetPrintFormat() == PrintFormat.A4)
+			if (unitOfWork.PrintSettingsRepository.GetPrintFormat() == PrintFormat.FullSizeFormat)
 			{
 				// The arrow only appears in A4 output. The drawing is taken to be at a scale of 10
 				// per unit from the given corner.
@@ -312,15 +312,15 @@ namespace PrefabPrint.Print.Tables.EdgeConnections
 		{
 			if (setLineLoad.HasCapacity())
 			{
-				return FluentPDF.Enum.InfoType.Tick;
+				return FluentPDF.Enum.InfoType.Approved;
 			}
 
 			if (setLineLoad.NormalLoad.HasCapacity() && !setLineLoad.ShearLoad.IsShearLimitUpperLimit())
 			{
-				return FluentPDF.Enum.InfoType.InfoFilled;
+				return FluentPDF.Enum.InfoType.Warning;
 			}
 
-			return FluentPDF.Enum.InfoType.RedX;
+			return FluentPDF.Enum.InfoType.Error;
 		}
 
 		private string Capacity(bool hasCapacity)

@@ -67,7 +67,7 @@ namespace PrefabPrint.Print.Tables.EdgeConnections
 			PrintFormat printFormat = unitOfWork.PrintSettingsRepository.GetPrintFormat();
 			// The combined table always starts on a new A3 landscape page, which matches the page
 			// breaks the table itself adds.
-			if (printFormat == PrintFormat.A3)
+			if (printFormat == PrintFormat.A4Format)
 			{
 				pdfBuilder.Add.Page().NewPage(FluentPDF.Enum.PaperSize.A3).IsLandScape();
 			}
@@ -91,7 +91,7 @@ namespace PrefabPrint.Print.Tables.EdgeConnections
 		{
 			// The heading is placed on the same layer as the table, and its section number and
 			// bookmark are removed. A null title prints as empty text.
-			pdfBuilder.Add.Section(FluentPDF.Enum.SectionType.Level3)
+			pdfBuilder.Add.Section(FluentPDF.Enum.SectionType.SubSection)
 			          .Text(content ?? "")
 			          .AddToLayer(layerName)
 			          .RemoveSectionNumberAndBookmark(true)

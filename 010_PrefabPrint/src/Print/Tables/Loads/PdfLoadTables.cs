@@ -9,6 +9,7 @@ using FluentPDF.Enum;
 using FluentPDF.File;
 using PrefabPrint.Print.Tables.Loads.LineLoads;
 using PrefabPrint.Print.Tables.Loads.PointLoads;
+using SectionType = FluentPDF.Enum.SectionType;
 
 namespace PrefabPrint.Print.Tables.Loads
 {
@@ -59,7 +60,7 @@ namespace PrefabPrint.Print.Tables.Loads
             {
                 // The ?? "" keeps the heading text non-null if UppercaseFirst returns null. The
                 // heading gets no section number or bookmark, and it shares the table's layer.
-                pdfBuilder.Add.Section(SectionType.Heading_3).Text(mechanicsLanguage.PointLoads.UppercaseFirst() ?? "").AddToLayer(layerName).RemoveSectionNumberAndBookmark(true).AddToDocumentHere();
+                pdfBuilder.Add.Section(SectionType.Sub2Section).Text(mechanicsLanguage.PointLoads.UppercaseFirst() ?? "").AddToLayer(layerName).RemoveSectionNumberAndBookmark(true).AddToDocumentHere();
                 pdfForceTables.Create(leftBottomCornerCoordinateSystem, layerName, isElementConnectionVisible);
             }
         }
@@ -68,7 +69,7 @@ namespace PrefabPrint.Print.Tables.Loads
         {
             if (buildingSelector.Loads.Get.PointLoads().Any(x => x.LoadType == LoadType.Moment))
             {
-                pdfBuilder.Add.Section(SectionType.Heading_3).Text(mechanicsLanguage.Moments.UppercaseFirst() ?? "").AddToLayer(layerName).RemoveSectionNumberAndBookmark(true).AddToDocumentHere();
+                pdfBuilder.Add.Section(SectionType.Sub2Section).Text(mechanicsLanguage.Moments.UppercaseFirst() ?? "").AddToLayer(layerName).RemoveSectionNumberAndBookmark(true).AddToDocumentHere();
                 pdfMomentTable.Create(leftBottomCornerCoordinateSystem, layerName, isElementConnectionVisible);
             }
         }
@@ -81,10 +82,10 @@ namespace PrefabPrint.Print.Tables.Loads
 
             if (loads.Any())
             {
-                pdfBuilder.Add.Section(SectionType.Heading_3).Text(mechanicsLanguage.LineLoads.UppercaseFirst() ?? "").AddToLayer(layerName).RemoveSectionNumberAndBookmark(true).AddToDocumentHere();
+                pdfBuilder.Add.Section(SectionType.Sub2Section).Text(mechanicsLanguage.LineLoads.UppercaseFirst() ?? "").AddToLayer(layerName).RemoveSectionNumberAndBookmark(true).AddToDocumentHere();
                 // Line, shear and line-moment tables share one builder, and the ForceType picks
                 // the component shown. Here Y is used for loads normal to the axis.
-                pdfLineLoadTable.Create(loads, ForceType.Y, leftBottomCornerCoordinateSystem, isElementConnectionVisible, layerName);
+                pdfLineLoadTable.Create(loads, ForceType.ForceY, leftBottomCornerCoordinateSystem, isElementConnectionVisible, layerName);
             }
         }
 
@@ -94,9 +95,9 @@ namespace PrefabPrint.Print.Tables.Loads
 
             if (loads.Any())
             {
-                pdfBuilder.Add.Section(SectionType.Heading_3).Text(mechanicsLanguage.ShearLoads.UppercaseFirst() ?? "").AddToLayer(layerName).RemoveSectionNumberAndBookmark(true).AddToDocumentHere();
+                pdfBuilder.Add.Section(SectionType.Sub2Section).Text(mechanicsLanguage.ShearLoads.UppercaseFirst() ?? "").AddToLayer(layerName).RemoveSectionNumberAndBookmark(true).AddToDocumentHere();
                 // Loads parallel to the axis are shown with the X component.
-                pdfLineLoadTable.Create(loads, ForceType.X, leftBottomCornerCoordinateSystem, isElementConnectionVisible, layerName);
+                pdfLineLoadTable.Create(loads, ForceType.ForceX, leftBottomCornerCoordinateSystem, isElementConnectionVisible, layerName);
             }
         }
 
@@ -106,9 +107,9 @@ namespace PrefabPrint.Print.Tables.Loads
 
             if (loads.Any())
             {
-                pdfBuilder.Add.Section(SectionType.Heading_3).Text(mechanicsLanguage.LineMoments.UppercaseFirst() ?? "").AddToLayer(layerName).RemoveSectionNumberAndBookmark(true).AddToDocumentHere();
+                pdfBuilder.Add.Section(SectionType.Sub2Section).Text(mechanicsLanguage.LineMoments.UppercaseFirst() ?? "").AddToLayer(layerName).RemoveSectionNumberAndBookmark(true).AddToDocumentHere();
                 // Line moments use the ZMoment component.
-                pdfLineLoadTable.Create(loads, ForceType.ZMoment, leftBottomCornerCoordinateSystem, isElementConnectionVisible, layerName);
+                pdfLineLoadTable.Create(loads, ForceType.MomentZ, leftBottomCornerCoordinateSystem, isElementConnectionVisible, layerName);
             }
         }
     }

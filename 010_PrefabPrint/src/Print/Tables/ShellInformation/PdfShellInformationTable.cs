@@ -19,6 +19,8 @@ namespace PrefabPrint.Print.Tables.ShellInformation {
     using FluentPDF.File;
     using FluentPDF.Table;
     using PrefabPrint.Print.StoreyInformation.Text;
+    using PaperSize = FluentPDF.Enum.PaperSize;
+    using SectionType = FluentPDF.Enum.SectionType;
 
     public class PdfShellInformationTable {
         private readonly IPdfBuilder pdfBuilder;
@@ -49,7 +51,7 @@ namespace PrefabPrint.Print.Tables.ShellInformation {
                 return;
             }
 
-            this.pdfBuilder.Add.Section(SectionType.Level3)
+            this.pdfBuilder.Add.Section(SectionType.SubSection)
                 .Text(this.defaultLanguage.Informations.UppercaseFirst()).RemoveSectionNumberAndBookmark(true).AddToDocumentHere();
 
             this.pdfStoreyGeometry.CreateGeometryInformation();
@@ -57,11 +59,11 @@ namespace PrefabPrint.Print.Tables.ShellInformation {
             this.pdfBuilder.Add.Text(this.elementTypesLanguage.Element + " " + this.defaultLanguage.Informations).AddToDocumentHere();
 
             switch (this.unitOfWork.PrintSettingsRepository.GetPrintFormat()) {
-                case PrintFormat.ONplusA4:
-                    this.table = this.DefineColumns(PrintFormat.ONplusA4);
+                case PrintFormat.FullSizeFormat:
+                    this.table = this.DefineColumns(PrintFormat.FullSizeFormat);
                     break;
-                case PrintFormat.EinzelSeitenA4:
-                    this.table = this.DefineColumns(PrintFormat.EinzelSeitenA4);
+                case PrintFormat.A4Format:
+                    this.table = this.DefineColumns(PrintFormat.A4Format);
                     break;
             }
 
@@ -72,12 +74,12 @@ namespace PrefabPrint.Print.Tables.ShellInformation {
 
         private void PrintHeader() {
             this.table.AddTopLine()
-                .AddCell(this.pdfBuilder.Add.Text(this.architectureLanguage.Storey.UppercaseFirst()).TextStyle.Bold().Size(FontSize.Small).Return().Build()).Build()
-                .AddCell(this.pdfBuilder.Add.Text(this.defaultLanguage.Name.UppercaseFirst()).TextStyle.Bold().Size(FontSize.Small).Return().Build()).Build()
-                .AddCell(this.pdfBuilder.Add.Text(this.pdfBuilder.Add.Text("").AppendMath("f").AppendSubScript("ck").Append(", MPa").GetText()).TextStyle.Bold().Size(FontSize.Small).Return().Build()).Build()
-                .AddCell(this.pdfBuilder.Add.Text(this.pdfBuilder.Add.Text("").AppendMath("t").Append(", mm").GetText()).TextStyle.Bold().Size(FontSize.Small).Return().Build()).Build()
-                .AddCell(this.pdfBuilder.Add.Text(this.pdfBuilder.Add.Text("").AppendMath("G").AppendMathSubscript("Ek").Append(", kN").GetText()).TextStyle.Bold().Size(FontSize.Small).Return().Build()).Build()
-                .AddCell(this.pdfBuilder.Add.Text(this.variableNamesLanguage.CenterOfGravity + ", m").TextStyle.Bold().Size(FontSize.Small).Return().Build()).Build()
+                .AddCell(this.pdfBuilder.Add.Text(this.architectureLanguage.Storey.UppercaseFirst()).TextStyle.Bold().Size(FontSize.Scriptsize).Return().Build()).Build()
+                .AddCell(this.pdfBuilder.Add.Text(this.defaultLanguage.Name.UppercaseFirst()).TextStyle.Bold().Size(FontSize.Scriptsize).Return().Build()).Build()
+                .AddCell(this.pdfBuilder.Add.Text(this.pdfBuilder.Add.Text("").AppendMath("f").AppendSubScript("ck").Append(", MPa").GetText()).TextStyle.Bold().Size(FontSize.Scriptsize).Return().Build()).Build()
+                .AddCell(this.pdfBuilder.Add.Text(this.pdfBuilder.Add.Text("").AppendMath("t").Append(", mm").GetText()).TextStyle.Bold().Size(FontSize.Scriptsize).Return().Build()).Build()
+                .AddCell(this.pdfBuilder.Add.Text(this.pdfBuilder.Add.Text("").AppendMath("G").AppendMathSubscript("Ek").Append(", kN").GetText()).TextStyle.Bold().Size(FontSize.Scriptsize).Return().Build()).Build()
+                .AddCell(this.pdfBuilder.Add.Text(this.variableNamesLanguage.CenterOfGravity + ", m").TextStyle.Bold().Size(FontSize.Scriptsize).Return().Build()).Build()
                 .AddBottomLine();
         }
 
@@ -136,7 +138,7 @@ namespace PrefabPrint.Print.Tables.ShellInformation {
                 foreach (IElementDefinition<ICoverMark> tempElementDefinition in marksOfStorey) {
                     // Only the single-page A4 format breaks the table across pages. In ONplusA4
                     // the rows keep flowing into one table.
-                    if (printFormat == PrintFormat.EinzelSeitenA4 && count == maxStoreyRowCount) {
+                    if (printFormat == PrintFormat.A4Format && count == maxStoreyRowCount) {
                         // Close and emit the current table before starting the page, because
                         // AddNewPage replaces this.table with a fresh one.
                         this.table.AddBottomLine().HorizontalAlignment(HorizontalAlignment.Center).AddToDocumentHere();
@@ -182,7 +184,7 @@ namespace PrefabPrint.Print.Tables.ShellInformation {
                     // This offset uses the bounding box without anchorage, which differs from the
                     // box used for the centre-of-gravity column.
                     var elementPlacementPoint2D = tempElementDefinition.Element.GetPlacement2D().Subtract(this.buildingSelector.Location.Get.BoundingBox2DExcludingAnchorage().MinimumPoint);
-                    if (printFormat == PrintFormat.ONplusA4) {
+                    if (printFormat == PrintFormat.FullSizeFormat) {
                         // The arrow points at the middle of the element's own bounding box, scaled
                         // by 10 into canvas units and shifted by the canvas's lower-left corner.
                         this.table.AddCell(this.pdfBuilder.Add.Images().FontAwesomeRegular().ArrowAltCircleRightRegular().Color(Color.Red).Build()).AddArrow()
@@ -201,8 +203,8 @@ namespace PrefabPrint.Print.Tables.ShellInformation {
         private void AddNewPage() {
             // Each page gets its own table with the A4 layout and a repeated header, because the
             // previous table was already added to the document.
-            this.table = this.DefineColumns(PrintFormat.EinzelSeitenA4);
-            this.pdfBuilder.Add.Page().NewPage(PaperSize.DINA4).IsPortrait();
+            this.table = this.DefineColumns(PrintFormat.A4Format);
+            this.pdfBuilder.Add.Page().NewPage(PaperSize.A4).IsPortrait();
             this.PrintHeader();
         }
 
@@ -223,7 +225,7 @@ namespace PrefabPrint.Print.Tables.ShellInformation {
                 .Duplicate(4);
             // The extra narrow column holds the arrow cells, which are only added in ONplusA4, so
             // columns and cells stay in step.
-            if (printFormat == PrintFormat.ONplusA4) {
+            if (printFormat == PrintFormat.FullSizeFormat) {
                 table.AddColumn().Width(10);
             }
 

@@ -7,7 +7,6 @@ using Domain.Models.Dimension.LoadCombination;
 using Domain.Models.Dimension.Mark.Bars;
 using Domain.Models.Dimension.Mark.Bars.Truss;
 using Domain.Models.Dimension.Material;
-using Domain.Models.Dimension.Section.Materials;
 using Domain.Services.Bar;
 using Domain.Services.Bar.Anchorage;
 using Domain.Services.Element;

@@ -1,9 +1,6 @@
 using Domain.DataTransferObject.Enums;
-using Domain.Models.Constants;
 using Domain.Models.Dimension.DimensionResult;
 using Domain.Models.Dimension.LoadCombination;
-using Domain.Models.Materials;
-using Domain.Models.Sections.SectionTypes.Unions;
 using Domain.Services.EdgeConnectionReactions;
 using Domain.Services.Enum;
 using Domain.UnitOfWork;

@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
-using Common.ExtensionMethods.Geometry.Dimensions2D;
 using Common.ExtensionMethods.Geometry.Dimensions3D;
-using Common.ExtensionMethods.List;
 using Common.Geometry;
 using Common.InversionOfControl.Base;
 using Common.ViewModels.Dialogs.MessageBox;

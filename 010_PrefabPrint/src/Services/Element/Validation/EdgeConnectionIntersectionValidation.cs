@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using Common.ExtensionMethods.Geometry.Dimensions2D;
 using Common.ExtensionMethods.Geometry.Dimensions3D;
 using Common.Geometry;
 using Common.InversionOfControl.Base;

@@ -11,8 +11,6 @@ using Domain.Rotation2D.Loads.Line;
 using Domain.Services.Loads;
 using Domain.Services.Selector;
 using Domain.Services.Selector.Loads;
-using Domain.UnitOfWork.Repository.LoadCombination;
-using Domain.UnitOfWork.Repository.Loads.PointLoad;
 using PrefabPrint.Services.Loads.Join;
 using PrefabPrint.Services.Shell;
 

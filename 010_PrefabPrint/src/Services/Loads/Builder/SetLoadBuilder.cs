@@ -8,7 +8,6 @@ using Domain.Models.Dimension.LoadCombination;
 using Domain.Models.Dimension.Loads.LineLoad;
 using Domain.Rotation2D.Loads.Line;
 using Domain.Rotation2D.Reactions;
-using Domain.Services.FEMDesign;
 using Domain.Services.Selector;
 using Domain.Services.Selector.Loads;
 using Domain.UnitOfWork;

@@ -1,17 +1,14 @@
 using Common.Geometry;
 using Common.Math;
 using System.Linq;
-using Common.Extensions;
 using Common.Interfaces.Geometry.Dimensions3D;
 using PrefabPrint.Services.Bars.Anchorage;
-using PrefabPrint.Services.Location.BoundingBox;
 using PrefabPrint.Services.Shell;
 using Domain.DataTransferObject.Enums;
 using Domain.Models.Dimension;
 using System;
 using System.Collections.Generic;
 using PrefabPrint.Converters.FEMDesignResults.FixEquilibrium;
-using Domain.Models.Dimension.Fictitious;
 using Domain.Models.Dimension.Loads.LineLoad;
 using Domain.Models.Dimension.Loads.PointLoad;
 using Domain.Models.Dimension.Mark;

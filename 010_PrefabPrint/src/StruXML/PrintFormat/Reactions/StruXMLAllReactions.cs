@@ -5,15 +5,10 @@ using Domain.Models.Dimension.LoadCase;
 using Domain.Models.Dimension.LoadCombination;
 using Domain.Models.Dimension.Material;
 using Domain.Models.Dimension.Support;
-using Domain.Models.Dimension.XMLStructuralAnalysis;
-using Domain.Models.ElementResult;
-using Domain.Services.LinearElement;
 using Domain.Services.LoadCombinations;
 using Domain.Services.Material;
 using Domain.Services.StruXML;
-using Domain.Services.Support;
 using Domain.UnitOfWork;
-using Domain.Views.Compile;
 using MoreLinq;
 
 namespace PrefabPrint.StruXML.PrintFormat.Reactions

@@ -235,7 +235,7 @@ namespace PrefabPrint.ViewModels.Pages.Print
             new ComboBoxEnumViewModel()
             {
                 Name = printingLanguage.LineLoadIntensitySetting,
-                Enum = FloorPlanLineLoadStyle.Value
+                Enum = FloorPlanLineLoadStyle.Intensity
             },
             new ComboBoxEnumViewModel()
             {

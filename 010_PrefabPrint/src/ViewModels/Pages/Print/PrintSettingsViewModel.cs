@@ -29,7 +29,7 @@ namespace PrefabPrint.ViewModels.Pages.Print
 
             // The equilibrium check is offered only when a redistribution type is set and the
             // compression zone is angled. Both conditions must hold.
-            IsPrintEquilibriumCheckVisible = unitOfWork.OtherProjectInformationRepository.GetRedistributionType() != RedistributionTypeEnum.None && unitOfWork.OtherProjectInformationRepository.GetCompressionZoneEnum() == CompressionZoneEnum.AngledCompressionZone;
+            IsPrintEquilibriumCheckVisible = unitOfWork.OtherProjectInformationRepository.GetRedistributionType() != RedistributionTypeEnum.FEMDesign && unitOfWork.OtherProjectInformationRepository.GetCompressionZoneEnum() == CompressionZoneEnum.PlasticityClass;
 
             // When the check is hidden, the project value is forced to false before it is read
             // below. This way a hidden option can never load as switched on.

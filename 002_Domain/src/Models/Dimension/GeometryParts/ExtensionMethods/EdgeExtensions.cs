@@ -11,7 +11,7 @@ namespace Domain.Models.Dimension.GeometryParts.ExtensionMethods
     /// </summary>
     public static class EdgeExtensions
     {
-        internal static int LineRayIsIntersectingLine(IEdge edge, Point2D point, double tolerance)
+        internal static int LineRayIsIntersectingLine(this IEdge edge, Point2D point, double tolerance)
         {
             var inLinePointStart = edge.Points.First();
             var inLinePointEnd = edge.Points.Last();
@@ -75,7 +75,7 @@ namespace Domain.Models.Dimension.GeometryParts.ExtensionMethods
         /// Puts y = eta into (x−a)² + (y−b)² = r², which gives x² − 2a·x + gamma = 0. For example,
         /// centre (0,0), r = 2 and eta = 0 give x = ±2.
         /// </summary>
-        internal static int LineRayIsIntersectingArcCircle(IEdge edge, Point2D point, double tolerance)
+        internal static int LineRayIsIntersectingArcCircle(this IEdge edge, Point2D point, double tolerance)
         {
             // circle messure 
             var a = edge.Points[0].X;

@@ -6,13 +6,10 @@ using Common.Services;
 using Domain.DataTransferObject.Enums;
 using Domain.DataTransferObject.GeometryParts;
 using Domain.DataTransferObject.Mark.Bars;
-using Domain.Exceptions.Global;
 using Domain.Models.Dimension.ElementDefinition;
 using Domain.Models.Dimension.GeometryParts;
 using Domain.Models.Dimension.Mark.Bars.Truss;
 using Domain.Services.Element;
-using Domain.Services.LoadDistribution.Loads.Distribution;
-using Domain.Services.Mathematics.Modulus;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -151,7 +148,7 @@ namespace Domain.Models.Dimension.Mark.Bars
                 TensionLimit = TensionLimit.ToList().DeepCopy(),
                 EndSection = EndSection,
                 Edge = Edge.DeepCopy(),
-            } as T)!;
+            } is T copy ? copy : default)!;
         }
 
         /// <summary>

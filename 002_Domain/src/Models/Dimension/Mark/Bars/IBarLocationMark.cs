@@ -1,10 +1,8 @@
 using Domain.Models.Dimension.ElementDefinition;
-using Domain.Models.Dimension.ElementDefinition.Physical;
 using Domain.Models.Dimension.GeometryParts;
 using Domain.DataTransferObject.Enums;
 using Domain.Models.Dimension.Section;
 using DataStructureDimension.Enums;
-using Domain.Services.GeometryService;
 using Domain.Services.Element;
 using Common.Geometry;
 using Common.Interfaces;

@@ -60,7 +60,7 @@ namespace Domain.Models.Dimension.Mark.Covers
                 Type = Type,
                 Name = Name,
                 Geometry = Geometry.DeepCopy(),
-            } as T)!;
+            } is T copy ? copy : default)!;
         }
 
         /// <summary>

@@ -67,7 +67,7 @@ namespace Domain.Models.Dimension.Mark.Fictitious
                 FlexuralStiffness = FlexuralStiffness.DeepCopy(),
                 ShearStiffness = ShearStiffness.DeepCopy(),
                 Geometry = Geometry.DeepCopy(),
-            } as T)!;
+            } is T copy ? copy : default)!;
         }
 
         /// <summary>

@@ -1,11 +1,8 @@
 using Domain.DataTransferObject.Enums;
 using Domain.Models.Dimension.ElementDefinition;
-using Domain.Models.Dimension.ElementResults;
 using Domain.Models.Dimension.GeometryParts;
 using Domain.Models.Dimension.Mark.Covers;
-using Domain.Models.Dimension.Material.Sections;
 using Domain.Models.Dimension.Material.Types;
-using Domain.Models.Dimension.ProfileSections;
 using Domain.Models.Dimension.SectionMaterial;
 using Domain.Models.Dimension.Stiffness;
 using Common;

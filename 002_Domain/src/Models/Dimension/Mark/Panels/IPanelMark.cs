@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Domain.Models.Dimension.ElementResults;
 using Domain.Models.Dimension.GeometryParts;
 using Domain.Models.Dimension.Mark.Covers;
 using Domain.Models.Dimension.Mark.Slabs;

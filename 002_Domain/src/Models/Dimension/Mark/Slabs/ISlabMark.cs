@@ -3,7 +3,6 @@ using Domain.Services.Element;
 using Common.Geometry;
 using Common.Interfaces.Geometry;
 using Domain.Models.Dimension.Mark.Covers;
-using Domain.Models.Dimension.ElementResults;
 
 namespace Domain.Models.Dimension.Mark.Slabs
 {

@@ -44,12 +44,12 @@ namespace Fluent.StruXML.Geometry.Builder.Edge.EdgeConnection
             switch (edge.EdgeType)
             {
                 case EdgeType.Line:
-                    edgeType.Type = Edgetype.Linear;
+                    edgeType.Type = Edgetype.LINE;
                     break;
                 case EdgeType.Arc:
                     edgeType.Radius = edge.Radius;
                     ArcAngles();
-                    edgeType.Type = Edgetype.Arc;
+                    edgeType.Type = Edgetype.ARC;
                     break;
                 case EdgeType.Circle:
                     // The circle's plane normal is the rotation's forward vector.
@@ -57,7 +57,7 @@ namespace Fluent.StruXML.Geometry.Builder.Edge.EdgeConnection
 
                     edgeType.Radius = edge.Radius;
                     edgeType.Normal = new Point_type_3d(normal.X, normal.Y, normal.Z);
-                    edgeType.Type = Edgetype.Circular;
+                    edgeType.Type = Edgetype.CIRCLE;
                     break;
                 default:
                     throw new ArgumentOutOfRangeException();

@@ -17,7 +17,7 @@ namespace FluentPDF.Canvas.Shape.Structure.Dimensioning
     /// Fluent builder for one dimension line: tick marks at both ends, centred rotated text and a
     /// no-overlap constraint around the text.
     /// </summary>
-    internal class DimensionBuilder : UnicodeTextBuilder<IDimensionBuilder>, IDimensionBuilder
+    internal class DimensionBuilder : UnicodeTextBuilder<IDimensionBuilder>, IDimensionBuilder, ICanvasObject
     {
         private CanvasObject canvasObject;
         private PdfPoint start;

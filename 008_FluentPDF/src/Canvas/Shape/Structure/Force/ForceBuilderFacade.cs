@@ -2,9 +2,7 @@ using FluentPDF.Canvas.Shape.Structure.Force.LineLoad;
 using FluentPDF.Canvas.Shape.Structure.Force.LineMoment;
 using FluentPDF.Canvas.Shape.Structure.Force.Moment;
 using FluentPDF.Canvas.Shape.Structure.Force.PointForce;
-using FluentPDF.Canvas.Shape.Structure.Force.ResultingForce;
 using FluentPDF.Canvas.Shape.Structure.Force.ShearLineLoad;
-using FluentPDF.Canvas.Shape.Structure.Height;
 using FluentPDF.Common;
 
 namespace FluentPDF.Canvas.Shape.Structure.Force

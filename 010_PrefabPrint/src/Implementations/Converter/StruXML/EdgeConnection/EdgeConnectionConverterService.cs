@@ -12,7 +12,7 @@ using PribeDex.Interop.StruXml.Data;
 
 namespace PrefabPrint.Implementations.Converter.StruXML.EdgeConnection
 {
-    using EdgeConnection = Domain.Models.Dimension.EdgeConnection.EdgeConnection;
+    using EdgeConnection = global::Domain.Models.Dimension.EdgeConnection.EdgeConnection;
 
     public class EdgeConnectionConverterService : ICleanAble, IErrorMessage
     {

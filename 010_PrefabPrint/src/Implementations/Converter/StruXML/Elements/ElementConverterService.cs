@@ -1,4 +1,3 @@
-using Common.Extensions;
 using Common.ExtensionMethods.Geometry.Dimensions3D;
 using Common.Geometry;
 using Common.Geometry.Common;
@@ -21,7 +20,6 @@ using PribeDex.Interop.StruXml.Data;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Linq.Extensions;
 using Cover_type = PribeDex.Interop.StruXml.Data.Cover_type;
 using Edge_type = PribeDex.Interop.StruXml.Data.Edge_type;
 using Panel_type = PribeDex.Interop.StruXml.Data.Panel_type;
@@ -79,7 +77,7 @@ namespace PrefabPrint.Implementations.Converter.StruXML.Elements
         }
 
         /// <inheritdoc />
-        public void Convert(IEnumerable<Domain.Models.Dimension.SectionMaterial.ISectionMaterial> sections)
+        public void Convert(IEnumerable<global::Domain.Models.Dimension.SectionMaterial.ISectionMaterial> sections)
         {
             // Every run starts from empty lists, so calling Convert again replaces all earlier
             // results instead of adding to them.
@@ -164,7 +162,7 @@ namespace PrefabPrint.Implementations.Converter.StruXML.Elements
         /// and replaces the mark's defining shape. 
         /// </summary>
         /// <param name="sections"></param>
-        private void SimplifyRotations(IList<Domain.Models.Dimension.SectionMaterial.ISectionMaterial> sections)
+        private void SimplifyRotations(IList<global::Domain.Models.Dimension.SectionMaterial.ISectionMaterial> sections)
         {
             List<Quaternion> quaternions = GetPlaneQuaternions().ToList();
 
@@ -345,9 +343,9 @@ namespace PrefabPrint.Implementations.Converter.StruXML.Elements
             // is called on.
             var quaternionInverted = element.Quaternion.DeepCopy().Inverse();
 
-            var geometry = new Domain.Models.Dimension.GeometryParts.Geometry
+            var geometry = new global::Domain.Models.Dimension.GeometryParts.Geometry
             {
-                OuterGeometry = new Domain.Models.Dimension.GeometryParts.Contour { Edges = edgeTypeConverter.CreateListOfEdges(contour[0].Edge, quaternionInverted) },
+                OuterGeometry = new global::Domain.Models.Dimension.GeometryParts.Contour { Edges = edgeTypeConverter.CreateListOfEdges(contour[0].Edge, quaternionInverted) },
                 Holes = edgeTypeConverter.CreateListOfContours(contour, quaternionInverted)
             };
 

@@ -12,8 +12,13 @@ namespace PrefabPrint.Implementations.Converter.StruXML.Elements
     /// <summary>
     /// Converts vertical alignment and thickness into a mark's physical offset.
     /// </summary>
-    public class MarkConverterService<TMark> : Domain.Converter.StruXML.Elements.IMarkConverterService<TMark> where TMark : IElementMark
+    public class MarkConverterService<TMark> : global::Domain.Converter.StruXML.Elements.IMarkConverterService<TMark> where TMark : IElementMark
     {
+        public T NewMark<T>(ElementType type, Guid guid, string name) where T : IElementMark, new()
+        {
+            return new T { Type = type, Guid = guid, Name = name };
+        }
+
         public void SetPhysicalAlignmentAndThickness<T>(ref T mark, double thickness, Ver_align alignment, bool alignmentSwitched) where T : ISlabMark
         {
             // For every mark type except panels the flag is inverted, so top and bottom swap

@@ -68,11 +68,11 @@ namespace PrefabPrint.Implementations.Domain.UnitOfWork.Repositories
         }
 
         /// <summary>
-        /// Full and Limited both count as plastic optimized; only Off returns false.
+        /// Both plastic modes count as plastic optimized; only FEMDesign returns false.
         /// </summary>
         public bool IsPlasticOptimized()
         {
-            if (RedistributionType == RedistributionTypeEnum.Off)
+            if (RedistributionType == RedistributionTypeEnum.FEMDesign)
             {
                 return false;
             }
@@ -166,16 +166,16 @@ namespace PrefabPrint.Implementations.Domain.UnitOfWork.Repositories
             // optimizer gets the implementation of the chosen mode.
             switch (redistributionType)
             {
-                case RedistributionTypeEnum.Full:
+                case RedistributionTypeEnum.PlasticOptimized:
                     IoC.Kernel.Rebind<IPlasticDialogOptimizationProgress>().To<PlasticDialogOptimizeFullModelMode>();
                     IoC.Kernel.Rebind<IOptimizeModel>().To<OptimizeFullModelMode>();
                     break;
-                case RedistributionTypeEnum.Limited:
+                case RedistributionTypeEnum.PlasticOptimizedStoreyMode:
                     IoC.Kernel.Rebind<IPlasticDialogOptimizationProgress>().To<PlasticDialogStoreyMode>();
                     IoC.Kernel.Rebind<IOptimizeModel>().To<OptimizeByStoreyMode>();
                     break;
-                // Off leaves whatever bindings an earlier Full or Limited set in place.
-                case RedistributionTypeEnum.Off:
+                // FEMDesign leaves whatever bindings an earlier plastic mode set in place.
+                case RedistributionTypeEnum.FEMDesign:
                     break;
                 default:
                     throw new ArgumentOutOfRangeException(nameof(redistributionType), redistributionType, null);

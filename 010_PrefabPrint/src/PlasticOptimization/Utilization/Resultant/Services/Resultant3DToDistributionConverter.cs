@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Domain.Models.Dimension.DimensionResult;
 using PrefabPrint.PlasticOptimization.Elements;
-using PrefabPrint.PlasticOptimization.Utilization.Resultant.Enums;
 
 namespace PrefabPrint.PlasticOptimization.Utilization.Resultant.Services
 {

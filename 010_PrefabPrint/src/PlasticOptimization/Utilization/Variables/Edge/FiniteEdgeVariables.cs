@@ -74,7 +74,7 @@ namespace PrefabPrint.PlasticOptimization.Utilization.Variables.Edge
         /// <summary>
         /// A missing direction is skipped, so its coefficient has no effect.
         /// </summary>
-        public void AddToConstraint(Constraint constraint, double coefficientX, double coefficientY, double coefficientZ)
+        public void AddToConstraint(Constraint constraint, double coefficientX, double coefficientY = 0, double coefficientZ = 0)
         {
             if (GetXDirectionVariables() != null)
                 GetXDirectionVariables().AddToConstraint(constraint, coefficientX);

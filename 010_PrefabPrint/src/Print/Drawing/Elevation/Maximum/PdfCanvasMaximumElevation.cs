@@ -3,14 +3,12 @@ using FluentPDF.Canvas;
 using FluentPDF.Enum;
 using FluentPDF.File;
 using Ninject;
-using PrefabPrint.Common.ExtensionMethods;
-using PrefabPrint.Common.Geometry;
-using PrefabPrint.Common.Language.AnalyticalModel.Forces;
-using PrefabPrint.Common.Language.Architecture;
-using PrefabPrint.Common.Language.Mechanics;
-using PrefabPrint.Common.Logging;
-using PrefabPrint.Domain.Language.Printing;
-using PrefabPrint.Domain.UnitOfWork;
+using Common.ExtensionMethods;
+using Common.Geometry;
+using Common.Language.Architecture;
+using Common.Language.Mechanics;
+using Domain.Language.Printing;
+using Domain.UnitOfWork;
 using PrefabPrint.Print.Drawing.Elevation.Maximum.LineResults;
 using PrefabPrint.Print.Drawing.Elevation.Maximum.Rebars;
 using PrefabPrint.Print.Drawing.Icons;
@@ -161,7 +159,7 @@ namespace PrefabPrint.Print.Drawing.Elevation.Maximum
                   .Append(printingLanguage.Layers)
                   .FontSize(16)
                   .SetBuildReference("LeftSidePanel")
-                  .VerticalAlignment(VerticalAlignment.Center)
+                  .VerticalAlignment(VerticalAlignment.Middle)
                   .AddToLayer("LayerNameHeader")
                   .Build();
 
@@ -231,7 +229,7 @@ namespace PrefabPrint.Print.Drawing.Elevation.Maximum
                   .RelativeToCanvas(leftSidePanel.GetX(), leftSidePanel.GetY())
                   .Width(30)
                   .Height(15)
-                  .VerticalAlignment(VerticalAlignment.Center)
+                  .VerticalAlignment(VerticalAlignment.Middle)
                   .SetBuildReference("LeftSidePanel")
                   .Icon(pdfIcons.StoreyIcon.GetNameReference())
                   .Description(storeyLayerName)
@@ -263,7 +261,7 @@ namespace PrefabPrint.Print.Drawing.Elevation.Maximum
                   .RelativeToCanvas(leftSidePanel.GetX(), leftSidePanel.GetY())
                   .Width(20)
                   .Height(13)
-                  .VerticalAlignment(VerticalAlignment.Center)
+                  .VerticalAlignment(VerticalAlignment.Middle)
                   .SetBuildReference("LeftSidePanel")
                   .Icon(pdfIcons.DimensionLineIcon.GetNameReference())
                   .Description(dimensionLineLayerName)

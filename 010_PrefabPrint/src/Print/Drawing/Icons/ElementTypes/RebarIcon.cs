@@ -41,9 +41,9 @@ namespace PrefabPrint.Print.Drawing.Icons.ElementTypes
             return pdfBuilder.Add.Table().AddColumn().Width(-1)
                 .AddColumn().Width(-1)
                 .Build().AddCell(GetDefaultIcon()).SetMargin(0).SetMarginTop(5).SetPadding(0)
-                .Build().AddCell(pdfBuilder.Add.Images().FontAwesomeSolid().Tags().Size(FontSize.Size1).SetPaddingLeft(-9)
+                .Build().AddCell(pdfBuilder.Add.Images().FontAwesomeSolid().Tags().Size(FontSize.tiny).SetPaddingLeft(-9)
                     .SetPaddingRight(9).Build())
-                .VerticalAlignment(VerticalAlignment.MiddleCenter).SetPaddingTop(-5).Build().SetMargin(0).SetPadding(0)
+                .VerticalAlignment(VerticalAlignment.Middle).SetPaddingTop(-5).Build().SetMargin(0).SetPadding(0)
                 .SetMarginTop(0).HorizontalAlignment(HorizontalAlignment.Center).Build();
         }
     }

@@ -48,9 +48,9 @@ namespace PrefabPrint.Print.Drawing.Icons.Loads
                 .EndPoint(19,0)
                 .StartValue(-3)
                 .EndValue(15)
-                .Color(Color.RED)
-                .TensionColor(Color.BLUE1)
-                .CompressionColor(Color.RED)
+                .Color(Color.Red)
+                .TensionColor(Color.Blue)
+                .CompressionColor(Color.Red)
                 .IsStartValueTension()
                 .IsEndValueTension(false)
                 .AddReactionEqualActionIcon()
@@ -59,7 +59,7 @@ namespace PrefabPrint.Print.Drawing.Icons.Loads
                 .MoveTo(0, -3)
                 .LineTo(20, -3)
                 .Set()
-                .Stroke(Color.CYAN)
+                .Stroke(Color.Cyan)
                 .Build()
                 .StoreAsImage(GetNameReference());
         }

@@ -50,7 +50,7 @@ namespace PrefabPrint.Print.Drawing.Icons.Loads
                 .MoveTo(17, -4)
                 .LineTo(17 , 4)
                 .Set()
-                .Stroke(Color.CYAN)
+                .Stroke(Color.Cyan)
                 .Build()
                 .StoreAsImage(GetNameReference());
         }

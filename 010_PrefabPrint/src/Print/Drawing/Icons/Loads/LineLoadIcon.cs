@@ -44,13 +44,13 @@ namespace PrefabPrint.Print.Drawing.Icons.Loads
                 .EndPoint(19,0)
                 .StartValue(10)
                 .EndValue(20)
-                .Color(Color.RED)
+                .Color(Color.Red)
                 .Build()
                 .AddShape()
                 .MoveTo(0, -3)
                 .LineTo(20, -3)
                 .Set()
-                .Stroke(Color.CYAN)
+                .Stroke(Color.Cyan)
                 .Build()
                 .StoreAsImage(GetNameReference());
         }

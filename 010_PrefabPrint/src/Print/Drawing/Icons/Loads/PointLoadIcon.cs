@@ -45,13 +45,13 @@ namespace PrefabPrint.Print.Drawing.Icons.Loads
                 .MoveTo(-10, -5)
                 .LineTo(0, -5)
                 .Set()
-                .Stroke(Color.CYAN)
+                .Stroke(Color.Cyan)
                 .Build()
                 .AddStructure.Forces.PointForce()
                 .InsertionPoint(0, 0)
                 .Value(10)
                 .Rotate(3.1415926535897931)
-                .Color(Color.BLUE1)
+                .Color(Color.Blue)
                 .Build()
                 .StoreAsImage(GetNameReference());
         }

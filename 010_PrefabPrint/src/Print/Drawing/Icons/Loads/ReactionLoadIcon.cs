@@ -47,9 +47,9 @@ namespace PrefabPrint.Print.Drawing.Icons.Loads
                 .EndPoint(19,0)
                 .StartValue(-3)
                 .EndValue(15)
-                .Color(Color.RED)
-                .TensionColor(Color.BLUE1)
-                .CompressionColor(Color.RED)
+                .Color(Color.Red)
+                .TensionColor(Color.Blue)
+                .CompressionColor(Color.Red)
                 .IsStartValueTension()
                 .IsEndValueTension(false)
                 .Build()
@@ -57,7 +57,7 @@ namespace PrefabPrint.Print.Drawing.Icons.Loads
                 .MoveTo(0, -3)
                 .LineTo(20, -3)
                 .Set()
-                .Stroke(Color.CYAN)
+                .Stroke(Color.Cyan)
                 .Build();
 
             test.StoreAsImage(GetNameReference());

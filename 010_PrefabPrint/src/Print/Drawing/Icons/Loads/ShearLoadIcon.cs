@@ -43,13 +43,13 @@ namespace PrefabPrint.Print.Drawing.Icons.Loads
                 .AddStructure.Forces.ShearLineLoad()
                 .StartPoint(0, 0)
                 .EndPoint(20, 0)
-                .Color(Color.GREEN)
+                .Color(Color.Green)
                 .Build()
                 .AddShape()
                     .MoveTo(20, -5)
                     .LineTo(20, 2)
                 .Set()
-                .Stroke(Color.CYAN)
+                .Stroke(Color.Cyan)
                 .Build()             
                 .StoreAsImage(GetNameReference());              
         }
@@ -75,18 +75,18 @@ namespace PrefabPrint.Print.Drawing.Icons.Loads
                     pdfBuilder.Add.Images()
                         .FontAwesomeSolid()
                         .Tags()
-                        .Size(FontSize.SMALL)
+                        .Size(FontSize.Scriptsize)
                         .SetPaddingLeft(-6)
                         .SetPaddingRight(6)
                         .SetMarginTop(-2)
                         .SetMarginBottom(2)
                         .Build()
-                        .VerticalAlignment(VerticalAlignment.MIDDLE)
+                        .VerticalAlignment(VerticalAlignment.Middle)
                         .Build())
                     .SetMargin(0)
                     .SetPadding(0)
                     .SetMarginTop(2)
-                    .HorizontalAlignment(HorizontalAlignment.CENTER)
+                    .HorizontalAlignment(HorizontalAlignment.Center)
                     .Build();
         }        
     }

@@ -50,7 +50,7 @@ namespace PrefabPrint.Print.Drawing.Icons.Location
         /// </summary>
         public void AddIconToImageLibrary()
         {
-            var storey = new Storey
+            var storey = new Domain.Models.Dimension.Storey.Storey
             {
                 Height = 3.11,
                 Name = architectureLanguage.Storey.UppercaseFirst()

@@ -36,7 +36,7 @@ namespace PrefabPrint.Print.Drawing.Layers.Force {
             // button below is placed from the last added object instead.
             canvas.AddText().RelativeToCanvas(positionRightSidePanelButtons.GetX(), positionRightSidePanelButtons.GetY())
                   .Append(mechanicsLanguage.Force.UppercaseFirst())
-                  .VerticalAlignment(VerticalAlignment.Baseline)
+                  .VerticalAlignment(VerticalAlignment.Middle)
                   .FontSize(16)
                   .Build();
         }
@@ -46,13 +46,13 @@ namespace PrefabPrint.Print.Drawing.Layers.Force {
             canvas.Layer.Name("Resultant").HideInLayers().HideInView().Build();
             // The icon is built before the position is read, so the last added object may be this
             // icon rather than the header.
-            var fontAwesome = pdfBuilder.Add.Images().FontAwesomeSolid().LongArrowAltDown().Color(Color.Purple).Size(FontSize.Small)
+            var fontAwesome = pdfBuilder.Add.Images().FontAwesomeSolid().LongArrowAltDown().Color(Color.Purple).Size(FontSize.Scriptsize)
                                         .SetMarginLeft(10).Build().Build();
             PdfPoint lastObjectPosition = pdfBuilder.ContinueCanvas().GetLastAddedObjectPosition().LeftLowerCorner();
 
             pdfBuilder.ContinueCanvas().AddHideLayerButton().RelativeToCanvas(lastObjectPosition.GetX(), lastObjectPosition.GetY())
                       .Width(30).Height(13).SetBuildReference("RightSidePanelButtons")
-                      .VerticalAlignment(VerticalAlignment.Baseline)
+                      .VerticalAlignment(VerticalAlignment.Middle)
                       .Description(mechanicsLanguage.Resultant.UppercaseFirst() + " [kN]")
                       .AddToLayer("Resultant")
                       .Icon(fontAwesome)
@@ -66,7 +66,7 @@ namespace PrefabPrint.Print.Drawing.Layers.Force {
 
             pdfBuilder.ContinueCanvas().AddHideLayerButton().RelativeToCanvas(lastObjectPosition.GetX(), lastObjectPosition.GetY())
                       .Width(30).Height(13).SetBuildReference("RightSidePanelButtons")
-                      .VerticalAlignment(VerticalAlignment.Baseline)
+                      .VerticalAlignment(VerticalAlignment.Middle)
                       .Description(mechanicsLanguage.LineDistribution.UppercaseFirst() + " [kN/m]")
                       .AddToLayer("LineDistribution")
                       .Icon(pdfIcons.LineLoadIcon.GetNameReference())

@@ -32,12 +32,12 @@ namespace PrefabPrint.Print.Drawing.PaperSize.DrawingPaperSize
             switch (unitOfWork.PrintSettingsRepository.GetPaperOrientationOptimization())
             {
                 // Content-sized page limited by the configured paper size.
-                case PaperOrientation.BestFit:
+                case PaperOrientation.BestFittedSmallestPaperSize:
                     bestFittedPage.AddPage(contentSize);
                     break;
                 // Configured paper size with orientation chosen for the content; that class throws
                 // unless the stored option is Landscape or Portrait.
-                case PaperOrientation.BestFitOptimization:
+                case PaperOrientation.PaperOrientationBestFitted:
                     bestFittedOrientationPage.AddPage(contentSize);
                     break;
                 // Landscape and Portrait share one handler, which reads the orientation again from

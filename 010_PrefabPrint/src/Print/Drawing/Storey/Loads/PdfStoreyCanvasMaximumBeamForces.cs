@@ -247,7 +247,7 @@ namespace PrefabPrint.Print.Drawing.Storey.Loads
                 var vector = pointLoad.GetResultantVector();
                 switch (pointLoad.LoadType)
                 {
-                    case Domain.DataTransferObject.Enums.LoadType.Point:
+                    case Domain.DataTransferObject.Enums.LoadType.Force:
                         lineResult.Force.X += vector.X;
                         lineResult.Force.Y += vector.Y;
                         lineResult.Force.Z += vector.Z;

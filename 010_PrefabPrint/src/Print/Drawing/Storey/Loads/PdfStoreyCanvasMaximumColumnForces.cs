@@ -22,7 +22,6 @@ using Domain.UnitOfWork.Repository.Loads;
 using DataStructureDimension.Enums;
 using Domain.DataTransferObject.Enums;
 using Domain.Models.Dimension.Mark.Bars;
-using DataStructureDimension.CollectionsExtensions;
 using PrefabPrint.Print.Drawing.Storey.Loads.Maximum;
 
 namespace PrefabPrint.Print.Drawing.Storey.Loads
@@ -512,7 +511,7 @@ namespace PrefabPrint.Print.Drawing.Storey.Loads
                     // permanent load of value 10 with direction (0, 0, -1) on a column pointing
                     // (0, 0, 1) gives an axial force of -10, which adds 10 to the amount removed.
                     double axialForce = pointLoad.Direction.DotProduct(columnDirection) * pointLoad.Value;
-                    if (pointLoad.LoadType == LoadType.Permanent)
+                    if (pointLoad.LoadType == LoadType.Force)
                     {
                         // The subtraction together with the caller's subtraction means the axial
                         // component is added back to the line force. Variable loads at the node

@@ -1,5 +1,4 @@
 using Common.ExtensionMethods.Geometry;
-using Common.ExtensionMethods.Geometry.Boxes;
 using Common.ExtensionMethods.Geometry.Dimensions3D;
 using Common.Geometry;
 using Common.Language.Mechanics;
@@ -85,7 +84,7 @@ namespace PrefabPrint.Print.Drawing.Storey.Loads
                 loadCombinations = loadCombinationService.GetAllCalculatedToPrint().Select(x => x.Guid).ToList();
             }
 
-            floorLoadPlanMembershipLayerBuilder.ElementType = ElementType.Shell;
+            floorLoadPlanMembershipLayerBuilder.ElementType = ElementType.Wall;
 
             foreach (var loadCombinationGuid in loadCombinations)
             {
@@ -109,7 +108,7 @@ namespace PrefabPrint.Print.Drawing.Storey.Loads
                     floorLoadPlanMembershipLayerBuilder.LoadCombinationLayer = loadCombinationGuid.ToString();
                 }
 
-                floorLoadPlanMembershipLayerBuilder.AddLayerColumnMemberships(new List<ElementType> { ElementType.Shell });
+                floorLoadPlanMembershipLayerBuilder.AddLayerColumnMemberships(new List<ElementType> { ElementType.Wall });
 
                 // The extremes are shared by top and bottom for this combination and are used for
                 // intensity scaling. Compression is the most negative value and tension is the

@@ -38,7 +38,7 @@ namespace PrefabPrint.Print.Equilibrium.FullStructure.Tables
         /// </summary>
         public void CreateTable(ILoadCombinationManager loadCombinationManager, Guid loadCombinationGuid, Forces3D loads, Forces3D pointSupports, Forces3D lineSupports)
         {
-            pdfBuilder.Add.Section(SectionType.Paragraph).Text(equilibriumPdfLanguage.SumForces).AddToDocumentHere();
+            pdfBuilder.Add.Section(SectionType.SubSection).Text(equilibriumPdfLanguage.SumForces).AddToDocumentHere();
             table = DefineColumns();
             BuilderTopHeaderText();
             // Draws separators within the top header, over columns 1–3 (force) and 4–6 (moment).
@@ -92,8 +92,8 @@ namespace PrefabPrint.Print.Equilibrium.FullStructure.Tables
                 .AddCell(CheckForApproximation(errorInPercentage_mx.Z)).Build()
                 .AddCell(pdfBuilder.Add.Images()
                     .InformationImageType(loadCombinationManager.IsLoadCombinationsInEquilibrium()[loadCombinationGuid]
-                        ? InfoType.Correct
-                        : InfoType.Incorrect)
+                        ? InfoType.Approved
+                        : InfoType.Error)
                     .Build())
                 .Build();
             table.HorizontalAlignment(HorizontalAlignment.Center).AddToDocumentHere();
@@ -154,12 +154,12 @@ namespace PrefabPrint.Print.Equilibrium.FullStructure.Tables
             table.AddTopLine().SkipCells(1)
                 .AddCell(
                         pdfBuilder.Add.Text(mechanicsLanguage.Force.UppercaseFirst() + ", kN").TextStyle.Bold()
-                            .Size(FontSize.Title).Return().Build())
-                .VerticalAlignment(VerticalAlignment.Center).ColumnSpan(3).Build()
+                            .Size(FontSize.large).Return().Build())
+                .VerticalAlignment(VerticalAlignment.Middle).ColumnSpan(3).Build()
                 .AddCell(
                         pdfBuilder.Add.Text(mechanicsLanguage.Moment.UppercaseFirst() + ", kNm").TextStyle.Bold()
-                            .Size(FontSize.Title).Return().Build())
-                .VerticalAlignment(VerticalAlignment.Center).ColumnSpan(3).Build().SkipCells(1);
+                            .Size(FontSize.large).Return().Build())
+                .VerticalAlignment(VerticalAlignment.Middle).ColumnSpan(3).Build().SkipCells(1);
         }
     }
 }

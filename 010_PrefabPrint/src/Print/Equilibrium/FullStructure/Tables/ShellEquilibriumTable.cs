@@ -60,7 +60,7 @@ namespace PrefabPrint.Print.Equilibrium.FullStructure.Tables
                                  .Height(pageHeight);
 
             pdfBuilder.Add
-                .Section(SectionType.Heading1)
+                .Section(SectionType.SubSection)
                 .Text(mechanicsLanguage.Characteristic.UppercaseFirst() + " " + actionsOnStructuresLanguage.SelfWeight)
                 .ReferenceForThis("weightEquilibrium")
                 .AddToDocumentHere();
@@ -167,20 +167,20 @@ namespace PrefabPrint.Print.Equilibrium.FullStructure.Tables
             table.AddTopLine()
                 .AddCell(pdfBuilder.Add
                     .Text(elementTypesLanguage.Elements)
-                    .TextStyle.Bold().Size(FontSize.Level1).Return()
+                    .TextStyle.Bold().Size(FontSize.Normalsize).Return()
                     .Build()).TextAlignment(HorizontalAlignment.Center).Build()
                 .AddCell(pdfBuilder.Add
                     .Text(mechanicsLanguage.CenterOfGravity.UppercaseFirst() + ", m")
-                    .TextStyle.Bold().Size(FontSize.Level1).Return()
+                    .TextStyle.Bold().Size(FontSize.Normalsize).Return()
                     .Build())
-                    .VerticalAlignment(VerticalAlignment.Center).ColumnSpan(2).Build()
+                    .VerticalAlignment(VerticalAlignment.Middle).ColumnSpan(2).Build()
                 .AddCell(pdfBuilder.Add
                     .Text(actionsOnStructuresLanguage.SelfWeight.UppercaseFirst() + ", kN")
-                    .TextStyle.Bold().Size(FontSize.Level1).Return()
+                    .TextStyle.Bold().Size(FontSize.Normalsize).Return()
                     .Build()).Build()
                 .AddCell(pdfBuilder.Add
                     .Text(mechanicsLanguage.Moment.UppercaseFirst() + ", kNm")
-                    .TextStyle.Bold().Size(FontSize.Level1).Return()
+                    .TextStyle.Bold().Size(FontSize.Normalsize).Return()
                     .Build()).ColumnSpan(2).Build();
         }
     }

@@ -8,6 +8,7 @@ using Domain.Services.Selector;
 using FluentPDF.Common;
 using FluentPDF.File;
 using PrefabPrint.Print.Drawing.Object;
+using PrefabPrint.Print.Drawing.Object.Load.Point;
 using PrefabPrint.Print.Tables.Anchorage.PointLoads;
 using PrefabPrint.Print.Tables.EdgeConnections;
 

@@ -12,7 +12,6 @@ using Domain.Services.Selector;
 using Domain.Services.Selector.Elements;
 using FluentPDF;
 using FluentPDF.Breaking.NewPage;
-using FluentPDF.Common.Fonts;
 using FluentPDF.Enum;
 using FluentPDF.File;
 using FluentPDF.Table;
@@ -25,12 +24,12 @@ using Domain.Models.Dimension;
 using Domain.Models.Dimension.Mark.Covers;
 using Domain.Models.Dimension.Mark.Slabs;
 using Domain.Models.Dimension.Storey;
-using Domain.Models.Structures.Bars.Rebar.Values.Length;
-using Domain.Services.Element.Structural.Bars;
 using Domain.UnitOfWork;
 using Domain.UnitOfWork.Repository.Print;
 using FluentPDF.Common;
 using Common.ExtensionMethods;
+using PaperSize = FluentPDF.Enum.PaperSize;
+using SectionType = FluentPDF.Enum.SectionType;
 
 namespace PrefabPrint.Print.Tables.Anchorage.PointLoads
 {
@@ -92,7 +91,7 @@ namespace PrefabPrint.Print.Tables.Anchorage.PointLoads
             if (AnyRebarAnchorageWithForce() == false)
                 return;
 
-            if (unitOfWork.PrintSettingsRepository.GetPrintFormat() == PrintFormat.PlantPad)
+            if (unitOfWork.PrintSettingsRepository.GetPrintFormat() == PrintFormat.A4Format)
                 pdfBuilder.Add.Page().NewPage(PaperSize.A3).IsLandScape();
 
             TableHeader(layerName);
@@ -145,7 +144,7 @@ namespace PrefabPrint.Print.Tables.Anchorage.PointLoads
                 var count = 0;
                 foreach (Anchorage2D anchorage2D in anchorageOnStorey)
                 {
-                    if (printFormat == PrintFormat.PlantPad)
+                    if (printFormat == PrintFormat.A4Format)
                     {
                         // Only the plant-pad format breaks tables by hand; in other formats rows
                         // keep going into one table.
@@ -209,7 +208,7 @@ namespace PrefabPrint.Print.Tables.Anchorage.PointLoads
 
         private void TableHeader(string layerName)
         {
-            pdfBuilder.Add.Section(SectionType.Minor).Text($"{mechanicsLanguage.TrussConnections.UppercaseFirst()}")
+            pdfBuilder.Add.Section(SectionType.SubSection).Text($"{mechanicsLanguage.TrussConnections.UppercaseFirst()}")
                 .RemoveSectionNumberAndBookmark(true).AddToLayer(layerName).AddToDocumentHere();
         }
 
@@ -234,7 +233,7 @@ namespace PrefabPrint.Print.Tables.Anchorage.PointLoads
             ITableBuilder table;
             // The drawing format adds a last column for the arrow that points from the table to
             // the anchorage on the plan.
-            if (unitOfWork.PrintSettingsRepository.GetPrintFormat() == PrintFormat.Drawing)
+            if (unitOfWork.PrintSettingsRepository.GetPrintFormat() == PrintFormat.FullSizeFormat)
                 table = columnBuilder.AddColumn().Width(10).Build().AddTopLine();
             else
                 table = columnBuilder.Build().AddTopLine();
@@ -291,7 +290,7 @@ namespace PrefabPrint.Print.Tables.Anchorage.PointLoads
             if (printCalculationChecks)
                 DesignValue(anchorage);
 
-            if (unitOfWork.PrintSettingsRepository.GetPrintFormat() == PrintFormat.Drawing)
+            if (unitOfWork.PrintSettingsRepository.GetPrintFormat() == PrintFormat.FullSizeFormat)
                 table.AddCell(pdfBuilder.Add.Images().FontAwesomeRegular().ArrowAltCircleRightRegular().Color(FluentPDF.Enum.Color.White).Build())
                     .AddArrow().ArrowTo(leftBottomCornerCoordinateSystem.X + intersectionPoint2D.X * 10, leftBottomCornerCoordinateSystem.Y + intersectionPoint2D.Y * 10).ArrowLineStartLocation(LocationRectangle.Center).Color(FluentPDF.Enum.Color.White).Build().RowSpan(this.isOneDirection ? 1 : 2).TextAlignment(HorizontalAlignment.Right).Build();
 
@@ -314,10 +313,10 @@ namespace PrefabPrint.Print.Tables.Anchorage.PointLoads
 
         private void DesignValue(IAnchorage anchorage) => PointCells(anchorage.GetDesignTensionForce(this.buildingSelector.Loads.Get.LoadCombination().Guid), this.isOneDirection);
 
-        private BlockElementAction SufficientCapacity(double designValue, double anchorageForce) => pdfBuilder.Add.Images().InformationImageType(InfoType.CircledCheckDarkGreen).Action.
+        private BlockElementAction SufficientCapacity(double designValue, double anchorageForce) => pdfBuilder.Add.Images().InformationImageType(InfoType.Approved).Action.
             ToolTip(DesignToolTip(designValue, anchorageForce), Fonts.Regular).Build();
 
-        private BlockElementAction InsufficientCapacity(double designValue, double anchorageForce) => pdfBuilder.Add.Images().InformationImageType(InfoType.CircledCrossDarkRed).Action.
+        private BlockElementAction InsufficientCapacity(double designValue, double anchorageForce) => pdfBuilder.Add.Images().InformationImageType(InfoType.Error).Action.
             ToolTip(DesignToolTip(designValue, anchorageForce), Fonts.Regular).Build();
 
         /// <summary>

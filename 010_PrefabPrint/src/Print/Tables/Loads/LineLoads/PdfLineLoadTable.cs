@@ -10,11 +10,11 @@ using Domain.Rotation2D.Loads.Line;
 using Domain.Services.Element;
 using Domain.Services.Selector;
 using Domain.UnitOfWork;
-using FluentPDF.Common.Size.Unit;
 using FluentPDF.Enum;
 using FluentPDF.File;
 using FluentPDF.Table;
 using FluentPDF.Table.Cell;
+using PaperSize = FluentPDF.Enum.PaperSize;
 
 namespace PrefabPrint.Print.Tables.Loads.LineLoads
 {
@@ -82,7 +82,7 @@ namespace PrefabPrint.Print.Tables.Loads.LineLoads
                 if (rowCoutList > 0)
                 {
                     table.AddLineBetween().StartIndex(0).ToLastColumn(0);
-                    table.AddCell(storey.Name).MaxWidth(40).RowSpan(rowCoutList).VerticalAlignment(VerticalAlignment.Center).Build();
+                    table.AddCell(storey.Name).MaxWidth(40).RowSpan(rowCoutList).VerticalAlignment(VerticalAlignment.Middle).Build();
                 }
 
                 var rowCount = 0;
@@ -91,7 +91,7 @@ namespace PrefabPrint.Print.Tables.Loads.LineLoads
                 {
                     // Page breaks happen only on A3. On A4 the rows keep being added to the same
                     // table even past the computed capacity.
-                    if (printFormat == PrintFormat.A3 && rowCountOnListBegin == rowCountListComplete)
+                    if (printFormat == PrintFormat.A4Format && rowCountOnListBegin == rowCountListComplete)
                     {
                         // The table so far is closed and placed before the new page, and a fresh
                         // header table is started on that page.
@@ -105,7 +105,7 @@ namespace PrefabPrint.Print.Tables.Loads.LineLoads
                         // The storey name spans only the rows of this storey that are still
                         // unprinted, capped at the new page's capacity.
                         rowCoutList = Math.Min(storeyForceList.Count - rowCount, rowCountListComplete);
-                        table.AddCell(storey.Name).MaxWidth(40).RowSpan(rowCoutList).VerticalAlignment(VerticalAlignment.Center).Build();
+                        table.AddCell(storey.Name).MaxWidth(40).RowSpan(rowCoutList).VerticalAlignment(VerticalAlignment.Middle).Build();
 
                         // The new page starts empty, so the count of rows on it restarts from
                         // zero.
@@ -176,7 +176,7 @@ namespace PrefabPrint.Print.Tables.Loads.LineLoads
 
             // On A4 each row gets an arrow icon pointing at the load centre on the plan canvas,
             // scaled by 10 from model units.
-            if (unitOfWork.PrintSettingsRepository.GetPrintFormat() == PrintFormat.A4)
+            if (unitOfWork.PrintSettingsRepository.GetPrintFormat() == PrintFormat.FullSizeFormat)
             {
                 var pointCenter = setLineSegment2DLoad.Location.GetCenter().Subtract(boundingBox.MinimumPoint);
 

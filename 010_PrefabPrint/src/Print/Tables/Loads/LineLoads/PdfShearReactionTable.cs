@@ -4,7 +4,6 @@ using Domain.DataTransferObject.Enums;
 using Domain.Models.Dimension;
 using Domain.Models.Dimension.EdgeConnection;
 using Domain.Models.Dimension.Mark.Covers;
-using Domain.Models.Dimension.PlasticSetting;
 using Domain.Models.Dimension.Storey;
 using Domain.Rotation2D.Reactions;
 using Domain.Services.Element;
@@ -22,18 +21,12 @@ using FluentPDF.Table.Cell;
 using FluentPDF.Table.HorizontalLine;
 using FluentPDF.Text.Regular;
 using MoreLinq;
-using PrefabPrint.Print.Action;
-using PrefabPrint.Print.Breaking.Tables;
-using PrefabPrint.Print.Localization;
-using PrefabPrint.Print.Tables.Localization;
-using PrefabPrint.Print.Tables.Loads.BaseLoads;
-using PrefabPrint.Print.Tables.Loads.Calculations;
-using PrefabPrint.Print.Tables.Loads.LineLoads.Localization;
 using System;
 using Common.Geometry;
 using Domain.Rotation2D.Loads;
 using PrefabPrint.Print.Tables.EdgeConnections.ToolTip;
 using Math = System.Math;
+using PaperSize = FluentPDF.Enum.PaperSize;
 
 namespace PrefabPrint.Print.Tables.Loads.LineLoads
 {
@@ -168,7 +161,7 @@ namespace PrefabPrint.Print.Tables.Loads.LineLoads
 
                     // Page breaks happen only in this print format; other formats let the table
                     // run on without a fresh header.
-                    if (printFormat == PrintFormat.Format300X700 && rowsOnPage == maxRowsOnPage)
+                    if (printFormat == PrintFormat.A4Format && rowsOnPage == maxRowsOnPage)
                     {
                         //new page
                         table.AddBottomLine().HorizontalAlignment(HorizontalAlignment.Right).AddToDocumentHere();
@@ -248,7 +241,7 @@ namespace PrefabPrint.Print.Tables.Loads.LineLoads
             // A good or bad icon follows the reaction's capacity; the tooltip is added only when
             // tooltips are enabled in the print settings.
             IInfoImageBuilder infoImageBuilder = pdfBuilder.Add.Images()
-                .InformationImageType(setShearReaction.HasCapacity() ? InfoType.Good : InfoType.Bad);
+                .InformationImageType(setShearReaction.HasCapacity() ? InfoType.Approved : InfoType.Error);
 
             if (!unitOfWork.PrintSettingsRepository.GetPrintToolTipsTip())
             {

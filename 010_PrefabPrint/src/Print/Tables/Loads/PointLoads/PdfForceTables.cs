@@ -22,6 +22,7 @@ using FluentPDF.Text.FontAwesome;
 using FluentPDF.Text.Regular;
 using iText.Layout.Element;
 using Domain.Language.ElementTypes;
+using PaperSize = FluentPDF.Enum.PaperSize;
 
 namespace PrefabPrint.Print.Tables.Loads.PointLoads
 {
@@ -101,7 +102,7 @@ namespace PrefabPrint.Print.Tables.Loads.PointLoads
                 var skippedLines = 0;
                 foreach (var force in macthing)
                 {
-                    if (printFormat == PrintFormat.Horizontal)
+                    if (printFormat == PrintFormat.A4Format)
                     {
                         // Page breaks are only inserted in horizontal format. The check runs
                         // before each row is written, so a new page starts exactly when the page
@@ -153,13 +154,13 @@ namespace PrefabPrint.Print.Tables.Loads.PointLoads
 
                     // The leader arrow target is the same offset scaled by 10 from the canvas
                     // location. The column for it only exists in vertical format.
-                    if (printFormat == PrintFormat.Vertical)
+                    if (printFormat == PrintFormat.FullSizeFormat)
                         tableBuilder
                         .AddCell(pdfBuilder.Add.Images().FontAwesomeRegular().ArrowAltCircleRightRegular().Color(Color.Blue)
                             .Build()).AddArrow().ArrowTo(
                                 canvasLocation.X + (inFo.X - boundingBox2D.MinimumPoint.X) * 10,
                                 canvasLocation.Y + (inFo.Y - boundingBox2D.MinimumPoint.Y) * 10).ArrowLineStartLocation(
-                                    LocationRectangle.Bottom).Color(Color.Blue).Build().RowSpan(RowSpan()).Build();
+                                    LocationRectangle.CenterBottom).Color(Color.Blue).Build().RowSpan(RowSpan()).Build();
 
                     // The second row holds the Y component. The first row held the X component
                     // through FirstLoadValue.
@@ -247,7 +248,7 @@ namespace PrefabPrint.Print.Tables.Loads.PointLoads
                 .AddColumn().Width(20);
 
 
-            if (unitOfWork.PrintSettingsRepository.GetPrintFormat() == PrintFormat.Vertical)
+            if (unitOfWork.PrintSettingsRepository.GetPrintFormat() == PrintFormat.FullSizeFormat)
                 tableBuilder.AddColumn().Width(10);
 
             var tableTopLine = tableBuilder.Build().AddTopLine();
@@ -312,7 +313,7 @@ namespace PrefabPrint.Print.Tables.Loads.PointLoads
             // Only geometrical point loads are listed. Positions are rounded to 2 decimals when
             // sorting, so near-equal coordinates sort together.
             return buildingSelector.Loads.Get.PointLoads()
-                .Where(x => x.LoadType == LoadType.Geometrical)
+                .Where(x => x.LoadType == LoadType.Force)
                 .ToList()
                 .Select(moment => new Force2D(moment, buildingSelector))
                 .ToList()

@@ -16,6 +16,7 @@ using FluentPDF.Enum;
 using FluentPDF.File;
 using iText.Layout;
 using iText.Layout.Element;
+using PaperSize = FluentPDF.Enum.PaperSize;
 
 
 namespace PrefabPrint.Print.Tables.Loads.PointLoads
@@ -82,7 +83,7 @@ namespace PrefabPrint.Print.Tables.Loads.PointLoads
                 tableBuilder.AddCell(storey.Name)
                             .MaxWidth(40)
                             .RowSpan(numberOfStoreyRowSpan)
-                            .VerticalAlignment(VerticalAlignment.MIDDLE)
+                            .VerticalAlignment(VerticalAlignment.Middle)
                             .Build();
 
                 var moreNumberOfStoreyRowsAdded = 0;
@@ -91,10 +92,10 @@ namespace PrefabPrint.Print.Tables.Loads.PointLoads
                 {
                     // Only the Exterior format breaks onto new pages. Other formats keep adding
                     // rows to one table.
-                    if (printFormat == PrintFormat.Exterior && numberOfStoreyRowsAdded == maxNumberOfRows)
+                    if (printFormat == PrintFormat.A4Format && numberOfStoreyRowsAdded == maxNumberOfRows)
                     {
                         tableBuilder.AddBottomLine()
-                                    .HorizontalAlignment(HorizontalAlignment.CENTER)
+                                    .HorizontalAlignment(HorizontalAlignment.Center)
                                     .AddToDocumentHere();
 
                         pdfBuilder.Add
@@ -112,7 +113,7 @@ namespace PrefabPrint.Print.Tables.Loads.PointLoads
                         tableBuilder.AddCell(storey.Name)
                                     .MaxWidth(40)
                                     .RowSpan(numberOfStoreyRowSpan)
-                                    .VerticalAlignment(VerticalAlignment.MIDDLE)
+                                    .VerticalAlignment(VerticalAlignment.Middle)
                                     .Build();
 
                         // Restarts the per-page count so the next break happens after a full new
@@ -145,7 +146,7 @@ namespace PrefabPrint.Print.Tables.Loads.PointLoads
                                     .AddCell(direction)
                                     .Build();
 
-                        if (printFormat == PrintFormat.PowerPoint)
+                        if (printFormat == PrintFormat.FullSizeFormat)
                         {
                             // The arrow points into the drawing at 10 units per metre from the
                             // canvas origin. E.g. x = 2.5 m maps to canvasLocation.X + 25.
@@ -153,13 +154,13 @@ namespace PrefabPrint.Print.Tables.Loads.PointLoads
                                                            .Images()
                                                            .FontAwesomeRegular()
                                                            .ArrowAltCircleRightRegular()
-                                                           .Color(Color.RED)
+                                                           .Color(Color.Red)
                                                            .Build())
                                         .AddArrow()
                                         .ArrowTo(canvasLocation.X + (location.X - boundingBox.MinimumPoint.X) * 10,
                                                  canvasLocation.Y + (location.Y - boundingBox.MinimumPoint.Y) * 10)
-                                        .ArrowLineStartLocation(LocationRectangle.RIGHT_MIDDLE)
-                                        .Color(Color.RED)
+                                        .ArrowLineStartLocation(LocationRectangle.RightMiddle)
+                                        .Color(Color.Red)
                                         .Build()
                                         .Build();
                         }
@@ -243,11 +244,11 @@ namespace PrefabPrint.Print.Tables.Loads.PointLoads
                                           .AddToLayer(layerName);
 
 
-            columnBuilder.AddColumn().Width(40).TextAlignment(HorizontalAlignment.CENTER);
+            columnBuilder.AddColumn().Width(40).TextAlignment(HorizontalAlignment.Center);
 
             if (isElementConnectionVisible)
             {
-                columnBuilder.AddColumn().Width(50).TextAlignment(HorizontalAlignment.CENTER);
+                columnBuilder.AddColumn().Width(50).TextAlignment(HorizontalAlignment.Center);
             }
 
             columnBuilder.AddColumn()
@@ -257,7 +258,7 @@ namespace PrefabPrint.Print.Tables.Loads.PointLoads
 
             // Reads the print format again. It must agree with the format Create uses, or the
             // PowerPoint arrow cell has no column.
-            if (unitOfWork.PrintSettingsRepository.GetPrintFormat() == PrintFormat.PowerPoint)
+            if (unitOfWork.PrintSettingsRepository.GetPrintFormat() == PrintFormat.FullSizeFormat)
             {
                 columnBuilder.AddColumn().Width(10);
             }
@@ -266,7 +267,7 @@ namespace PrefabPrint.Print.Tables.Loads.PointLoads
                                             .AddTopLine();
 
             tableBuilder.AddCell(architectureLanguage.Storey.UppercaseFirst())
-                        .TextAlignment(HorizontalAlignment.CENTER)
+                        .TextAlignment(HorizontalAlignment.Center)
                         .Build();
 
             if (isElementConnectionVisible)
@@ -294,7 +295,7 @@ namespace PrefabPrint.Print.Tables.Loads.PointLoads
                                                   .Build())
                                .ColumnSpan(2)
                                .Build()
-                               .HorizontalAlignment(HorizontalAlignment.CENTER)
+                               .HorizontalAlignment(HorizontalAlignment.Center)
                                .AddMidLine();
         }
 
@@ -302,7 +303,7 @@ namespace PrefabPrint.Print.Tables.Loads.PointLoads
         {
             // A positive moment shows the counterclockwise icon, and anything else shows the
             // clockwise one.
-            return (0 < moment ? pdfBuilder.Add.Images().ModernUI().TransformRotateCounterclockwise() : pdfBuilder.Add.Images().ModernUI().TransformRotateClockwise()).Size(FontSize.MEDIUM)
+            return (0 < moment ? pdfBuilder.Add.Images().ModernUI().TransformRotateCounterclockwise() : pdfBuilder.Add.Images().ModernUI().TransformRotateClockwise()).Size(FontSize.Footnotesize)
                    .Build()
                    .Build();
         }

@@ -1,4 +1,5 @@
 using Common.Geometry;
+using Domain.Models.Dimension.GeometryParts;
 using Domain.Models.Dimension.Mark.Slabs;
 using System;
 

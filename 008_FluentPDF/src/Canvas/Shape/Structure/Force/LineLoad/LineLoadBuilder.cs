@@ -15,7 +15,7 @@ namespace FluentPDF.Canvas.Shape.Structure.Force.LineLoad
     /// with the shared line-load ForceCollector so all line loads can be compared by absolute
     /// force.
     /// </summary>
-    internal class LineLoadBuilder : ILineLoadBuilder, IAbsoluteForce
+    internal class LineLoadBuilder : ILineLoadBuilder, IAbsoluteForce, ICanvasObject
     {
         private CanvasObject canvasObject;
         private ForceCollector forceCollector;

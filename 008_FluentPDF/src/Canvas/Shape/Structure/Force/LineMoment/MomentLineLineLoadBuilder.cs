@@ -19,7 +19,7 @@ namespace FluentPDF.Canvas.Shape.Structure.Force.LineMoment
     /// value sign change splits the row at the zero point. Both-sides mode draws two rows offset
     /// 2.5 either side of the line.
     /// </summary>
-    internal class MomentLineLineLoadBuilder : IMomentLineLoadBuilder
+    internal class MomentLineLineLoadBuilder : IMomentLineLoadBuilder, ICanvasObject
     {
         private CanvasObject canvasObject;
         internal string ReferenceNameForThis;

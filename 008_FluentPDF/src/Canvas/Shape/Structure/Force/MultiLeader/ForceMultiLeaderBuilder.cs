@@ -1,5 +1,4 @@
 using System;
-using FluentPDF.Action.Annotation.NoOverlap;
 using FluentPDF.Canvas.Content.MultiLeader;
 using FluentPDF.Canvas.OverLap;
 using FluentPDF.Common;

@@ -2,7 +2,6 @@ using System;
 using FluentPDF.Action;
 using FluentPDF.Action.ToolTip;
 using FluentPDF.Canvas.Shape.Structure.Force.MultiLeader;
-using FluentPDF.Canvas.Shape.Structure.Height;
 using FluentPDF.Common;
 using FluentPDF.Common.Add;
 using FluentPDF.Enum;
@@ -17,7 +16,7 @@ namespace FluentPDF.Canvas.Shape.Structure.Force.PointForce
   /// its value sets the scaling maximum.
   /// </summary>
   internal class
-    PointForceBuilder : IPointForceBuilder
+    PointForceBuilder : IPointForceBuilder, IAbsoluteForce, ICanvasObject
   {
     private CanvasObject canvasObject;
     private ForceCollector forceCollector;

@@ -19,7 +19,7 @@ namespace FluentPDF.Canvas.Shape.Structure.Force.ShearLineLoad
   /// side when action equals reaction.
   /// </summary>
   internal class
-    ShearLineLoadBuilder : IShearLineLoadBuilder
+    ShearLineLoadBuilder : IShearLineLoadBuilder, ICanvasObject
   {
     private CanvasObject canvasObject;
     internal string ReferenceNameForThis;

@@ -74,7 +74,7 @@ namespace PrefabPrint.Implementations.Domain.File.IO.Dimension
 
         public DimensionContext GetContext() => dimension;
 
-        public Common.Models.ProjectInformation.IDefaultProjectInformation GetDefaultProjectInformation() => dimension?.DefaultProjectInformation;
+        public global::Common.Models.ProjectInformation.IDefaultProjectInformation GetDefaultProjectInformation() => dimension?.DefaultProjectInformation;
 
         public IOtherProjectInformation GetOtherProjectInformation() => dimension?.OtherProjectInformation;
 
@@ -127,7 +127,7 @@ namespace PrefabPrint.Implementations.Domain.File.IO.Dimension
     /// </summary>
     public class DatabaseStructure
     {
-        public Common.Models.ProjectInformation.DefaultProjectInformation DefaultProjectInformation { get; set; }
+        public global::Common.Models.ProjectInformation.DefaultProjectInformation DefaultProjectInformation { get; set; }
         public OtherProjectInformation OtherProjectInformation { get; set; }
         public PrintSettings PrintSettings { get; set; }
         public IEnumerable<IMaterial> Materials { get; set; }

@@ -42,7 +42,7 @@ namespace PrefabPrint.Implementations.Domain.File.IO.StruXML
                         MessageLogBoxDialogViewModel messageLogBoxDialogVm = new MessageLogBoxDialogViewModel
                         {
                             Title = l.ErrorReadingStruXML,
-                            Icon = Common.Enum.InformationTypeEnum.Error
+                            Icon = global::Common.Enum.InformationTypeEnum.Error
                         };
                         messageLogBoxDialogVm.MessageStringBuilder.Append(e);
 

@@ -3,6 +3,7 @@ using Domain.Models.Dimension.Mark.Bars;
 using Domain.Services.Element;
 using Domain.Services.FluentIntersectionBuilder;
 using Domain.Services.FluentIntersectionBuilder.Builders;
+using Domain.Services.FluentIntersectionBuilder.MergedTypes;
 using PrefabPrint.Implementations.Domain.Services.FluentIntersectionBuilder.MergedTypes;
 
 namespace PrefabPrint.Implementations.Domain.Services.FluentIntersectionBuilder.Builders

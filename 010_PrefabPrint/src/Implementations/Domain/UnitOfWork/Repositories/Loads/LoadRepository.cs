@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Common.Geometry;
-using DataStructure.BasicDataTypes;
+using Domain.UnitOfWork;
 using Domain.DataTransferObject.Enums;
 using Domain.Models.Dimension;
 using Domain.Models.Dimension.Loads;

@@ -33,7 +33,7 @@ namespace PrefabPrint.Implementations.Domain.UnitOfWork.Repositories.Material
                 var build = new MessageBoxDialogViewModel {CancelText = "OK", Title = "Material not supported for shell"};
                 build.MessageStringBuilder.Append("We are working on supporting shells which does not have material type concrete");
                 IoC.UI.ShowMessageThreadSafe(build);
-                Common.InversionOfControl.Base.IoC.Logger.Warn("Shell material not supported");
+                global::Common.InversionOfControl.Base.IoC.Logger.Warn("Shell material not supported");
                 return 1;
             }
             // Despite the name, this holds the characteristic strength; the factor formulas use it

@@ -16,7 +16,6 @@ using FluentPDF.Canvas.Shape.Structure.Force.MultiLeader;
 using FluentPDF.Canvas.Shape.Structure.Force.PointForce;
 using FluentPDF.Common;
 using FluentPDF.Common.Add;
-using FluentPDF.Common.Fonts;
 using FluentPDF.Enum;
 using FluentPDF.File;
 using FluentPDF.Text.Regular;
@@ -97,9 +96,9 @@ namespace PrefabPrint.Print.Drawing.Elevation.Maximum.LineResults
                     // times the placed size.
                     var topGeometry = element.Mark.Geometry.DeepCopy().Add(placement).Scale(10);
 
-                    var lineResultValueCollectionNormal = results.GetElement(element.Element.Guid).GetResults(ForceType.Normal);
-                    var lineResultValueCollectionShear = results.GetElement(element.Element.Guid).GetResults(ForceType.Shear);
-                    var lineResultValueCollectionMoment = results.GetElement(element.Element.Guid).GetResults(ForceType.Moment);
+                    var lineResultValueCollectionNormal = results.GetElement(element.Element.Guid).GetResults(ForceType.ForceY);
+                    var lineResultValueCollectionShear = results.GetElement(element.Element.Guid).GetResults(ForceType.ForceX);
+                    var lineResultValueCollectionMoment = results.GetElement(element.Element.Guid).GetResults(ForceType.MomentZ);
 
                     // The winding decides which perpendicular is used below, so symbols land on
                     // the same side of the edge whichever way the outline runs.
@@ -280,7 +279,7 @@ namespace PrefabPrint.Print.Drawing.Elevation.Maximum.LineResults
                             Value(resultGuidValue.Value).
                             Rotate(rotation).
                             AddToLayer(layerName).
-                            Color(Color.Metalic).
+                            Color(Color.Gray).
                             Action.
                                 ToolTip(tooltip, Fonts.Regular).
                             AddMultiLeader().
@@ -376,7 +375,7 @@ namespace PrefabPrint.Print.Drawing.Elevation.Maximum.LineResults
                             StartPoint(start.X, start.Y).
                             EndPoint(end.X, end.Y).
                             AddToLayer(layerName).
-                            Color(Color.Metalic).
+                            Color(Color.Gray).
                             Action.
                                 ToolTip(tooltip, Fonts.Regular).
                             AddMultiLeader().

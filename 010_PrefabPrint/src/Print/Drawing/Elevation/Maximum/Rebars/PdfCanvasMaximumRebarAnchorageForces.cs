@@ -6,32 +6,28 @@ using FluentPDF.Canvas;
 using FluentPDF.Enum;
 using FluentPDF.File;
 using Ninject;
-using PrefabPrint.Common.ExtensionMethods;
-using PrefabPrint.Common.Geometry;
-using PrefabPrint.Common.GlobalData;
-using PrefabPrint.Common.InversionOfControl.FluentAPI;
-using PrefabPrint.Common.Language.Mechanics;
-using PrefabPrint.Common.Math;
-using PrefabPrint.Domain.DataTransferObject.Enums;
-using PrefabPrint.Domain.Language.Printing;
-using PrefabPrint.Domain.Models.Dimension;
-using PrefabPrint.Domain.Models.Dimension.DimensionResult.Maximum;
-using PrefabPrint.Domain.Models.Dimension.DimensionResult.Maximum.Bar;
-using PrefabPrint.Domain.Models.Dimension.DimensionResult.Maximum.Shell;
-using PrefabPrint.Domain.Models.Dimension.FEMResult;
-using PrefabPrint.Domain.Models.Dimension.LoadCombination;
-using PrefabPrint.Domain.Models.Dimension.Loads.PointLoad;
-using PrefabPrint.Domain.Models.Dimension.Mark.Covers;
-using PrefabPrint.Domain.Services.Bar.Anchorage;
-using PrefabPrint.Domain.Services.Element;
-using PrefabPrint.Domain.Services.Element.Elements;
-using PrefabPrint.Domain.Services.Enum;
-using PrefabPrint.Domain.Services.LoadCombinations;
-using PrefabPrint.Domain.Services.Selector;
-using PrefabPrint.Domain.Services.Selector.Elements;
-using PrefabPrint.Domain.UnitOfWork;
+using Common.ExtensionMethods;
+using Common.Geometry;
+using Common.InversionOfControl.FluentAPI;
+using Common.Language.Mechanics;
+using Common.Math;
+using Domain.DataTransferObject.Enums;
+using Domain.Language.Printing;
+using Domain.Models.Dimension;
+using Domain.Models.Dimension.DimensionResult.Maximum;
+using Domain.Models.Dimension.DimensionResult.Maximum.Bar;
+using Domain.Models.Dimension.FEMResult;
+using Domain.Models.Dimension.LoadCombination;
+using Domain.Models.Dimension.Loads.PointLoad;
+using Domain.Models.Dimension.Mark.Covers;
+using Domain.Services.Bar.Anchorage;
+using Domain.Services.Element;
+using Domain.Services.Enum;
+using Domain.Services.LoadCombinations;
+using Domain.Services.Selector;
+using Domain.Services.Selector.Elements;
+using Domain.UnitOfWork;
 using PrefabPrint.Print.Drawing.Icons;
-using PrefabPrint.Print.Drawing.Layers.Object;
 using PrefabPrint.Print.Drawing.Object.Load.Point;
 
 namespace PrefabPrint.Print.Drawing.Elevation.Maximum.Rebars
@@ -103,7 +99,7 @@ namespace PrefabPrint.Print.Drawing.Elevation.Maximum.Rebars
                   .RelativeToCanvas(leftSidePanel.GetX(), leftSidePanel.GetY())
                   .Width(30)
                   .Height(13)
-                  .VerticalAlignment(VerticalAlignment.Center)
+                  .VerticalAlignment(VerticalAlignment.Middle)
                   .SetBuildReference("LeftSidePanel")
                   .Icon(pdfIcons.RebarIcon.GetNameReference())
                   .Description(printingLanguage.Anchorage.UppercaseFirst())
@@ -135,7 +131,7 @@ namespace PrefabPrint.Print.Drawing.Elevation.Maximum.Rebars
 
         private void AddForceConnectionPoint(IAnchorage bar)
         {
-            var result = results.GetElement(bar.Truss.Element.Guid).GetResult(ForceType.T1);
+            var result = results.GetElement(bar.Truss.Element.Guid).GetResult(ForceType.ForceX);
             if (!result.AnyLoad()) return;
             
             var startElement = buildingSelector.Shells().SelectAll().FirstOrDefault( x => x.Element.Guid == bar.StartConnectedElementGuid);

@@ -1,5 +1,4 @@
 using System;
-using PrefabPrint.PdfPrint.Text.Tag.Line.FramingForceLine;
 using FluentPDF.File;
 using Common.ExtensionMethods.Geometry;
 

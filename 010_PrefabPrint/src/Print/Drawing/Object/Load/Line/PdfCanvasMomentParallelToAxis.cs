@@ -1,7 +1,7 @@
 using Common.ExtensionMethods.Geometry;
 using Domain.Rotation2D.Loads.Line;
 using FluentPDF.File;
-using FluentPDF.Text.Common;
+using FluentPDF.Common;
 
 namespace PrefabPrint.Print.Drawing.Object.Load.Line
 {

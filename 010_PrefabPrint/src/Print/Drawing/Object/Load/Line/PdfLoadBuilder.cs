@@ -1,10 +1,8 @@
 using System;
 using Common.Builders.Common;
 using Common.Interfaces.Document;
-using Domain.Models.Dimension.Loads.Line;
 using FluentPDF.Layer;
 using PrefabPrint.Print.Drawing.Builder.Layer;
-using PrefabPrint.Print.Drawing.Object.Note;
 
 namespace PrefabPrint.Print.Drawing.Object.Load.Line
 {

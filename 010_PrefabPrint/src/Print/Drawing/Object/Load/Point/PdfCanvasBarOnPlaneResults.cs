@@ -67,7 +67,7 @@ namespace PrefabPrint.Print.Drawing.Object.Load.Point
 				Common.Geometry.Point3D nodeLocation = point3D.DeepCopy().Add(unitVector.DeepCopy().Scale(result.Placement));
 				string composedBarLocalReference = buildingSelector.Bars().GetBarLoadReference(bar.Element.Guid, result.Placement);
 
-				CreateReactionOnCanvas(nodeLocation, result.Force, LoadType.PointLoad, composedBarLocalReference);
+				CreateReactionOnCanvas(nodeLocation, result.Force, LoadType.Force, composedBarLocalReference);
 				CreateReactionOnCanvas(nodeLocation, result.Moment, LoadType.Moment, composedBarLocalReference);
 			}
 		}
@@ -85,7 +85,7 @@ namespace PrefabPrint.Print.Drawing.Object.Load.Point
 				Direction = normalVector.ConvertToUnitVector()
 			};
 
-			layerName = loadType == LoadType.PointLoad ? mechanicsLanguage.PointLoads.UppercaseFirst() : mechanicsLanguage.Moments.UppercaseFirst();
+			layerName = loadType == LoadType.Force ? mechanicsLanguage.PointLoads.UppercaseFirst() : mechanicsLanguage.Moments.UppercaseFirst();
 			// The button and tag layer are added only when something was drawn and the layer did
 			// not exist yet, so each load type gets one button however many bars carry it.
 			if ( pdfCanvasPointLoad.Create(pointLoad, referenceName, layerName, layerName + "Tags") && !pdfBuilder.ContinueCanvas().Layer.Exists(layerName))

@@ -89,7 +89,7 @@ namespace PrefabPrint.Print.Drawing.Object.Load.Point
 			if (anyForceLoad)
 			{
 				layerName = mechanicsLanguage.PointLoads.UppercaseFirst();
-				pdfCanvasPointLoad.AddButtonLayer(LoadType.PointLoad, layerName);
+				pdfCanvasPointLoad.AddButtonLayer(LoadType.Force, layerName);
 				AddForceLoadLayers();
 			}
 			if (anyMomentLoad)
@@ -115,7 +115,7 @@ namespace PrefabPrint.Print.Drawing.Object.Load.Point
 				bar.Mark.Edge.Points.Last().TransformLocalToGlobal(bar.Element.Quaternion, bar.Element.Placement));
 
 
-			CreateReactionOnCanvas(nodeLocation, result.Force, LoadType.PointLoad);
+			CreateReactionOnCanvas(nodeLocation, result.Force, LoadType.Force);
 			CreateReactionOnCanvas(nodeLocation, result.Moment, LoadType.Moment);
 		}
 		
@@ -136,12 +136,12 @@ namespace PrefabPrint.Print.Drawing.Object.Load.Point
 				Direction = normalVector.ConvertToUnitVector()
 			};
 
-			layerName = loadType == LoadType.PointLoad ? mechanicsLanguage.PointLoads.UppercaseFirst() : mechanicsLanguage.Moments.UppercaseFirst();
+			layerName = loadType == LoadType.Force ? mechanicsLanguage.PointLoads.UppercaseFirst() : mechanicsLanguage.Moments.UppercaseFirst();
 			if (pdfCanvasPointLoad.Create(pointLoad, null, loadCombinationGuidString + layerName, loadCombinationGuidString + layerName + "Tags"))
 			{
 				switch (loadType)
 				{
-					case LoadType.PointLoad:
+					case LoadType.Force:
 						anyForceLoad = true;
 						break;
 					case LoadType.Moment:
@@ -161,7 +161,7 @@ namespace PrefabPrint.Print.Drawing.Object.Load.Point
 		{
 			if (addForceLoadLayerButton)
 			{
-				pdfCanvasPointLoad.AddButtonLayer(LoadType.PointLoad, layerName);
+				pdfCanvasPointLoad.AddButtonLayer(LoadType.Force, layerName);
 				addForceLoadLayerButton = false;
 			}
 			AddLayerMembership();

@@ -13,7 +13,6 @@ using FluentPDF.Common;
 using FluentPDF.Enum;
 using FluentPDF.File;
 using FluentPDF.Layer;
-using FluentPDF.Text.Common;
 using FluentPDF.Text.Regular;
 using PrefabPrint.Print.Drawing.Icons;
 using static Common.ExtensionMethods.ExtensionMethods;
@@ -152,7 +151,7 @@ namespace PrefabPrint.Print.Drawing.Object.Load.Point
                 .Value(load.GetLength())
                 .Rotate(angle)
                 .ReferenceForThis(referenceName)
-                .Color(isCompression ? Color.Forces.Compression : Color.Forces.Action)
+                .Color(isCompression ? Color.Blue : Color.Red)
                 .Action
                 .ToolTip(stringBuilderToolTip, Fonts.Regular)
                 .IsCompression(isCompression)
@@ -198,7 +197,7 @@ namespace PrefabPrint.Print.Drawing.Object.Load.Point
                     .InsertionPoint(point.X, point.Y)
                     .CounterClockWise()
                     .Value(momentValue)
-                    .Color(Color.Forces.Action)
+                    .Color(Color.Red)
                     .AddToLayer(layerName)
                     .Action
                     .ToolTip(toolTip, Fonts.Regular);

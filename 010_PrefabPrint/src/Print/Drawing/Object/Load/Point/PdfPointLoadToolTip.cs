@@ -2,7 +2,6 @@ using System;
 using Common.Geometry;
 using Domain.UnitOfWork;
 using FluentPDF.File;
-using FluentPDF.Text.Common;
 using FluentPDF.Text.Regular;
 
 namespace PrefabPrint.Print.Drawing.Object.Load.Point

@@ -6,7 +6,6 @@ using Common.Geometry;
 using Common.Math;
 using DataStructureDimension.Enums;
 using Domain.DataTransferObject.Enums;
-using Domain.Extensions;
 using Domain.Models.Dimension.Loads;
 using Domain.Models.Dimension.Loads.LineLoad;
 using Domain.Models.Dimension.LoadCombination;
@@ -67,14 +66,14 @@ namespace PrefabPrint.Print.Drawing.Storey.Loads.Maximum
                 .Where(x => Math.Abs(x.GetGlobalY().Z) - 1 < Math.Pow(10, -5)).ToList();
             Canvas = pdfBuilder.ContinueCanvas();
             floorLoadPlanMembershipLayerBuilder.AdditionalLayers = new List<string> { mechanicsLanguage.LineLoads };
-            floorLoadPlanMembershipLayerBuilder.ElementType = ElementType.Shell;
+            floorLoadPlanMembershipLayerBuilder.ElementType = ElementType.Wall;
             // The layer builder's LoadCombinationLayer and the loadCombinationType field are set
             // before gathering and drawing. This way the layer names and the maxima belong to the
             // same type.
             foreach (var loadCombinationType in loadCombinationService.GetAllLoadCombinationTypesToPrint())
             {
                 floorLoadPlanMembershipLayerBuilder.LoadCombinationLayer = loadCombinationType.ToString();
-                floorLoadPlanMembershipLayerBuilder.AddLayerColumnMemberships(new List<ElementType> { ElementType.Shell });
+                floorLoadPlanMembershipLayerBuilder.AddLayerColumnMemberships(new List<ElementType> { ElementType.Wall });
                 this.loadCombinationType = loadCombinationType;
                 GetMaximumForceLoadCombinationType();
                 DrawResults();

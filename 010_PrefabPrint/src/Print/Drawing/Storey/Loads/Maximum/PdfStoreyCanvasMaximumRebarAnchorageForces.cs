@@ -59,7 +59,7 @@ namespace PrefabPrint.Print.Drawing.Storey.Loads.Maximum
 			this.floorLoadPlanMembershipLayerBuilder = floorLoadPlanMembershipLayerBuilder;
 			// Fixed to Anchorage here so that every layer name and membership this builder makes
 			// starts with the anchorage element type.
-			floorLoadPlanMembershipLayerBuilder.ElementType = ElementType.Anchorage;
+			floorLoadPlanMembershipLayerBuilder.ElementType = ElementType.RebarAnchorage;
 		}
 
 		public void CreateRebarAnchorages()
@@ -102,7 +102,7 @@ namespace PrefabPrint.Print.Drawing.Storey.Loads.Maximum
 		{
 			// Registers all four Up/Down by Top/Bottom memberships for the current combination
 			// layer before any value is drawn into them.
-			floorLoadPlanMembershipLayerBuilder.AddLayerColumnMemberships(new List<ElementType> { ElementType.Anchorage });
+			floorLoadPlanMembershipLayerBuilder.AddLayerColumnMemberships(new List<ElementType> { ElementType.RebarAnchorage });
 			// Rebuilds both direction lists on each pass, since the selection is read again every
 			// time.
 			RebarDirections();
@@ -122,15 +122,15 @@ namespace PrefabPrint.Print.Drawing.Storey.Loads.Maximum
 		private void AddForceConnectionPoint(IAnchorage rebar)
 		{
 			Point2D barCenterLocation = GetBarCenterLocation(rebar);
-			IBarResultValueSelector result = anchorageResults.GetElement(rebar.Truss.Element.Guid).GetResult(ForceType.N);
+			IBarResultValueSelector result = anchorageResults.GetElement(rebar.Truss.Element.Guid).GetResult(ForceType.ForceX);
 			// The negative extremum is clamped to at most zero and the positive one to at least
 			// zero, so a bar never in compression or tension gets 0 and AddValue skips it.
-			GuidValue guidValue = result.Value(ExtremumType.Negative);
+			GuidValue guidValue = result.Value(ExtremumType.Minimum);
 			if (guidValue.Value > 0.0)
 			{
 				guidValue.Value = 0.0;
 			}
-			GuidValue guidValue2 = result.Value(ExtremumType.Positive);
+			GuidValue guidValue2 = result.Value(ExtremumType.Maximum);
 			if (guidValue2.Value < 0.0)
 			{
 				guidValue2.Value = 0.0;

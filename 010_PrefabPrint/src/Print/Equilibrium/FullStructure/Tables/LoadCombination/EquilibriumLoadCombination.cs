@@ -82,16 +82,16 @@ namespace PrefabPrint.Print.Equilibrium.FullStructure.Tables.LoadCombination
                 // Data table x,y,z,Mx,My,Mz
                 if (!first)
                 {
-                    pdfBuilder.Add.Section(SectionType.document).Text(mechanicsLanguage.LoadCombinations.UppercaseFirst())
+                    pdfBuilder.Add.Section(SectionType.SubSection).Text(mechanicsLanguage.LoadCombinations.UppercaseFirst())
                         .ReferenceForThis("LoadCombinationControl").AddToDocumentHere();
                     first = true;
                 }
 
-                pdfBuilder.Add.Section(SectionType.bold).Text(loadCombination.Name)
+                pdfBuilder.Add.Section(SectionType.Sub2Section).Text(loadCombination.Name)
                     .Action.ReferenceTo(loadCombination.Guid.ToString()).ReferenceForThis($"Control{loadCombination.Guid}").AddToDocumentHere();
 
                 //Section Load Cases
-                pdfBuilder.Add.Section(SectionType.underline).Text(mechanicsLanguage.LoadCases.UppercaseFirst()).AddToDocumentHere();
+                pdfBuilder.Add.Section(SectionType.Sub3Section).Text(mechanicsLanguage.LoadCases.UppercaseFirst()).AddToDocumentHere();
                 table = DefineColumns();
                 // first header row
                 BuilderTopHeaderText();
@@ -120,7 +120,7 @@ namespace PrefabPrint.Print.Equilibrium.FullStructure.Tables.LoadCombination
 
                 // The Σ row is placed under the coefficient column, skipping the name and type
                 // columns, and it repeats the group separators above and below the totals.
-                table.AddBottomLine().SkipCells(2).AddCell("Σ=").TextAlignment(HorizontalAlignment.right).Build()
+                table.AddBottomLine().SkipCells(2).AddCell("Σ=").TextAlignment(HorizontalAlignment.Right).Build()
                     .AddCell(sumForce.X).Build()
                     .AddCell(sumForce.Y).Build()
                     .AddCell(sumForce.Z).Build()
@@ -130,7 +130,7 @@ namespace PrefabPrint.Print.Equilibrium.FullStructure.Tables.LoadCombination
                     .EndIndex(8).SkipCells(9).AddLineBetween().StartIndex(3).EndIndex(5).AddLineBetween().StartIndex(6)
                     .EndIndex(8);
 
-                table.HorizontalAlignment(HorizontalAlignment.center).AddToDocumentHere();
+                table.HorizontalAlignment(HorizontalAlignment.Center).AddToDocumentHere();
 
                 var ForcePointSupport = pointSupportEquilibriumTable.CreateTable(loadCombination.Guid);
                 var ForceLineSupport =
@@ -328,8 +328,8 @@ namespace PrefabPrint.Print.Equilibrium.FullStructure.Tables.LoadCombination
             // This makes nine columns: load case name at 100, load type at 50, then the γ column
             // at 25 duplicated 7 more times for the six resultant components. The main table and
             // each row table share this layout, so their cells line up.
-            return pdfBuilder.Add.Table().AddColumn().Width(100).TextAlignment(HorizontalAlignment.center).AddColumn()
-                .Width(50).TextAlignment(HorizontalAlignment.center).AddColumn().Width(25).DuplicateBuild(7);
+            return pdfBuilder.Add.Table().AddColumn().Width(100).TextAlignment(HorizontalAlignment.Center).AddColumn()
+                .Width(50).TextAlignment(HorizontalAlignment.Center).AddColumn().Width(25).DuplicateBuild(7);
         }
 
         private void BuilderTopHeaderText()
@@ -337,18 +337,18 @@ namespace PrefabPrint.Print.Equilibrium.FullStructure.Tables.LoadCombination
             // The first header row leaves the name and type columns empty, then puts the factor
             // title over one column and the force and moment titles over three columns each.
             table.AddTopLine().SkipCells(2).AddCell(pdfBuilder.Add.Text(defaultLanguage.Factor.UppercaseFirst()).TextStyle.Bold()
-                        .Size(FontSize.small)
+                        .Size(FontSize.Scriptsize)
                         .Return().Build())
-                .VerticalAlignment(VerticalAlignment.center).Build()
+                .VerticalAlignment(VerticalAlignment.Middle).Build()
                 .AddCell(pdfBuilder.Add
                         .Text(mechanicsLanguage.Force.UppercaseFirst() + " " + mechanicsLanguage.Resultant + ", kN")
                         .TextStyle
-                        .Bold().Size(FontSize.small).Return().Build()).VerticalAlignment(VerticalAlignment.center)
+                        .Bold().Size(FontSize.Scriptsize).Return().Build()).VerticalAlignment(VerticalAlignment.Middle)
                 .ColumnSpan(3).Build()
                 .AddCell(pdfBuilder.Add
                         .Text(mechanicsLanguage.Moment.UppercaseFirst() + " " + mechanicsLanguage.Resultant + ", kNm")
                         .TextStyle.Bold()
-                        .Size(FontSize.small).Return().Build()).VerticalAlignment(VerticalAlignment.center).ColumnSpan(3)
+                        .Size(FontSize.Scriptsize).Return().Build()).VerticalAlignment(VerticalAlignment.Middle).ColumnSpan(3)
                 .Build();
         }
 

@@ -24,6 +24,7 @@ using FluentPDF.Table.HorizontalLine;
 using FluentPDF.Text.Regular;
 using FluentPDF.Text.Sections;
 using FluentPDF.Text.Style;
+using SectionType = FluentPDF.Enum.SectionType;
 
 namespace PrefabPrint.Print.Equilibrium.FullStructure.Tables.Loads
 {
@@ -52,7 +53,7 @@ namespace PrefabPrint.Print.Equilibrium.FullStructure.Tables.Loads
             // without rows.
             if (!lineLoads.Any()) return;
 
-            pdfBuilder.Add.Section(SectionType.Level5)
+            pdfBuilder.Add.Section(SectionType.SubSection)
                 .Text(mechanicsLanguage.LineLoads.UppercaseFirst())
                 .ReferenceForThis($"LineLoad{lineLoads.First().LoadCaseGuid}")
                 .AddToDocumentHere();
@@ -101,7 +102,7 @@ namespace PrefabPrint.Print.Equilibrium.FullStructure.Tables.Loads
                 {
                     // Only dead loads fill the force columns. Any other load type shows zeros and
                     // adds nothing to sumForce, yet its moment is still printed and summed.
-                    var resultantVector = lineLoad.LoadType == LoadType.Dead
+                    var resultantVector = lineLoad.LoadType == LoadType.Force
                         ? lineLoad.GetResultantVector()
                         : new Point3D();
 
@@ -182,11 +183,11 @@ namespace PrefabPrint.Print.Equilibrium.FullStructure.Tables.Loads
         private void BuilderTopHeaderText()
         {
             table.AddTopLine()
-                .AddCell(pdfBuilder.Add.Text(elementTypesLanguage.Element ?? "").TextStyle.Bold().Size(FontSize.Level4).Return().Build()).TextAlignment(HorizontalAlignment.Center).Build()
-                .AddCell(pdfBuilder.Add.Text(geometryLanguage.Coordinates.UppercaseFirst() + ", m").TextStyle.Bold().Size(FontSize.Level4).Return().Build()).VerticalAlignment(VerticalAlignment.Bottom).ColumnSpan(6).Build()
-                .AddCell(pdfBuilder.Add.Text(mechanicsLanguage.Load.UppercaseFirst() + ", kN/m").TextStyle.Bold().Size(FontSize.Level4).Return().Build()).VerticalAlignment(VerticalAlignment.Bottom).ColumnSpan(2).Build()
-                .AddCell(pdfBuilder.Add.Text(mechanicsLanguage.Force.UppercaseFirst() + " " + mechanicsLanguage.Resultant + ", kN").TextStyle.Bold().Size(FontSize.Level4).Return().Build()).VerticalAlignment(VerticalAlignment.Bottom).ColumnSpan(3).Build()
-                .AddCell(pdfBuilder.Add.Text(mechanicsLanguage.Moment.UppercaseFirst() + " " + mechanicsLanguage.Resultant + ", kNm").TextStyle.Bold().Size(FontSize.Level4).Return().Build()).VerticalAlignment(VerticalAlignment.Bottom).ColumnSpan(3).Build();
+                .AddCell(pdfBuilder.Add.Text(elementTypesLanguage.Element ?? "").TextStyle.Bold().Size(FontSize.Footnotesize).Return().Build()).TextAlignment(HorizontalAlignment.Center).Build()
+                .AddCell(pdfBuilder.Add.Text(geometryLanguage.Coordinates.UppercaseFirst() + ", m").TextStyle.Bold().Size(FontSize.Footnotesize).Return().Build()).VerticalAlignment(VerticalAlignment.Bottom).ColumnSpan(6).Build()
+                .AddCell(pdfBuilder.Add.Text(mechanicsLanguage.Load.UppercaseFirst() + ", kN/m").TextStyle.Bold().Size(FontSize.Footnotesize).Return().Build()).VerticalAlignment(VerticalAlignment.Bottom).ColumnSpan(2).Build()
+                .AddCell(pdfBuilder.Add.Text(mechanicsLanguage.Force.UppercaseFirst() + " " + mechanicsLanguage.Resultant + ", kN").TextStyle.Bold().Size(FontSize.Footnotesize).Return().Build()).VerticalAlignment(VerticalAlignment.Bottom).ColumnSpan(3).Build()
+                .AddCell(pdfBuilder.Add.Text(mechanicsLanguage.Moment.UppercaseFirst() + " " + mechanicsLanguage.Resultant + ", kNm").TextStyle.Bold().Size(FontSize.Footnotesize).Return().Build()).VerticalAlignment(VerticalAlignment.Bottom).ColumnSpan(3).Build();
         }
     }
 }

@@ -95,13 +95,13 @@ namespace PrefabPrint.Print.Equilibrium.FullStructure.Tables.Loads
 
                 if (!isFirst)
                 {
-                    pdfBuilder.Add.Section(SectionType.Header1).Text(mechanicsLanguage.Characteristic.UppercaseFirst() + " " + mechanicsLanguage.LoadCase).ReferenceForThis("CharacteristicLoadCases").AddToDocumentHere();
+                    pdfBuilder.Add.Section(SectionType.SubSection).Text(mechanicsLanguage.Characteristic.UppercaseFirst() + " " + mechanicsLanguage.LoadCase).ReferenceForThis("CharacteristicLoadCases").AddToDocumentHere();
                     isFirst = true;
                 }
 
                 // A load case with a null name gets an empty heading, so the section is still
                 // added.
-                pdfBuilder.Add.Section(SectionType.Header2).Text(unitOfWork.LoadCaseRepository.Get(loadCaseGuid).Name ?? "").AddToDocumentHere();
+                pdfBuilder.Add.Section(SectionType.Sub2Section).Text(unitOfWork.LoadCaseRepository.Get(loadCaseGuid).Name ?? "").AddToDocumentHere();
 
                 pointLoadEquilibriumTable.CreateTable(pointLoadInLoadCase);
                 lineLoadEquilibriumTable.CreateTable(lineLoadInLoadCase);

@@ -18,6 +18,7 @@ using FluentPDF.Text.Style;
 using FluentPDF.Table;
 using FluentPDF.Table.Column;
 using FluentPDF.Table.Cell;
+using SectionType = FluentPDF.Enum.SectionType;
 
 namespace PrefabPrint.Print.Equilibrium.FullStructure.Tables.Loads
 { 
@@ -102,7 +103,7 @@ namespace PrefabPrint.Print.Equilibrium.FullStructure.Tables.Loads
                     // Only axial loads contribute a force vector; any other load type is listed
                     // with zero force and zero magnitude, yet its moment is still taken below and
                     // enters the moment sum.
-                    var force = pointLoad.LoadType == LoadType.Axial ? pointLoad.GetResultantVector() : new Point3D();
+                    var force = pointLoad.LoadType == LoadType.Force ? pointLoad.GetResultantVector() : new Point3D();
                     // Moment is taken about the global origin, so the summed moments describe
                     // equilibrium of the whole structure about one common point.
                     var moment = pointLoad.GetMomentAroundPoint(new Point3D());
@@ -110,7 +111,7 @@ namespace PrefabPrint.Print.Equilibrium.FullStructure.Tables.Loads
                         .AddCell(pointLoad.Placement.X).Build()
                         .AddCell(pointLoad.Placement.Y).Build()
                         .AddCell(pointLoad.Placement.Z).Build()
-                        .AddCell(pointLoad.LoadType == LoadType.Axial ? pointLoad.Value : 0).Build()
+                        .AddCell(pointLoad.LoadType == LoadType.Force ? pointLoad.Value : 0).Build()
                         .AddCell(force.X).Build()
                         .AddCell(force.Y).Build()
                         .AddCell(force.Z).Build()
@@ -196,16 +197,16 @@ namespace PrefabPrint.Print.Equilibrium.FullStructure.Tables.Loads
         private void BuilderTopHeaderText()
         {
             table.AddTopLine()
-                .AddCell(pdfBuilder.Add.Text(elementTypesLanguage.Element ?? "").TextStyle.Bold().Size(FontSize.Medium).Return().Build())
+                .AddCell(pdfBuilder.Add.Text(elementTypesLanguage.Element ?? "").TextStyle.Bold().Size(FontSize.Footnotesize).Return().Build())
                 .TextAlignment(HorizontalAlignment.Center).Build()
-                .AddCell(pdfBuilder.Add.Text(geometryLanguage.Placement.UppercaseFirst() + ", m").TextStyle.Bold().Size(FontSize.Medium).Return().Build())
-                .VerticalAlignment(VerticalAlignment.Cell).ColumnSpan(3).Build()
-                .AddCell(pdfBuilder.Add.Text(mechanicsLanguage.Resultant.UppercaseFirst() + ", kN").TextStyle.Bold().Size(FontSize.Medium).Return().Build())
+                .AddCell(pdfBuilder.Add.Text(geometryLanguage.Placement.UppercaseFirst() + ", m").TextStyle.Bold().Size(FontSize.Footnotesize).Return().Build())
+                .VerticalAlignment(VerticalAlignment.Middle).ColumnSpan(3).Build()
+                .AddCell(pdfBuilder.Add.Text(mechanicsLanguage.Resultant.UppercaseFirst() + ", kN").TextStyle.Bold().Size(FontSize.Footnotesize).Return().Build())
                 .TextAlignment(HorizontalAlignment.Center).Build()
-                .AddCell(pdfBuilder.Add.Text(mechanicsLanguage.Force.UppercaseFirst() + " " + mechanicsLanguage.Resultant + ", kN").TextStyle.Bold().Size(FontSize.Medium).Return().Build())
-                .VerticalAlignment(VerticalAlignment.Cell).ColumnSpan(3).Build()
-                .AddCell(pdfBuilder.Add.Text(mechanicsLanguage.Moment.UppercaseFirst() + " " + mechanicsLanguage.Resultant + ", kNm").TextStyle.Bold().Size(FontSize.Medium).Return().Build())
-                .VerticalAlignment(VerticalAlignment.Cell).ColumnSpan(3).Build();
+                .AddCell(pdfBuilder.Add.Text(mechanicsLanguage.Force.UppercaseFirst() + " " + mechanicsLanguage.Resultant + ", kN").TextStyle.Bold().Size(FontSize.Footnotesize).Return().Build())
+                .VerticalAlignment(VerticalAlignment.Middle).ColumnSpan(3).Build()
+                .AddCell(pdfBuilder.Add.Text(mechanicsLanguage.Moment.UppercaseFirst() + " " + mechanicsLanguage.Resultant + ", kNm").TextStyle.Bold().Size(FontSize.Footnotesize).Return().Build())
+                .VerticalAlignment(VerticalAlignment.Middle).ColumnSpan(3).Build();
         }
     }
 }

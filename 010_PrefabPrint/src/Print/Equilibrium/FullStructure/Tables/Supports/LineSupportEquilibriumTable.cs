@@ -16,6 +16,7 @@ using FluentPDF.File;
 using FluentPDF.Table;
 using FluentPDF.Table.Cell;
 using FluentPDF.Table.Column;
+using SectionType = FluentPDF.Enum.SectionType;
 
 namespace PrefabPrint.Print.Equilibrium.FullStructure.Tables.Supports
 {
@@ -51,7 +52,7 @@ namespace PrefabPrint.Print.Equilibrium.FullStructure.Tables.Supports
             // no matching result are skipped in AddRows.
             supports = unitOfWork.LineSupportRepository.GetAll().OrderBy(x => x.Name);
 
-            pdfBuilder.Add.Section(SectionType.SecondHeader).Text(mechanicsLanguage.LineSupports.UppercaseFirst()).AddToDocumentHere();
+            pdfBuilder.Add.Section(SectionType.SubSection).Text(mechanicsLanguage.LineSupports.UppercaseFirst()).AddToDocumentHere();
 
             // Sums are reset on every call, so a reused instance never carries totals over from an
             // earlier table.
@@ -112,9 +113,9 @@ namespace PrefabPrint.Print.Equilibrium.FullStructure.Tables.Supports
                     .VerticalAlignment(VerticalAlignment.Middle)
                     .Build();
 
-                AddResult(support, result.GetForceType(ForceType.Nx), ForceType.Nx);
-                AddResult(support, result.GetForceType(ForceType.Ny), ForceType.Ny);
-                AddResult(support, result.GetForceType(ForceType.Nz), ForceType.Nz);
+                AddResult(support, result.GetForceType(ForceType.ForceX), ForceType.ForceX);
+                AddResult(support, result.GetForceType(ForceType.ForceY), ForceType.ForceY);
+                AddResult(support, result.GetForceType(ForceType.ForceZ), ForceType.ForceZ);
             }
 
             // The totals row skips the name column and the seven coordinate columns, puts the Σ
@@ -238,22 +239,22 @@ namespace PrefabPrint.Print.Equilibrium.FullStructure.Tables.Supports
 
             switch (forceType)
             {
-                case ForceType.Nx:
+                case ForceType.ForceX:
                     return text.AppendMath("F").AppendMathSubscript("x").TextStyle
-                        .Color(Color.BlueViolet).Return().Build();
-                case ForceType.Ny:
+                        .Color(Color.Violet).Return().Build();
+                case ForceType.ForceY:
                     return text.AppendMath("F").AppendMathSubscript("y").TextStyle
                         .Color(Color.Blue).Return().Build();
-                case ForceType.Nz:
+                case ForceType.ForceZ:
                     return text.AppendMath("F").AppendMathSubscript("z").TextStyle
                         .Color(Color.Brown).Return().Build();
-                case ForceType.Mx:
+                case ForceType.MomentX:
                     return text.AppendMath("M").AppendMathSubscript("x").TextStyle
-                        .Color(Color.BlueViolet).Return().Build();
-                case ForceType.My:
+                        .Color(Color.Violet).Return().Build();
+                case ForceType.MomentY:
                     return text.AppendMath("M").AppendMathSubscript("y").TextStyle
                         .Color(Color.Blue).Return().Build();
-                case ForceType.M:
+                case ForceType.MomentZ:
                     return text.AppendMath("M").AppendMathSubscript("z").TextStyle
                         .Color(Color.Brown).Return().Build();
                 default:
@@ -334,7 +335,7 @@ namespace PrefabPrint.Print.Equilibrium.FullStructure.Tables.Supports
                 .AddTopLine()
                 .SkipCells(2)
                 .AddCell(pdfBuilder.Add.Text(geometryLanguage.Coordinates.UppercaseFirst() +
-                                        ", m").TextStyle.Bold().Size(FontSize.FourteenHalfPoint)
+                                        ", m").TextStyle.Bold().Size(FontSize.large)
                     .Return().Build())
                 .VerticalAlignment(VerticalAlignment.Bottom)
                 .ColumnSpan(6)
@@ -342,21 +343,21 @@ namespace PrefabPrint.Print.Equilibrium.FullStructure.Tables.Supports
                 .AddCell(
                     pdfBuilder.Add.Text(
                             mechanicsLanguage.Load.UppercaseFirst() + ", kN/m")
-                        .TextStyle.Bold().Size(FontSize.FourteenHalfPoint).Return().Build())
+                        .TextStyle.Bold().Size(FontSize.large).Return().Build())
                 .VerticalAlignment(VerticalAlignment.Bottom)
                 .ColumnSpan(1)
                 .Build()
                 .AddCell(pdfBuilder.Add.Text(
                         mechanicsLanguage.Force.UppercaseFirst() + " " +
                         mechanicsLanguage.Resultant + ", kN")
-                    .TextStyle.Bold().Size(FontSize.FourteenHalfPoint).Return().Build())
+                    .TextStyle.Bold().Size(FontSize.large).Return().Build())
                 .VerticalAlignment(VerticalAlignment.Bottom)
                 .ColumnSpan(3)
                 .Build()
                 .AddCell(pdfBuilder.Add.Text(
                         mechanicsLanguage.Moment.UppercaseFirst() + " " +
                         mechanicsLanguage.Resultant + ", kNm")
-                    .TextStyle.Bold().Size(FontSize.FourteenHalfPoint).Return().Build())
+                    .TextStyle.Bold().Size(FontSize.large).Return().Build())
                 .VerticalAlignment(VerticalAlignment.Bottom)
                 .ColumnSpan(3)
                 .Build();

@@ -66,7 +66,7 @@ namespace PrefabPrint.Print.Equilibrium.FullStructure.Tables.Supports
             // Must run before AddRows, since the instance is reused and the sums would otherwise
             // keep growing from the previous call.
             Reset();
-            pdfBuilder.Add.Section(SectionType.Normal).Text(mechanicsLanguage.PointSupports.UppercaseFirst()).AddToDocumentHere();
+            pdfBuilder.Add.Section(SectionType.SubSection).Text(mechanicsLanguage.PointSupports.UppercaseFirst()).AddToDocumentHere();
             table = DefineColumns();
 
             BuilderTopHeaderText();
@@ -166,14 +166,14 @@ namespace PrefabPrint.Print.Equilibrium.FullStructure.Tables.Supports
             table
                 .AddTopLine().SkipCells(1)
                 .AddCell(
-                        pdfBuilder.Add.Text(geometryLanguage.Placement.UppercaseFirst() + ", m").TextStyle.Bold().Size(FontSize.Small).Return()
+                        pdfBuilder.Add.Text(geometryLanguage.Placement.UppercaseFirst() + ", m").TextStyle.Bold().Size(FontSize.Scriptsize).Return()
                             .Build()).VerticalAlignment(VerticalAlignment.Bottom).ColumnSpan(3).Build()
-                .AddCell(pdfBuilder.Add.Text(mechanicsLanguage.Resultant.UppercaseFirst() + ", kN").TextStyle.Bold().Size(FontSize.Small).Return().Build())
+                .AddCell(pdfBuilder.Add.Text(mechanicsLanguage.Resultant.UppercaseFirst() + ", kN").TextStyle.Bold().Size(FontSize.Scriptsize).Return().Build())
                 .TextAlignment(HorizontalAlignment.Center).Build()
-                .AddCell(pdfBuilder.Add.Text(mechanicsLanguage.Force.UppercaseFirst() + ", kN").TextStyle.Bold().Size(FontSize.Small).Return().Build())
+                .AddCell(pdfBuilder.Add.Text(mechanicsLanguage.Force.UppercaseFirst() + ", kN").TextStyle.Bold().Size(FontSize.Scriptsize).Return().Build())
                 .VerticalAlignment(VerticalAlignment.Bottom).ColumnSpan(3).Build()
                 .AddCell(
-                        pdfBuilder.Add.Text(mechanicsLanguage.Moment.UppercaseFirst() + ", kNm").TextStyle.Bold().Size(FontSize.Small).Return()
+                        pdfBuilder.Add.Text(mechanicsLanguage.Moment.UppercaseFirst() + ", kNm").TextStyle.Bold().Size(FontSize.Scriptsize).Return()
                             .Build()).VerticalAlignment(VerticalAlignment.Bottom).ColumnSpan(3).Build();
         }
     }

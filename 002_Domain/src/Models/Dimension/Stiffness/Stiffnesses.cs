@@ -1,0 +1,168 @@
+using System;
+using Common.Geometry;
+using Domain.DataTransferObject.Stiffness;
+
+namespace Domain.Models.Dimension.Stiffness
+{
+    /// <summary>
+    /// Stiffness of a connection in its three local directions and about its three local axes.
+    /// Local X is shear along the edge, Y the normal force across it and Z the force out of its
+    /// plane. A direction left null carries nothing.
+    /// </summary>
+    public class Stiffnesses : IStiffnesses, IDto<StiffnessesDto>
+    {
+        public IStiffness MovingLocalX { get; set; } = new Stiffness();
+        public IStiffness MovingLocalY { get; set; } = new Stiffness();
+        public IStiffness MovingLocalZ { get; set; } = new Stiffness();
+        public IStiffness RotationLocalX { get; set; } = new Stiffness();
+        public IStiffness RotationLocalY { get; set; } = new Stiffness();
+        public IStiffness RotationLocalZ { get; set; } = new Stiffness();
+
+        public Stiffnesses()
+        {
+        }
+
+        public Stiffnesses(StiffnessesDto dto)
+        {
+            MovingLocalX = new Stiffness(dto.MovingLocalX);
+            MovingLocalY = new Stiffness(dto.MovingLocalY);
+            MovingLocalZ = new Stiffness(dto.MovingLocalZ);
+            RotationLocalX = new Stiffness(dto.RotationLocalX);
+            RotationLocalY = new Stiffness(dto.RotationLocalY);
+            RotationLocalZ = new Stiffness(dto.RotationLocalZ);
+        }
+
+        public bool IsFree()
+        {
+            return IsOnlyShear() && IsFree(MovingLocalX);
+        }
+
+        /// <summary>
+        /// True when nothing but the shear along the edge (local X) is carried.
+        /// </summary>
+        public bool IsOnlyShear()
+        {
+            return IsFree(MovingLocalY) && IsFree(MovingLocalZ) && IsFree(RotationLocalX) &&
+                   IsFree(RotationLocalY) && IsFree(RotationLocalZ);
+        }
+
+        public IStiffnesses TransformToGlobal(Quaternion quaternion)
+        {
+            return DeepCopy().Rotate(quaternion);
+        }
+
+        public IStiffnesses TransformToLocal(Quaternion quaternion)
+        {
+            return DeepCopy().Rotate(quaternion.DeepCopy().Inverse());
+        }
+
+        public IStiffnesses GetMinimumStiffnesses(IStiffnesses other)
+        {
+            return new Stiffnesses
+            {
+                MovingLocalX = Get(MovingLocalX).GetMinimumStiffness(Get(other.MovingLocalX)),
+                MovingLocalY = Get(MovingLocalY).GetMinimumStiffness(Get(other.MovingLocalY)),
+                MovingLocalZ = Get(MovingLocalZ).GetMinimumStiffness(Get(other.MovingLocalZ)),
+                RotationLocalX = Get(RotationLocalX).GetMinimumStiffness(Get(other.RotationLocalX)),
+                RotationLocalY = Get(RotationLocalY).GetMinimumStiffness(Get(other.RotationLocalY)),
+                RotationLocalZ = Get(RotationLocalZ).GetMinimumStiffness(Get(other.RotationLocalZ))
+            };
+        }
+
+        /// <summary>
+        /// Swaps the positive and negative sides, as seen from the connected element.
+        /// </summary>
+        public IStiffnesses Inverse()
+        {
+            return new Stiffnesses
+            {
+                MovingLocalX = new Stiffness(Get(MovingLocalX).Positive, Get(MovingLocalX).Negative),
+                MovingLocalY = new Stiffness(Get(MovingLocalY).Positive, Get(MovingLocalY).Negative),
+                MovingLocalZ = new Stiffness(Get(MovingLocalZ).Positive, Get(MovingLocalZ).Negative),
+                RotationLocalX = new Stiffness(Get(RotationLocalX).Positive, Get(RotationLocalX).Negative),
+                RotationLocalY = new Stiffness(Get(RotationLocalY).Positive, Get(RotationLocalY).Negative),
+                RotationLocalZ = new Stiffness(Get(RotationLocalZ).Positive, Get(RotationLocalZ).Negative)
+            };
+        }
+
+        /// <summary>
+        /// Turns the moving directions like PlasticLimits.Rotate: each local side is spread over the
+        /// global axes along the rotated local vectors. The rotations are kept as they are.
+        /// </summary>
+        public IStiffnesses Rotate(Quaternion quaternion)
+        {
+            Point3D vectorX = quaternion.GetLeftVector().Round(6);
+            Point3D vectorY = quaternion.GetUpVector().Round(6);
+            Point3D vectorZ = quaternion.GetForwardVector().Round(6);
+
+            var localPositive = new Point3D(Get(MovingLocalX).Positive, Get(MovingLocalY).Positive, Get(MovingLocalZ).Positive);
+            var localNegative = new Point3D(-Get(MovingLocalX).Negative, -Get(MovingLocalY).Negative, -Get(MovingLocalZ).Negative);
+
+            var globalPositive = new Point3D();
+            var globalNegative = new Point3D();
+            foreach (var (vector, negative, positive) in new[]
+                     {
+                         (vectorX, localNegative.X, localPositive.X),
+                         (vectorY, localNegative.Y, localPositive.Y),
+                         (vectorZ, localNegative.Z, localPositive.Z)
+                     })
+            {
+                globalPositive.Add(vector.DeepCopy().Scale(negative).MaximumSize(new Point3D())
+                    .Add(vector.DeepCopy().Scale(positive).MaximumSize(new Point3D())));
+                globalNegative.Add(vector.DeepCopy().Scale(negative).MinimumSize(new Point3D())
+                    .Add(vector.DeepCopy().Scale(positive).MinimumSize(new Point3D())));
+            }
+
+            MovingLocalX = new Stiffness(Math.Abs(globalNegative.X), globalPositive.X);
+            MovingLocalY = new Stiffness(Math.Abs(globalNegative.Y), globalPositive.Y);
+            MovingLocalZ = new Stiffness(Math.Abs(globalNegative.Z), globalPositive.Z);
+            return this;
+        }
+
+        public IStiffnesses DeepCopy()
+        {
+            return new Stiffnesses
+            {
+                MovingLocalX = MovingLocalX?.DeepCopy(),
+                MovingLocalY = MovingLocalY?.DeepCopy(),
+                MovingLocalZ = MovingLocalZ?.DeepCopy(),
+                RotationLocalX = RotationLocalX?.DeepCopy(),
+                RotationLocalY = RotationLocalY?.DeepCopy(),
+                RotationLocalZ = RotationLocalZ?.DeepCopy()
+            };
+        }
+
+        public IStiffnesses ShallowCopy()
+        {
+            return (IStiffnesses)MemberwiseClone();
+        }
+
+        public bool Equals(IStiffnesses other)
+        {
+            if (other == null) return false;
+            return Get(MovingLocalX).Equals(Get(other.MovingLocalX)) &&
+                   Get(MovingLocalY).Equals(Get(other.MovingLocalY)) &&
+                   Get(MovingLocalZ).Equals(Get(other.MovingLocalZ)) &&
+                   Get(RotationLocalX).Equals(Get(other.RotationLocalX)) &&
+                   Get(RotationLocalY).Equals(Get(other.RotationLocalY)) &&
+                   Get(RotationLocalZ).Equals(Get(other.RotationLocalZ));
+        }
+
+        public StiffnessesDto ConvertToDto()
+        {
+            return new StiffnessesDto
+            {
+                MovingLocalX = ((Stiffness)Get(MovingLocalX)).ConvertToDto(),
+                MovingLocalY = ((Stiffness)Get(MovingLocalY)).ConvertToDto(),
+                MovingLocalZ = ((Stiffness)Get(MovingLocalZ)).ConvertToDto(),
+                RotationLocalX = ((Stiffness)Get(RotationLocalX)).ConvertToDto(),
+                RotationLocalY = ((Stiffness)Get(RotationLocalY)).ConvertToDto(),
+                RotationLocalZ = ((Stiffness)Get(RotationLocalZ)).ConvertToDto()
+            };
+        }
+
+        private static bool IsFree(IStiffness stiffness) => stiffness == null || stiffness.IsFree();
+
+        private static IStiffness Get(IStiffness stiffness) => stiffness ?? new Stiffness();
+    }
+}

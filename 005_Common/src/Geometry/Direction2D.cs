@@ -1,0 +1,8 @@
+namespace Common.Geometry
+{
+    public enum Direction2D
+    {
+        AlongX,
+        AlongY
+    }
+}

@@ -1,0 +1,20 @@
+using System.Collections.Generic;
+using Common.FileManagement.SupportedFile;
+
+namespace Common.ViewModels.Dialogs.Open
+{
+    /// <summary>
+    /// Settings of the system dialog that picks a file to open.
+    /// </summary>
+    public class OpenFileDialogViewModel
+    {
+        public string Title { get; set; }
+
+        /// <summary>
+        /// The file types offered, one filter line each.
+        /// </summary>
+        public IEnumerable<SupportedFile> Filters { get; set; } = new List<SupportedFile>();
+
+        public string InitialDirectory { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+namespace FluentPDF.Table.Cell
+{
+    /// <summary>
+    /// A table cell holding a block element.
+    /// </summary>
+    public interface ICellToBlockElementBuilder : ICellToBuilder<ICellToBlockElementBuilder>
+    {
+    }
+}

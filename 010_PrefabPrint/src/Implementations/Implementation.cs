@@ -1,0 +1,44 @@
+using System.IO;
+using Common.File.IO.Settings;
+using Common.FileManagement;
+using Common.Implementations;
+using Common.InversionOfControl.Base;
+using Common.ViewModels;
+using Common.ViewModels.FileControl;
+using log4net;
+using Ninject;
+
+namespace PrefabPrint
+{
+    /// <summary>
+    /// Creates the kernel's base services, those that the rest of the bindings and the settings
+    /// rest on. App.ApplicationSetup calls it first, before anything is resolved.
+    /// </summary>
+    public static class Implementation
+    {
+        /// <summary>
+        /// The user's files (settings and log) go to the folder at path. The log4net
+        /// configuration in App.config writes to the logger path through the "LoggerPath"
+        /// property set here.
+        /// </summary>
+        public static void SetupKernel(string path)
+        {
+            IKernel kernel = IoC.Kernel;
+            kernel.Bind<FileNameViewModel>().ToSelf().InSingletonScope();
+            kernel.Bind<ApplicationViewModel>().ToSelf().InSingletonScope();
+            kernel.Bind<IFileManager>().To<FileManager>().InSingletonScope();
+            kernel.Bind<IDefaultFileLocations>().To<DefaultFileLocations>().InSingletonScope()
+                .OnActivation(locations =>
+                {
+                    locations.UserDirectoryLocation = path;
+                    locations.OtherSettingsPathDirectoryPath = path;
+                    locations.DefaultSettingsFilePath = Path.Combine(path, "Settings.json");
+                    locations.LoggerPath = Path.Combine(path, "Logger.log");
+                });
+            GlobalContext.Properties["LoggerPath"] = kernel.Get<IDefaultFileLocations>().LoggerPath;
+            kernel.Bind<DatabaseSettings>().ToSelf().InSingletonScope();
+            kernel.Bind<IDatabaseSettings>().ToMethod(context => context.Kernel.Get<DatabaseSettings>());
+            kernel.Bind<IDatabaseRecentFiles>().To<DatabaseRecentFiles>().InSingletonScope();
+        }
+    }
+}

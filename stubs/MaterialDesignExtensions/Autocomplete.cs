@@ -1,0 +1,27 @@
+// Stands in for MaterialDesignExtensions (not served here): a plain WPF control holding the
+// search text box and the selected item, without the library's suggestion list and styling.
+using System.Windows;
+using System.Windows.Controls;
+
+namespace MaterialDesignExtensions.Controls
+{
+    public class Autocomplete : ContentControl
+    {
+        public static readonly DependencyProperty SelectedItemProperty =
+            DependencyProperty.Register(nameof(SelectedItem), typeof(object), typeof(Autocomplete), new PropertyMetadata(null));
+
+        protected TextBox m_searchTextBox;
+
+        public Autocomplete()
+        {
+            m_searchTextBox = new TextBox();
+            Content = m_searchTextBox;
+        }
+
+        public virtual object SelectedItem
+        {
+            get => GetValue(SelectedItemProperty);
+            set => SetValue(SelectedItemProperty, value);
+        }
+    }
+}

@@ -1,0 +1,16 @@
+// Stands in for devDept Eyeshot (devDept.Eyeshot.Labels): a label that keeps its text and visibility.
+using System.Drawing;
+
+namespace devDept.Eyeshot.Labels
+{
+    public class OutlinedText
+    {
+        public OutlinedText(double x, double y, double z, string text, Font font, Color fillColor, Color outlineColor, ContentAlignment alignment)
+        {
+            Text = text;
+        }
+
+        public string Text { get; set; }
+        public bool Visible { get; set; } = true;
+    }
+}

@@ -1,0 +1,40 @@
+// Stands in for iText 7 (not served here): page events of a document.
+using iText.Kernel.Pdf;
+
+namespace iText.Kernel.Events
+{
+    public class Event
+    {
+        private readonly string type;
+
+        protected Event(string type)
+        {
+            this.type = type;
+        }
+
+        public string GetEventType() => type;
+    }
+
+    /// <summary>A page was started (when added) or ended (when the document closes).</summary>
+    public class PdfDocumentEvent : Event
+    {
+        public const string START_PAGE = "StartPdfPage";
+        public const string END_PAGE = "EndPdfPage";
+
+        private readonly PdfPage page;
+
+        internal PdfDocumentEvent(string type, PdfPage page) : base(type)
+        {
+            this.page = page;
+        }
+
+        public PdfDocument GetDocument() => page.GetDocument();
+
+        public PdfPage GetPage() => page;
+    }
+
+    public interface IEventHandler
+    {
+        void HandleEvent(Event currentEvent);
+    }
+}
