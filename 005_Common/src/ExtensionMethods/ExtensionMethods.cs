@@ -13,9 +13,9 @@ namespace Common.ExtensionMethods
         /// <summary>
         /// Rounds to the given number of decimals, halves to even (Math.Round).
         /// </summary>
-        public static double Round(this double value, int decimals)
+        public static double Round(this double value, int order = 6)
         {
-            return System.Math.Round(value, decimals);
+            return System.Math.Round(value, order);
         }
 
         /// <summary>
@@ -54,6 +54,14 @@ namespace Common.ExtensionMethods
                 return text;
 
             return text.Substring(0, System.Math.Max(0, maximumLength - 3)) + "...";
+        }
+
+        /// <summary>
+        /// The first item of each key, in the order the items come.
+        /// </summary>
+        public static IEnumerable<T> Distinct<T, TKey>(this IEnumerable<T> items, Func<T, TKey> keySelector)
+        {
+            return items.GroupBy(keySelector).Select(group => group.First());
         }
 
         public static bool IsNullOrEmpty<T>(this IEnumerable<T> items)

@@ -92,8 +92,9 @@ namespace Common.Geometry
             if (!div_a_b.IsZero() && div_c_a.IsParallel(div_a_b, tolerance))
             {
                 // The ratio of the cross-product lengths gives the distance along this line's unit
-                // direction to the candidate point.
-                double alpha = div_c_a.GetLength() / div_a_b.GetLength();
+                // direction to the candidate point; it is negative when the two cross products
+                // point opposite ways, i.e. when the point lies behind this line's point.
+                double alpha = Math.Sign(div_c_a.DotProduct(div_a_b)) * div_c_a.GetLength() / div_a_b.GetLength();
                 Point3D intersectionPoint = GetPointOnLine(alpha);
 
                 // The candidate is accepted only if it also lies on the other line within the

@@ -102,6 +102,11 @@ namespace Common.Geometry
             return this;
         }
 
+        public Point2D MaximumSize(double x, double y)
+        {
+            return MaximumSize(new Point2D(x, y));
+        }
+
         public double DotProduct(Point2D point)
         {
             return X * point.X + Y * point.Y;
@@ -161,6 +166,15 @@ namespace Common.Geometry
             X = x * System.Math.Cos(angle) - Y * System.Math.Sin(angle);
             Y = x * System.Math.Sin(angle) + Y * System.Math.Cos(angle);
             return this;
+        }
+
+        /// <summary>
+        /// Turns the point about the origin by the quaternion: a 3D point turns in place, a 2D
+        /// point is taken as (x, y, 0) and gives a new 3D point.
+        /// </summary>
+        public Point3D Rotate(Quaternion quaternion)
+        {
+            return this is Point3D point ? point.Rotate(quaternion) : new Point3D(X, Y, 0).Rotate(quaternion);
         }
 
         public Point2D SwapXY()

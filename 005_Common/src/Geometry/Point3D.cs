@@ -196,7 +196,7 @@ namespace Common.Geometry
         /// <summary>
         /// Turns this point about the origin by the quaternion.
         /// </summary>
-        public Point3D Rotate(Quaternion quaternion)
+        public new Point3D Rotate(Quaternion quaternion)
         {
             var rotated = quaternion.RotatedPoint3D(this);
             X = rotated.X;

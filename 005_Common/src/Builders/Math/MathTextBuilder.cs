@@ -41,6 +41,19 @@ namespace Common.Builders.Math
             return Append("^{" + superscript + "}");
         }
 
+        public MathTextBuilder AppendEqual()
+        {
+            return Append("=");
+        }
+
+        /// <summary>
+        /// A line break (\\).
+        /// </summary>
+        public MathTextBuilder AppendLine()
+        {
+            return Append(@"\\");
+        }
+
         public string Build()
         {
             EndSubScript();
