@@ -109,6 +109,7 @@ using PrefabPrint.Services.Material;
 using PrefabPrint.Services.Section;
 using PrefabPrint.Services.Shell;
 using PrefabPrint.StruXML;
+using PrefabPrint.StruXML.ExportFormat;
 using PrefabPrint.StruXML.ExportFormat.SingleElement;
 using PrefabPrint.ValueConverters;
 using PrefabPrint.ViewModels.Builders.TreeView;

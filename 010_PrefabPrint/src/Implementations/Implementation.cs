@@ -2,11 +2,17 @@ using System.IO;
 using Common.File.IO.Settings;
 using Common.FileManagement;
 using Common.Implementations;
+using Common.InversionOfControl;
 using Common.InversionOfControl.Base;
+using Common.Services;
+using Common.Services.Settings;
 using Common.ViewModels;
 using Common.ViewModels.FileControl;
+using Common.ViewModels.Pages;
 using log4net;
 using Ninject;
+using PrefabPrint.Implementations.Common.InversionOfControl;
+using PrefabPrint.Implementations.Common.Services;
 
 namespace PrefabPrint
 {
@@ -39,6 +45,10 @@ namespace PrefabPrint
             kernel.Bind<DatabaseSettings>().ToSelf().InSingletonScope();
             kernel.Bind<IDatabaseSettings>().ToMethod(context => context.Kernel.Get<DatabaseSettings>());
             kernel.Bind<IDatabaseRecentFiles>().To<DatabaseRecentFiles>().InSingletonScope();
+            kernel.Bind<IDataServiceSettings>().To<DataServiceSettings>().InSingletonScope();
+            kernel.Bind<ILogger>().To<Logger>().InSingletonScope();
+            kernel.Bind<IUIManager>().To<UIManager>().InSingletonScope();
+            kernel.Bind<SettingsViewModel>().ToSelf().InSingletonScope();
         }
     }
 }

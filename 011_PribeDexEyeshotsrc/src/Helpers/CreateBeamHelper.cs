@@ -73,7 +73,7 @@ namespace PribeDex.Eyeshot_src.Helpers
             section.Cores = new List<CoreGeometry>();
             section.ElementMark = $"{barMark.Name}_{id}";
             section.ElementMarkGuid = barMark.Guid;
-            section.ElementType = ElementType.Bar;
+            section.ElementType = ElementType.Beam;
             section.Instances = new List<ElementTransformation>();
             // Only straight bars get a length, from their start and end points, e.g. (0,0) to
             // (3,4) m gives 5000 mm; any other edge type gets 0.

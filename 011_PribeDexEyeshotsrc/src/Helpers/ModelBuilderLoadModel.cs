@@ -118,7 +118,7 @@ namespace PribeDex.Eyeshot_src.Helpers
             {
                 Guid = new Guid("aaaaaaaa-aaaa-aaaa-aaaa-aaaaaaaaaaaa"),
                 Name = "Cover",
-                MaterialType = MaterialType.Other,
+                MaterialType = MaterialType.Unknown,
                 A = 100,
                 R = 0,
                 G = 55,
@@ -129,7 +129,7 @@ namespace PribeDex.Eyeshot_src.Helpers
             {
                 Guid = new Guid("bbbbbbbb-bbbb-bbbb-bbbb-bbbbbbbbbbbb"),
                 Name = "FictitiousColor",
-                MaterialType = MaterialType.Other,
+                MaterialType = MaterialType.Unknown,
                 A = 255,
                 R = 255,
                 G = 0,
@@ -141,7 +141,7 @@ namespace PribeDex.Eyeshot_src.Helpers
 
         /// <summary>
         /// The material type picks a display colour, and unknown types fall back to the colour used
-        /// for Other.
+        /// for Unknown.
         /// </summary>
         private static Color MaterialRgb(MaterialType type)
         {
@@ -153,7 +153,7 @@ namespace PribeDex.Eyeshot_src.Helpers
                     return Color.FromRgb(byte.Parse("155"), byte.Parse("187"), byte.Parse("242"));
                 case MaterialType.Timber:
                     return Color.FromRgb(byte.Parse("223"), byte.Parse("187"), byte.Parse("59"));
-                case MaterialType.Other:
+                case MaterialType.Unknown:
                 default:
                     return Color.FromRgb(byte.Parse("215"), byte.Parse("215"), byte.Parse("211"));
             }

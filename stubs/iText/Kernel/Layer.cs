@@ -30,7 +30,16 @@ namespace iText.Kernel.Pdf.Layer
 
         public void SetOn(bool on) => Layer.On = on;
 
-        public void SetView(bool view) => Layer.View = view;
+        /// <summary>Whether the layer shows on screen; a layer not viewed also starts off, so every
+        /// viewer opens it hidden.</summary>
+        public void SetView(bool view)
+        {
+            Layer.View = view;
+            if (!view)
+            {
+                Layer.On = false;
+            }
+        }
 
         public void SetOnPanel(bool onPanel) => Layer.OnPanel = onPanel;
 

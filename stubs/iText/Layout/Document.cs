@@ -66,6 +66,14 @@ namespace iText.Layout
             margins[3] = leftMargin;
         }
 
+        public void SetTopMargin(float topMargin) => margins[0] = topMargin;
+
+        public void SetRightMargin(float rightMargin) => margins[1] = rightMargin;
+
+        public void SetBottomMargin(float bottomMargin) => margins[2] = bottomMargin;
+
+        public void SetLeftMargin(float leftMargin) => margins[3] = leftMargin;
+
         public float GetTopMargin() => margins[0];
 
         public float GetRightMargin() => margins[1];
@@ -135,7 +143,8 @@ namespace iText.Layout
             var style = new Style();
             var converted = Converter.Convert(element, style, rootArea.GetWidth(), pdfCanvas.GetDocument());
             var column = new ColumnText(pdfCanvas.Content);
-            column.SetSimpleColumn(rootArea.GetLeft() + dx, rootArea.GetBottom() + dy, rootArea.GetRight() + dx, top + dy);
+            // One point of slack below, so content measured to fill the box exactly still fits.
+            column.SetSimpleColumn(rootArea.GetLeft() + dx, rootArea.GetBottom() + dy - 1, rootArea.GetRight() + dx, top + dy);
             column.AddElement(converted);
             column.Go();
             top = column.YLine - dy;

@@ -5,7 +5,7 @@ namespace FluentPDF.Chart.Graph
     /// <summary>
     /// A graph of the maximum and minimum of groups of point series.
     /// </summary>
-    public interface IMaxMinGraphBuilder : IMaxMinBuilder, IGraphBuilder
+    public interface IMaxMinGraphBuilder : IMaxMinBuilder, IGraphPointBuilder
     {
     }
 }

@@ -22,7 +22,7 @@ namespace FluentPDF.Table.Cell
         private readonly IBlockElement blockElement;
         private bool columnLineLeft;
         private bool columnLineRight;
-        private HorizontalAlignment textAlignment;
+        private HorizontalAlignment textAlignment = HorizontalAlignment.Left;
         private readonly string referenceTo;
         private readonly string hyperlink;
         private readonly IEnumerable<IBlockElement> toolTip;

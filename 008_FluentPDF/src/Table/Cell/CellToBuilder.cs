@@ -25,7 +25,7 @@ namespace FluentPDF.Table.Cell
     {
         private bool columnLineLeft;
         private bool columnLineRight;
-        private HorizontalAlignment textAlignment;
+        private HorizontalAlignment textAlignment = Enum.HorizontalAlignment.Left;
         private iText.Layout.Element.Cell cell;
         private readonly TableBuilder tableBuilder;
         private readonly FluentPDF.Action.Action<ICellToDefaultBuilder> action;

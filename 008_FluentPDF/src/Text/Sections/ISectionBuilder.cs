@@ -13,7 +13,8 @@ namespace FluentPDF.Text.Sections
         ILayer<ISectionBuilder>,
         ITextBuilder<ISectionBuilder>,
         IActionBuilder<ISectionBuilder>,
-        IReferenceThisObject<ISectionBuilder>, ITextStyleBuilderFacade<ISectionBuilder>, IAppendText<ISectionBuilder>
+        IReferenceThisObject<ISectionBuilder>, ITextStyleBuilderFacade<ISectionBuilder>, IAppendText<ISectionBuilder>,
+        IBuilder<BlockElementAction>, IAddHere
     {
         /// <summary>
         /// The flag defaults to true, so passing false is the only way to keep the number and

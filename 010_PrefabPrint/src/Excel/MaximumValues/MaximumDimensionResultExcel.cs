@@ -76,7 +76,7 @@ namespace PrefabPrint.Excel.MaximumValues
             // offset depends on the column order in GetTable.
             for (var c = inputColumnIndex + 11; c < inputColumnIndex + 11 + 6; c++)
             {
-                ws.Cell(rowIndex, c).RichText.Substring(1).VerticalAlignment = XLFontVerticalTextAlignmentValues.Subscript;
+                ws.Cell(rowIndex, c).GetRichText().Substring(1).VerticalAlignment = XLFontVerticalTextAlignmentValues.Subscript;
             }
 
             ws.Columns().AdjustToContents();
@@ -126,7 +126,7 @@ namespace PrefabPrint.Excel.MaximumValues
                     // The edge count comes from the last Force result's line index plus one. For
                     // example, a last index of 3 gives edges 0 to 3. This assumes the results are
                     // ordered by line index and that there is at least one.
-                    while (lineIndex < elementMax.GetResults(ForceType.Force).Last().GetLineIndex() + 1)
+                    while (lineIndex < elementMax.GetResults(ForceType.ForceX).Last().GetLineIndex() + 1)
                     {
                         var edge = shell.Mark.Geometry.GetEdge(lineIndex);
                         // Local edge points are moved to global coordinates with the element
@@ -183,15 +183,15 @@ namespace PrefabPrint.Excel.MaximumValues
 
             switch (extremumType)
             {
-                case ExtremumType.Absolute:
+                case ExtremumType.MaximumAbsolute:
                     return minMax.GetAbsoluteMaximum();
-                case ExtremumType.Positive:
+                case ExtremumType.Maximum:
                     // A positive peak never goes below zero. If every value is negative, the row
                     // shows 0 but keeps the Guid of the combination that gave the maximum.
                     return minMax.GetMaximum().Value < 0
                         ? new GuidValue { Guid = minMax.GetMaximum().Guid, Value = 0 }
                         : minMax.GetMaximum();
-                case ExtremumType.Negative:
+                case ExtremumType.Minimum:
                     return minMax.GetMinimum();
                 default:
                     throw new ArgumentOutOfRangeException(nameof(extremumType), extremumType, null);
@@ -207,14 +207,14 @@ namespace PrefabPrint.Excel.MaximumValues
         {
             switch (forceType)
             {
-                case ForceType.Force:
-                case ForceType.Moment:
+                case ForceType.ForceX:
+                case ForceType.MomentX:
                     return "X";
-                case ForceType.Diaphragm:
-                case ForceType.TorsionalMoment:
+                case ForceType.ForceY:
+                case ForceType.MomentY:
                     return "Y";
-                case ForceType.Shear:
-                case ForceType.Rotation:
+                case ForceType.ForceZ:
+                case ForceType.MomentZ:
                     return "Z";
                 default:
                     throw new ArgumentOutOfRangeException(nameof(forceType), forceType, null);
@@ -226,12 +226,12 @@ namespace PrefabPrint.Excel.MaximumValues
 
             var type = (forceType) switch
             {
-                ForceType.Force => mechanicsLanguage.Force,
-                ForceType.Diaphragm => mechanicsLanguage.Force,
-                ForceType.Shear => mechanicsLanguage.Force,
-                ForceType.Moment => mechanicsLanguage.Moment,
-                ForceType.TorsionalMoment => mechanicsLanguage.Moment,
-                ForceType.Rotation => mechanicsLanguage.Moment,
+                ForceType.ForceX => mechanicsLanguage.Force,
+                ForceType.ForceY => mechanicsLanguage.Force,
+                ForceType.ForceZ => mechanicsLanguage.Force,
+                ForceType.MomentX => mechanicsLanguage.Moment,
+                ForceType.MomentY => mechanicsLanguage.Moment,
+                ForceType.MomentZ => mechanicsLanguage.Moment,
                 _ => throw new ArgumentOutOfRangeException(nameof(forceType), forceType, null)
             };
 
@@ -248,13 +248,13 @@ namespace PrefabPrint.Excel.MaximumValues
         {
             switch (forceType)
             {
-                case ForceType.Force:
-                case ForceType.Diaphragm:
-                case ForceType.Shear:
+                case ForceType.ForceX:
+                case ForceType.ForceY:
+                case ForceType.ForceZ:
                     return isResultant ? "kN" : "kN/m";
-                case ForceType.Moment:
-                case ForceType.TorsionalMoment:
-                case ForceType.Rotation:
+                case ForceType.MomentX:
+                case ForceType.MomentY:
+                case ForceType.MomentZ:
                     return isResultant ? "kNm" : "kNm/m";
                 default:
                     throw new ArgumentOutOfRangeException(nameof(forceType), forceType, null);

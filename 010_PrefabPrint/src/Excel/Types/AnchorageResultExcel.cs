@@ -100,7 +100,7 @@ namespace PrefabPrint.Excel.Types
                 // First throws if the guid is not a rebar truss. Every guid passed in must be one
                 // of these elements.
                 var anchorage = elementJoinedMarkService.GetRebarTrussElements().First(x => x.Truss.Element.Guid == anchorageGuid);
-                workSheet.Cell(rowIndex, columnIndex).Value = anchorageGuid;
+                workSheet.Cell(rowIndex, columnIndex).Value = anchorageGuid.ToString();
                 workSheet.Cell(rowIndex, columnIndex + 1).Value = anchorage.Truss.Element.Name;
 
                 var columnNumber = 1;

@@ -133,7 +133,7 @@ namespace PrefabPrint.Excel.Types
                         var my = myIs[j].Value;
                         var mz = mzIs[j].Value;
 
-                        workSheet.Cell(rowIndex, columnIndex).Value = barElement.Element.Guid;
+                        workSheet.Cell(rowIndex, columnIndex).Value = barElement.Element.Guid.ToString();
                         workSheet.Cell(rowIndex, columnIndex + 1).Value = barElement.Element.Name;
                         workSheet.Cell(rowIndex, columnIndex + 2).Value = loadCombination.Name;
                         workSheet.Cell(rowIndex, columnIndex + 3).Value = x;

@@ -134,8 +134,8 @@ namespace PrefabPrint.Excel.Types
             table.HeadersRow().Cell(18).Value = "u";
             // Every character after the first is set as subscript, so q1 shows as q with a
             // subscript 1, and qRd shows as q with subscript Rd.
-            table.HeadersRow().Cell(9).RichText.Substring(1).VerticalAlignment = XLFontVerticalTextAlignmentValues.Subscript;
-            table.HeadersRow().Cell(10).RichText.Substring(1).VerticalAlignment = XLFontVerticalTextAlignmentValues.Subscript;
+            table.HeadersRow().Cell(9).GetRichText().Substring(1).VerticalAlignment = XLFontVerticalTextAlignmentValues.Subscript;
+            table.HeadersRow().Cell(10).GetRichText().Substring(1).VerticalAlignment = XLFontVerticalTextAlignmentValues.Subscript;
 
             // Applies to columns 11 to 16, the six coordinate headers such as "x1 [m]".
             for (var columnIndex = 11; columnIndex < 17; columnIndex++)
@@ -143,7 +143,7 @@ namespace PrefabPrint.Excel.Types
                 SubScript(table, columnIndex);
             }
 
-            table.HeadersRow().Cell(17).RichText.Substring(1).VerticalAlignment = XLFontVerticalTextAlignmentValues.Subscript;
+            table.HeadersRow().Cell(17).GetRichText().Substring(1).VerticalAlignment = XLFontVerticalTextAlignmentValues.Subscript;
         }
 
         /// <summary>
@@ -153,8 +153,8 @@ namespace PrefabPrint.Excel.Types
         private static void SubScript(IXLTable table, int columnIndex)
         {
             var cell = table.HeadersRow().Cell(columnIndex);
-            cell.RichText.Substring(1).VerticalAlignment = XLFontVerticalTextAlignmentValues.Subscript;
-            cell.RichText.Substring(2).VerticalAlignment = XLFontVerticalTextAlignmentValues.Baseline;
+            cell.GetRichText().Substring(1).VerticalAlignment = XLFontVerticalTextAlignmentValues.Subscript;
+            cell.GetRichText().Substring(2).VerticalAlignment = XLFontVerticalTextAlignmentValues.Baseline;
         }
     }
 }

@@ -43,7 +43,7 @@ namespace PrefabPrint.ExtensionMethods.Load
                         moment.Add(lineLoad.GetMomentAroundPoint(origo));
                         break;
 
-                    case LoadType.PointMoment:
+                    case LoadType.Moment:
                         moment.Add(lineLoad.GetResultantVector());
                         break;
 
@@ -83,7 +83,7 @@ namespace PrefabPrint.ExtensionMethods.Load
                         moment.Add(pointLoad.GetMomentAroundPoint(origo));
                         break;
 
-                    case LoadType.PointMoment:
+                    case LoadType.Moment:
                         moment.Add(pointLoad.GetResultantVector());
                         break;
 

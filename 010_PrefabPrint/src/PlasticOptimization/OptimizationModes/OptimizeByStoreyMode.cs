@@ -3,7 +3,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Common.Enums;
 using Common.Geometry;
 using Common.InversionOfControl.Base;
 using Domain.Models.Dimension.Loads;

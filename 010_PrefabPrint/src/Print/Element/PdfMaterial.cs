@@ -9,7 +9,7 @@ namespace PrefabPrint.Print.Element
     /// </summary>
     public static class PdfMaterial
     {
-        public static FluentPDF.Enum.Color Color(MaterialType materialType)
+        public static FluentPDF.Enum.Color Color(this MaterialType materialType)
         {
             switch (materialType)
             {

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using Common.ExtensionMethods;
-using Common.ExtensionMethods.Collections;
 using Common.ExtensionMethods.Geometry;
 using Common.Interfaces.Geometry;
 using Common.Language.BuildingElements;

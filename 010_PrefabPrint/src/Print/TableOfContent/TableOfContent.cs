@@ -43,7 +43,6 @@ using PrefabPrint.Print.Drawing.Icons;
 using PrefabPrint.Print.StoreyFloorPlan;
 using PrefabPrint.Print.Summary.Text;
 using Domain.UnitOfWork;
-using iText.Kernel.Pdf.Navigation;
 using PaperSize = FluentPDF.Enum.PaperSize;
 using SectionType = FluentPDF.Enum.SectionType;
 

@@ -81,7 +81,7 @@ public class BarResultsService(Domain.UnitOfWork.IUnitOfWork unitOfWork,
         List<IEnumerable<Domain.Models.Dimension.BarResult.BarResult>> results = [];
         foreach (Domain.Services.Element.IElementDefinition<Domain.Models.Dimension.Mark.Bars.IBarLocationMark> bar in Bars) {
             foreach (Domain.Models.Dimension.LoadCombination.ILoadCombination loadCombination in LoadCombinations) {
-                results.Add(GetCuttingForces(bar, loadCombination.Guid, Domain.DataTransferObject.Enums.ForceType.AxialForce));
+                results.Add(GetCuttingForces(bar, loadCombination.Guid, Domain.DataTransferObject.Enums.ForceType.ForceX));
             }
         }
         return results;
@@ -91,7 +91,7 @@ public class BarResultsService(Domain.UnitOfWork.IUnitOfWork unitOfWork,
         List<IEnumerable<Domain.Models.Dimension.BarResult.BarResult>> results = [];
         foreach (Domain.Services.Element.IElementDefinition<Domain.Models.Dimension.Mark.Bars.IBarLocationMark> bar in Bars) {
             foreach (Domain.Models.Dimension.LoadCombination.ILoadCombination loadCombination in LoadCombinations) {
-                results.Add(GetCuttingForces(bar, loadCombination.Guid, Domain.DataTransferObject.Enums.ForceType.ShearForceInY));
+                results.Add(GetCuttingForces(bar, loadCombination.Guid, Domain.DataTransferObject.Enums.ForceType.ForceY));
             }
         }
         return results;
@@ -101,7 +101,7 @@ public class BarResultsService(Domain.UnitOfWork.IUnitOfWork unitOfWork,
         List<IEnumerable<Domain.Models.Dimension.BarResult.BarResult>> results = [];
         foreach (Domain.Services.Element.IElementDefinition<Domain.Models.Dimension.Mark.Bars.IBarLocationMark> bar in Bars) {
             foreach (Domain.Models.Dimension.LoadCombination.ILoadCombination loadCombination in LoadCombinations) {
-                results.Add(GetCuttingForces(bar, loadCombination.Guid, Domain.DataTransferObject.Enums.ForceType.ShearForceInZ));
+                results.Add(GetCuttingForces(bar, loadCombination.Guid, Domain.DataTransferObject.Enums.ForceType.ForceZ));
             }
         }
         return results;
@@ -115,7 +115,7 @@ public class BarResultsService(Domain.UnitOfWork.IUnitOfWork unitOfWork,
         List<IEnumerable<Domain.Models.Dimension.BarResult.BarResult>> results = [];
         foreach (Domain.Services.Element.IElementDefinition<Domain.Models.Dimension.Mark.Bars.IBarLocationMark> bar in Bars) {
             foreach (Domain.Models.Dimension.LoadCombination.ILoadCombination loadCombination in LoadCombinations) {
-                results.Add(GetCuttingMoments(bar, loadCombination.Guid, Domain.DataTransferObject.Enums.ForceType.TorsionalMoment));
+                results.Add(GetCuttingMoments(bar, loadCombination.Guid, Domain.DataTransferObject.Enums.ForceType.MomentX));
             }
         }
         return results;
@@ -125,7 +125,7 @@ public class BarResultsService(Domain.UnitOfWork.IUnitOfWork unitOfWork,
         List<IEnumerable<Domain.Models.Dimension.BarResult.BarResult>> results = [];
         foreach (Domain.Services.Element.IElementDefinition<Domain.Models.Dimension.Mark.Bars.IBarLocationMark> bar in Bars) {
             foreach (Domain.Models.Dimension.LoadCombination.ILoadCombination loadCombination in LoadCombinations) {
-                results.Add(GetCuttingMoments(bar, loadCombination.Guid, Domain.DataTransferObject.Enums.ForceType.MomentAroundY));
+                results.Add(GetCuttingMoments(bar, loadCombination.Guid, Domain.DataTransferObject.Enums.ForceType.MomentY));
             }
         }
         return results;
@@ -135,7 +135,7 @@ public class BarResultsService(Domain.UnitOfWork.IUnitOfWork unitOfWork,
         List<IEnumerable<Domain.Models.Dimension.BarResult.BarResult>> results = [];
         foreach (Domain.Services.Element.IElementDefinition<Domain.Models.Dimension.Mark.Bars.IBarLocationMark> bar in Bars) {
             foreach (Domain.Models.Dimension.LoadCombination.ILoadCombination loadCombination in LoadCombinations) {
-                results.Add(GetCuttingMoments(bar, loadCombination.Guid, Domain.DataTransferObject.Enums.ForceType.MomentAroundZ));
+                results.Add(GetCuttingMoments(bar, loadCombination.Guid, Domain.DataTransferObject.Enums.ForceType.MomentZ));
             }
         }
         return results;
@@ -192,19 +192,19 @@ public class BarResultsService(Domain.UnitOfWork.IUnitOfWork unitOfWork,
                 // previous entry.
                 if (!lineResults.Any(x => x.Placement.Equals(intervals[i]))) continue;
                 switch (forceType) {
-                    case Domain.DataTransferObject.Enums.ForceType.AxialForce:
+                    case Domain.DataTransferObject.Enums.ForceType.ForceX:
                         shearForceValue = lineResults.First(x => x.Placement.Equals(intervals[i])).Force.X;
                         barResults.Add(BarResult(barResultTemplate, intervals[i], shearForceValue));
                         shearForceValue = lineResults.Last(x => x.Placement.Equals(intervals[i])).Force.X;
                         barResults.Add(BarResult(barResultTemplate, intervals[i], shearForceValue));
                         break;
-                    case Domain.DataTransferObject.Enums.ForceType.ShearForceInY:
+                    case Domain.DataTransferObject.Enums.ForceType.ForceY:
                         shearForceValue = lineResults.First(x => x.Placement.Equals(intervals[i])).Force.Y;
                         barResults.Add(BarResult(barResultTemplate, intervals[i], shearForceValue));
                         shearForceValue = lineResults.Last(x => x.Placement.Equals(intervals[i])).Force.Y;
                         barResults.Add(BarResult(barResultTemplate, intervals[i], shearForceValue));
                         break;
-                    case Domain.DataTransferObject.Enums.ForceType.ShearForceInZ:
+                    case Domain.DataTransferObject.Enums.ForceType.ForceZ:
                         shearForceValue = lineResults.First(x => x.Placement.Equals(intervals[i])).Force.Z;
                         barResults.Add(BarResult(barResultTemplate, intervals[i], shearForceValue));
                         shearForceValue = lineResults.Last(x => x.Placement.Equals(intervals[i])).Force.Z;
@@ -217,15 +217,15 @@ public class BarResultsService(Domain.UnitOfWork.IUnitOfWork unitOfWork,
             // resultant of the stretch since the previous point exactly once.
             IEnumerable<Domain.Models.Dimension.Loads.LineLoad.ILineLoad3D> localLineLoads = dividedJoinedLineLoads.Where(x => GetLoadPlacement(bar, x.End).Equals(intervals[i]));
             switch (forceType) {
-                case Domain.DataTransferObject.Enums.ForceType.AxialForce:
+                case Domain.DataTransferObject.Enums.ForceType.ForceX:
                     // The axial force uses the opposite sign from the shear forces for both line
                     // and point loads.
                     shearForceValue -= localLineLoads.Sum(x => x.GetResultantVector().X);
                     break;
-                case Domain.DataTransferObject.Enums.ForceType.ShearForceInY:
+                case Domain.DataTransferObject.Enums.ForceType.ForceY:
                     shearForceValue += localLineLoads.Sum(x => x.GetResultantVector().Y);
                     break;
-                case Domain.DataTransferObject.Enums.ForceType.ShearForceInZ:
+                case Domain.DataTransferObject.Enums.ForceType.ForceZ:
                     shearForceValue += localLineLoads.Sum(x => x.GetResultantVector().Z);
                     break;
             }
@@ -241,13 +241,13 @@ public class BarResultsService(Domain.UnitOfWork.IUnitOfWork unitOfWork,
                 .Where(x => GetLoadPlacement(bar, x.Placement).Equals(intervals[i]));
 
             switch (forceType) {
-                case Domain.DataTransferObject.Enums.ForceType.AxialForce:
+                case Domain.DataTransferObject.Enums.ForceType.ForceX:
                     shearForceValue -= localPointLoads.Sum(x => x.GetResultantVector().X);
                     break;
-                case Domain.DataTransferObject.Enums.ForceType.ShearForceInY:
+                case Domain.DataTransferObject.Enums.ForceType.ForceY:
                     shearForceValue += localPointLoads.Sum(x => x.GetResultantVector().Y);
                     break;
-                case Domain.DataTransferObject.Enums.ForceType.ShearForceInZ:
+                case Domain.DataTransferObject.Enums.ForceType.ForceZ:
                     shearForceValue += localPointLoads.Sum(x => x.GetResultantVector().Z);
                     break;
             }
@@ -272,11 +272,11 @@ public class BarResultsService(Domain.UnitOfWork.IUnitOfWork unitOfWork,
         List<Domain.Models.Dimension.BarResult.BarResult> barResults = [];
 
         switch (forceType) {
-            case Domain.DataTransferObject.Enums.ForceType.MomentAroundY:
-                barResults = [.. GetCuttingForces(bar, loadCombinationGuid, Domain.DataTransferObject.Enums.ForceType.ShearForceInZ)];
+            case Domain.DataTransferObject.Enums.ForceType.MomentY:
+                barResults = [.. GetCuttingForces(bar, loadCombinationGuid, Domain.DataTransferObject.Enums.ForceType.ForceZ)];
                 break;
-            case Domain.DataTransferObject.Enums.ForceType.MomentAroundZ:
-                barResults = [.. GetCuttingForces(bar, loadCombinationGuid, Domain.DataTransferObject.Enums.ForceType.ShearForceInY)];
+            case Domain.DataTransferObject.Enums.ForceType.MomentZ:
+                barResults = [.. GetCuttingForces(bar, loadCombinationGuid, Domain.DataTransferObject.Enums.ForceType.ForceY)];
                 break;
         }
         // Rounding collapses the 1e-12 "just before" placements onto their points. Each placement
@@ -315,19 +315,19 @@ public class BarResultsService(Domain.UnitOfWork.IUnitOfWork unitOfWork,
                 if (!lineResults.Any(x => x.Placement.Equals(intervals[i]))) continue;
 
                 switch (forceType) {
-                    case Domain.DataTransferObject.Enums.ForceType.TorsionalMoment:
+                    case Domain.DataTransferObject.Enums.ForceType.MomentX:
                         momentValue = lineResults.First(x => x.Placement.Equals(intervals[i])).Moment.X;
                         cuttingMoments.Add(BarResult(barResultTemplate, intervals[i], momentValue));
                         momentValue = lineResults.Last(x => x.Placement.Equals(intervals[i])).Moment.X;
                         cuttingMoments.Add(BarResult(barResultTemplate, intervals[i], momentValue));
                         break;
-                    case Domain.DataTransferObject.Enums.ForceType.MomentAroundY:
+                    case Domain.DataTransferObject.Enums.ForceType.MomentY:
                         momentValue = lineResults.First(x => x.Placement.Equals(intervals[i])).Moment.Y;
                         cuttingMoments.Add(BarResult(barResultTemplate, intervals[i], momentValue));
                         momentValue = lineResults.Last(x => x.Placement.Equals(intervals[i])).Moment.Y;
                         cuttingMoments.Add(BarResult(barResultTemplate, intervals[i], momentValue));
                         break;
-                    case Domain.DataTransferObject.Enums.ForceType.MomentAroundZ:
+                    case Domain.DataTransferObject.Enums.ForceType.MomentZ:
                         momentValue = lineResults.First(x => x.Placement.Equals(intervals[i])).Moment.Z;
                         cuttingMoments.Add(BarResult(barResultTemplate, intervals[i], momentValue));
                         momentValue = lineResults.Last(x => x.Placement.Equals(intervals[i])).Moment.Z;
@@ -342,10 +342,10 @@ public class BarResultsService(Domain.UnitOfWork.IUnitOfWork unitOfWork,
             // "Moment" appears in both "MomentAroundY" and "TorsionalMoment".
             IEnumerable<Domain.Models.Dimension.Loads.LineLoad.ILineLoad3D> localLineLoads = dividedJoinedLineLoads.Where(x => forceType.ToString().Contains(x.LoadType.ToString())).Where(x => GetLoadPlacement(bar, x.End).Equals(intervals[i]));
             switch (forceType) {
-                case Domain.DataTransferObject.Enums.ForceType.TorsionalMoment:
+                case Domain.DataTransferObject.Enums.ForceType.MomentX:
                     momentValue -= localLineLoads.Sum(x => x.GetResultantVector().X);
                     break;
-                case Domain.DataTransferObject.Enums.ForceType.MomentAroundY:
+                case Domain.DataTransferObject.Enums.ForceType.MomentY:
                     if (i > 0) {
                         // Takes the value just right of the previous point, using the last entry
                         // at that placement.
@@ -367,7 +367,7 @@ public class BarResultsService(Domain.UnitOfWork.IUnitOfWork unitOfWork,
                     }
                     momentValue += localLineLoads.Sum(x => x.GetResultantVector().Y);
                     break;
-                case Domain.DataTransferObject.Enums.ForceType.MomentAroundZ:
+                case Domain.DataTransferObject.Enums.ForceType.MomentZ:
                     if (i > 0) {
                         Domain.Models.Dimension.BarResult.BarResult barResult1 = barResults.LastOrDefault(x => x.Placement.Equals(intervals[i - 1]));
                         int j = 1;
@@ -395,18 +395,18 @@ public class BarResultsService(Domain.UnitOfWork.IUnitOfWork unitOfWork,
             IEnumerable<Domain.Models.Dimension.FEMResult.ILineResult> localLineResults = results.Where(x => x.Placement.Equals(intervals[i]));
 
             switch (forceType) {
-                case Domain.DataTransferObject.Enums.ForceType.TorsionalMoment:
+                case Domain.DataTransferObject.Enums.ForceType.MomentX:
                     momentValue -= localPointLoads.Sum(x => x.GetResultantVector().X);
                     momentValue -= localLineResults.Sum(x => x.Moment.X);
 
                     break;
-                case Domain.DataTransferObject.Enums.ForceType.MomentAroundY:
+                case Domain.DataTransferObject.Enums.ForceType.MomentY:
                     momentValue += localPointLoads.Sum(x => x.GetResultantVector().Y);
                     momentValue -= localLineResults.Sum(x => x.Moment.Y);
 
 
                     break;
-                case Domain.DataTransferObject.Enums.ForceType.MomentAroundZ:
+                case Domain.DataTransferObject.Enums.ForceType.MomentZ:
                     momentValue += localPointLoads.Sum(x => x.GetResultantVector().Z);
                     momentValue -= localLineResults.Sum(x => x.Moment.Z);
 
@@ -529,7 +529,7 @@ public class BarResultsService(Domain.UnitOfWork.IUnitOfWork unitOfWork,
         Common.Geometry.Quaternion barQuaternion = bar.Element.Quaternion.DeepCopy().Inverse();
         IEnumerable<Domain.Models.Dimension.Loads.LineLoad.ILineLoad3D> deadLineLoad = new List<Domain.Models.Dimension.Loads.LineLoad.ILineLoad3D>();
         // Bars of type CrossSectionWithoutArea get no dead load.
-        if (bar.Mark.Type != Domain.DataTransferObject.Enums.ElementType.CrossSectionWithoutArea) {
+        if (bar.Mark.Type != Domain.DataTransferObject.Enums.ElementType.FictitiousBar) {
             deadLineLoad = barService.GetDeadLoads(bar.CastElementDefinition<Domain.Models.Dimension.Mark.Bars.IBarMark>());
         }
 

@@ -152,10 +152,10 @@ public class BarSectionService(IUnitOfWork unitOfWork) : IBarSectionService
 
         switch (material.MaterialType)
         {
-            case MaterialType.IsoStat:
-            case MaterialType.IsoKin:
-            case MaterialType.OrtStat:
-            case MaterialType.OrtKin:
+            case MaterialType.SteelRolled:
+            case MaterialType.SteelColdWorked:
+            case MaterialType.SteelWelded:
+            case MaterialType.Steel:
                 return unitOfWork.SteelMaterialRepositoryRepository.Get(material.MaterialPropertyGuid).Density;
             
             case MaterialType.Concrete:

@@ -111,7 +111,7 @@ namespace PrefabPrint.Services.Bars
                     // parts.
                     lineLoads.Add(new LineLoad3D
                     {
-                        LoadType = LoadType.SelfWeight,
+                        LoadType = LoadType.Force,
                         LoadCaseGuid = loadCase.Guid,
                         Start = lineSegment.Point1,
                         End = lineSegment.Point2,

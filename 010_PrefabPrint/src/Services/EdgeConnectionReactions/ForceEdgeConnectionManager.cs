@@ -179,14 +179,14 @@ namespace PrefabPrint.Services.EdgeConnectionReactions
         {
             switch (extremumType)
             {
-                case ExtremumType.MaximumAbsoluteForce:
+                case ExtremumType.MaximumAbsolute:
                     return MaximumAbsoluteForce(distribution);
-                case ExtremumType.MaximumPositiveForce:
+                case ExtremumType.Maximum:
                     var maxCheck = MaximumForce(distribution);
                     // This is the largest positive value, floored at 0, so an all-negative
                     // distribution gives 0.
                     return maxCheck < 0 ? 0 : maxCheck;
-                case ExtremumType.MaximumNegativeForce:
+                case ExtremumType.Minimum:
                     var minCheck = MinimumForce(distribution);
                     // This is the magnitude of the most negative value, and 0 when nothing is
                     // below zero. Say the minimum is -30: the result is 30.

@@ -91,23 +91,23 @@ namespace PrefabPrint.Services.Element
 
         public bool HasSection()
         {
-            return Mark.Type == ElementType.Bar
-                    || Mark.Type == ElementType.PhysicalBar
+            return Mark.Type == ElementType.Beam
+                    || Mark.Type == ElementType.Column
                     || Mark.Type == ElementType.Timber
-                    || Mark.Type == ElementType.Wood
-                    || Mark.Type == ElementType.Steel;
+                    || Mark.Type == ElementType.Truss
+                    || Mark.Type == ElementType.FictitiousBar;
         }
 
         public bool HasMaterial()
         {
-            return Mark.Type != ElementType.Support
+            return Mark.Type != ElementType.FictitiousBar
                     && Mark.Type != ElementType.Unknown
                     && Mark.Type != ElementType.FictitiousShell;
         }
 
         public bool HasThickness()
         {
-            return Mark.Type == ElementType.Slab
+            return Mark.Type == ElementType.ProfiledPlate
                     || Mark.Type == ElementType.Wall
                     || Mark.Type == ElementType.Timber
                     || Mark.Type == ElementType.Plate;
@@ -480,10 +480,10 @@ namespace PrefabPrint.Services.Element
             // another type.
             switch (material.MaterialType)
             {
-                case MaterialType.Bars:
-                case MaterialType.Molds:
-                case MaterialType.Beam:
-                case MaterialType.Flatness:
+                case MaterialType.SteelRolled:
+                case MaterialType.SteelColdWorked:
+                case MaterialType.SteelWelded:
+                case MaterialType.Steel:
                     return unitOfWork.SteelMaterialRepositoryRepository.Get(material.MaterialPropertyGuid).Density;
 
                 case MaterialType.Concrete:

@@ -33,7 +33,7 @@ namespace PrefabPrint.Services.Element
     public bool IsPlane(Guid elementGuid)
     {
       var type = GetElementType(elementGuid);
-      return type == ElementType.Floor || type == ElementType.Wall || type == ElementType.Foundation || type == ElementType.Wire || type == ElementType.Column;
+      return type == ElementType.Plate || type == ElementType.Wall || type == ElementType.Cover || type == ElementType.FictitiousShell || type == ElementType.Column;
     }
 
     public IGeometry GetGeometry(Domain.Models.Dimension.ElementDefinition.IElement element)
@@ -264,7 +264,7 @@ namespace PrefabPrint.Services.Element
 
       // Wire elements count as planes in IsPlane but are excluded here, so they never produce a
       // physical plane.
-      foreach (var element in unitOfWork.ElementRepository.GetAll().Where(x => GetElementType(x.Guid) != ElementType.Wire))
+      foreach (var element in unitOfWork.ElementRepository.GetAll().Where(x => GetElementType(x.Guid) != ElementType.FictitiousShell))
       {
         if (IsPlane(element.Guid))
           list.Add(element.GetPlane());
@@ -276,7 +276,7 @@ namespace PrefabPrint.Services.Element
     private IEnumerable<Plane> GetPhysicalPlanesToPrint()
     {
       var list = new List<Plane>();
-      foreach (var element in unitOfWork.ElementRepository.GetAll().Where(x => x.IsElementPrinted && GetElementType(x.Guid) != ElementType.Wire))
+      foreach (var element in unitOfWork.ElementRepository.GetAll().Where(x => x.IsElementPrinted && GetElementType(x.Guid) != ElementType.FictitiousShell))
       {
         if (IsPlane(element.Guid))
           list.Add(element.GetPlane());

@@ -207,20 +207,20 @@ namespace PrefabPrint.Services.Location
             double externalLoads = 0;
 
             int countTranslationPointLoadsY =
-                this.buildingSelector.Loads.Get.PointLoads().Count(x => x.LoadType == Domain.DataTransferObject.Enums.LoadType.Translation);
+                this.buildingSelector.Loads.Get.PointLoads().Count(x => x.LoadType == Domain.DataTransferObject.Enums.LoadType.Force);
             if (countTranslationPointLoadsY > 0)
             {
                 // A translation point load takes two table rows when its direction is a single
                 // axis, and one row otherwise.
                 var count =
                     this.buildingSelector.Loads.Get.PointLoads()
-                        .Where(x => x.LoadType == Domain.DataTransferObject.Enums.LoadType.Translation).Sum(x => x.Direction.IsOneDirection() ? 2 : 1);
+                        .Where(x => x.LoadType == Domain.DataTransferObject.Enums.LoadType.Force).Sum(x => x.Direction.IsOneDirection() ? 2 : 1);
                 // Each load table has a 20-unit header and 6.93 per row. For example, 3 rows give
                 // 20 + 20.79 = 40.79.
                 externalLoads += 20 + count * 6.93;
             }
             int countRotationPointLoad =
-                this.buildingSelector.Loads.Get.PointLoads().Count(x => x.LoadType == Domain.DataTransferObject.Enums.LoadType.Rotation);
+                this.buildingSelector.Loads.Get.PointLoads().Count(x => x.LoadType == Domain.DataTransferObject.Enums.LoadType.Moment);
             if (countRotationPointLoad > 0)
             {                
                 externalLoads += 20 + countRotationPointLoad * 6.93;

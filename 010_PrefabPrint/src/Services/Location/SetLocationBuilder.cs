@@ -122,7 +122,7 @@ namespace PrefabPrint.Services.Location
             if (slabMark != null && slabMark.Mark.Type == Domain.DataTransferObject.Enums.ElementType.Wall) buildingSelector.ElementsObject.Walls.Add(slabMark);
             if (slabMark != null && slabMark.Mark.Type == Domain.DataTransferObject.Enums.ElementType.Plate) buildingSelector.ElementsObject.Plates.Add(slabMark);
             if (panelMark != null && panelMark.Mark.Type == Domain.DataTransferObject.Enums.ElementType.ProfiledPlate) buildingSelector.ElementsObject.ProfiledPlates.Add(panelMark);
-            if (fictitiousSlabMark != null && fictitiousSlabMark.Mark.Type == Domain.DataTransferObject.Enums.ElementType.ModelPlate) buildingSelector.ElementsObject.FictitiousShells.Add(fictitiousSlabMark);
+            if (fictitiousSlabMark != null && fictitiousSlabMark.Mark.Type == Domain.DataTransferObject.Enums.ElementType.FictitiousShell) buildingSelector.ElementsObject.FictitiousShells.Add(fictitiousSlabMark);
 
             // This assumes the guid matched one of the shell kinds. If none matched, First throws
             // here.
@@ -206,7 +206,7 @@ namespace PrefabPrint.Services.Location
                     // crosses the plane.
                     foreach (var sectionGuid in unitOfWork.SectionMaterialRepository.GetAllSectionPartsInSection(bar.Mark.StartSection))
                     {
-                        var sectionOfLocation = IoC.Get<IBarService>().GetRotatedBarIntersectingPlaneSection(sectionGuid: sectionGuid, originalPoint: bar.Mark.PhysicalAlignment.First(), quaternion: bar.Element.Quaternion, planeQuaternion: quaternion);
+                        var sectionOfLocation = IoC.Get<IBarService>().GetRotatedBarIntersectingPlaneSection(sectionGuid: sectionGuid, physicalAlignment: bar.Mark.PhysicalAlignment.First(), barQuaternion: bar.Element.Quaternion, plane: quaternion);
                         var pointOnPlane = buildingSelector.Bars().GetBar2DIntersectingPointOnPlane(bar);
                         var boundingBox = sectionOfLocation.Geometry.Add(pointOnPlane).GetBoundingBox2D();
                         boundingBoxes.Add(boundingBox);

@@ -100,12 +100,12 @@ namespace PrefabPrint.Services.Material
             // without their own rule fall back to the default formula.
             switch (nationalAnnex)
             {
-                case Common.Enum.NationalAnnexEnum.Danish:
-                case Common.Enum.NationalAnnexEnum.None:
-                case Common.Enum.NationalAnnexEnum.Swedish:
+                case Common.Enum.NationalAnnexEnum.Norway:
+                case Common.Enum.NationalAnnexEnum.Common:
+                case Common.Enum.NationalAnnexEnum.Sweden:
                     // For example, fck = 30 gives 0.6 * (1 - 30/250) = 0.528.
                     return 0.6 * (1 - fck / 250);
-                case Common.Enum.NationalAnnexEnum.Norwegian:
+                case Common.Enum.NationalAnnexEnum.Denmark:
                     // The result is floored at 0.45. fck = 30 gives 0.55, while fck = 60 would
                     // give 0.40 and is raised to 0.45.
                     return Math.Max(0.7 - fck / 200, 0.45);

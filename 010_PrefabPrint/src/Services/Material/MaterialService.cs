@@ -98,10 +98,10 @@ namespace PrefabPrint.Services.Material
 
             switch (material.MaterialType)
             {
-                case Domain.DataTransferObject.Enums.MaterialType.SteelQuenchedTempered:
+                case Domain.DataTransferObject.Enums.MaterialType.SteelWelded:
                 case Domain.DataTransferObject.Enums.MaterialType.Steel:
-                case Domain.DataTransferObject.Enums.MaterialType.HotrolledSteel:
-                case Domain.DataTransferObject.Enums.MaterialType.ColdFormedSteel:
+                case Domain.DataTransferObject.Enums.MaterialType.SteelRolled:
+                case Domain.DataTransferObject.Enums.MaterialType.SteelColdWorked:
                     return GetSteel(material).Density;
                 case Domain.DataTransferObject.Enums.MaterialType.Concrete:
                     return GetConcrete(material).Density;

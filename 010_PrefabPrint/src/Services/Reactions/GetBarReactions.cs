@@ -279,7 +279,7 @@ namespace PrefabPrint.Services.Reactions
 
                 Point3D vector = pointLoad.GetResultantVector();
 
-                if (pointLoad.LoadType == LoadType.Loads)
+                if (pointLoad.LoadType == LoadType.Force)
                 {
                     lineResult.Force.Subtract(vector);
                 }

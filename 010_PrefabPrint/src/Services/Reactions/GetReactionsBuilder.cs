@@ -148,7 +148,7 @@ namespace PrefabPrint.Services.Reactions
 
                 // Only dead point loads are added back into the reaction; other load types at the
                 // node are ignored.
-                if (load.LoadType == LoadType.Dead)
+                if (load.LoadType == LoadType.Force)
                 {
                     lineResult.Force.X += loadVector.X;
                     lineResult.Force.Y += loadVector.Y;

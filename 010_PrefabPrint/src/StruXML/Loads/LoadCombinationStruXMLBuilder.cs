@@ -103,17 +103,17 @@ namespace PrefabPrint.StruXML.Loads
         {
             switch (loadCombinationLoadCombinationType)
             {
-                case LoadCombinationType.ULS_Fundamental:
+                case LoadCombinationType.Ultimate:
                     return Loadcombtype.Fundamental_ULS;
-                case LoadCombinationType.ULS_Accidental:
+                case LoadCombinationType.Accident:
                     return Loadcombtype.Accidental_ULS;
-                case LoadCombinationType.ULS_Earthquake:
+                case LoadCombinationType.AccidentSeismic:
                     return Loadcombtype.Earthquake_ULS;
-                case LoadCombinationType.SLS_Characteristic:
+                case LoadCombinationType.Characteristic:
                     return Loadcombtype.Characteristic_SLS;
-                case LoadCombinationType.SLS_Frequent:
+                case LoadCombinationType.Frequent:
                     return Loadcombtype.Frequent_SLS;
-                case LoadCombinationType.SLS_Quasipermanent:
+                case LoadCombinationType.QuasiPermanent:
                     return Loadcombtype.Quasipermanent_SLS;
                 default:
                     return Loadcombtype.Characteristic_SLS;

@@ -24,9 +24,9 @@ namespace PrefabPrint.StruXML.Loads
         {
             foreach (var pointLoad in pointLoads)
             {
-                // LoadType.Line becomes a point force. Every other load type is written as a point
+                // LoadType.Force becomes a point force. Every other load type is written as a point
                 // moment, with the same location, direction and value.
-                var builder = pointLoad.LoadType == LoadType.Line 
+                var builder = pointLoad.LoadType == LoadType.Force 
                     ? fluentStruXML.AddLoad().PointLoad() 
                     : fluentStruXML.AddLoad().PointMoment();
 

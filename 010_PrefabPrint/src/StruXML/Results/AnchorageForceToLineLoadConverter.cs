@@ -131,7 +131,7 @@ namespace PrefabPrint.StruXML.Results
                 Direction = direction,
                 Start = anchoragePointOnOtherPlane,
                 End = placement,
-                LoadType = LoadType.LiveLoad,
+                LoadType = LoadType.Force,
                 StartValue = lineLoadPerMeter,
                 EndValue = lineLoadPerMeter,
                 LoadCaseGuid = loadCasesLoadCombinationGuid[loadCombinationGuid]

@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using System.Windows.Input;
 using Common.Enum;
-using Common.Extensions;
 using Common.ExtensionMethods;
 using Common.FileManagement.SupportedFile;
 using Common.Interfaces.Document;
@@ -44,8 +43,8 @@ public class ExportViewModel : BaseViewModel
     private readonly ExportPageLanguage            exportPageLanguage = new();
     private readonly GeometryLanguage              geometryLanguage = new();
     private readonly DefaultLanguage               defaultLanguage = new();
-    private          ExportStruXMLEnum             selectedExportStruXML = ExportStruXMLEnum.ResultsReactions;
-    private          ExportExcelEnum               selectedExportExcel = ExportExcelEnum.Results;
+    private          ExportStruXMLEnum             selectedExportStruXML = ExportStruXMLEnum.Reactions;
+    private          ExportExcelEnum               selectedExportExcel = ExportExcelEnum.ShellsEdgeConnectionsResult;
 
     public ExportViewModel(LoadCombinationViewModelBuilder loadCombinationViewModelBuilder, IUnitOfWork unitOfWork,
         ILoadCombinationService loadCombinationService, IFileLocations fileLocations, IStruXMLConverter struXMLConverter,
@@ -143,7 +142,7 @@ public class ExportViewModel : BaseViewModel
         {
             new()
             {
-                Name = mechanicsLanguage.Reactions.UppercaseFirst(), Enum = ExportStruXMLEnum.ResultsReactions
+                Name = mechanicsLanguage.Reactions.UppercaseFirst(), Enum = ExportStruXMLEnum.Reactions
             },
             new()
             {
@@ -156,11 +155,11 @@ public class ExportViewModel : BaseViewModel
         {
             new()
             {
-                Name = defaultLanguage.Results.UppercaseFirst(), Enum = ExportExcelEnum.Results
+                Name = defaultLanguage.Results.UppercaseFirst(), Enum = ExportExcelEnum.ShellsEdgeConnectionsResult
             },
             new()
             {
-                Name = geometryLanguage.Geometry.UppercaseFirst(), Enum = ExportExcelEnum.Geometry
+                Name = geometryLanguage.Geometry.UppercaseFirst(), Enum = ExportExcelEnum.ShellGeometry
             }
         };
 
@@ -202,7 +201,7 @@ public class ExportViewModel : BaseViewModel
 
         switch (SelectedExportStruXML)
         {
-            case ExportStruXMLEnum.ResultsReactions:
+            case ExportStruXMLEnum.Reactions:
                 struXMLConverter.SetPath(filePath).Reactions().AllReactions();
                 break;
 
@@ -247,12 +246,12 @@ public class ExportViewModel : BaseViewModel
 
         switch (SelectedExportExcel)
         {
-            case ExportExcelEnum.Geometry:
+            case ExportExcelEnum.ShellGeometry:
                 // Both workbook kinds cover every element in the model, not just a selection.
                 excelBuilder.SetFilePath(filePath).BuildExcelGeometry(unitOfWork.ElementRepository.GetAllGuids());
                 break;
 
-            case ExportExcelEnum.Results:
+            case ExportExcelEnum.ShellsEdgeConnectionsResult:
                 excelBuilder.SetFilePath(filePath).BuildExcelResults(unitOfWork.ElementRepository.GetAllGuids());
                 break;
 

@@ -3,7 +3,6 @@ using System.Linq;
 using System.Windows.Input;
 using Common.Enum;
 using Common.ExtensionMethods;
-using Common.Extensions.VirtualGeometry;
 using Common.Implementations;
 using Common.InversionOfControl.Base;
 using Common.Language.Mechanics;
@@ -16,7 +15,6 @@ using Domain.Language.ProjectInformationPage;
 using Domain.Services.Element;
 using Domain.UnitOfWork;
 using Domain.UnitOfWork.Repository.Print;
-using PrefabPrint.FileManagement;
 
 namespace PrefabPrint.ViewModels.Pages;
 
@@ -129,7 +127,7 @@ public class ProjectInformationViewModel : BaseViewModel
             IsPlasticOptimizationVisible = IsPlasticOptimizationTypeVisible();
             // A switch to plastic loads the default redistribution type; any other outcome turns
             // off the equilibrium-check print option.
-            if (SelectedCompressionZone == CompressionZoneEnum.Plastic && IsPlasticOptimizationTypeVisible())
+            if (SelectedCompressionZone == CompressionZoneEnum.PlasticityClass && IsPlasticOptimizationTypeVisible())
             {
                 unitOfWork.OtherProjectInformationRepository.SetRedistributionType(unitOfWork.PrefabSettingsRepository.GetRedistributionType());
                 // Goes through the property setter, which may itself recalculate; Recalculate
@@ -167,8 +165,8 @@ public class ProjectInformationViewModel : BaseViewModel
             if (unitOfWork.Size != 0)
             {
                 Recalculate();
-                // The equilibrium-check print option stays on only for BokaUtanStod.
-                if (SelectedPlasticOptimizationType != RedistributionTypeEnum.BokaUtanStod)
+                // The equilibrium-check print option stays on only for PlasticOptimized.
+                if (SelectedPlasticOptimizationType != RedistributionTypeEnum.PlasticOptimized)
                 {
                     unitOfWork.PrintSettingsRepository.SetPrintEquilibriumCheck(false);
                 }
@@ -204,11 +202,11 @@ public class ProjectInformationViewModel : BaseViewModel
         {
             new()
             {
-                Name = mechanicsLanguage.Elastic.UppercaseFirst(), Enum = CompressionZoneEnum.Elastic
+                Name = mechanicsLanguage.Elastic.UppercaseFirst(), Enum = CompressionZoneEnum.ElasticityClass
             },
             new()
             {
-                Name = mechanicsLanguage.Plastic.UppercaseFirst(), Enum = CompressionZoneEnum.Plastic
+                Name = mechanicsLanguage.Plastic.UppercaseFirst(), Enum = CompressionZoneEnum.PlasticityClass
             },
         };
 
@@ -220,15 +218,15 @@ public class ProjectInformationViewModel : BaseViewModel
         {
             new()
             {
-                Name = projectInformationPageLanguage.FEMDesign, Enum = RedistributionTypeEnum.FEM
+                Name = projectInformationPageLanguage.FEMDesign, Enum = RedistributionTypeEnum.FEMDesign
             },
             new()
             {
-                Name = projectInformationPageLanguage.PlasticOptimized, Enum = RedistributionTypeEnum.BokaUtanStod
+                Name = projectInformationPageLanguage.PlasticOptimized, Enum = RedistributionTypeEnum.PlasticOptimized
             },
             new()
             {
-                Name = projectInformationPageLanguage.PlasticOptimizedStoreyMode, Enum = RedistributionTypeEnum.HjalpMittEmellanSom
+                Name = projectInformationPageLanguage.PlasticOptimizedStoreyMode, Enum = RedistributionTypeEnum.PlasticOptimizedStoreyMode
             }
         };
 
@@ -265,14 +263,14 @@ public class ProjectInformationViewModel : BaseViewModel
     {
         if (elementService.GetUniquePlanesWithPhysicalElements().All(plane => plane.IsVerticalPlane())
             && !unitOfWork.BarRepository.GetAllWhichIsNotTrusses().Any() &&
-            unitOfWork.OtherProjectInformationRepository.GetCompressionZoneEnum() == CompressionZoneEnum.Plastic)
+            unitOfWork.OtherProjectInformationRepository.GetCompressionZoneEnum() == CompressionZoneEnum.PlasticityClass)
         {
             return true;
         }
 
         // The side effect forces FEM whenever the option is hidden, so a hidden option never keeps
         // another redistribution type.
-        unitOfWork.OtherProjectInformationRepository.SetRedistributionType(RedistributionTypeEnum.FEM);
+        unitOfWork.OtherProjectInformationRepository.SetRedistributionType(RedistributionTypeEnum.FEMDesign);
         return false;
     }
 

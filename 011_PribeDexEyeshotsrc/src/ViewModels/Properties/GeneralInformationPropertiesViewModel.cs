@@ -268,9 +268,7 @@ namespace PribeDex.Eyeshot_src.ViewModels.Properties
             PrintShellElementPlane = hashPrintElementPlane.Count == 2 ? null : hashPrintElementPlane.FirstOrDefault();
 
             IsStabilizingElementVisible = stabilizingElements.Count != 0;
-            IsPrintShellElementPlaneVisible = elementSelection.Any(x =>
-                x.Mark.IsFEMShell() || x.Mark.Type == ElementType.CONCRETE || x.Mark.Type == ElementType.HULTAPE ||
-                x.Mark.Type == ElementType.BASELEMENT);
+            IsPrintShellElementPlaneVisible = elementSelection.Any(x => x.Mark.IsFEMShell());
         }
 
         private static string GetElementNames(IReadOnlyCollection<IElementDefinition<IElementMark>> elements)

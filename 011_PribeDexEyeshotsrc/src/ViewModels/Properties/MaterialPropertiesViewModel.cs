@@ -679,9 +679,9 @@ namespace PribeDex.Eyeshot_src.ViewModels.Properties
             switch (materialType)
             {
                 case Domain.DataTransferObject.Enums.MaterialType.Steel:
-                case Domain.DataTransferObject.Enums.MaterialType.SolidBar:
-                case Domain.DataTransferObject.Enums.MaterialType.Tendon:
-                case Domain.DataTransferObject.Enums.MaterialType.Rebar:
+                case Domain.DataTransferObject.Enums.MaterialType.SteelRolled:
+                case Domain.DataTransferObject.Enums.MaterialType.SteelColdWorked:
+                case Domain.DataTransferObject.Enums.MaterialType.SteelWelded:
                     SetSteel(materialsPropertyGuids7, elementSelection, rebars);
                     break;
 
@@ -693,9 +693,9 @@ namespace PribeDex.Eyeshot_src.ViewModels.Properties
                     SetTimber(materialsPropertyGuids7);
                     break;
 
-                case Domain.DataTransferObject.Enums.MaterialType.None:
+                case Domain.DataTransferObject.Enums.MaterialType.Unknown:
                 default:
-                    // MaterialType.None and any unlisted type throw, so a new enum member must get
+                    // MaterialType.Unknown and any unlisted type throw, so a new enum member must get
                     // a case here.
                     throw new ArgumentOutOfRangeException();
             }

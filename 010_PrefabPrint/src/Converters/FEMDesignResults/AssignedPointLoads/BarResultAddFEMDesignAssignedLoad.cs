@@ -131,7 +131,7 @@ namespace PrefabPrint.Converters.FEMDesignResults.AssignedPointLoads
                 var resultantVectorNew = new Point3D(resultantVector.X, -resultantVector.Y, -resultantVector.Z);
 
                 // Forces and moments accumulate into separate vectors of the chosen line result.
-                if (pointLoad.LoadType == Domain.DataTransferObject.Enums.LoadType.LoadForce) 
+                if (pointLoad.LoadType == Domain.DataTransferObject.Enums.LoadType.Force) 
                     femResult.LineResults[femIndex].Force.Add(resultantVectorNew);
                 else
                     femResult.LineResults[femIndex].Moment.Add(resultantVectorNew);

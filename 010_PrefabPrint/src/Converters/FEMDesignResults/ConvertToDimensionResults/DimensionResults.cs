@@ -131,20 +131,17 @@ namespace PrefabPrint.Converters.FEMDesignResults.ConvertToDimensionResults
             // distribution.
             switch (unitOfWork.OtherProjectInformationRepository.GetCompressionZoneEnum())
             {
-                case CompressionZoneEnum.None:
-                    distributionType = DistributionType.Elastic;
-                    break;
-                case CompressionZoneEnum.WithReinforcement:
+                case CompressionZoneEnum.PlasticityClass:
                     distributionType = DistributionType.Plastic;
                     break;
-                case CompressionZoneEnum.WithoutReinforcement:
+                case CompressionZoneEnum.ElasticityClass:
                     distributionType = DistributionType.Elastic;
                     break;
             }
 
             // Shear along the edge is always spread by the plastic rule below. The elastic branch
             // of the shear switch is therefore not reached from this method.
-            const ShearDistributionType shearDistributionType = ShearDistributionType.Plastic;
+            const ShearDistributionType shearDistributionType = ShearDistributionType.CompressionZone;
 
             List<IFEMResult> resultList = unitOfWork.FEMResultRepository.GetAll().ToList();
 
@@ -180,10 +177,10 @@ namespace PrefabPrint.Converters.FEMDesignResults.ConvertToDimensionResults
                 switch (elementDef.Mark.Type)
                 {
                     case ElementType.Wall:
-                    case ElementType.Balcony:
-                    case ElementType.Slab:
-                    case ElementType.Shell:
-                    case ElementType.PanelBreakUp:
+                    case ElementType.Plate:
+                    case ElementType.Unknown:
+                    case ElementType.FictitiousShell:
+                    case ElementType.ProfiledPlate:
                         break;
                     default:
                         continue;
@@ -493,14 +490,14 @@ namespace PrefabPrint.Converters.FEMDesignResults.ConvertToDimensionResults
 
             foreach (var item in lengthDivision.ForceYDivision)
             {
-                dimensionResult.ForceDistribution.Y.Add(DistributionMethod(distributionType, ForceType.Y, item, femResult));
+                dimensionResult.ForceDistribution.Y.Add(DistributionMethod(distributionType, ForceType.ForceY, item, femResult));
             }
 
             // With plastic shear, the shear is tied to the compression zone only for connections
             // with a fixed detach type. Other connections receive the shear as a uniform value
             // over the full length.
-            if ((shearDistributionType == ShearDistributionType.Plastic && edgeConnection.Detach == DetachEnum.FixedDetach)
-                || shearDistributionType == ShearDistributionType.Elastic)
+            if ((shearDistributionType == ShearDistributionType.CompressionZone && edgeConnection.Detach == DetachEnum.YLocalDirectionTension)
+                || shearDistributionType == ShearDistributionType.All)
             {
                 double lengthOfCompressionZone = 0.0;
                 double resultOfCompressionZone = 0.0;
@@ -509,7 +506,7 @@ namespace PrefabPrint.Converters.FEMDesignResults.ConvertToDimensionResults
                     // An interval belongs to the compression zone when its force Y resultant is
                     // negative. Both the zone length and the total compression are summed over
                     // those intervals only.
-                    double resultBetweenPoints = dimensionResult.GetResultantBetweenPoints(ForceType.Y, item.x1, item.x2);
+                    double resultBetweenPoints = dimensionResult.GetResultantBetweenPoints(ForceType.ForceY, item.x1, item.x2);
                     if (resultBetweenPoints < 0)
                     {
                         lengthOfCompressionZone += item.x2 - item.x1;
@@ -523,7 +520,7 @@ namespace PrefabPrint.Converters.FEMDesignResults.ConvertToDimensionResults
                 {
                     foreach (var item in dimensionResult.ForceDistribution.Y)
                     {
-                        double IntY = dimensionResult.GetResultantBetweenPoints(ForceType.Y, item.x1, item.x2);
+                        double IntY = dimensionResult.GetResultantBetweenPoints(ForceType.ForceY, item.x1, item.x2);
                         if (IntY < 0)
                         {
                             Pair pair = new Pair(item.x1, item.x2);
@@ -537,25 +534,25 @@ namespace PrefabPrint.Converters.FEMDesignResults.ConvertToDimensionResults
                             // shear of 2 kN/m give 8 kN in total. Compression intervals with
                             // resultants -3 and -1 get shares 0.75 and 0.25, so a 1 m interval
                             // carrying 0.75 receives 6 kN/m.
-                            dimensionResult.ForceDistribution.X.Add(DistributionMethodShear(pair, distribute * femResult.Resultant(ForceType.X, 0, femResult.Length, 0, 0) * femResult.Length / length));
+                            dimensionResult.ForceDistribution.X.Add(DistributionMethodShear(pair, distribute * femResult.Resultant(ForceType.ForceX, 0, femResult.Length, 0, 0) * femResult.Length / length));
                         }
                     }
                 }
-                else if (Math.Abs(femResult.Resultant(ForceType.X, 0, femResult.Length, 0, 0)) > 0)
+                else if (Math.Abs(femResult.Resultant(ForceType.ForceX, 0, femResult.Length, 0, 0)) > 0)
                 {
                     Pair pair = new Pair(0, femResult.Length);
-                    dimensionResult.ForceDistribution.X.Add(DistributionMethodShear(pair, femResult.Resultant(ForceType.X, 0, femResult.Length, 0, 0)));
+                    dimensionResult.ForceDistribution.X.Add(DistributionMethodShear(pair, femResult.Resultant(ForceType.ForceX, 0, femResult.Length, 0, 0)));
                 }
             }
             else
             {
                 Pair pair = new Pair(0, femResult.Length);
-                dimensionResult.ForceDistribution.X.Add(DistributionMethodShear(pair, femResult.Resultant(ForceType.X, 0, femResult.Length, 0, 0)));
+                dimensionResult.ForceDistribution.X.Add(DistributionMethodShear(pair, femResult.Resultant(ForceType.ForceX, 0, femResult.Length, 0, 0)));
             }
 
             foreach (var item in lengthDivision.ForceZDivision)
             {
-                dimensionResult.ForceDistribution.Z.Add(DistributionMethod(distributionType, ForceType.Z, item, femResult));
+                dimensionResult.ForceDistribution.Z.Add(DistributionMethod(distributionType, ForceType.ForceZ, item, femResult));
             }
 
             foreach (var item in lengthDivision.MomentXDivision)
@@ -694,17 +691,17 @@ namespace PrefabPrint.Converters.FEMDesignResults.ConvertToDimensionResults
         /// </summary>
         private bool CheckDimensionResult(IDimensionResult dimResult, IFEMResult femResult)
         {
-            if (!CheckDimensionResultByForceType(ForceType.X, dimResult, femResult))
+            if (!CheckDimensionResultByForceType(ForceType.ForceX, dimResult, femResult))
             {
                 return false;
             }
 
-            if (!CheckDimensionResultByForceType(ForceType.Y, dimResult, femResult))
+            if (!CheckDimensionResultByForceType(ForceType.ForceY, dimResult, femResult))
             {
                 return false;
             }
 
-            if (!CheckDimensionResultByForceType(ForceType.Z, dimResult, femResult))
+            if (!CheckDimensionResultByForceType(ForceType.ForceZ, dimResult, femResult))
             {
                 return false;
             }
@@ -797,7 +794,7 @@ namespace PrefabPrint.Converters.FEMDesignResults.ConvertToDimensionResults
 
             // Shear along the edge (force X) has only its force compared; its moment is not
             // compared.
-            if (forceType != ForceType.X)
+            if (forceType != ForceType.ForceX)
             {
                 diff = dimResult.GetResultantMoment(forceType) / dimResult.Length - femResult.ResultantMoment(forceType, 0, femResult.Length, 0, 0, 0);
                 if (diff > 0.05 && Math.Abs(diff / femResult.ResultantMoment(forceType, 0, femResult.Length, 0, 0, 0)) > 0.005)
@@ -816,7 +813,7 @@ namespace PrefabPrint.Converters.FEMDesignResults.ConvertToDimensionResults
         /// </summary>
         private static double CheckDifferenceDimensionResult(IDimensionResult dimResult, IFEMResult femResult)
         {
-            return Math.Max(Math.Max(Math.Max(Math.Max(Math.Max(Math.Max(0.0, Math.Abs(dimResult.GetResultant(ForceType.X) / dimResult.Length - femResult.Resultant(ForceType.X, 0, femResult.Length, 0, 0))), Math.Abs(dimResult.GetResultant(ForceType.Y) / dimResult.Length - femResult.Resultant(ForceType.Y, 0, femResult.Length, 0, 0))), Math.Abs(dimResult.GetResultant(ForceType.Z) / dimResult.Length - femResult.Resultant(ForceType.Z, 0, femResult.Length, 0, 0))), Math.Abs(dimResult.GetResultant(ForceType.MomentX) / dimResult.Length - femResult.Resultant(ForceType.MomentX, 0, femResult.Length, 0, 0))), Math.Abs(dimResult.GetResultant(ForceType.MomentY) / dimResult.Length - femResult.Resultant(ForceType.MomentY, 0, femResult.Length, 0, 0))), Math.Abs(dimResult.GetResultant(ForceType.MomentZ) / dimResult.Length - femResult.Resultant(ForceType.MomentZ, 0, femResult.Length, 0, 0))) * dimResult.Length;
+            return Math.Max(Math.Max(Math.Max(Math.Max(Math.Max(Math.Max(0.0, Math.Abs(dimResult.GetResultant(ForceType.ForceX) / dimResult.Length - femResult.Resultant(ForceType.ForceX, 0, femResult.Length, 0, 0))), Math.Abs(dimResult.GetResultant(ForceType.ForceY) / dimResult.Length - femResult.Resultant(ForceType.ForceY, 0, femResult.Length, 0, 0))), Math.Abs(dimResult.GetResultant(ForceType.ForceZ) / dimResult.Length - femResult.Resultant(ForceType.ForceZ, 0, femResult.Length, 0, 0))), Math.Abs(dimResult.GetResultant(ForceType.MomentX) / dimResult.Length - femResult.Resultant(ForceType.MomentX, 0, femResult.Length, 0, 0))), Math.Abs(dimResult.GetResultant(ForceType.MomentY) / dimResult.Length - femResult.Resultant(ForceType.MomentY, 0, femResult.Length, 0, 0))), Math.Abs(dimResult.GetResultant(ForceType.MomentZ) / dimResult.Length - femResult.Resultant(ForceType.MomentZ, 0, femResult.Length, 0, 0))) * dimResult.Length;
         }
 
         /// <summary>
@@ -825,7 +822,7 @@ namespace PrefabPrint.Converters.FEMDesignResults.ConvertToDimensionResults
         /// </summary>
         private static double CheckDifferenceMomentDimensionResult(IDimensionResult dimResult, IFEMResult femResult)
         {
-            return Math.Max(Math.Max(Math.Max(Math.Max(Math.Max(Math.Max(0.0, Math.Abs(dimResult.GetResultantMoment(ForceType.X) / dimResult.Length - femResult.ResultantMoment(ForceType.X, 0, femResult.Length, 0, 0, 0))), Math.Abs(dimResult.GetResultantMoment(ForceType.Y) / dimResult.Length - femResult.ResultantMoment(ForceType.Y, 0, femResult.Length, 0, 0, 0))), Math.Abs(dimResult.GetResultantMoment(ForceType.Z) / dimResult.Length - femResult.ResultantMoment(ForceType.Z, 0, femResult.Length, 0, 0, 0))), Math.Abs(dimResult.GetResultantMoment(ForceType.MomentX) / dimResult.Length - femResult.ResultantMoment(ForceType.MomentX, 0, femResult.Length, 0, 0, 0))), Math.Abs(dimResult.GetResultantMoment(ForceType.MomentY) / dimResult.Length - femResult.ResultantMoment(ForceType.MomentY, 0, femResult.Length, 0, 0, 0))), Math.Abs(dimResult.GetResultantMoment(ForceType.MomentZ) / dimResult.Length - femResult.ResultantMoment(ForceType.MomentZ, 0, femResult.Length, 0, 0, 0))) * dimResult.Length;
+            return Math.Max(Math.Max(Math.Max(Math.Max(Math.Max(Math.Max(0.0, Math.Abs(dimResult.GetResultantMoment(ForceType.ForceX) / dimResult.Length - femResult.ResultantMoment(ForceType.ForceX, 0, femResult.Length, 0, 0, 0))), Math.Abs(dimResult.GetResultantMoment(ForceType.ForceY) / dimResult.Length - femResult.ResultantMoment(ForceType.ForceY, 0, femResult.Length, 0, 0, 0))), Math.Abs(dimResult.GetResultantMoment(ForceType.ForceZ) / dimResult.Length - femResult.ResultantMoment(ForceType.ForceZ, 0, femResult.Length, 0, 0, 0))), Math.Abs(dimResult.GetResultantMoment(ForceType.MomentX) / dimResult.Length - femResult.ResultantMoment(ForceType.MomentX, 0, femResult.Length, 0, 0, 0))), Math.Abs(dimResult.GetResultantMoment(ForceType.MomentY) / dimResult.Length - femResult.ResultantMoment(ForceType.MomentY, 0, femResult.Length, 0, 0, 0))), Math.Abs(dimResult.GetResultantMoment(ForceType.MomentZ) / dimResult.Length - femResult.ResultantMoment(ForceType.MomentZ, 0, femResult.Length, 0, 0, 0))) * dimResult.Length;
         }
 
         private static bool IsLineDistributionNotOK(ILineDistribution lineDistribution)

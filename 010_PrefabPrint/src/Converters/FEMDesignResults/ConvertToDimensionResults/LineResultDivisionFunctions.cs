@@ -46,12 +46,12 @@ namespace PrefabPrint.Converters.FEMDesignResults.ConvertToDimensionResults
         {
             LineResultDivision lineResultDivision = new LineResultDivision()
             {
-                ForceXDivision = DivideMethodByForceType(ForceType.X, femResult, valueTolerance, xTolerance, distributionType, !uplift || edgeConnection.Stiffnesses.MovingLocalX.Positive != 0, !uplift || edgeConnection.Stiffnesses.MovingLocalX.Negative != 0),
-                ForceYDivision = DivideMethodByForceType(ForceType.Y, femResult, valueTolerance, xTolerance, distributionType, !uplift || edgeConnection.Stiffnesses.MovingLocalY.Positive != 0, !uplift || edgeConnection.Stiffnesses.MovingLocalY.Negative != 0),
-                ForceZDivision = DivideMethodByForceType(ForceType.Z, femResult, valueTolerance, xTolerance, distributionType, !uplift || edgeConnection.Stiffnesses.MovingLocalZ.Positive != 0, !uplift || edgeConnection.Stiffnesses.MovingLocalZ.Negative != 0),
-                MomentXDivision = DivideMethodByForceType(ForceType.XMoment, femResult, valueTolerance, xTolerance, distributionType, !uplift || edgeConnection.Stiffnesses.RotationLocalX.Positive != 0, !uplift || edgeConnection.Stiffnesses.RotationLocalX.Negative != 0),
-                MomentYDivision = DivideMethodByForceType(ForceType.YMoment, femResult, valueTolerance, xTolerance, distributionType, !uplift || edgeConnection.Stiffnesses.RotationLocalY.Positive != 0, !uplift || edgeConnection.Stiffnesses.RotationLocalY.Negative != 0),
-                MomentZDivision = DivideMethodByForceType(ForceType.ZMoment, femResult, valueTolerance, xTolerance, distributionType, !uplift || edgeConnection.Stiffnesses.RotationLocalZ.Positive != 0, !uplift || edgeConnection.Stiffnesses.RotationLocalZ.Negative != 0)
+                ForceXDivision = DivideMethodByForceType(ForceType.ForceX, femResult, valueTolerance, xTolerance, distributionType, !uplift || edgeConnection.Stiffnesses.MovingLocalX.Positive != 0, !uplift || edgeConnection.Stiffnesses.MovingLocalX.Negative != 0),
+                ForceYDivision = DivideMethodByForceType(ForceType.ForceY, femResult, valueTolerance, xTolerance, distributionType, !uplift || edgeConnection.Stiffnesses.MovingLocalY.Positive != 0, !uplift || edgeConnection.Stiffnesses.MovingLocalY.Negative != 0),
+                ForceZDivision = DivideMethodByForceType(ForceType.ForceZ, femResult, valueTolerance, xTolerance, distributionType, !uplift || edgeConnection.Stiffnesses.MovingLocalZ.Positive != 0, !uplift || edgeConnection.Stiffnesses.MovingLocalZ.Negative != 0),
+                MomentXDivision = DivideMethodByForceType(ForceType.MomentX, femResult, valueTolerance, xTolerance, distributionType, !uplift || edgeConnection.Stiffnesses.RotationLocalX.Positive != 0, !uplift || edgeConnection.Stiffnesses.RotationLocalX.Negative != 0),
+                MomentYDivision = DivideMethodByForceType(ForceType.MomentY, femResult, valueTolerance, xTolerance, distributionType, !uplift || edgeConnection.Stiffnesses.RotationLocalY.Positive != 0, !uplift || edgeConnection.Stiffnesses.RotationLocalY.Negative != 0),
+                MomentZDivision = DivideMethodByForceType(ForceType.MomentZ, femResult, valueTolerance, xTolerance, distributionType, !uplift || edgeConnection.Stiffnesses.RotationLocalZ.Positive != 0, !uplift || edgeConnection.Stiffnesses.RotationLocalZ.Negative != 0)
             };
             return lineResultDivision;
         }
@@ -81,7 +81,7 @@ namespace PrefabPrint.Converters.FEMDesignResults.ConvertToDimensionResults
                 x.Add(lineResult.Placement);
                 switch (forceType)
                 {
-                    case ForceType.X:
+                    case ForceType.ForceX:
                         values.Add(lineResult.Force.X);
                         // A value beyond the threshold in a direction that is not allowed is
                         // marked Neutral. That treats it exactly like a value too small to count.
@@ -112,7 +112,7 @@ namespace PrefabPrint.Converters.FEMDesignResults.ConvertToDimensionResults
                             signs.Add(Sign.Neutral);
                         }
                         break;
-                    case ForceType.Y:
+                    case ForceType.ForceY:
                         values.Add(lineResult.Force.Y);
                         if (lineResult.Force.Y >= valueTolerance * AbsMax)
                         {
@@ -141,7 +141,7 @@ namespace PrefabPrint.Converters.FEMDesignResults.ConvertToDimensionResults
                             signs.Add(Sign.Neutral);
                         }
                         break;
-                    case ForceType.Z:
+                    case ForceType.ForceZ:
                         values.Add(lineResult.Force.Z);
                         if (lineResult.Force.Z >= valueTolerance * AbsMax)
                         {
@@ -170,7 +170,7 @@ namespace PrefabPrint.Converters.FEMDesignResults.ConvertToDimensionResults
                             signs.Add(Sign.Neutral);
                         }
                         break;
-                    case ForceType.XMoment:
+                    case ForceType.MomentX:
                         values.Add(lineResult.Moment.X);
                         if (lineResult.Moment.X >= valueTolerance * AbsMax)
                         {
@@ -199,7 +199,7 @@ namespace PrefabPrint.Converters.FEMDesignResults.ConvertToDimensionResults
                             signs.Add(Sign.Neutral);
                         }
                         break;
-                    case ForceType.YMoment:
+                    case ForceType.MomentY:
                         values.Add(lineResult.Moment.Y);
                         if (lineResult.Moment.Y >= valueTolerance * AbsMax)
                         {
@@ -228,7 +228,7 @@ namespace PrefabPrint.Converters.FEMDesignResults.ConvertToDimensionResults
                             signs.Add(Sign.Neutral);
                         }
                         break;
-                    case ForceType.ZMoment:
+                    case ForceType.MomentZ:
                         values.Add(lineResult.Moment.Z);
                         if (lineResult.Moment.Z >= valueTolerance * AbsMax)
                         {
@@ -396,7 +396,7 @@ namespace PrefabPrint.Converters.FEMDesignResults.ConvertToDimensionResults
             // For Y under plastic distribution, intervals are widened until the eccentricity check
             // passes for all of them. If it still fails after 200 passes, the unloaded gaps around
             // the failing intervals become intervals of their own.
-            if (forceType == ForceType.Y && distributionType == DistributionType.Plastic)
+            if (forceType == ForceType.ForceY && distributionType == DistributionType.Plastic)
             {
                 bool check = false;
                 while (!check && z2 < 200)
@@ -416,7 +416,7 @@ namespace PrefabPrint.Converters.FEMDesignResults.ConvertToDimensionResults
 
             // For Y under elastic distribution, the check compares each interval's own load with
             // the load added from the neighbouring gaps, instead of checking eccentricity.
-            if (forceType == ForceType.Y && distributionType == DistributionType.Elastic)
+            if (forceType == ForceType.ForceY && distributionType == DistributionType.Elastic)
             {
                 bool check = false;
                 while (!check && z2 < 200)

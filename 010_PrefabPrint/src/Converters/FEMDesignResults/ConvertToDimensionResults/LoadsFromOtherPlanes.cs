@@ -110,10 +110,10 @@ namespace PrefabPrint.Converters.FEMDesignResults.ConvertToDimensionResults
                 {
                     case ElementType.Beam:
                     case ElementType.Column:
-                    case ElementType.Purlin:
+                    case ElementType.Truss:
                         edge = unitOfWork.BarRepository.Get(bar.Element.MarkGuid).Edge;
                         break;
-                    case ElementType.Fictitious:
+                    case ElementType.FictitiousBar:
                         edge = unitOfWork.FictitiousBarRepository.Get(bar.Element.MarkGuid).Edge;
                         break;
                     default:
@@ -156,7 +156,7 @@ namespace PrefabPrint.Converters.FEMDesignResults.ConvertToDimensionResults
                         {
                             foreach (ILineDistribution lineDistribution in dimensionResult.ForceDistribution.X)
                             {
-                                ILineLoad3D lineLoad3D = AddLineLoadFromOtherEdge(plane, planeelements, quaternion, loadCombination.Guid, otherElement, contour, otherEdge, point3D1, point3D2, lineDistribution, ForceType.x, withLoadsInEdgeConnection);
+                                ILineLoad3D lineLoad3D = AddLineLoadFromOtherEdge(plane, planeelements, quaternion, loadCombination.Guid, otherElement, contour, otherEdge, point3D1, point3D2, lineDistribution, ForceType.ForceX, withLoadsInEdgeConnection);
                                 if (lineLoad3D != null)
                                 {
                                     lineLoad3Ds.Add(lineLoad3D);
@@ -164,7 +164,7 @@ namespace PrefabPrint.Converters.FEMDesignResults.ConvertToDimensionResults
                             }
                             foreach (ILineDistribution lineDistribution in dimensionResult.ForceDistribution.Y)
                             {
-                                ILineLoad3D lineLoad3D = AddLineLoadFromOtherEdge(plane, planeelements, quaternion, loadCombination.Guid, otherElement, contour, otherEdge, point3D1, point3D2, lineDistribution, ForceType.y, withLoadsInEdgeConnection);
+                                ILineLoad3D lineLoad3D = AddLineLoadFromOtherEdge(plane, planeelements, quaternion, loadCombination.Guid, otherElement, contour, otherEdge, point3D1, point3D2, lineDistribution, ForceType.ForceY, withLoadsInEdgeConnection);
                                 if (lineLoad3D != null)
                                 {
                                     lineLoad3Ds.Add(lineLoad3D);
@@ -172,7 +172,7 @@ namespace PrefabPrint.Converters.FEMDesignResults.ConvertToDimensionResults
                             }
                             foreach (ILineDistribution lineDistribution in dimensionResult.ForceDistribution.Z)
                             {
-                                ILineLoad3D lineLoad3D = AddLineLoadFromOtherEdge(plane, planeelements, quaternion, loadCombination.Guid, otherElement, contour, otherEdge, point3D1, point3D2, lineDistribution, ForceType.z, withLoadsInEdgeConnection);
+                                ILineLoad3D lineLoad3D = AddLineLoadFromOtherEdge(plane, planeelements, quaternion, loadCombination.Guid, otherElement, contour, otherEdge, point3D1, point3D2, lineDistribution, ForceType.ForceZ, withLoadsInEdgeConnection);
                                 if (lineLoad3D != null)
                                 {
                                     lineLoad3Ds.Add(lineLoad3D);
@@ -180,7 +180,7 @@ namespace PrefabPrint.Converters.FEMDesignResults.ConvertToDimensionResults
                             }
                             foreach (ILineDistribution lineDistribution in dimensionResult.MomentDistribution.X)
                             {
-                                ILineLoad3D lineLoad3D = AddLineLoadFromOtherEdge(plane, planeelements, quaternion, loadCombination.Guid, otherElement, contour, otherEdge, point3D1, point3D2, lineDistribution, ForceType.Mx, withLoadsInEdgeConnection);
+                                ILineLoad3D lineLoad3D = AddLineLoadFromOtherEdge(plane, planeelements, quaternion, loadCombination.Guid, otherElement, contour, otherEdge, point3D1, point3D2, lineDistribution, ForceType.MomentX, withLoadsInEdgeConnection);
                                 if (lineLoad3D != null)
                                 {
                                     lineLoad3Ds.Add(lineLoad3D);
@@ -188,7 +188,7 @@ namespace PrefabPrint.Converters.FEMDesignResults.ConvertToDimensionResults
                             }
                             foreach (ILineDistribution lineDistribution in dimensionResult.MomentDistribution.Y)
                             {
-                                ILineLoad3D lineLoad3D = AddLineLoadFromOtherEdge(plane, planeelements, quaternion, loadCombination.Guid, otherElement, contour, otherEdge, point3D1, point3D2, lineDistribution, ForceType.My, withLoadsInEdgeConnection);
+                                ILineLoad3D lineLoad3D = AddLineLoadFromOtherEdge(plane, planeelements, quaternion, loadCombination.Guid, otherElement, contour, otherEdge, point3D1, point3D2, lineDistribution, ForceType.MomentY, withLoadsInEdgeConnection);
                                 if (lineLoad3D != null)
                                 {
                                     lineLoad3Ds.Add(lineLoad3D);
@@ -196,7 +196,7 @@ namespace PrefabPrint.Converters.FEMDesignResults.ConvertToDimensionResults
                             }
                             foreach (ILineDistribution lineDistribution in dimensionResult.MomentDistribution.Z)
                             {
-                                ILineLoad3D lineLoad3D = AddLineLoadFromOtherEdge(plane, planeelements, quaternion, loadCombination.Guid, otherElement, contour, otherEdge, point3D1, point3D2, lineDistribution, ForceType.Mz, withLoadsInEdgeConnection);
+                                ILineLoad3D lineLoad3D = AddLineLoadFromOtherEdge(plane, planeelements, quaternion, loadCombination.Guid, otherElement, contour, otherEdge, point3D1, point3D2, lineDistribution, ForceType.MomentZ, withLoadsInEdgeConnection);
                                 if (lineLoad3D != null)
                                 {
                                     lineLoad3Ds.Add(lineLoad3D);
@@ -429,29 +429,29 @@ namespace PrefabPrint.Converters.FEMDesignResults.ConvertToDimensionResults
             // both values negated.
             switch (otherForceType)
             {
-                case ForceType.x:
+                case ForceType.ForceX:
                     lineLoad3D = new LineLoad3D { Guid = Guid.NewGuid(), LoadType = LoadType.Force, Direction = localXAxis1, Start = point1New, End = point2New, StartValue = -otherLineDistribution.y1, EndValue = -otherLineDistribution.y2, LoadCaseGuid = loadCombinationGuid };
                     lineLoad3D.AssignedToElementGuid = GetElement(planeelements, point1New, point2New, withLoadsInEdgeConnection);
                     break;
-                case ForceType.y:
+                case ForceType.ForceY:
                     // The other shell's value is projected onto this plane's edge-normal axis by
                     // the cosine of the angle between the axes. For example, panels at 60° pass
                     // half of the value.
                     lineLoad3D = new LineLoad3D { Guid = Guid.NewGuid(), LoadType = LoadType.Force, Direction = localYAxis1, Start = point1New, End = point2New, StartValue = otherLineDistribution.y1 * Math.Cos(localYAxis1.AngleBetweenVectors(localYAxis2)), EndValue = otherLineDistribution.y2 * Math.Cos(localYAxis1.AngleBetweenVectors(localYAxis2)), LoadCaseGuid = loadCombinationGuid };
                     lineLoad3D.AssignedToElementGuid = GetElement(planeelements, point1New, point2New, withLoadsInEdgeConnection);
                     break;
-                case ForceType.z:
+                case ForceType.ForceZ:
                     // The z force is projected onto this plane's in-plane normal (localYAxis1),
                     // not onto its Z axis. The projection uses the angle to the other shell's Z
                     // axis.
                     lineLoad3D = new LineLoad3D { Guid = Guid.NewGuid(), LoadType = LoadType.Force, Direction = localYAxis1, Start = point1New, End = point2New, StartValue = otherLineDistribution.y1 * Math.Cos(localYAxis1.AngleBetweenVectors(localZAxis2)), EndValue = otherLineDistribution.y2 * Math.Cos(localYAxis1.AngleBetweenVectors(localZAxis2)), LoadCaseGuid = loadCombinationGuid };
                     lineLoad3D.AssignedToElementGuid = GetElement(planeelements, point1New, point2New, withLoadsInEdgeConnection);
                     break;
-                case ForceType.My:
+                case ForceType.MomentY:
                     lineLoad3D = new LineLoad3D { Guid = Guid.NewGuid(), LoadType = LoadType.Moment, Direction = localZAxis1, Start = point1New, End = point2New, StartValue = otherLineDistribution.y1 * Math.Cos(localZAxis1.AngleBetweenVectors(localYAxis2)), EndValue = otherLineDistribution.y2 * Math.Cos(localZAxis1.AngleBetweenVectors(localYAxis2)), LoadCaseGuid = loadCombinationGuid };
                     lineLoad3D.AssignedToElementGuid = GetElement(planeelements, point1New, point2New, withLoadsInEdgeConnection);
                     break;
-                case ForceType.Mz:
+                case ForceType.MomentZ:
                     lineLoad3D = new LineLoad3D { Guid = Guid.NewGuid(), LoadType = LoadType.Moment, Direction = localZAxis1, Start = point1New, End = point2New, StartValue = otherLineDistribution.y1 * Math.Cos(localZAxis1.AngleBetweenVectors(localZAxis2)), EndValue = otherLineDistribution.y2 * Math.Cos(localZAxis1.AngleBetweenVectors(localZAxis2)), LoadCaseGuid = loadCombinationGuid };
                     lineLoad3D.AssignedToElementGuid = GetElement(planeelements, point1New, point2New, withLoadsInEdgeConnection);
                     break;

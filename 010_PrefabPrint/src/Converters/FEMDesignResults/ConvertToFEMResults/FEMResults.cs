@@ -194,7 +194,7 @@ namespace PrefabPrint.Converters.FEMDesignResults.ConvertToFEMResults
                                     Direction = sectionResult.StartDirection,
                                     Placement = sectionResult.StartPosition,
                                     Value = sectionResult.StartLoad,
-                                    LoadType = Domain.DataTransferObject.Enums.LoadType.Point,
+                                    LoadType = Domain.DataTransferObject.Enums.LoadType.Force,
                                     LoadCaseGuid = loadCaseResult.LoadCase,
                                     Guid = Guid.NewGuid(),
                                     AssignedToElementGuid = coverResult.ShellBarId
@@ -221,7 +221,7 @@ namespace PrefabPrint.Converters.FEMDesignResults.ConvertToFEMResults
                                 End = sectionResult.EndPosition,
                                 StartValue = sectionResult.StartLoad,
                                 EndValue = sectionResult.EndLoad,
-                                LoadType = Domain.DataTransferObject.Enums.LoadType.Point,
+                                LoadType = Domain.DataTransferObject.Enums.LoadType.Force,
                                 LoadCaseGuid = loadCaseResult.LoadCase,
                                 Guid = Guid.NewGuid(),
                                 AssignedToElementGuid = lineResult.ShellBarId
@@ -534,7 +534,7 @@ namespace PrefabPrint.Converters.FEMDesignResults.ConvertToFEMResults
                 // leaves both unset.
                 switch (pointLoad.LoadType)
                 {
-                    case Domain.DataTransferObject.Enums.LoadType.Point:
+                    case Domain.DataTransferObject.Enums.LoadType.Force:
                         barShellResult.Force = new Force(pointLoad.Direction.X * pointLoad.Value,
                             pointLoad.Direction.Y * pointLoad.Value, pointLoad.Direction.Z * pointLoad.Value);
                         break;
@@ -562,7 +562,7 @@ namespace PrefabPrint.Converters.FEMDesignResults.ConvertToFEMResults
                 if (shellElements.Count > 0)
                 {
                     Quaternion r = shellElements.FirstOrDefault().Element.Quaternion;
-                    List<IPointLoad> coverPointLoads = loadsFromOtherPlanes.GetBarLoads(plane, shellElements, r, simplified: false);
+                    List<IPointLoad> coverPointLoads = loadsFromOtherPlanes.GetBarLoads(plane, shellElements, r, withLoadsInEdgeConnection: false);
                     AddLoadToBarShellResult(coverPointLoads);
                 }
             }

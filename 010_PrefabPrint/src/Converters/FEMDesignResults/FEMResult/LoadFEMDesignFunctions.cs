@@ -31,9 +31,9 @@ namespace PrefabPrint.Converters.FEMDesignResults.FEMResult
             {
                 switch (t.LoadCombinationType)
                 {
-                    case LoadCombinationType.ExtremeSLSDetailed:
-                    case LoadCombinationType.ExtremeSLSSimplified:
-                    case LoadCombinationType.Undefined:
+                    case LoadCombinationType.Ultimate:
+                    case LoadCombinationType.Accident:
+                    case LoadCombinationType.Unknown:
                         result.Add(t);
                         break;
 
@@ -43,9 +43,9 @@ namespace PrefabPrint.Converters.FEMDesignResults.FEMResult
             {
                 switch (t.LoadCombinationType)
                 {
-                    case LoadCombinationType.SimpleSLSDetailed:
-                    case LoadCombinationType.SimpleSLSSimplified:
-                    case LoadCombinationType.ResonantSLS:
+                    case LoadCombinationType.Characteristic:
+                    case LoadCombinationType.Frequent:
+                    case LoadCombinationType.QuasiPermanent:
                         result.Add(t);
                         break;
                 }

@@ -719,7 +719,7 @@ namespace PrefabPrint.Converters.FEMDesignResults.FEMResult
                     // create edge result (from first point to last) for every edge and for every elementResult
                     data.CreateEdgeResult(edge.EdgeConnectionType != Guid.Empty, element.Guid, edgeIndex, edge.MovingLocal, pointInModel, null, element.Quaternion, element.Placement, loadComb.Guid, true, edge.Radius, edge.StartAngle, edge.EndAngle, clockwise);
                     break;
-                case Domain.DataTransferObject.Enums.EdgeType.Reverse:
+                case Domain.DataTransferObject.Enums.EdgeType.Circle:
 
                     // create edge result (from first point to last) for every edge and for every elementResult
                     data.CreateEdgeResult(edge.EdgeConnectionType != Guid.Empty, element.Guid, edgeIndex, edge.MovingLocal, pointInModel, null, element.Quaternion, element.Placement, loadComb.Guid, true, edge.Radius, 0, 2 * Math.PI, clockwise);
@@ -1073,7 +1073,7 @@ namespace PrefabPrint.Converters.FEMDesignResults.FEMResult
                         start = true;
                     }
                     break;
-                case Domain.DataTransferObject.Enums.EdgeType.Reverse:
+                case Domain.DataTransferObject.Enums.EdgeType.Circle:
                     if (start)
                     {
                         // For a full circle, the end point is the first node of the element that

@@ -353,7 +353,7 @@ namespace PrefabPrint.Converters.FEMDesignResults.FixEquilibrium
                 loads.Add(
                     new LineLoad3D
                     {
-                        LoadType = LoadType.force,
+                        LoadType = LoadType.Force,
                         Start = startPoint.DeepCopy().Add(Get3DDirection().Scale(lineDistribution.x1)),
                         End = startPoint.DeepCopy().Add(Get3DDirection().Scale(lineDistribution.x2)),
                         StartValue = lineDistribution.y1,
@@ -441,7 +441,7 @@ namespace PrefabPrint.Converters.FEMDesignResults.FixEquilibrium
                 Guid = Guid.NewGuid(),
                 Start = startPoint.DeepCopy().Add(globalX.DeepCopy().Scale(distribution.x1)),
                 End = startPoint.DeepCopy().Add(globalX.DeepCopy().Scale(distribution.x2)),
-                LoadType = LoadType.force,
+                LoadType = LoadType.Force,
                 StartValue = distribution.y1,
                 EndValue = distribution.y2,
                 AssignedToElementGuid = GetElementGuid(),

@@ -148,7 +148,7 @@ namespace PrefabPrint.Converters.FEMDesignResults.LoadBalances
                 }
 
                 // Torque loads add only to MomZ and have no force component.
-                if (pointLoad.LoadType == LoadType.Torque)
+                if (pointLoad.LoadType == LoadType.Moment)
                 {
                     resultMomZ += GetMomentZ(
                             element,
@@ -235,7 +235,7 @@ namespace PrefabPrint.Converters.FEMDesignResults.LoadBalances
 
                 // A distributed torque gives a total moment of length times the mean torque,
                 // scaled by the combination factor.
-                if (lineLoad.LoadType == LoadType.Torque)
+                if (lineLoad.LoadType == LoadType.Moment)
                 {
                     var momZStart = GetMomentZ(
                         element,
@@ -544,7 +544,7 @@ namespace PrefabPrint.Converters.FEMDesignResults.LoadBalances
                     var momentYStart = dimensionResult.ResultantMomentBetweenPoints(ForceType.ForceY, 0.0,
                         dimensionResult.Length);
                     var ressultantMomentZStart = dimensionResult.GetResultantBetweenPoints(
-                        ForceType.Torsion, 0.0,
+                        ForceType.MomentX, 0.0,
                         dimensionResult.Length);
                     var forceXSign = -1;
                     var forceYSign = 1;

@@ -232,7 +232,7 @@ namespace PrefabPrint.Converters.FEMDesignResults.WriteElementFile
                         var element = this.unitOfWork.ElementRepository.Get(elementResult.Element.ShellBarId);
                         var mark = this.unitOfWork.SlabRepository.Get(element.MarkGuid);
 
-                        if (mark.Type == Domain.DataTransferObject.Enums.ElementType.Floor)
+                        if (mark.Type == Domain.DataTransferObject.Enums.ElementType.Wall)
                         {
                             elementResults.Add(elementResult);
                         }
@@ -248,7 +248,7 @@ namespace PrefabPrint.Converters.FEMDesignResults.WriteElementFile
                         var element = this.unitOfWork.ElementRepository.Get(elementResult.Element.ShellBarId);
                         var mark = this.unitOfWork.SlabRepository.Get(element.MarkGuid);
 
-                        if (mark.Type == Domain.DataTransferObject.Enums.ElementType.Roof)
+                        if (mark.Type == Domain.DataTransferObject.Enums.ElementType.Plate)
                         {
                             elementResults.Add(elementResult);
                         }
@@ -299,7 +299,7 @@ namespace PrefabPrint.Converters.FEMDesignResults.WriteElementFile
                     var element = this.unitOfWork.ElementRepository.Get(edgeResult.ShellBarId);
                     var mark = this.unitOfWork.BarRepository.Get(element.MarkGuid);
 
-                    if (mark.Type == Domain.DataTransferObject.Enums.ElementType.EdgeBeam)
+                    if (mark.Type == Domain.DataTransferObject.Enums.ElementType.Beam)
                     {
                         barsResults.Add(edgeResult);
                     }
@@ -310,7 +310,7 @@ namespace PrefabPrint.Converters.FEMDesignResults.WriteElementFile
                     var element = this.unitOfWork.ElementRepository.Get(edgeResult.ShellBarId);
                     var mark = this.unitOfWork.BarRepository.Get(element.MarkGuid);
 
-                    if (mark.Type == Domain.DataTransferObject.Enums.ElementType.Facade_Beam)
+                    if (mark.Type == Domain.DataTransferObject.Enums.ElementType.Column)
                     {
                         barsResults.Add(edgeResult);
                     }
@@ -321,7 +321,7 @@ namespace PrefabPrint.Converters.FEMDesignResults.WriteElementFile
                     var element = this.unitOfWork.ElementRepository.Get(edgeResult.ShellBarId);
                     var mark = this.unitOfWork.BarRepository.Get(element.MarkGuid);
 
-                    if (mark.Type == Domain.DataTransferObject.Enums.ElementType.Core)
+                    if (mark.Type == Domain.DataTransferObject.Enums.ElementType.Truss)
                     {
                         barsResults.Add(edgeResult);
                     }
@@ -383,7 +383,7 @@ namespace PrefabPrint.Converters.FEMDesignResults.WriteElementFile
                     {
                         var type = this.elementService.GetElementType(elementResult.Element.ShellBarId);
 
-                        if (type == Domain.DataTransferObject.Enums.ElementType.Wall2Wall)
+                        if (type == Domain.DataTransferObject.Enums.ElementType.ProfiledPlate)
                         {
                             elementResults.Add(elementResult);
                         }
@@ -396,7 +396,7 @@ namespace PrefabPrint.Converters.FEMDesignResults.WriteElementFile
                     {
                         var type = this.elementService.GetElementType(elementResult.Element.ShellBarId);
 
-                        if (type == Domain.DataTransferObject.Enums.ElementType.GroundFloor)
+                        if (type == Domain.DataTransferObject.Enums.ElementType.Cover)
                         {
                             elementResults.Add(elementResult);
                         }
@@ -409,7 +409,7 @@ namespace PrefabPrint.Converters.FEMDesignResults.WriteElementFile
                     {
                         var type = this.elementService.GetElementType(elementResult.Element.ShellBarId);
 
-                        if (type == Domain.DataTransferObject.Enums.ElementType.Floor)
+                        if (type == Domain.DataTransferObject.Enums.ElementType.Wall)
                         {
                             elementResults.Add(elementResult);
                         }
@@ -422,7 +422,7 @@ namespace PrefabPrint.Converters.FEMDesignResults.WriteElementFile
                     {
                         var type = this.elementService.GetElementType(elementResult.Element.ShellBarId);
 
-                        if (type == Domain.DataTransferObject.Enums.ElementType.Roof)
+                        if (type == Domain.DataTransferObject.Enums.ElementType.Plate)
                         {
                             elementResults.Add(elementResult);
                         }

@@ -54,7 +54,7 @@ namespace PrefabPrint.Excel.Geometry.Objects
 
             // Only these mark types are cast to a bar mark with start and end sections; other
             // types leave the three text columns empty.
-            if (bar.Mark.Type == ElementType.BarInLinearModel || bar.Mark.Type == ElementType.TensionBarInPlanarModel || bar.Mark.Type == ElementType.CompressionBarInPlanarModel)
+            if (bar.Mark.Type == ElementType.Beam || bar.Mark.Type == ElementType.Truss || bar.Mark.Type == ElementType.Column)
             {
                 IElementDefinition<IBarMark> barMark = bar.CastElementDefinition<IBarMark>();
                 // A section lookup that returns null would make the formatting below throw.

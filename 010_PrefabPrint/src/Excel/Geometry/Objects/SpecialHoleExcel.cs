@@ -100,8 +100,8 @@ namespace PrefabPrint.Excel.Geometry.Objects
         {
             IXLCell cell = table.HeadersRow().Cell(columnIndex);
             cell.Value = headerPoint + " [m]";
-            cell.RichText.Substring(1).VerticalAlignment = XLFontVerticalTextAlignmentValues.Subscript;
-            cell.RichText.Substring(2).VerticalAlignment = XLFontVerticalTextAlignmentValues.Baseline;
+            cell.GetRichText().Substring(1).VerticalAlignment = XLFontVerticalTextAlignmentValues.Subscript;
+            cell.GetRichText().Substring(2).VerticalAlignment = XLFontVerticalTextAlignmentValues.Baseline;
         }
     }
 }

@@ -147,7 +147,7 @@ namespace PrefabPrint.Implementations.Common.FileManagement
                 // Order matters: the compression-zone rule and the project setting are applied
                 // first, then the geometry check below can still force None.
                 if (unitOfWork.OtherProjectInformationRepository.GetCompressionZoneEnum() ==
-                    CompressionZoneEnum.Compression)
+                    CompressionZoneEnum.ElasticityClass)
                 {
                     unitOfWork.OtherProjectInformationRepository.SetRedistributionType(RedistributionTypeEnum.FEMDesign);
                 }

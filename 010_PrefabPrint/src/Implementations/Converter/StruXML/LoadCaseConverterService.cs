@@ -41,10 +41,10 @@ namespace PrefabPrint.Implementations.Converter.StruXML
 		{
 			switch (type)
 			{
-				case Loadcasetype_type.TYPE_CASE_DEAD: return LoadCaseType.DeadLoad;
-				case Loadcasetype_type.TYPE_CASE_PRETENSING: return LoadCaseType.PrestressingLoad;
-				case Loadcasetype_type.TYPE_CASE_STANDARD: return LoadCaseType.InitialDistortion;
-				default: return LoadCaseType.DeadLoad;
+				case Loadcasetype_type.TYPE_CASE_DEAD: return LoadCaseType.Permanent;
+				case Loadcasetype_type.TYPE_CASE_PRETENSING: return LoadCaseType.Permanent;
+				case Loadcasetype_type.TYPE_CASE_STANDARD: return LoadCaseType.Static;
+				default: return LoadCaseType.Permanent;
 			}
 		}
 
@@ -70,12 +70,12 @@ namespace PrefabPrint.Implementations.Converter.StruXML
 		{
 			switch (loadCaseDurationType)
 			{
-				case Loadcasedurationtype.SHORT_LONG: return DurationClass.Short;
-				case Loadcasedurationtype.SHORT_MEDIUM: return DurationClass.ShortMedium;
-				case Loadcasedurationtype.MEDIUM_LONG: return DurationClass.MediumLong;
-				case Loadcasedurationtype.LONG_LONG: return DurationClass.Long;
-				case Loadcasedurationtype.SHORT_SHORT: return DurationClass.Immediate;
-				default: return DurationClass.Short;
+				case Loadcasedurationtype.SHORT_LONG: return DurationClass.ShortTerm;
+				case Loadcasedurationtype.SHORT_MEDIUM: return DurationClass.MediumTerm;
+				case Loadcasedurationtype.MEDIUM_LONG: return DurationClass.LongTerm;
+				case Loadcasedurationtype.LONG_LONG: return DurationClass.Permanent;
+				case Loadcasedurationtype.SHORT_SHORT: return DurationClass.Instantaneous;
+				default: return DurationClass.ShortTerm;
 			}
 		}
 	}

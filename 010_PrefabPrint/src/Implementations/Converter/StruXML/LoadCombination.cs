@@ -48,14 +48,14 @@ namespace PrefabPrint.Implementations.Converter.StruXML
 		{
 			switch (loadCombinationType)
 			{
-				case Loadcombtype.TYPE_COMB_VARIANT: return LoadCombinationType.NormLC;
-				case Loadcombtype.TYPE_LOADMENBER_ADDITION: return LoadCombinationType.Combination;
-				case Loadcombtype.TYPE_LOADMENBER_ENVELOPE: return LoadCombinationType.Envelope;
-				case Loadcombtype.TYPE_LOADMENBER_EXCLUSION: return LoadCombinationType.Exclusion;
-				case Loadcombtype.TYPE_COMB_NORMAL: return LoadCombinationType.NormLC;
-				case Loadcombtype.TYPE_COMB_GENERAL: return LoadCombinationType.GeneralLC;
-				case Loadcombtype.TYPE_COMB_EARTHQUAKE: return LoadCombinationType.EuroNormLC;
-				default: return LoadCombinationType.NormLC;
+				case Loadcombtype.TYPE_COMB_VARIANT: return LoadCombinationType.Ultimate;
+				case Loadcombtype.TYPE_LOADMENBER_ADDITION: return LoadCombinationType.Unknown;
+				case Loadcombtype.TYPE_LOADMENBER_ENVELOPE: return LoadCombinationType.Unknown;
+				case Loadcombtype.TYPE_LOADMENBER_EXCLUSION: return LoadCombinationType.Unknown;
+				case Loadcombtype.TYPE_COMB_NORMAL: return LoadCombinationType.Ultimate;
+				case Loadcombtype.TYPE_COMB_GENERAL: return LoadCombinationType.Ultimate;
+				case Loadcombtype.TYPE_COMB_EARTHQUAKE: return LoadCombinationType.AccidentSeismic;
+				default: return LoadCombinationType.Ultimate;
 			}
 		}
 	}

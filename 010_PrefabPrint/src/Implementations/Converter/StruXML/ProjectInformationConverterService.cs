@@ -25,18 +25,18 @@ namespace PrefabPrint.Implementations.Converter.StruXML
         public IOtherProjectInformation Convert()
         {
             // PL is the fallback annex, kept for every listed country without its own case.
-            var nationalAnnex = NationalAnnexEnum.PL;
+            var nationalAnnex = NationalAnnexEnum.Common;
 
             switch (databaseStruXML.GetDatabase().Country)
             {
                 case Eurocodetype.DK:
-                    nationalAnnex = NationalAnnexEnum.DK;
+                    nationalAnnex = NationalAnnexEnum.Denmark;
                     break;
                 case Eurocodetype.NL:
-                    nationalAnnex = NationalAnnexEnum.NL;
+                    nationalAnnex = NationalAnnexEnum.Sweden;
                     break;
                 case Eurocodetype.GD:
-                    nationalAnnex = NationalAnnexEnum.GD;
+                    nationalAnnex = NationalAnnexEnum.Norway;
                     break;
                 case Eurocodetype.CZ:
                 case Eurocodetype.RUS:

@@ -161,15 +161,15 @@ namespace PrefabPrint.Implementations.Converter.StruXML
                 case Fd_mat_type.Steel:
                     return MaterialType.Steel;
                 case Fd_mat_type.Wood:
-                    return MaterialType.Wood;
+                    return MaterialType.Timber;
                 case Fd_mat_type.Foam:
-                    return MaterialType.Foam;
+                    return MaterialType.Unknown;
                 // The upper-case STEEL value maps to Metal, which is a different target from the
                 // Steel value handled above.
                 case Fd_mat_type.STEEL:
-                    return MaterialType.Metal;
+                    return MaterialType.Steel;
                 default:
-                    return MaterialType.Undefined;
+                    return MaterialType.Unknown;
             }
         }
         /// <summary>
@@ -180,17 +180,17 @@ namespace PrefabPrint.Implementations.Converter.StruXML
             switch (sectionType)
             {
                 case Sectiontype.D:
-                    return SectionType.D;
+                    return SectionType.Circle;
                 case Sectiontype.DR:
-                    return SectionType.DR;
+                    return SectionType.Custom;
                 case Sectiontype.L:
-                    return SectionType.L;
+                    return SectionType.I;
                 case Sectiontype.LM:
-                    return SectionType.LM;
+                    return SectionType.U;
                 case Sectiontype.R:
-                    return SectionType.R;
+                    return SectionType.Rectangular;
                 default:
-                    return SectionType.Undefined;
+                    return SectionType.Unknown;
             }
         }
 

@@ -9,7 +9,6 @@ using Domain.Language.Printing;
 using Domain.Services.Element;
 using Domain.Services.Selector;
 using Domain.Services.Selector.Elements;
-using Domain.Services.Settings;
 using FluentPDF.Canvas;
 using FluentPDF.Common;
 using FluentPDF.Enum;

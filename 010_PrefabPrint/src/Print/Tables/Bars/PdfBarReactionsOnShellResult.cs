@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Common.Enums;
 using Common.ExtensionMethods;
 using Common.Geometry;
 using Common.Language.Architecture;

@@ -5,7 +5,6 @@ using Common.ExtensionMethods.Geometry;
 using Common.Geometry;
 using Domain.Rotation2D.Reactions;
 using MoreLinq.Extensions;
-using Capacity = Domain.DataTransferObject.Capacity;
 
 namespace PrefabPrint.Print.Tables.EdgeConnections
 {
@@ -135,7 +134,7 @@ namespace PrefabPrint.Print.Tables.EdgeConnections
                 !normalForcesOnSegment[0].ReactionsIsEqual(shearForceOnSegment.First()
                     .EdgeConnections))
             {
-                return normalForcesOnSegment.Select(normalForce => new ReactionSegment2D(normalForce));
+                return normalForcesOnSegment.Select(normalForce => new ReactionSegment2D(normalForce, null));
             }
 
             List<ReactionSegment2D> combinedForces = new();

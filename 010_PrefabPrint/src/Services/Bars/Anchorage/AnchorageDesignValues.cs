@@ -130,9 +130,9 @@ namespace PrefabPrint.Services.Bars.Anchorage
             switch (material.MaterialType)
             {
                 case MaterialType.Steel:
-                case MaterialType.StainlessSteel_304_L:
-                case MaterialType.StainlessSteel_202:
-                case MaterialType.StainlessSteel_303:
+                case MaterialType.SteelRolled:
+                case MaterialType.SteelColdWorked:
+                case MaterialType.SteelWelded:
                     break;
                 // Non-steel materials are reported to the user and logged, then yield 0, which
                 // makes both design forces 0 rather than throwing.

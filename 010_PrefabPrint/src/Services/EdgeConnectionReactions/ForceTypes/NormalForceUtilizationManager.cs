@@ -33,7 +33,7 @@ namespace PrefabPrint.Services.EdgeConnectionReactions.ForceTypes
             this.isTension = isTension;
             // Tension rates the largest normal force and compression the smallest, so each
             // subclass picks the extremum for its own direction.
-            extremumType = isTension ? ExtremumType.MAX : ExtremumType.MIN;
+            extremumType = isTension ? ExtremumType.Maximum : ExtremumType.Minimum;
             this.unitOfWork = unitOfWork;
             this.designEdgeConnectionManager = designEdgeConnectionManager;
             this.forceEdgeConnectionManager = forceEdgeConnectionManager;
@@ -127,7 +127,7 @@ namespace PrefabPrint.Services.EdgeConnectionReactions.ForceTypes
         }
         protected double MaximumDimensionResultUtilization(IDimensionResult dimensionResult)
         {
-            double extremumLoad = forceEdgeConnectionManager.GetDimensionLoadExtremum(ForceType.NORMAL, extremumType, dimensionResult);
+            double extremumLoad = forceEdgeConnectionManager.GetDimensionLoadExtremum(ForceType.ForceY, extremumType, dimensionResult);
             double designValue = DesignValue(dimensionResult.ElementGuid, dimensionResult.LineIndex, dimensionResult.LoadCombinationGuid);
 
             // Loads smaller than 0.001 in magnitude count as zero utilization, so rounding noise

@@ -66,7 +66,7 @@ namespace PrefabPrint.Services.Element.Validation
             var messageBoxDialogViewModel = new MessageLogBoxDialogViewModel
             {
                 Title = designErrorsLanguage.BarIntersectingEdgeConnectionErrorTitle,
-                Icon = Common.Enum.InformationTypeEnum.Information
+                Icon = Common.Enum.InformationTypeEnum.Info
             };
             messageBoxDialogViewModel.MessageStringBuilder.Append(designErrorsLanguage.BarIntersectingEdgeConnection);
             IoC.UI.ShowMessageLogThreadSafe(messageBoxDialogViewModel);
@@ -91,7 +91,7 @@ namespace PrefabPrint.Services.Element.Validation
             {
                 // Trusses are checked only at their two end points and skip the parallel and
                 // crossing tests below.
-                if (bar.Mark.Type == Domain.DataTransferObject.Enums.ElementType.CWTruss)
+                if (bar.Mark.Type == Domain.DataTransferObject.Enums.ElementType.Truss)
                 {
                     if (!IsTrussConnectedToEdgeConnection(barLineSegment, edgeConnection))
                     {

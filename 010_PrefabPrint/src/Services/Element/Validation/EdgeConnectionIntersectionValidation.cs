@@ -75,7 +75,7 @@ namespace PrefabPrint.Services.Element.Validation
             var messageBoxDialogViewModel = new MessageLogBoxDialogViewModel
             {
                 Title = designErrorsLanguage.EdgeConnectionEquilibriumIssueTitle,
-                Icon = Common.Enum.InformationTypeEnum.Information
+                Icon = Common.Enum.InformationTypeEnum.Info
             };
             messageBoxDialogViewModel.MessageStringBuilder.Append(designErrorsLanguage.EdgeConnectionEquilibriumIssue);
             IoC.UI.ShowMessageLogThreadSafe(messageBoxDialogViewModel);

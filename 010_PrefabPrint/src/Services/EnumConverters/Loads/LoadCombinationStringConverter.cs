@@ -24,11 +24,11 @@ namespace PrefabPrint.Services.EnumConverters.Loads
                     return mechanicsLanguage.Frequent.UppercaseFirst();
                 case LoadCombinationType.QuasiPermanent:
                     return mechanicsLanguage.QuasiPermanent.UppercaseFirst();
-                case LoadCombinationType.UltimateState:
+                case LoadCombinationType.Ultimate:
                     return mechanicsLanguage.UltimateState.UppercaseFirst();
-                case LoadCombinationType.AccidentLimitState:
+                case LoadCombinationType.Accident:
                     return mechanicsLanguage.AccidentLimitState.UppercaseFirst();
-                case LoadCombinationType.SeismicLimitState:
+                case LoadCombinationType.AccidentSeismic:
                      return mechanicsLanguage.SeismicLimitState.UppercaseFirst();
                 default:
                     throw new ArgumentOutOfRangeException(nameof(loadCombinationType), loadCombinationType, null);

@@ -78,7 +78,7 @@ namespace PrefabPrint.Services.Loads.Assign
                 // is kept.
                 load.AssignedToElementGuid = elementDefinition.Element.Guid;
 
-                if (elementDefinition.Mark.Type != Domain.DataTransferObject.Enums.ElementType.Covers)
+                if (elementDefinition.Mark.Type != Domain.DataTransferObject.Enums.ElementType.Cover)
                 {
                     moreThanCover = true;
                 }

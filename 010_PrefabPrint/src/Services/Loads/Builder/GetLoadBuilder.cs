@@ -31,9 +31,9 @@ namespace PrefabPrint.Services.Loads.Builder
             var loadCombination = buildingSelector.UnitOfWork.LoadCombinationRepository.Get(buildingSelector.LoadInformationObject.LoadCombinationGuid);
             // With no stored combination for the selected guid, an unsaved SLS combination is
             // returned instead of null, so callers can always read a guid and a type.
-            return loadCombination ?? new LoadCombination
+            return loadCombination ?? new global::Domain.Models.Dimension.LoadCombination.LoadCombination
             {
-                LoadCombinationType = DataStructureDimension.Enums.LoadCombinationType.SLS
+                LoadCombinationType = DataStructureDimension.Enums.LoadCombinationType.Characteristic
             };
         }
 

@@ -36,8 +36,8 @@ namespace PrefabPrint.Services.Loads.Join
                     .Where(x => x.AssignedToElementGuid == id)
                     .ToList();
 
-                joinedLoads.AddRange(JoinLineLoadsSameDirection(loadsByElement.Where(x => LoadType.Normal == x.LoadType).ToList()));
-                joinedLoads.AddRange(JoinLineLoadsSameDirection(loadsByElement.Where(x => LoadType.Parallel == x.LoadType).ToList()));
+                joinedLoads.AddRange(JoinLineLoadsSameDirection(loadsByElement.Where(x => LoadType.Force == x.LoadType).ToList()));
+                joinedLoads.AddRange(JoinLineLoadsSameDirection(loadsByElement.Where(x => LoadType.Moment == x.LoadType).ToList()));
             }
 
             return joinedLoads;

@@ -35,8 +35,8 @@ namespace PrefabPrint.Services.Loads.Join
     private IEnumerable<IPointLoad> JoinLoadsWithSameType(IReadOnlyCollection<IPointLoad> loads)
     {
       var joinedLoads = new List<IPointLoad>();
-      joinedLoads.AddRange(JoinPointLoadsSameDirection(loads.Where(x => x.LoadType == LoadType.Pt).ToList()));
-      joinedLoads.AddRange(JoinPointLoadsSameDirection(loads.Where(x => x.LoadType == LoadType.Pv).ToList()));
+      joinedLoads.AddRange(JoinPointLoadsSameDirection(loads.Where(x => x.LoadType == LoadType.Force).ToList()));
+      joinedLoads.AddRange(JoinPointLoadsSameDirection(loads.Where(x => x.LoadType == LoadType.Moment).ToList()));
 
       return joinedLoads;
     }

@@ -111,7 +111,7 @@ namespace PrefabPrint.Services.Loads.LoadCombination
             {
                 // Only force loads add to the resultant force; moment loads still add to the
                 // moment sum below.
-                if (load.LoadType == LoadType.ForceLoad)
+                if (load.LoadType == LoadType.Force)
                 {
                     forces.Add(load.GetResultantVector());
                 }
@@ -123,7 +123,7 @@ namespace PrefabPrint.Services.Loads.LoadCombination
 
             foreach (var load in pointLoads)
             {
-                if (load.LoadType == LoadType.ForceLoad)
+                if (load.LoadType == LoadType.Force)
                 {
                     // The direction is copied before scaling so the load's own direction vector is
                     // not changed.
@@ -149,7 +149,7 @@ namespace PrefabPrint.Services.Loads.LoadCombination
                 // read from the unrotated load, which the rotation does not change.
                 var loadTemp = load.DeepCopy().Rotate(quaternion);
 
-                if (load.LoadType == LoadType.ForceLoad)
+                if (load.LoadType == LoadType.Force)
                 {
                     forces.Add(loadTemp.GetResultantVector());
                 }
@@ -163,7 +163,7 @@ namespace PrefabPrint.Services.Loads.LoadCombination
             {
                 var loadTemp = load.DeepCopy().Rotate(quaternion);
 
-                if (load.LoadType == LoadType.ForceLoad)
+                if (load.LoadType == LoadType.Force)
                 {
                     // Force is the rotated direction times the already scaled value.
                     forces.Add(loadTemp.Direction.DeepCopy().Scale(load.Value));

@@ -32,12 +32,12 @@ namespace PrefabPrint.Services.Supports.Objects
         /// </summary>
         public Forces3D GetForcesAroundOrigo()
         {
-            return AddLineDistributionResult(result.ForceDistribution.X, ForceType.N)
-                .Add(AddLineDistributionResult(result.ForceDistribution.Y, ForceType.T))
-                .Add(AddLineDistributionResult(result.ForceDistribution.Z, ForceType.LOCALZ))
-                .Add(AddMomentDistributionResult(result.MomentDistribution.X, ForceType.M))
-                .Add(AddMomentDistributionResult(result.MomentDistribution.Y, ForceType.MY))
-                .Add(AddMomentDistributionResult(result.MomentDistribution.Z, ForceType.MZ));
+            return AddLineDistributionResult(result.ForceDistribution.X, ForceType.ForceX)
+                .Add(AddLineDistributionResult(result.ForceDistribution.Y, ForceType.ForceY))
+                .Add(AddLineDistributionResult(result.ForceDistribution.Z, ForceType.ForceZ))
+                .Add(AddMomentDistributionResult(result.MomentDistribution.X, ForceType.MomentX))
+                .Add(AddMomentDistributionResult(result.MomentDistribution.Y, ForceType.MomentY))
+                .Add(AddMomentDistributionResult(result.MomentDistribution.Z, ForceType.MomentZ));
 
         }
 

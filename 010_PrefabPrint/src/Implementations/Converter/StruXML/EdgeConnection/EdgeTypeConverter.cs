@@ -150,7 +150,7 @@ namespace PrefabPrint.Implementations.Converter.StruXML.EdgeConnection
             {
                 // A connection on an arc or circle adds the round-edge error, but the connection
                 // is still converted.
-                if (newEdge.EdgeType != EdgeType.LINE)
+                if (newEdge.EdgeType != EdgeType.Line)
                 {
                     RoundEdgeConnectionError();
                 }
@@ -355,9 +355,9 @@ namespace PrefabPrint.Implementations.Converter.StruXML.EdgeConnection
             // Any edge type outside line, arc and circle throws.
             return type switch
             {
-                Edgetype.LINE => EdgeType.LINE,
-                Edgetype.ARC => EdgeType.ARC,
-                Edgetype.CIRCLE => EdgeType.CIRCLE,
+                Edgetype.LINE => EdgeType.Line,
+                Edgetype.ARC => EdgeType.Arc,
+                Edgetype.CIRCLE => EdgeType.Circle,
                 _ => throw new ArgumentOutOfRangeException(nameof(type), type, null),
             };
         }

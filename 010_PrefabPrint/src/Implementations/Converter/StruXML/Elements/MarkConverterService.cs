@@ -23,7 +23,7 @@ namespace PrefabPrint.Implementations.Converter.StruXML.Elements
         {
             // For every mark type except panels the flag is inverted, so top and bottom swap
             // unless alignmentSwitched was already true.
-            if (mark.Type != ElementType.Panel)
+            if (mark.Type != ElementType.ProfiledPlate)
             {
                 alignmentSwitched = !alignmentSwitched;
             }

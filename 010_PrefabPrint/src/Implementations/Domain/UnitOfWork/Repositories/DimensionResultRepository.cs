@@ -138,17 +138,17 @@ namespace PrefabPrint.Implementations.Domain.UnitOfWork.Repositories
             if (result != null)
                 switch (forceType)
                 {
-                    case ForceType.FX:
+                    case ForceType.ForceX:
                         return result.ForceDistribution.X;
-                    case ForceType.FY:
+                    case ForceType.ForceY:
                         return result.ForceDistribution.Y;
-                    case ForceType.FZ:
+                    case ForceType.ForceZ:
                         return result.ForceDistribution.Z;
-                    case ForceType.RX:
+                    case ForceType.MomentX:
                         return result.MomentDistribution.X;
-                    case ForceType.RY:
+                    case ForceType.MomentY:
                         return result.MomentDistribution.Y;
-                    case ForceType.RZ:
+                    case ForceType.MomentZ:
                         return result.MomentDistribution.Z;
                 }
 

@@ -35,13 +35,13 @@ namespace PrefabPrint.Implementations.Domain.UnitOfWork.Repositories
 
         protected bool IsAllStoreysPrintedInSinglePage = true;
 
-        protected FloorPlanLineLoadStyle FloorPlanLineLoadStyle = FloorPlanLineLoadStyle.LineAndVectors;
+        protected FloorPlanLineLoadStyle FloorPlanLineLoadStyle = FloorPlanLineLoadStyle.Graph;
 
-        protected PrintFormat PrintFormat = PrintFormat.Pdf;
+        protected PrintFormat PrintFormat = PrintFormat.FullSizeFormat;
 
         protected PaperOrientation PaperOrientation = PaperOrientation.Portrait;
 
-        protected PaperSize DrawingPaperSize = PaperSize.DIN_A3;
+        protected PaperSize DrawingPaperSize = PaperSize.A3;
 
         protected bool PrintBeams;
         protected bool PrintColumns;

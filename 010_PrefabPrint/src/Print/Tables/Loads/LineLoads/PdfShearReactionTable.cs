@@ -23,6 +23,7 @@ using FluentPDF.Text.Regular;
 using MoreLinq;
 using System;
 using Common.Geometry;
+using Common.ExtensionMethods;
 using Domain.Rotation2D.Loads;
 using PrefabPrint.Print.Tables.EdgeConnections.ToolTip;
 using Math = System.Math;

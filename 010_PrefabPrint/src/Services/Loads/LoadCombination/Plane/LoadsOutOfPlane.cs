@@ -97,11 +97,11 @@ namespace PrefabPrint.Services.Loads.LoadCombination.Plane
         {
             switch (loadType)
             {
-                case LoadType.ForceLoad:
+                case LoadType.Force:
                     // A force is out of plane when its component along the normal exceeds 1e-3;
                     // for a unit normal, a force of (0, 0, 0.002) against normal (0, 0, 1) counts.
                     return Math.Pow(10, -3) < Math.Abs(force.DotProduct(normalVector));
-                case LoadType.MomentLoad:
+                case LoadType.Moment:
                     // A moment vector must lie along the normal to stay in plane; a moment of
                     // length 5 whose normal component is 4 differs by 1 and counts as out of
                     // plane.

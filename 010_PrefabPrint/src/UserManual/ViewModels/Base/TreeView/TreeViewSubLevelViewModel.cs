@@ -7,7 +7,6 @@ namespace PrefabPrint.UserManual.ViewModels.Base.TreeView {
     using Common.Icon;
     using Common.InversionOfControl.Base;
     using Common.ViewModels.Base;
-    using PrefabPrint.Enum;
 
     /// <summary>
     /// Tree node for the user manual navigation; each node can hold child nodes in SubLevel, so the

@@ -238,7 +238,7 @@ namespace PrefabPrint.Implementations.Converter.StruXML.Elements.MarkTypes
                     return ElementType.Column;
             }
 
-            return ElementType.None;
+            return ElementType.Unknown;
         }
 
         private Complex_section_type GetComplexSectionType(string sectionGuid,
@@ -297,37 +297,37 @@ namespace PrefabPrint.Implementations.Converter.StruXML.Elements.MarkTypes
             {
                 new TrussPlasticLimit
                 {
-                    LoadCombinationType = LoadCombinationType.Inactive,
+                    LoadCombinationType = LoadCombinationType.Unknown,
                     PlasticLimit = 0
                 },
                 new TrussPlasticLimit
                 {
-                    LoadCombinationType = LoadCombinationType.UltimateLimitStateFundamentalG,
+                    LoadCombinationType = LoadCombinationType.Ultimate,
                     PlasticLimit = maxForce
                 },
                 new TrussPlasticLimit
                 {
-                    LoadCombinationType = LoadCombinationType.UltimateLimitStateFundamentalEQU,
+                    LoadCombinationType = LoadCombinationType.Ultimate,
                     PlasticLimit = maxForce
                 },
                 new TrussPlasticLimit
                 {
-                    LoadCombinationType = LoadCombinationType.UltimateLimitStateFundamentalSTRGEO,
+                    LoadCombinationType = LoadCombinationType.Ultimate,
                     PlasticLimit = maxForce
                 },
                 new TrussPlasticLimit
                 {
-                    LoadCombinationType = LoadCombinationType.ServiceabilityLimitStateQuasiPermanentCharacter,
+                    LoadCombinationType = LoadCombinationType.QuasiPermanent,
                     PlasticLimit = maxForce
                 },
                 new TrussPlasticLimit
                 {
-                    LoadCombinationType = LoadCombinationType.UltimateLimitStateCCD1G,
+                    LoadCombinationType = LoadCombinationType.Accident,
                     PlasticLimit = maxForce
                 },
                 new TrussPlasticLimit
                 {
-                    LoadCombinationType = LoadCombinationType.UltimateLimitStateCCD1QEQU,
+                    LoadCombinationType = LoadCombinationType.Accident,
                     PlasticLimit = maxForce
                 },
             };
@@ -348,25 +348,25 @@ namespace PrefabPrint.Implementations.Converter.StruXML.Elements.MarkTypes
                 return trussPlasticBounds;
             trussPlasticBounds.Add(new TrussPlasticLimit
             {
-                LoadCombinationType = LoadCombinationType.Inactive,
+                LoadCombinationType = LoadCombinationType.Unknown,
                 PlasticLimit = 0
             });
 
             trussPlasticBounds.Add(new TrussPlasticLimit
             {
-                LoadCombinationType = LoadCombinationType.UltimateLimitStateFundamentalG,
+                LoadCombinationType = LoadCombinationType.Ultimate,
                 PlasticLimit = Math.Min(Math.Min(limits[0].Value, limits[4].Value), limits[8].Value)
             });
 
             trussPlasticBounds.Add(new TrussPlasticLimit
             {
-                LoadCombinationType = LoadCombinationType.UltimateLimitStateFundamentalEQU,
+                LoadCombinationType = LoadCombinationType.Ultimate,
                 PlasticLimit = Math.Min(Math.Min(limits[0].Value, limits[4].Value), limits[8].Value)
             });
 
             trussPlasticBounds.Add(new TrussPlasticLimit
             {
-                LoadCombinationType = LoadCombinationType.UltimateLimitStateFundamentalSTRGEO,
+                LoadCombinationType = LoadCombinationType.Ultimate,
                 PlasticLimit = Math.Min(Math.Min(limits[0].Value, limits[4].Value), limits[8].Value)
             });
 
@@ -374,13 +374,13 @@ namespace PrefabPrint.Implementations.Converter.StruXML.Elements.MarkTypes
             // never read.
             trussPlasticBounds.Add(new TrussPlasticLimit
             {
-                LoadCombinationType = LoadCombinationType.ServiceabilityLimitStateQuasiPermanentCharacter,
+                LoadCombinationType = LoadCombinationType.QuasiPermanent,
                 PlasticLimit = Math.Min(limits[1].Value, limits[5].Value)
             });
 
             trussPlasticBounds.Add(new TrussPlasticLimit
             {
-                LoadCombinationType = LoadCombinationType.UltimateLimitStateCCD1QEQU,
+                LoadCombinationType = LoadCombinationType.Accident,
                 PlasticLimit = Math.Min(limits[1].Value, limits[5].Value)
             });
 
@@ -389,7 +389,7 @@ namespace PrefabPrint.Implementations.Converter.StruXML.Elements.MarkTypes
             // type, not by position.
             trussPlasticBounds.Add(new TrussPlasticLimit
             {
-                LoadCombinationType = LoadCombinationType.UltimateLimitStateCCD1G,
+                LoadCombinationType = LoadCombinationType.Accident,
                 PlasticLimit = Math.Min(limits[3].Value, limits[7].Value)
             });
             return trussPlasticBounds;

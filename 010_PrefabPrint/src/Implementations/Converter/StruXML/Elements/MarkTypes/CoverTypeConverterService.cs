@@ -28,7 +28,7 @@ namespace PrefabPrint.Implementations.Converter.StruXML.Elements.MarkTypes
 
         private ICoverMark AddCoverMark(Guid guid, string name, IGeometry geometry)
         {
-            var coverMark = NewMark<CoverMark>(ElementType.Deck, guid, name);
+            var coverMark = NewMark<CoverMark>(ElementType.Cover, guid, name);
             coverMark.Geometry = geometry;
 
             return coverMark;

@@ -40,7 +40,7 @@ namespace PrefabPrint.Implementations.Converter.StruXML.Elements.MarkTypes
 
         private IPanelMark AddPanelMark(IElement element, Panel_type panel, IGeometry geometry, bool alignmentSwitched)
         {
-            var mark = NewMark<PanelMark>(ElementType.Panel, element.MarkGuid, element.Name);
+            var mark = NewMark<PanelMark>(ElementType.ProfiledPlate, element.MarkGuid, element.Name);
             mark.SpanDirection = ConvertDirection(panel.Direction, element.Quaternion.GetRotationMatrix());
 
             if (panel.Internal_panels != null)

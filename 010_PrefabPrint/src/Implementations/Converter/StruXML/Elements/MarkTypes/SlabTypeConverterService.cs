@@ -43,13 +43,13 @@ namespace PrefabPrint.Implementations.Converter.StruXML.Elements.MarkTypes
         {
             switch (slabType)
             {
-                case Slabtype.Concrete:
-                    return ElementType.SlabConcrete;
-                case Slabtype.TimberFrame:
-                    return ElementType.SlabTimberFrame;
-                // Any slab type other than Concrete or TimberFrame maps to the generic Slab type.
+                case Slabtype.Plate:
+                    return ElementType.Plate;
+                case Slabtype.Wall:
+                    return ElementType.Wall;
+                // Any slab type other than plate or wall maps to Unknown.
                 default:
-                    return ElementType.Slab;
+                    return ElementType.Unknown;
             }
         }
 

@@ -82,7 +82,7 @@ namespace PrefabPrint.Implementations.Domain.UnitOfWork.Repositories.Loads
         
         public IEnumerable<T> GetAllOnPlane(Plane plane)
         {
-            return GetAll().Where((x)=>x.GetTwoDimensionalProjection(plane.Normal).Equals(Geometry.LineOrPoint.Null,Tolerance.MicroTolerance));
+            return GetAll().Where(x => x.IsOnPlane(plane));
         }
         public IEnumerable<T> GetAllLoadsAssignedToElement()
         {
@@ -135,7 +135,7 @@ namespace PrefabPrint.Implementations.Domain.UnitOfWork.Repositories.Loads
             var force=new Point3D();
             foreach (var variableLoad in GetForcesInLoadCase(loadCaseGuid))
             {
-                if (variableLoad.LoadType != LoadType.MomentStiffener)
+                if (variableLoad.LoadType != LoadType.Moment)
                 {
                     force.Add(variableLoad.GetResultantVector());
                 }

@@ -187,9 +187,9 @@ namespace PrefabPrint.Print.Drawing.Elevation.Maximum.Rebars
             var traceKeyName = loadCombinationTypeName + extremumTypeString + LayerName;
             pdfCanvasPointLoad.Create(pointLoad, buildingSelector.Bars().GetRebarAnchorageReference(anchorage), 
                 traceKeyName, traceKeyName + "Values",
-                isTensile: !isCompression, isCompression: isCompression, 
+                insertionPointEndArrowValue: !isCompression, isCompressionReaction: isCompression, 
                 actionEqualReaction: actionEqualReaction, 
-                loadCombinationText:mechanicsLanguage.LoadCombination.UppercaseFirst()+ ": " + unitOfWork.LoadCombinationRepository.Get(normalForce.Guid).Name );
+                appendToToolTip:mechanicsLanguage.LoadCombination.UppercaseFirst()+ ": " + unitOfWork.LoadCombinationRepository.Get(normalForce.Guid).Name );
         }
 
         /// <summary>

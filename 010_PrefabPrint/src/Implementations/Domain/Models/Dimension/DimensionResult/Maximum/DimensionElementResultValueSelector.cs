@@ -27,12 +27,12 @@ namespace PrefabPrint.Implementations.Domain.Models.Dimension.DimensionResult.Ma
         /// <inheritdoc />
         public IDimensionElementResultValueSelector Add(IDimensionResult toAdd)
         {
-            AddResult(toAdd, ForceType.Fx);
-            AddResult(toAdd, ForceType.Fy);
-            AddResult(toAdd, ForceType.Fz);
-            AddResult(toAdd, ForceType.Mx);
-            AddResult(toAdd, ForceType.My);
-            AddResult(toAdd, ForceType.Mz);
+            AddResult(toAdd, ForceType.ForceX);
+            AddResult(toAdd, ForceType.ForceY);
+            AddResult(toAdd, ForceType.ForceZ);
+            AddResult(toAdd, ForceType.MomentX);
+            AddResult(toAdd, ForceType.MomentY);
+            AddResult(toAdd, ForceType.MomentZ);
 
             return this;
         }
@@ -81,17 +81,17 @@ namespace PrefabPrint.Implementations.Domain.Models.Dimension.DimensionResult.Ma
         {
             switch (forceType)
             {
-                case ForceType.Fx:
+                case ForceType.ForceX:
                     return fx;
-                case ForceType.Fy:
+                case ForceType.ForceY:
                     return fy;
-                case ForceType.Fz:
+                case ForceType.ForceZ:
                     return fz;
-                case ForceType.Mx:
+                case ForceType.MomentX:
                     return mx;
-                case ForceType.My:
+                case ForceType.MomentY:
                     return my;
-                case ForceType.Mz:
+                case ForceType.MomentZ:
                     return mz;
                 default:
                     // Any force type outside the six components throws instead of returning an

@@ -48,9 +48,9 @@ namespace PrefabPrint.Implementations.Domain.Models.Dimension.DimensionResult.Ma
 
             // For Mz, the moment produced by the Fy distribution is also added to the resultant
             // pool alongside the direct Mz resultant.
-            if (forceType == ForceType.Mz)
+            if (forceType == ForceType.MomentZ)
             {
-                var momentLineDistributions = toAdd.GetForceType(ForceType.Fy);
+                var momentLineDistributions = toAdd.GetForceType(ForceType.ForceY);
                 foreach (var lineDistribution in momentLineDistributions)
                 {
                     // This is the Fy moment about the start minus resultant times half the length,
@@ -91,11 +91,11 @@ namespace PrefabPrint.Implementations.Domain.Models.Dimension.DimensionResult.Ma
         {
             switch (type)
             {
-                case ExtremumType.Absolute:
+                case ExtremumType.MaximumAbsolute:
                     return resultant.GetAbsoluteMaximum();
-                case ExtremumType.Maximal:
+                case ExtremumType.Maximum:
                     return resultant.GetMaximum();
-                case ExtremumType.Minimal:
+                case ExtremumType.Minimum:
                     return resultant.GetMinimum();
                 default:
                     // Only Absolute, Maximal and Minimal are supported; anything else throws.
@@ -115,11 +115,11 @@ namespace PrefabPrint.Implementations.Domain.Models.Dimension.DimensionResult.Ma
         {
             switch (type)
             {
-                case ExtremumType.Absolute:
+                case ExtremumType.MaximumAbsolute:
                     return lineDistribution.GetAbsoluteMaximum();
-                case ExtremumType.Maximal:
+                case ExtremumType.Maximum:
                     return lineDistribution.GetMaximum();
-                case ExtremumType.Minimal:
+                case ExtremumType.Minimum:
                     return lineDistribution.GetMinimum();
                 default:
                     throw new ArgumentOutOfRangeException(nameof(type), type, null);

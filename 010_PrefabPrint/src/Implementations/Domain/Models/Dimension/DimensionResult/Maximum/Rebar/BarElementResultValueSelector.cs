@@ -16,12 +16,12 @@ namespace PrefabPrint.Implementations.Domain.Models.Dimension.DimensionResult.Ma
     public class BarElementResultValueSelector : IBarElementResultValueSelector
     {
         private Guid elementGuid;
-        private readonly IBarResultValueSelector forceX = new BarResultValueSelector(ForceType.Fx);
-        private readonly IBarResultValueSelector forceY = new BarResultValueSelector(ForceType.Fy);
-        private readonly IBarResultValueSelector forceZ = new BarResultValueSelector(ForceType.Fz);
-        private readonly IBarResultValueSelector momentX = new BarResultValueSelector(ForceType.Mx);
-        private readonly IBarResultValueSelector momentY = new BarResultValueSelector(ForceType.My);
-        private readonly IBarResultValueSelector momentZ = new BarResultValueSelector(ForceType.Mz);
+        private readonly IBarResultValueSelector forceX = new BarResultValueSelector(ForceType.ForceX);
+        private readonly IBarResultValueSelector forceY = new BarResultValueSelector(ForceType.ForceY);
+        private readonly IBarResultValueSelector forceZ = new BarResultValueSelector(ForceType.ForceZ);
+        private readonly IBarResultValueSelector momentX = new BarResultValueSelector(ForceType.MomentX);
+        private readonly IBarResultValueSelector momentY = new BarResultValueSelector(ForceType.MomentY);
+        private readonly IBarResultValueSelector momentZ = new BarResultValueSelector(ForceType.MomentZ);
 
 
         /// <inheritdoc />
@@ -63,17 +63,17 @@ namespace PrefabPrint.Implementations.Domain.Models.Dimension.DimensionResult.Ma
         {
             switch (forceType)
             {
-                case ForceType.Fx:
+                case ForceType.ForceX:
                     return forceX;
-                case ForceType.Fy:
+                case ForceType.ForceY:
                     return forceY;
-                case ForceType.Fz:
+                case ForceType.ForceZ:
                     return forceZ;
-                case ForceType.Mx:
+                case ForceType.MomentX:
                     return momentX;
-                case ForceType.My:
+                case ForceType.MomentY:
                     return momentY;
-                case ForceType.Mz:
+                case ForceType.MomentZ:
                     return momentZ;
                 default:
                     throw new ArgumentOutOfRangeException(nameof(forceType), forceType, null);

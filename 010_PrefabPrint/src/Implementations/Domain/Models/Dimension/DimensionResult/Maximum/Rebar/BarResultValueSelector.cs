@@ -66,7 +66,7 @@ namespace PrefabPrint.Implementations.Domain.Models.Dimension.DimensionResult.Ma
         {
             switch (type)
             {
-                case ExtremumType.AbsoluteMaximum:
+                case ExtremumType.MaximumAbsolute:
                     return force.GetAbsoluteMaximum();
                 case ExtremumType.Maximum:
                     return force.GetMaximum();
