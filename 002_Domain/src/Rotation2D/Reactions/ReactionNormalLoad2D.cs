@@ -22,7 +22,7 @@ namespace Domain.Rotation2D.Reactions
     /// Normal line reaction along an edge for one load combination, with compression and tension
     /// flags per end and capacity checks for the own edge and, when joined, for the connected edge.
     /// </summary>
-    public class ReactionNormalLoad2D : IReaction<ReactionNormalLoad2D>, ILineSegment2DLoad2D, ILineSegment2DExtension
+    public class ReactionNormalLoad2D : IReaction<ReactionNormalLoad2D>, ILineSegment2DLoad2D, ILineSegment2DExtension, Common.FileManagement.ICloneable<ReactionNormalLoad2D>
     {
         public Guid Guid { get; } = Guid.NewGuid();
         public List<ElementEdgeSelector> EdgeConnections { get; set; }

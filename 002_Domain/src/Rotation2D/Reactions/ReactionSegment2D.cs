@@ -12,7 +12,7 @@ namespace Domain.Rotation2D.Reactions
     /// Pairs a normal reaction with an optional shear reaction on the same edge; the shear reaction
     /// is made to share the normal's location and connections.
     /// </summary>
-    public class ReactionSegment2D : IVector<Point2D>, ILineSegment2DExtension
+    public class ReactionSegment2D : IVector<Point2D>, ILineSegment2DExtension, Common.FileManagement.ICloneable<ReactionSegment2D>
     {
         private ReactionSegment2D()
         {

@@ -72,6 +72,11 @@ namespace Common.ViewModels.Dialogs
             return Append(content.ToString());
         }
 
+        public ITextStringBuffer Append(Exception content)
+        {
+            return Append(content.ToString());
+        }
+
         public ITextStringBuffer Append(string content, int index)
         {
             stringBuilder.Insert(index, content);

@@ -13,7 +13,7 @@ namespace Common.ViewModels.Dialogs.ProgressBox
     /// </summary>
     public class DialogProgressBoxViewModel : BaseDialogViewModel
     {
-        private readonly List<Action> methodsToCallOnCancel = new List<Action>();
+        private readonly List<Func<bool>> methodsToCallOnCancel = new List<Func<bool>>();
         private readonly List<Thread> threadsToKillOnFinish = new List<Thread>();
 
         public DialogProgressBoxViewModel()
@@ -52,7 +52,7 @@ namespace Common.ViewModels.Dialogs.ProgressBox
 
         public ICommand CancelCommand => new RelayCommand(Cancel);
 
-        public void AddMethodToCallOnCancel(Action method)
+        public void AddMethodToCallOnCancel(Func<bool> method)
         {
             methodsToCallOnCancel.Add(method);
         }
