@@ -5,6 +5,7 @@ using Common.Implementations;
 using Common.InversionOfControl;
 using Common.InversionOfControl.Base;
 using Common.Services;
+using Common.Services.ProjectInformation;
 using Common.Services.Settings;
 using Common.ViewModels;
 using Common.ViewModels.FileControl;
@@ -13,6 +14,7 @@ using log4net;
 using Ninject;
 using PrefabPrint.Implementations.Common.InversionOfControl;
 using PrefabPrint.Implementations.Common.Services;
+using PrefabPrint.Implementations.Domain.UnitOfWork.Repositories;
 
 namespace PrefabPrint
 {
@@ -49,6 +51,7 @@ namespace PrefabPrint
             kernel.Bind<ILogger>().To<Logger>().InSingletonScope();
             kernel.Bind<IUIManager>().To<UIManager>().InSingletonScope();
             kernel.Bind<SettingsViewModel>().ToSelf().InSingletonScope();
+            kernel.Bind<IDefaultProjectInformationRepository>().To<DefaultProjectInformationRepository>().InSingletonScope();
         }
     }
 }

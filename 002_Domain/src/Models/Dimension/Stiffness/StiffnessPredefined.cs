@@ -9,5 +9,6 @@ namespace Domain.Models.Dimension.Stiffness
         Hinged = 2,
         FreeInZ = 3,
         Free = 4,
+        UnknownStiffnessInAllDirections = 5,
     } 
 }

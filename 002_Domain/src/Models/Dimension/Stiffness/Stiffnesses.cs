@@ -22,6 +22,22 @@ namespace Domain.Models.Dimension.Stiffness
         {
         }
 
+        /// <summary>
+        /// Rigid directions get 10^7, as FEM-Design's rigid connections; an unknown stiffness is
+        /// taken as rigid, so only the plastic limits bound it.
+        /// </summary>
+        public Stiffnesses(StiffnessPredefined predefined)
+        {
+            double moving = predefined == StiffnessPredefined.Free ? 0 : Math.Pow(10, 7);
+            double rotation = predefined is StiffnessPredefined.Rigid or StiffnessPredefined.FreeInZ or StiffnessPredefined.UnknownStiffnessInAllDirections ? Math.Pow(10, 7) : 0;
+            MovingLocalX = new Stiffness(moving, moving);
+            MovingLocalY = new Stiffness(moving, moving);
+            MovingLocalZ = predefined == StiffnessPredefined.FreeInZ ? new Stiffness(0, 0) : new Stiffness(moving, moving);
+            RotationLocalX = new Stiffness(rotation, rotation);
+            RotationLocalY = new Stiffness(rotation, rotation);
+            RotationLocalZ = new Stiffness(rotation, rotation);
+        }
+
         public Stiffnesses(StiffnessesDto dto)
         {
             MovingLocalX = new Stiffness(dto.MovingLocalX);

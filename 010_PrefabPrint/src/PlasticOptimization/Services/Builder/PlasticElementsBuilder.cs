@@ -90,7 +90,7 @@ namespace PrefabPrint.PlasticOptimization.Services.Builder
                 plasticShellsOnStorey.AddRange(plasticShellsOnlyConnectedToStoreysBelow);
             }
 
-            IEnumerable<IElementDefinition<ISlabMark>> slabElements = plasticShellsOnStorey.Where(x => x.GetShell().Mark.Type == Domain.DataTransferObject.Enums.ElementType.Slab)
+            IEnumerable<IElementDefinition<ISlabMark>> slabElements = plasticShellsOnStorey.Where(x => x.GetShell().Mark.Type != Domain.DataTransferObject.Enums.ElementType.FictitiousShell)
                 .Select(x => x.GetShell().CastElementDefinition<ISlabMark>());
 
             IEnumerable<IElementDefinition<IFictitiousShellMark>> fictitiousShellElements = plasticShellsOnStorey.Where(x => x.GetShell().Mark.Type == Domain.DataTransferObject.Enums.ElementType.FictitiousShell)

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Common.ExtensionMethods;
+using Common.ExtensionMethods.Geometry;
 using Common.Geometry;
 using Common.Math;
 using DataStructureDimension.Enums;

@@ -1,0 +1,118 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using Common.FileManagement;
+using Common.InversionOfControl.Base;
+using Common.Language.Default;
+using Domain.Converter;
+using Domain.DataTransferObject.Enums;
+using Domain.File.IO;
+using Domain.Language.FEMDesignWatcher;
+using Domain.UnitOfWork;
+using PrefabPrint.FileWatch;
+using Xunit;
+
+namespace PrefabPrint.Tests
+{
+    [Collection("Kernel")]
+    public class ImportTests
+    {
+        private static readonly string Model = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "model", "Model.struxml");
+
+        /// <summary>
+        /// IImport.ImportFile reads the file on a worker thread and, for a .struxml, next asks
+        /// Windows for the calculation program's folder (kernel32), which Mono lacks; so the
+        /// import starts here one step further in, with the database and converter it calls.
+        /// </summary>
+        private static IUnitOfWork ImportModel()
+        {
+            AppKernel.SetUp();
+            var unitOfWork = IoC.Get<IUnitOfWork>();
+            Assert.True(IoC.Get<IDatabaseStruXML>().Initialize(Model));
+            unitOfWork.ImportData(IoC.Get<IConvertStruXML>().Convert());
+            return unitOfWork;
+        }
+
+        [Fact]
+        public void AStruXmlModelBecomesTheUnitOfWork()
+        {
+            IUnitOfWork unitOfWork = ImportModel();
+
+            Assert.Equal(new[] { "Floor 1" }, unitOfWork.StoreyRepository.GetAll().Select(x => x.Name));
+            Assert.Equal(3, unitOfWork.StoreyRepository.GetAll().Single().Height);
+            Assert.Equal(2, unitOfWork.GridLineRepository.GetAll().Count());
+            var slabs = unitOfWork.SlabRepository.GetAll().ToList();
+            Assert.Equal(new[] { "S1", "W1", "W2" }, slabs.Select(x => x.Name).OrderBy(x => x));
+            Assert.Equal(2, slabs.Count(x => x.Type == ElementType.Wall));
+            Assert.Equal(0.22, slabs.Single(x => x.Type == ElementType.Plate).Thickness);
+            var column = unitOfWork.BarRepository.GetAll().Single();
+            Assert.Equal(ElementType.Column, column.Type);
+            Assert.NotEqual(Guid.Empty, column.StartSection);
+            Assert.Contains(unitOfWork.MaterialRepository.GetAll(), x => x.Name == "C30/37" && x.MaterialType == MaterialType.Concrete);
+            Assert.Equal(2, unitOfWork.LoadCaseRepository.GetAll().Count());
+            var combination = unitOfWork.LoadCombinationRepository.GetAll().Single();
+            Assert.Equal("ULS", combination.Name);
+            Assert.Equal(new[] { 1.35, 1.5 }, unitOfWork.LoadCombinationLoadCaseRepository.GetAll().Select(x => x.Coefficient).OrderBy(x => x));
+            Assert.Single(unitOfWork.PointLoadRepository.GetAll());
+            Assert.Single(unitOfWork.LineLoadRepository.GetAll());
+            Assert.Equal(2, unitOfWork.LineSupportRepository.GetAll().Count());
+            Assert.Single(unitOfWork.PointSupportRepository.GetAll());
+            Assert.Single(unitOfWork.PointConnectionRepository.GetAll());
+            Assert.NotEmpty(unitOfWork.EdgeConnectionRepository.GetAll());
+            Assert.Equal(new Guid("a1c3e5f7-0000-4000-8000-000000000001"), unitOfWork.OtherProjectInformationRepository.GetGuid());
+        }
+
+        [Fact]
+        public void AFileThatIsNotStruXmlIsReportedNotThrown()
+        {
+            string folder = AppKernel.SetUp();
+            string file = Path.Combine(folder, "NotAModel.struxml");
+            File.WriteAllText(file, "<?xml version=\"1.0\"?><project xmlns=\"urn:other\" />");
+
+            Assert.True(IoC.Get<IImport>().ImportFile(file));
+
+            string logPath = IoC.Get<IDefaultFileLocations>().LoggerPath;
+            Assert.True(SpinWait.SpinUntil(() => AppTests.ReadShared(logPath).Contains("Error loading StruXML"), 20000));
+        }
+
+        [Fact]
+        public void AFinishedCalculationIsImportedFromTheTemporaryPrefabFolder()
+        {
+            AppKernel.SetUp();
+            var fileLocations = IoC.Get<IFileLocations>();
+            var import = new RecordingImport();
+            var watch = new WatchFEMDesignCalculation(IoC.Get<IUnitOfWork>(), import, fileLocations, new DefaultLanguage(), new FEMDesignWatcherLanguage());
+
+            using (FileSystemWatcher watcher = watch.SetFEMDesignCalculationWatch())
+            {
+                Assert.Equal(fileLocations.TempDirectory, watcher.Path);
+                Assert.Equal("Finished.txt", watcher.Filter);
+                Assert.True(watcher.EnableRaisingEvents);
+                // The watcher asks the user through WPF before it imports, which Mono lacks, so it
+                // stops here and the import after the user's yes runs below.
+                watcher.EnableRaisingEvents = false;
+            }
+
+            string finished = fileLocations.TempDirectory + "\\Finished.txt";
+            File.WriteAllText(finished, "a1c3e5f7-0000-4000-8000-000000000001");
+            typeof(WatchFEMDesignCalculation).GetMethod("ImportFile", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(watch, new object[] { finished });
+
+            Assert.Equal(fileLocations.TempDirectory + "\\Calculation.struxml", import.FilePath);
+            Assert.False(File.Exists(finished));
+        }
+
+        private class RecordingImport : IImport
+        {
+            public string FilePath { get; private set; }
+
+            public bool ImportFile(string filePath)
+            {
+                FilePath = filePath;
+                return true;
+            }
+        }
+    }
+}

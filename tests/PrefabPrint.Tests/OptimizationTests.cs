@@ -1,0 +1,150 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using Common.FileManagement;
+using Common.InversionOfControl.Base;
+using Domain.Converter;
+using Domain.File.IO;
+using Domain.Models.Dimension.DimensionResult;
+using Domain.Services.Element;
+using Domain.Services.Loads;
+using Domain.UnitOfWork;
+using PrefabPrint.PlasticOptimization.Dialog;
+using PrefabPrint.PlasticOptimization.OptimizationModes;
+using Xunit;
+
+namespace PrefabPrint.Tests
+{
+    /// <summary>
+    /// Plastic optimisation (job 9) of the example model, in both modes, run as
+    /// OptimizationPlastic runs them: every calculated combination starts as solved, the progress
+    /// dialog gets its estimation, the mode optimises, the dialog finishes.
+    /// </summary>
+    [Collection("Kernel")]
+    public class OptimizationTests
+    {
+        private static readonly string Model = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "model", "Model.struxml");
+        private static readonly Guid W1 = new Guid("50000000-0000-4000-8000-000000000002");
+
+        /// <summary>
+        /// By hand, for wall W1 (6 x 3 m, 0.2 m thick, C30/37 of mass 2.4 t/m3) under ULS (dead
+        /// load 1.35): its self-weight is 1.35 * 2.4 * 9.81 * 3 * 0.2 = 19.07064 kN per metre of
+        /// foot. Spread evenly, that is the least utilisation the foot's compression limit of
+        /// 40 kN/m allows: 19.07064 / 40 = 48 %. W2 carries the same per metre.
+        /// </summary>
+        private const double FootLoad = 1.35 * 2.4 * 9.81 * 3 * 0.2;
+
+        [Fact]
+        public void TheFullModelModeAsAppBindsItCarriesEachWallEvenlyOnItsFoot()
+        {
+            IUnitOfWork unitOfWork = ImportModel(WithEdgeConnectionsAtTheWallFeet());
+            var optimizeModel = IoC.Get<IOptimizeModel>();
+            Assert.IsType<OptimizeFullModelMode>(optimizeModel);
+
+            string message = Optimize(optimizeModel, IoC.Get<IPlasticDialogOptimizationProgress>());
+
+            Assert.Contains("ULS Utilization 48 %", message);
+            AssertW1FootCarriesItsWeight(unitOfWork);
+        }
+
+        [Fact]
+        public void TheStoreyModeGivesTheSameUtilisationOnTheOneStoreyModel()
+        {
+            IUnitOfWork unitOfWork = ImportModel(WithEdgeConnectionsAtTheWallFeet());
+
+            string message = Optimize(IoC.Get<OptimizeByStoreyMode>(), IoC.Get<PlasticDialogStoreyMode>());
+
+            Assert.Contains("ULS Utilization 48 %", message);
+            AssertW1FootCarriesItsWeight(unitOfWork);
+        }
+
+        /// <summary>
+        /// In the example model as it is, the walls have no edge connection at their feet, so
+        /// nothing carries their weight down to the supports.
+        /// </summary>
+        [Fact]
+        public void ACombinationWithoutASolutionIsReportedAndKeepsNoResults()
+        {
+            IUnitOfWork unitOfWork = ImportModel(File.ReadAllText(Model));
+
+            string message = Optimize(IoC.Get<IOptimizeModel>(), IoC.Get<IPlasticDialogOptimizationProgress>());
+
+            Assert.Contains("ULS - No solution", message);
+            Assert.False(unitOfWork.LoadCombinationRepository.GetAll().Single().IsPlasticSolutionFound);
+            Assert.Empty(unitOfWork.DimensionResultRepository.GetAll());
+            // The shells that cannot be solved on their own are named to the user.
+            string logPath = IoC.Get<IDefaultFileLocations>().LoggerPath;
+            Assert.True(SpinWait.SpinUntil(() => AppTests.ReadShared(logPath).Contains("W1 is not solvable."), 20000));
+        }
+
+        private static void AssertW1FootCarriesItsWeight(IUnitOfWork unitOfWork)
+        {
+            IDimensionResult foot = unitOfWork.DimensionResultRepository.GetAll().Single(x => x.ElementGuid == W1 && x.LineIndex == 0);
+            ILineDistribution compression = Assert.Single(foot.ForceDistribution.Y);
+            Assert.Equal(0, compression.x1, 3);
+            Assert.Equal(6, compression.x2, 3);
+            Assert.Equal(-FootLoad, compression.y1, 0.001);
+            Assert.Equal(-FootLoad, compression.y2, 0.001);
+        }
+
+        /// <summary>
+        /// The walls of the example model with the edge connection EC2 at their feet, over the
+        /// line supports L1 and L2, whose compression is limited to 40 kN/m.
+        /// </summary>
+        private static string WithEdgeConnectionsAtTheWallFeet()
+        {
+            string model = File.ReadAllText(Model);
+            foreach (string foot in new[] { "<point x=\"6\" y=\"0\" z=\"0\" /></edge>", "<point x=\"0\" y=\"4\" z=\"0\" /></edge>" })
+            {
+                Assert.Contains(foot, model);
+                model = model.Replace(foot, foot.Replace("</edge>", "") +
+                    "<edge_connection guid=\"" + Guid.NewGuid() + "\" name=\"EC2\" moving_local=\"false\" joined_start_point=\"true\" joined_end_point=\"true\"><rigidity_data>" +
+                    "<motions x_neg=\"1e7\" x_pos=\"1e7\" y_neg=\"1e7\" y_pos=\"1e7\" z_neg=\"1e7\" z_pos=\"1e7\" />" +
+                    "<rotations x_neg=\"0\" x_pos=\"0\" y_neg=\"0\" y_pos=\"0\" z_neg=\"0\" z_pos=\"0\" />" +
+                    "<plastic_limit_forces y_neg=\"40\" /></rigidity_data></edge_connection></edge>");
+            }
+
+            return model;
+        }
+
+        /// <summary>
+        /// The steps of Import.StruXMLFileFormat but the FEM-Design folder lookup (kernel32, which
+        /// Mono lacks); the model holds no results, so its combination is marked calculated as
+        /// the results import marks it.
+        /// </summary>
+        private static IUnitOfWork ImportModel(string model)
+        {
+            string folder = AppKernel.SetUp();
+            string file = Path.Combine(folder, Guid.NewGuid() + ".struxml");
+            File.WriteAllText(file, model);
+            var unitOfWork = IoC.Get<IUnitOfWork>();
+            Assert.True(IoC.Get<IDatabaseStruXML>().Initialize(file));
+            unitOfWork.ImportData(IoC.Get<IConvertStruXML>().Convert());
+            IoC.Get<IElementService>().SetStoreyForElementsWithNone();
+            IoC.Get<IAssignLoads>().PointLoads();
+            IoC.Get<IAssignLoads>().LineLoads();
+            unitOfWork.LoadCombinationRepository.GetAll().Single().Active = true;
+            return unitOfWork;
+        }
+
+        /// <summary>
+        /// Returns the text of the progress dialog.
+        /// </summary>
+        private static string Optimize(IOptimizeModel optimizeModel, IPlasticDialogOptimizationProgress progress)
+        {
+            var unitOfWork = IoC.Get<IUnitOfWork>();
+            IoC.UI.CloseAllDialogs();
+            unitOfWork.DimensionResultRepository.RemoveAll();
+            foreach (var loadCombination in unitOfWork.LoadCombinationRepository.GetAll())
+            {
+                loadCombination.IsPlasticSolutionFound = true;
+            }
+
+            progress.AddProgressEstimation();
+            optimizeModel.Optimize();
+            progress.FinishProgress();
+            return IoC.UI.GetProgressDialogViewModel("ImportFile", 1000).MessageStringBuilder.ToString();
+        }
+    }
+}
