@@ -354,6 +354,8 @@ namespace PrefabPrint
             IoC.Kernel.Bind<IPdfBuilder>().To<iTextBuilder>().InSingletonScope();
             IoC.Kernel.Bind<IFluentStruXML>().To<FluentStruXML>().InSingletonScope();
             IoC.Kernel.Bind<UserManualViewModel>().ToSelf().InSingletonScope();
+            // The 3D page builds the model and its preview image that the printed front page waits for.
+            IoC.Kernel.Bind<PribeDex.Eyeshot_src.ViewModels.EyeshotVM>().ToSelf().InSingletonScope();
             IoC.Kernel.Bind<INewTreeViewUserManualItem>().To<TreeViewHeaderViewModelBuilder>();
             IoC.Kernel.Bind<IExcelBuilder>().To<ExcelBuilder>();
             IoC.Kernel.Bind<IPrintShells>().To<PrintShells>();

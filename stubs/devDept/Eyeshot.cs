@@ -76,10 +76,7 @@ namespace devDept.Eyeshot
         public bool IsResolved { get; set; }
     }
 
-    public class Material
-    {
-        public string Name { get; set; }
-    }
+    public class Material { }
 
     public class MaterialKeyedCollection : List<Material> { }
 

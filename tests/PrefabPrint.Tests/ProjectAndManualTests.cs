@@ -147,7 +147,7 @@ namespace PrefabPrint.Tests
             var languages = IoC.Get<ISupportedLanguages>().GetLanguages().ToList();
             Assert.Equal(new[] { "da-DK", "en-GB", "sv-SE" }, languages.Select(language => language.LanguageTag));
 
-            var languageClasses = LoadableTypes(typeof(DomainLanguage).Assembly)
+            var languageClasses = LoadableTypes(typeof(Domain.Language.DesignErrors.DesignErrorsLanguage).Assembly)
                 .Concat(LoadableTypes(typeof(Common.Language.CommonLanguage).Assembly))
                 .Where(type => type.Name.EndsWith("Language") && type.GetProperty("Culture") != null)
                 .ToList();
@@ -177,18 +177,16 @@ namespace PrefabPrint.Tests
         }
 
         /// <summary>
-        /// DomainLanguage and CommonLanguage hold WPF's data providers, so Mono cannot load them.
+        /// The language classes, found by their embedded strings: DomainLanguage and CommonLanguage
+        /// hold WPF's data providers, so Mono cannot load them, and a failed load would stay
+        /// failed for the other tests.
         /// </summary>
         private static IEnumerable<Type> LoadableTypes(Assembly assembly)
         {
-            try
-            {
-                return assembly.GetTypes();
-            }
-            catch (ReflectionTypeLoadException exception)
-            {
-                return exception.Types.Where(type => type != null);
-            }
+            return assembly.GetManifestResourceNames()
+                .Where(name => name.EndsWith(".resources"))
+                .Select(name => assembly.GetType(name.Substring(0, name.Length - ".resources".Length)))
+                .Where(type => type != null);
         }
     }
 }

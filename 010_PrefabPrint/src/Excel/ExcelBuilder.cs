@@ -164,7 +164,7 @@ namespace PrefabPrint.Excel
             style.Fill.BackgroundColor = XLColor.FromTheme(XLThemeColor.Accent1);
             style.Font.FontColor = XLColor.White;
 
-            var namedRange = workBook.NamedRanges.NamedRange("Titles");
+            var namedRange = workBook.NamedRanges.FirstOrDefault(x => x.Name == "Titles");
             if (namedRange != null)
             {
                 namedRange.Ranges.Style = style;

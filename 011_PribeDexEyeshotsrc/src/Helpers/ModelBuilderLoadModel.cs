@@ -13,7 +13,7 @@ using Domain.DataTransferObject.Enums;
 using Domain.Models.Dimension.Storey;
 using PribeDex.Eyeshot_src.ModelBuilderData;
 using Domain.Models.Dimension.Mark.Slabs;
-using System.Windows.Media;
+using Color = System.Drawing.Color;
 using Domain.Models.Dimension.Mark.Covers;
 using Domain.Models.Dimension.Mark.Bars;
 using Domain.Models.Dimension.Mark.Fictitious;
@@ -148,14 +148,14 @@ namespace PribeDex.Eyeshot_src.Helpers
             switch (type)
             {
                 case MaterialType.Concrete:
-                    return Color.FromRgb(byte.Parse("154"), byte.Parse("154"), byte.Parse("154"));
+                    return Color.FromArgb(byte.Parse("154"), byte.Parse("154"), byte.Parse("154"));
                 case MaterialType.Steel:
-                    return Color.FromRgb(byte.Parse("155"), byte.Parse("187"), byte.Parse("242"));
+                    return Color.FromArgb(byte.Parse("155"), byte.Parse("187"), byte.Parse("242"));
                 case MaterialType.Timber:
-                    return Color.FromRgb(byte.Parse("223"), byte.Parse("187"), byte.Parse("59"));
+                    return Color.FromArgb(byte.Parse("223"), byte.Parse("187"), byte.Parse("59"));
                 case MaterialType.Unknown:
                 default:
-                    return Color.FromRgb(byte.Parse("215"), byte.Parse("215"), byte.Parse("211"));
+                    return Color.FromArgb(byte.Parse("215"), byte.Parse("215"), byte.Parse("211"));
             }
         }
 

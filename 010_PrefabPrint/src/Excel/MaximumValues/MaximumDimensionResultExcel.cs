@@ -125,8 +125,8 @@ namespace PrefabPrint.Excel.MaximumValues
                     lineIndex = 0;
                     // The edge count comes from the last Force result's line index plus one. For
                     // example, a last index of 3 gives edges 0 to 3. This assumes the results are
-                    // ordered by line index and that there is at least one.
-                    while (lineIndex < elementMax.GetResults(ForceType.ForceX).Last().GetLineIndex() + 1)
+                    // ordered by line index; a shell without results gives no rows.
+                    while (lineIndex < elementMax.GetResults(ForceType.ForceX).LastOrDefault()?.GetLineIndex() + 1)
                     {
                         var edge = shell.Mark.Geometry.GetEdge(lineIndex);
                         // Local edge points are moved to global coordinates with the element

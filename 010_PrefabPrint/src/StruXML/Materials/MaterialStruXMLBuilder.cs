@@ -67,7 +67,7 @@ namespace PrefabPrint.StruXML.Materials
                .SetElasticityModulus(concrete.ElasticityModulus)
                .SetRigidityModulus(concrete.RigidityModulus)
                .SetEpsc2(concrete.YieldStrain2)
-               .SetEpscu2(concrete.YieldStrain2)
+               .SetEpscu2(concrete.UltimateStrain2)
                .SetCharacteristicCompressiveCubeStrength(concrete.CharacteristicCompressiveCubeStrength)
                .SetGammaCfi(concrete.GammaCfi)
                .SetGammaSfi(concrete.GammaSfi)

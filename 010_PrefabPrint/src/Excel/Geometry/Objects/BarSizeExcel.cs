@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using ClosedXML.Excel;
 using Common.ExtensionMethods;
 using Common.ExtensionMethods.Geometry;
@@ -58,8 +59,8 @@ namespace PrefabPrint.Excel.Geometry.Objects
             {
                 IElementDefinition<IBarMark> barMark = bar.CastElementDefinition<IBarMark>();
                 // A section lookup that returns null would make the formatting below throw.
-                ISection startSection = this.unitOfWork.SectionRepository.Get(barMark.Mark.StartSection);
-                ISection endSection = this.unitOfWork.SectionRepository.Get(barMark.Mark.EndSection);
+                ISection startSection = this.unitOfWork.SectionRepository.Get(this.unitOfWork.SectionMaterialRepository.GetAllSectionPartsInSection(barMark.Mark.StartSection).First());
+                ISection endSection = this.unitOfWork.SectionRepository.Get(this.unitOfWork.SectionMaterialRepository.GetAllSectionPartsInSection(barMark.Mark.EndSection).First());
 
                 Domain.Models.Dimension.Material.IMaterial material = bar.GetMaterial();
 
