@@ -41,9 +41,9 @@ namespace PrefabPrint.Implementations.Converter.StruXML
 		{
 			switch (type)
 			{
-				case Loadcasetype_type.TYPE_CASE_DEAD: return LoadCaseType.Permanent;
-				case Loadcasetype_type.TYPE_CASE_PRETENSING: return LoadCaseType.Permanent;
-				case Loadcasetype_type.TYPE_CASE_STANDARD: return LoadCaseType.Static;
+				case Loadcasetype_type.Dead_load: return LoadCaseType.Permanent;
+				case Loadcasetype_type.Prestressing: return LoadCaseType.Permanent;
+				case Loadcasetype_type.Static: return LoadCaseType.Static;
 				default: return LoadCaseType.Permanent;
 			}
 		}
@@ -56,25 +56,25 @@ namespace PrefabPrint.Implementations.Converter.StruXML
 		{
 			switch (type)
 			{
-				case Loadcasetype_type.TYPE_CASE_DEAD: return true;
-				case Loadcasetype_type.TYPE_CASE_PRETENSING: return true;
+				case Loadcasetype_type.Dead_load: return true;
+				case Loadcasetype_type.Prestressing: return true;
 				default: return false;
 			}
 		}
 
 		/// <summary>
-		/// Any duration value not listed falls back to Short, the same result as SHORT_LONG, so the
-		/// two cannot be told apart afterwards.
+		/// Any duration value not listed falls back to short term, the same result as short term
+		/// itself, so the two cannot be told apart afterwards.
 		/// </summary>
 		private DurationClass GetDurationClass(Loadcasedurationtype loadCaseDurationType)
 		{
 			switch (loadCaseDurationType)
 			{
-				case Loadcasedurationtype.SHORT_LONG: return DurationClass.ShortTerm;
-				case Loadcasedurationtype.SHORT_MEDIUM: return DurationClass.MediumTerm;
-				case Loadcasedurationtype.MEDIUM_LONG: return DurationClass.LongTerm;
-				case Loadcasedurationtype.LONG_LONG: return DurationClass.Permanent;
-				case Loadcasedurationtype.SHORT_SHORT: return DurationClass.Instantaneous;
+				case Loadcasedurationtype.Shortterm: return DurationClass.ShortTerm;
+				case Loadcasedurationtype.Mediumterm: return DurationClass.MediumTerm;
+				case Loadcasedurationtype.Longterm: return DurationClass.LongTerm;
+				case Loadcasedurationtype.Permanent: return DurationClass.Permanent;
+				case Loadcasedurationtype.Instantaneous: return DurationClass.Instantaneous;
 				default: return DurationClass.ShortTerm;
 			}
 		}
