@@ -400,6 +400,7 @@ namespace FluentPDF.Canvas.Shape.Structure.Force.LineLoad
             pdfCanvas.SetTextMatrix((float) cos, (float) sin, (float) -sin, (float) cos, (float) iconLocation.GetX(),
                     (float) iconLocation.GetY())
                 .ShowText("\uF362")
+                .EndText()
                 .RestoreState();
         }
     }

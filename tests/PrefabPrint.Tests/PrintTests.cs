@@ -1,0 +1,282 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Threading;
+using Common.InversionOfControl.Base;
+using Domain.Converter;
+using Domain.DataTransferObject.Enums;
+using Domain.File.IO;
+using Domain.Print;
+using Domain.Services.Element;
+using Domain.Services.Loads;
+using Domain.Services.Print.Shells;
+using Domain.UnitOfWork;
+using FluentPDF.File;
+using iTextSharp.text.pdf;
+using Ninject;
+using PrefabPrint.ViewModels.Pages;
+using PrefabPrint.ViewModels.Pages.Print;
+using PribeDex.Eyeshot_src.ViewModels;
+using PribeDex.Eyeshot_src.Helpers;
+using PribeDex.Eyeshot_src.ViewPort;
+using Xunit;
+
+namespace PrefabPrint.Tests
+{
+    /// <summary>
+    /// The report (job 6) printed from the example model through IPrinter, and the print page's
+    /// save-as-default commands (job 4). The front page waits for the 3D view's picture, whose
+    /// viewport is a WinForms control: run under xvfb-run.
+    /// </summary>
+    [Collection("Kernel")]
+    public class PrintTests
+    {
+        private static readonly string Model = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "model", "Model.struxml");
+
+        [Fact]
+        public void TheReportHoldsTheModelsElementsAndComputedValuesOnlyOnceTheLicenceAllowsIt()
+        {
+            IUnitOfWork unitOfWork = ImportModel();
+            unitOfWork.PrintSettingsRepository.SetPrintFloorPlan(true);
+            unitOfWork.PrintSettingsRepository.SetPrintElevations(true);
+            string folder = NewPrintFolder();
+
+            // The print page checks the licence first; here it refuses, so nothing is printed.
+            var printViewModel = IoC.Get<PrintViewModel>();
+            printViewModel.PrintFileCommand.Execute(null);
+            Assert.Empty(Pdfs(folder));
+
+            string report = Print(folder);
+
+            Assert.Contains("W1", report);
+            Assert.Contains("W2", report);
+            Assert.Contains("C1", report);
+            Assert.Contains(unitOfWork.StoreyRepository.GetAll().Single().Name, report);
+            // Wall weights: 2400 kg/m3 x 6 m x 3 m x 0.2 m x 9.81 m/s2 = 84.8 kN, and 56.5 kN for 4 m.
+            Assert.Contains(" = 84.8 kN", report);
+            Assert.Contains(" = 56.5 kN", report);
+            // The column's section area, 300 x 300 mm.
+            Assert.Contains(" = 90000 mm", report);
+        }
+
+        [Fact]
+        public void EachPrintSettingsPartIsInTheReportOnlyWhenChosen()
+        {
+            IUnitOfWork unitOfWork = ImportModel();
+            var settings = unitOfWork.PrintSettingsRepository;
+            var before = settings.GetAllPrintSettings();
+            var redistribution = unitOfWork.OtherProjectInformationRepository.GetRedistributionType();
+            // The equilibrium check is printed only after a plastic redistribution.
+            unitOfWork.OtherProjectInformationRepository.SetRedistributionType(RedistributionTypeEnum.PlasticOptimized);
+            var parts = new Dictionary<string, Action<bool>>
+            {
+                ["Table of contents"] = settings.SetPrintTableOfContents,
+                ["Floor plans"] = settings.SetPrintFloorPlan,
+                ["Elevations"] = settings.SetPrintElevations,
+                ["Maximum load combination type"] = settings.SetPrintMaximumElevations,
+                ["Equilibrium check"] = settings.SetPrintEquilibriumCheck,
+            };
+
+            foreach (bool chosen in new[] { true, false })
+            {
+                foreach (var setPart in parts.Values)
+                {
+                    setPart(chosen);
+                }
+
+                string report = Print(NewPrintFolder());
+
+                foreach (string part in parts.Keys)
+                {
+                    Assert.True(chosen == report.Contains(part), $"{part}: chosen {chosen}");
+                }
+            }
+
+            // Put back for the other tests.
+            settings.SetAllPrintSettings(before, true);
+            unitOfWork.OtherProjectInformationRepository.SetRedistributionType(redistribution);
+        }
+
+        [Fact]
+        public void ASavedDefaultIsReadBackByTheNextRun()
+        {
+            IUnitOfWork unitOfWork = ImportModel();
+            var page = new PrintSettingsViewModel(unitOfWork);
+            bool tableOfContents = !unitOfWork.PrefabSettingsRepository.PrintSettings.GetPrintTableOfContents();
+
+            page.PrintTableOfContents = tableOfContents;
+            Assert.True(page.IsPrintTableOfContentsSaveSettingsIconVisible);
+            page.SavePrintTableOfContentsAsDefaultSettingCommand.Execute(null);
+            Assert.False(page.IsPrintTableOfContentsSaveSettingsIconVisible);
+
+            // The next run: a new unit of work, whose print settings start from the stored
+            // defaults, and a new page.
+            var nextRun = new PrintSettingsViewModel(IoC.Kernel.Get<PrefabPrint.Implementations.Domain.UnitOfWork.UnitOfWork>());
+            Assert.Equal(tableOfContents, nextRun.PrintTableOfContents);
+            Assert.False(nextRun.IsPrintTableOfContentsSaveSettingsIconVisible);
+
+            // Put back, so the other tests print with the shipped defaults.
+            page.PrintTableOfContents = !tableOfContents;
+            page.SavePrintTableOfContentsAsDefaultSettingCommand.Execute(null);
+        }
+
+        [Fact]
+        public void AShellDesignReportHoldsOnlyTheChosenShell()
+        {
+            IUnitOfWork unitOfWork = ImportModel();
+            string path = Path.Combine(NewPrintFolder(), "W1.pdf");
+            var pdfBuilder = IoC.Get<IPdfBuilder>();
+
+            // The viewer's PrintShellDesignReport command: the report is printed on its own thread.
+            IoC.Get<IPrintShells>().SetPath(path).PrintShellDesignReport(new[] { unitOfWork.ElementRepository.GetAll().Single(x => x.Name == "W1").Guid });
+            Assert.True(SpinWait.SpinUntil(() => pdfBuilder.Document == null && new FileInfo(path).Length > 1000, 60000));
+
+            string report = PdfText.Read(path);
+            Assert.Contains("Element - W1", report);
+            Assert.Contains(" = 84.8 kN", report);
+            Assert.DoesNotContain("W2", report);
+        }
+
+        [Fact]
+        public void APlaneSelectionPrintsElevationsOnlyOneFilePerPlaneAndPutsTheSettingsBack()
+        {
+            IUnitOfWork unitOfWork = ImportModel();
+            var settings = unitOfWork.PrintSettingsRepository;
+            settings.SetPrintFloorPlan(true);
+            settings.SetPrintElevations(false);
+            var elements = unitOfWork.ElementRepository.GetAll().ToList();
+            elements.First().IsElementPrinted = false;
+            var printed = elements.Select(x => x.IsElementPrinted).ToList();
+            var planes = IoC.Get<IElementService>().GetUniquePlanes().ToList();
+            string folder = NewPrintFolder();
+
+            // The viewer's PrintPlaneSelection command.
+            IoC.Get<IPrintShells>().PrintPlanesOneByOne(planes);
+
+            string[] reports = Pdfs(folder).Select(PdfText.Read).ToArray();
+            Assert.Equal(planes.Count, reports.Length);
+            Assert.All(reports, report => Assert.Contains("Elevations", report));
+            Assert.All(reports, report => Assert.DoesNotContain("Floor plans", report));
+            Assert.True(settings.GetPrintFloorPlan());
+            Assert.False(settings.GetPrintElevations());
+            Assert.Equal(printed, unitOfWork.ElementRepository.GetAll().Select(x => x.IsElementPrinted));
+            elements.First().IsElementPrinted = true;
+        }
+
+        /// <summary>
+        /// As Import.StruXMLFileFormat does after reading the file (IImport.ImportFile then asks
+        /// Windows for the calculation program's folder, which Mono lacks), then the 3D view's
+        /// preview picture that the front page waits for.
+        /// </summary>
+        private static IUnitOfWork ImportModel()
+        {
+            AppKernel.SetUp();
+            var unitOfWork = IoC.Get<IUnitOfWork>();
+            Assert.True(IoC.Get<IDatabaseStruXML>().Initialize(Model));
+            unitOfWork.ImportData(IoC.Get<IConvertStruXML>().Convert());
+            IoC.Get<IElementService>().SetStoreyForElementsWithNone();
+            IoC.Get<IAssignLoads>().PointLoads();
+            IoC.Get<IAssignLoads>().LineLoads();
+
+            // As EyeshotPage's EyeshotVM.Initialize does, one step further in: its worker builds
+            // the model on the viewport and saves the picture when WPF's dispatcher has handed the
+            // viewport the model, which Mono lacks; so the worker saves the picture here.
+            var eyeshot = IoC.Get<EyeshotVM>();
+            // A plain path: GDI+ saves the picture natively, past MONO_IOMAP's mapping of "\\".
+            string directory = IoC.Get<IFileLocations>().EyeshotDirectory = Path.Combine(AppKernel.SetUp(), "Eyeshot");
+            Directory.CreateDirectory(directory);
+            var worker = new ModelBuilderWorker(directory, "Model", IoC.Get<ModelBuilderLoadModel>(), false, false);
+            typeof(EyeshotVM).GetField("modelBuilderWorker", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(eyeshot, worker);
+            worker.SavePreviewPicture(eyeshot.Viewport.ImpactViewport);
+            return unitOfWork;
+        }
+
+        private static string NewPrintFolder()
+        {
+            var fileLocations = IoC.Get<IFileLocations>();
+            fileLocations.TempDirectory = Path.Combine(AppKernel.SetUp(), "Print" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(fileLocations.TempDirectory);
+            return fileLocations.TempDirectory;
+        }
+
+        /// <summary>
+        /// Prints into the folder (the printer names the file "folder\guid.pdf": with MONO_IOMAP
+        /// inside the folder, without it beside it) and returns the report's text.
+        /// </summary>
+        private static string Print(string folder)
+        {
+            IoC.Get<IPrinter>().PrintFile();
+            return PdfText.Read(Pdfs(folder).Single());
+        }
+
+        private static string[] Pdfs(string folder)
+        {
+            string[] inside = Directory.GetFiles(folder, "*.pdf");
+            return inside.Any() ? inside : Directory.GetFiles(Path.GetDirectoryName(folder), Path.GetFileName(folder) + "\\*.pdf");
+        }
+    }
+
+    internal static class PdfText
+    {
+        /// <summary>The text each page of the PDF shows, page after page, one string a line.</summary>
+        public static string Read(string path)
+        {
+            var reader = new PdfReader(path);
+            var text = new StringBuilder();
+            for (int page = 1; page <= reader.NumberOfPages; page++)
+            {
+                text.AppendLine("=== page " + page);
+                Add(reader.GetPageContent(page), (PdfDictionary)PdfReader.GetPdfObject(reader.GetPageN(page).Get(PdfName.Resources)), text);
+            }
+
+            return text.ToString();
+        }
+
+        private static void Add(byte[] content, PdfDictionary resources, StringBuilder text)
+        {
+            var fonts = (PdfDictionary)PdfReader.GetPdfObject(resources?.Get(PdfName.Font));
+            var forms = (PdfDictionary)PdfReader.GetPdfObject(resources?.Get(PdfName.Xobject));
+            var parser = new PdfContentParser(new PrTokeniser(content));
+            var operands = new List<PdfObject>();
+            Dictionary<int, char> map = null;
+            while (parser.Parse(operands).Count > 0)
+            {
+                string op = operands[operands.Count - 1].ToString();
+                if (op == "Tf")
+                    map = ToUnicode((PdfDictionary)PdfReader.GetPdfObject(fonts.Get((PdfName)operands[0])));
+                else if (op == "Tj" || op == "TJ")
+                {
+                    var strings = operands[0] is PdfArray array ? array.ArrayList.OfType<PdfString>() : new[] { (PdfString)operands[0] };
+                    foreach (byte[] bytes in strings.Select(s => s.GetOriginalBytes()))
+                        for (int i = 0; i + 1 < bytes.Length; i += 2)
+                            text.Append(map != null && map.TryGetValue(bytes[i] << 8 | bytes[i + 1], out char c) ? c : '?');
+                    text.AppendLine();
+                }
+                else if (op == "Do" && PdfReader.GetPdfObject(forms?.Get((PdfName)operands[0])) is PrStream form && PdfName.Form.Equals(form.Get(PdfName.Subtype)))
+                    Add(PdfReader.GetStreamBytes(form), (PdfDictionary)PdfReader.GetPdfObject(form.Get(PdfName.Resources)), text);
+            }
+        }
+
+        private static Dictionary<int, char> ToUnicode(PdfDictionary font)
+        {
+            var map = new Dictionary<int, char>();
+            if (!(PdfReader.GetPdfObject(font?.Get(PdfName.Tounicode)) is PrStream stream))
+                return map;
+            string cmap = Encoding.ASCII.GetString(PdfReader.GetStreamBytes(stream));
+            foreach (Match block in Regex.Matches(cmap, @"beginbf(range|char)(.*?)endbf", RegexOptions.Singleline))
+            {
+                var hex = Regex.Matches(block.Groups[2].Value, "<([0-9a-fA-F]+)>").Cast<Match>().Select(m => Convert.ToInt32(m.Groups[1].Value, 16)).ToList();
+                int step = block.Groups[1].Value == "range" ? 3 : 2;
+                for (int i = 0; i + step <= hex.Count; i += step)
+                    for (int code = hex[i]; code <= (step == 3 ? hex[i + 1] : hex[i]); code++)
+                        map[code] = (char)(hex[i + step - 1] + code - hex[i]);
+            }
+
+            return map;
+        }
+    }
+}
