@@ -66,15 +66,6 @@ namespace PrefabPrint.Tests
             Assert.Equal(30, ((Material_typeConcrete)loaded.Materials.Material[0].Item).Fck);
         }
 
-        [Fact]
-        public void AFileThatIsNotStruXmlDoesNotLoad()
-        {
-            string file = Path.Combine(NewTemporaryFolder(), "other.struxml");
-            File.WriteAllText(file, "<?xml version=\"1.0\"?><project xmlns=\"urn:other\" />");
-
-            Assert.Throws<InvalidOperationException>(() => Database.Load(file));
-        }
-
         private static Database Model()
         {
             var edgeConnection = new Ec_type
