@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
+using Common.FileManagement;
 using Common.Geometry;
 using Common.InversionOfControl.Base;
 using Domain.Converter;
@@ -115,6 +117,27 @@ namespace PrefabPrint.Tests
             commands.ToggleFloors.Execute(null);
             Assert.True(LayerOn("Floors"));
             Assert.All(model.FloorsBlockReferences, floor => Assert.True(floor.Visible));
+        }
+
+        /// <summary>
+        /// The viewer's print and export commands (EyeshotVM) check the licence first, as the
+        /// print page does: here it refuses, says why, and no file is asked for.
+        /// </summary>
+        [Fact]
+        public void TheViewersExportIsRefusedByTheLicence()
+        {
+            AppKernel.SetUp();
+            var commands = IoC.Get<EyeshotVM>().Viewport.CommandHandler;
+            int Refusals()
+            {
+                log4net.LogManager.Flush(5000);
+                return Regex.Matches(AppTests.ReadShared(IoC.Get<IDefaultFileLocations>().LoggerPath), "License: ").Count;
+            }
+            int before = Refusals();
+
+            commands.ExportGeometryToExcel.Execute(null);
+
+            Assert.True(Refusals() > before);
         }
 
         /// <summary>

@@ -1,7 +1,19 @@
+using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using Common.ExtensionMethods.Geometry.Dimensions3D;
+using Common.FileManagement.SupportedFile;
+using Common.InversionOfControl.Base;
 using Common.ViewModels.Base;
+using Common.ViewModels.Dialogs.Save;
 using Domain.File.IO;
+using Domain.License;
+using Domain.Services.Excel;
+using Domain.Services.LoadCombinations;
+using Domain.Services.Print.Shells;
 using Domain.Services.Selector;
+using Domain.Services.StruXML;
 using Domain.UnitOfWork;
 using PribeDex.Eyeshot_src.Command;
 using PribeDex.Eyeshot_src.Helpers;
@@ -34,6 +46,18 @@ namespace PribeDex.Eyeshot_src.ViewModels
             this.modelBuilderLoadModel = modelBuilderLoadModel;
             this.fileLocations = fileLocations;
             Viewport = new ViewportVM(commandHandler, elementHandler, unitOfWork, buildingSelector, null);
+            // The print and export pages' jobs, for the selected elements.
+            commandHandler.PrintShellDesignReport.Add(new RelayCommand(() => SaveAs("PDF", "pdf",
+                path => IoC.Get<IPrintShells>().SetPath(path).PrintShellDesignReport(SelectedElementGuids()))));
+            commandHandler.ExportShellLineEdges.Add(new RelayCommand(() => SaveAs("StruXML", "struxml",
+                path => IoC.Get<IStruXMLConverter>().SetPath(path).ShellsEdgeConnectionsResult().ElementGuidSelection(SelectedElementGuids()))));
+            commandHandler.ExportGeometryToExcel.Add(new RelayCommand(() => SaveAs("Excel", "xlsx",
+                path => IoC.Get<IExcelBuilder>().SetFilePath(path).BuildExcelGeometry(SelectedElementGuids()))));
+            commandHandler.ExportResultsToExcel.Add(new RelayCommand(() => SaveAs("Excel", "xlsx",
+                path => IoC.Get<IExcelBuilder>().SetFilePath(path).BuildExcelResults(SelectedElementGuids()))));
+            commandHandler.ExportToStruXML.Add(new RelayCommand(() => SaveAs("StruXML", "struxml",
+                path => IoC.Get<IStruXMLConverter>().SetPath(path).Reactions().AllReactions())));
+            commandHandler.PrintPlaneSelection.Add(new RelayParameterizedCommand(PrintPlaneSelectionExecute));
         }
 
         public ViewportVM Viewport { get; }
@@ -54,5 +78,54 @@ namespace PribeDex.Eyeshot_src.ViewModels
         }
 
         public bool IsImageBuild() => modelBuilderWorker != null && modelBuilderWorker.IsImageBuild();
+
+        /// <summary>
+        /// As the print page: the licence first, then a calculated load combination to print.
+        /// </summary>
+        private static bool CanPrint() =>
+            IoC.Get<ILicenseHandlerFlex>().CheckLicense() && IoC.Get<ILoadCombinationService>().AnyCalculatedToPrint();
+
+        private List<Guid> SelectedElementGuids() => elementHandler.GetSelectionData().Select(x => x.ElementGuid).ToList();
+
+        /// <summary>
+        /// As the export page: once the checks pass, the chosen file is handed to save; a cancelled
+        /// dialog writes nothing.
+        /// </summary>
+        private void SaveAs(string name, string extension, Action<string> save)
+        {
+            if (!CanPrint())
+            {
+                return;
+            }
+
+            string filePath = IoC.UI.SaveFileDialog(new SaveFileDialogViewModel
+            {
+                InitialDirectory = Path.GetDirectoryName(fileLocations.LastFilePath),
+                Filters = new List<SupportedFile> { new() { Name = name, Extensions = new List<string> { extension } } }
+            });
+
+            if (string.IsNullOrWhiteSpace(filePath))
+            {
+                return;
+            }
+
+            save(filePath);
+        }
+
+        /// <summary>
+        /// Prints the plane given, as IsolatePlane and SelectPlane take it, or else each plane of the
+        /// selected elements, one file per plane.
+        /// </summary>
+        private void PrintPlaneSelectionExecute(object param)
+        {
+            if (!CanPrint())
+            {
+                return;
+            }
+
+            IoC.Get<IPrintShells>().PrintPlanesOneByOne(param is global::Common.Geometry.Plane plane
+                ? new[] { plane }
+                : IoC.Get<IUnitOfWork>().ElementRepository.Get(SelectedElementGuids()).GetUniquePlanes());
+        }
     }
 }
