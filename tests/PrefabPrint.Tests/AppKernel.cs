@@ -129,6 +129,23 @@ namespace PrefabPrint.Tests
         public static string SetUp() => Folder.Value;
 
         /// <summary>
+        /// Imports a model as Import.StruXMLFileFormat does after reading the file: IImport.ImportFile
+        /// reads on a worker thread and then asks Windows for the calculation program's folder
+        /// (kernel32), which Mono lacks, so the import starts here one step further in.
+        /// </summary>
+        public static IUnitOfWork ImportModel(string file)
+        {
+            SetUp();
+            var unitOfWork = IoC.Get<IUnitOfWork>();
+            Xunit.Assert.True(IoC.Get<IDatabaseStruXML>().Initialize(file));
+            unitOfWork.ImportData(IoC.Get<IConvertStruXML>().Convert());
+            IoC.Get<IElementService>().SetStoreyForElementsWithNone();
+            IoC.Get<IAssignLoads>().PointLoads();
+            IoC.Get<IAssignLoads>().LineLoads();
+            return unitOfWork;
+        }
+
+        /// <summary>
         /// Every binding must be registered before its first IoC.Get. SetupFileLocation resolves
         /// view models, so it stays last. Each interface is bound once, because a second Ninject
         /// binding for the same interface makes resolution ambiguous.

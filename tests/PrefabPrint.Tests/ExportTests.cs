@@ -153,21 +153,11 @@ namespace PrefabPrint.Tests
             Assert.All(loads.Line_load, x => Assert.Equal(reactions.Guid, x.Load_case));
         }
 
-        /// <summary>
-        /// The steps of Import.StruXMLFileFormat after the one that needs Windows (the FEM-Design
-        /// folder, through kernel32).
-        /// </summary>
         private static IUnitOfWork ImportModel(string model)
         {
             string file = NewFile(".struxml");
             File.WriteAllText(file, model);
-            var unitOfWork = IoC.Get<IUnitOfWork>();
-            Assert.True(IoC.Get<IDatabaseStruXML>().Initialize(file));
-            unitOfWork.ImportData(IoC.Get<IConvertStruXML>().Convert());
-            IoC.Get<IElementService>().SetStoreyForElementsWithNone();
-            IoC.Get<IAssignLoads>().PointLoads();
-            IoC.Get<IAssignLoads>().LineLoads();
-            return unitOfWork;
+            return AppKernel.ImportModel(file);
         }
 
         private static string NewFile(string extension) => Path.Combine(AppKernel.SetUp(), Guid.NewGuid() + extension);

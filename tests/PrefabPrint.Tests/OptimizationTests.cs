@@ -109,21 +109,14 @@ namespace PrefabPrint.Tests
         }
 
         /// <summary>
-        /// The steps of Import.StruXMLFileFormat but the FEM-Design folder lookup (kernel32, which
-        /// Mono lacks); the model holds no results, so its combination is marked calculated as
-        /// the results import marks it.
+        /// The model, imported as the import does; it holds no results, so its combination is
+        /// marked calculated as the results import marks it.
         /// </summary>
         private static IUnitOfWork ImportModel(string model)
         {
-            string folder = AppKernel.SetUp();
-            string file = Path.Combine(folder, Guid.NewGuid() + ".struxml");
+            string file = Path.Combine(AppKernel.SetUp(), Guid.NewGuid() + ".struxml");
             File.WriteAllText(file, model);
-            var unitOfWork = IoC.Get<IUnitOfWork>();
-            Assert.True(IoC.Get<IDatabaseStruXML>().Initialize(file));
-            unitOfWork.ImportData(IoC.Get<IConvertStruXML>().Convert());
-            IoC.Get<IElementService>().SetStoreyForElementsWithNone();
-            IoC.Get<IAssignLoads>().PointLoads();
-            IoC.Get<IAssignLoads>().LineLoads();
+            IUnitOfWork unitOfWork = AppKernel.ImportModel(file);
             unitOfWork.LoadCombinationRepository.GetAll().Single().Active = true;
             return unitOfWork;
         }

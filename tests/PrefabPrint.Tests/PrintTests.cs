@@ -38,7 +38,7 @@ namespace PrefabPrint.Tests
         private static readonly string Model = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "model", "Model.struxml");
 
         [Fact]
-        public void TheReportHoldsTheModelsElementsAndComputedValuesOnlyOnceTheLicenceAllowsIt()
+        public void ThePrintPageIsRefusedByTheLicenceAndTheReportBehindItHoldsTheModelsElementsAndValues()
         {
             IUnitOfWork unitOfWork = ImportModel();
             unitOfWork.PrintSettingsRepository.SetPrintFloorPlan(true);
@@ -168,19 +168,12 @@ namespace PrefabPrint.Tests
         }
 
         /// <summary>
-        /// As Import.StruXMLFileFormat does after reading the file (IImport.ImportFile then asks
-        /// Windows for the calculation program's folder, which Mono lacks), then the 3D view's
-        /// preview picture that the front page waits for.
+        /// The model, imported as the import does, then the 3D view's preview picture that the
+        /// front page waits for.
         /// </summary>
         private static IUnitOfWork ImportModel()
         {
-            AppKernel.SetUp();
-            var unitOfWork = IoC.Get<IUnitOfWork>();
-            Assert.True(IoC.Get<IDatabaseStruXML>().Initialize(Model));
-            unitOfWork.ImportData(IoC.Get<IConvertStruXML>().Convert());
-            IoC.Get<IElementService>().SetStoreyForElementsWithNone();
-            IoC.Get<IAssignLoads>().PointLoads();
-            IoC.Get<IAssignLoads>().LineLoads();
+            IUnitOfWork unitOfWork = AppKernel.ImportModel(Model);
 
             // As EyeshotPage's EyeshotVM.Initialize does, one step further in: its worker builds
             // the model on the viewport and saves the picture when WPF's dispatcher has handed the

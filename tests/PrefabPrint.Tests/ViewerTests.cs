@@ -35,7 +35,7 @@ namespace PrefabPrint.Tests
         [Fact]
         public void TheViewerCommandsChangeWhatTheViewportHoldsVisibleSelectedAndLayered()
         {
-            IUnitOfWork unitOfWork = ImportModel();
+            IUnitOfWork unitOfWork = AppKernel.ImportModel(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "model", "Model.struxml"));
             var commands = new ProjectManagerCommandHandler();
             var elementHandler = new ElementHandler();
             var viewportVM = new ViewportVM(commands, elementHandler, unitOfWork, IoC.Get<IBuildingSelector>(), null);
@@ -138,20 +138,6 @@ namespace PrefabPrint.Tests
             commands.ExportGeometryToExcel.Execute(null);
 
             Assert.True(Refusals() > before);
-        }
-
-        /// <summary>
-        /// The import's own steps after reading the file (Import.StruXMLFileFormat): convert into
-        /// the unit of work, then give each element its storey.
-        /// </summary>
-        private static IUnitOfWork ImportModel()
-        {
-            AppKernel.SetUp();
-            var unitOfWork = IoC.Get<IUnitOfWork>();
-            Assert.True(IoC.Get<IDatabaseStruXML>().Initialize(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "model", "Model.struxml")));
-            unitOfWork.ImportData(IoC.Get<IConvertStruXML>().Convert());
-            IoC.Get<IElementService>().SetStoreyForElementsWithNone();
-            return unitOfWork;
         }
     }
 }
