@@ -91,12 +91,12 @@ namespace Common.Geometry.LineRayCalculations
         /// </summary>
         public IToleranceBuilder<bool> IsInside(Point2D point)
         {
-            return new IsInside(new LineRay(point, new Point2D(1, 0)), contour)
+            return new IsInside(new LineRay(point, new Point2D(1, 0)), contour, true)
                 .InitializeToleranceBuilder();
         }
         public IToleranceBuilder<bool> IsInsideNotOn(Point2D point)
         {
-            return new IsInsideNotOn(new LineRay(point, new Point2D(1, 0)), contour)
+            return new IsInside(new LineRay(point, new Point2D(1, 0)), contour, false)
                 .InitializeToleranceBuilder();
         }
 
