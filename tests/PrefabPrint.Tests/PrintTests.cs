@@ -125,6 +125,42 @@ namespace PrefabPrint.Tests
         }
 
         [Fact]
+        public void FloorPlansWithOneLoadCombinationPerPageChosenOnThePagePrintAndSaveAsDefault()
+        {
+            IUnitOfWork unitOfWork = ImportModel();
+            var defaults = unitOfWork.PrefabSettingsRepository.PrintSettings;
+            bool floorPlans = defaults.GetPrintFloorPlan(), perPage = defaults.GetFloorPlanOneLoadCombinationPerPage(), allInOne = defaults.GetFloorPlanAllLoadCombinationsInOne();
+            var before = unitOfWork.PrintSettingsRepository.GetAllPrintSettings();
+            var page = new PrintFloorPlanViewModel(unitOfWork);
+
+            // The check boxes.
+            page.PrintFloorPlans = true;
+            page.OneLoadCombinationPerPage = true;
+            string report = Print(NewPrintFolder());
+
+            // The floor plan chapter: the storey's plan, then the load combinations section with
+            // the storey's pages, which only one-per-page prints while all-in-one is off.
+            Assert.False(unitOfWork.PrintSettingsRepository.GetFloorPlanAllLoadCombinationsInOne());
+            string floorPlanPart = report.Substring(report.IndexOf("Floor plans", StringComparison.Ordinal));
+            Assert.Matches(@"load combinations\s+" + unitOfWork.StoreyRepository.GetAll().Single().Name, floorPlanPart);
+
+            // The shipped default is off, so the button shows until the choice is saved.
+            Assert.True(page.IsOneLoadCombinationPerPageSaveSettingsIconVisible);
+            page.SavePrintFloorPlansAsDefaultSettingCommand.Execute(null);
+            page.SaveLoadCombinationAsDefaultSettingCommand.Execute(null);
+            var nextRun = new PrintFloorPlanViewModel(IoC.Kernel.Get<PrefabPrint.Implementations.Domain.UnitOfWork.UnitOfWork>());
+            Assert.True(nextRun.PrintFloorPlans);
+            Assert.True(nextRun.OneLoadCombinationPerPage);
+            Assert.False(nextRun.IsPrintFloorPlansSaveSettingsIconVisible || nextRun.IsOneLoadCombinationPerPageSaveSettingsIconVisible);
+
+            // Put back for the other tests.
+            defaults.SetPrintFloorPlan(floorPlans);
+            defaults.SetFloorPlanOneLoadCombinationPerPage(perPage);
+            defaults.SetFloorPlanAllLoadCombinationsInOne(allInOne);
+            unitOfWork.PrintSettingsRepository.SetAllPrintSettings(before, true);
+        }
+
+        [Fact]
         public void AShellDesignReportHoldsOnlyTheChosenShell()
         {
             IUnitOfWork unitOfWork = ImportModel();
