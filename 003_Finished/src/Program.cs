@@ -8,7 +8,7 @@ namespace Finished
     {
         static void Main(string[] args)
         {
-            string temporaryFolder = Environment.ExpandEnvironmentVariables("%USERPROFILE%\\AppData\\Local\\Temp\\PribeDex\\PREFAB");
+            string temporaryFolder = Environment.ExpandEnvironmentVariables("%USERPROFILE%\\AppData\\Local\\Temp\\Contoso\\PREFAB");
             Directory.CreateDirectory(temporaryFolder);
             string fileNameToRead = temporaryFolder + "\\Calculation.struxml";
             string fileNameToWrite = temporaryFolder + "\\Finished.txt";

@@ -2,26 +2,30 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using Common.FileManagement;
+using Common.InversionOfControl.Base;
+using PrefabPrint.Implementations.Common.FileManagement;
 using PribeDex.Interop.StruXml.Data;
 using Xunit;
 
 namespace PrefabPrint.Tests
 {
+    [Collection("Kernel")]
     public class StruXmlTests
     {
         private static readonly string DataFolder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "struxml");
 
         [Fact]
-        public void FinishedWritesTheGuidOfTheCalculatedModel()
+        public void FinishedWritesTheGuidOfTheCalculatedModelInTheFolderThatTheProgramWatches()
         {
-            string home = NewTemporaryFolder();
-            string prefabFolder = PrefabFolder(home);
-            Directory.CreateDirectory(prefabFolder);
-            File.Copy(Path.Combine(DataFolder, "Calculation.struxml"), Path.Combine(prefabFolder, "Calculation.struxml"));
+            string home = AppKernel.SetUp();
+            // A new FileLocations, as the kernel's singleton is first made: a print test moves that one's folder.
+            string temporaryFolder = new FileLocations(IoC.Get<IDefaultFileLocations>()).TempDirectory;
+            File.Copy(Path.Combine(DataFolder, "Calculation.struxml"), temporaryFolder + "\\Calculation.struxml", true);
 
             Assert.Equal(0, RunFinished(home));
 
-            Assert.Equal("6f0c1a2e-3b4d-4e5f-8a9b-0c1d2e3f4a5b", File.ReadAllText(Path.Combine(prefabFolder, "Finished.txt")).Trim());
+            Assert.Equal("6f0c1a2e-3b4d-4e5f-8a9b-0c1d2e3f4a5b", File.ReadAllText(temporaryFolder + "\\Finished.txt").Trim());
         }
 
         [Fact]
@@ -31,7 +35,7 @@ namespace PrefabPrint.Tests
 
             Assert.Equal(0, RunFinished(home));
 
-            Assert.False(File.Exists(Path.Combine(PrefabFolder(home), "Finished.txt")));
+            Assert.Empty(Directory.GetFiles(home, "Finished.txt", SearchOption.AllDirectories));
         }
 
         [Fact]
@@ -191,7 +195,9 @@ namespace PrefabPrint.Tests
 
         private static int RunFinished(string home)
         {
-            var startInfo = new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Finished.exe") + "\"")
+            // Finished.exe as the program's build puts it, beside PrefabPrint.exe, where FD_CALCHOOK_CMD2 points.
+            string finished = Path.Combine(Path.GetDirectoryName(typeof(FileLocations).Assembly.Location), "Finished.exe");
+            var startInfo = new ProcessStartInfo("mono", "\"" + finished + "\"")
             {
                 UseShellExecute = false
             };
@@ -202,11 +208,6 @@ namespace PrefabPrint.Tests
                 process.WaitForExit();
                 return process.ExitCode;
             }
-        }
-
-        private static string PrefabFolder(string home)
-        {
-            return Path.Combine(home, "AppData", "Local", "Temp", "PribeDex", "PREFAB");
         }
 
         private static string NewTemporaryFolder()
