@@ -91,7 +91,7 @@ namespace PrefabPrint.Tests
 
             var fileLocations = IoC.Get<IDefaultFileLocations>();
             Assert.Equal(Path.Combine(folder, "Logger.log"), fileLocations.LoggerPath);
-            Assert.Equal(Path.Combine(folder, "Settings.json"), fileLocations.DefaultSettingsFilePath);
+            Assert.Equal(Path.Combine(folder, "UserSettings.json"), fileLocations.DefaultSettingsFilePath);
             Assert.Same(IoC.Get<IUnitOfWork>(), IoC.Get<IUnitOfWork>());
 
             IoC.Logger.Info("Written by the start test");

@@ -64,6 +64,37 @@ namespace PrefabPrint.Tests
             Assert.Equal(new Guid("a1c3e5f7-0000-4000-8000-000000000001"), unitOfWork.OtherProjectInformationRepository.GetGuid());
         }
 
+        /// <summary>
+        /// The main window's Save writes the open project (here a .pfp, as after Save As) through
+        /// IExport; opening it again goes through IImport, as from the command line.
+        /// </summary>
+        [Fact]
+        public void ASavedProjectOpensAgainWithTheSameElements()
+        {
+            IUnitOfWork unitOfWork = AppKernel.ImportModel(Model);
+            string elements = Elements(unitOfWork);
+            var fileLocations = IoC.Get<IDefaultFileLocations>();
+            fileLocations.FilePath = Path.Combine(AppKernel.SetUp(), "Project.pfp");
+
+            Assert.True(IoC.Get<IExport>().ExportFile(fileLocations.FilePath));
+            unitOfWork.Reset();
+            Assert.Empty(unitOfWork.ElementRepository.GetAll());
+            IoC.Get<IImport>().ImportFile(fileLocations.FilePath);
+
+            Assert.True(SpinWait.SpinUntil(() => Elements(unitOfWork) == elements, 20000), Elements(unitOfWork));
+        }
+
+        private static string Elements(IUnitOfWork unitOfWork)
+        {
+            return string.Join(", ", unitOfWork.ElementRepository.GetAll().Select(x => x.Name)
+                .Concat(unitOfWork.SlabRepository.GetAll().Select(x => x.Name + " " + x.Type))
+                .Concat(unitOfWork.BarRepository.GetAll().Select(x => x.Name + " " + x.Type))
+                .Concat(unitOfWork.StoreyRepository.GetAll().Select(x => x.Name))
+                .Concat(unitOfWork.LoadCombinationRepository.GetAll().Select(x => x.Name))
+                .Concat(unitOfWork.LoadCaseRepository.GetAll().Select(x => x.Name))
+                .OrderBy(x => x));
+        }
+
         [Fact]
         public void AFileThatIsNotStruXmlIsReportedNotThrown()
         {

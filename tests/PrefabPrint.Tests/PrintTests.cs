@@ -38,7 +38,7 @@ namespace PrefabPrint.Tests
         private static readonly string Model = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "model", "Model.struxml");
 
         [Fact]
-        public void ThePrintPageIsRefusedByTheLicenceAndTheReportBehindItHoldsTheModelsElementsAndValues()
+        public void ThePrintPageIsRefusedByTheLicenceAndTheReportBehindItHoldsTheUsersCompanyAndTheModelsElementsAndValues()
         {
             IUnitOfWork unitOfWork = ImportModel();
             unitOfWork.PrintSettingsRepository.SetPrintFloorPlan(true);
@@ -50,8 +50,13 @@ namespace PrefabPrint.Tests
             printViewModel.PrintFileCommand.Execute(null);
             Assert.Empty(Pdfs(folder));
 
+            // The company the user gave on the settings page.
+            var settingsPage = SettingsTests.NewPage(new SettingsTests.RecordingSetLanguage());
+            settingsPage.CompanyName = "Example Precast Ltd";
             string report = Print(folder);
+            settingsPage.CompanyName = null;
 
+            Assert.Contains("Example Precast Ltd", report.Substring(0, report.IndexOf("=== page 2")));
             Assert.Contains("W1", report);
             Assert.Contains("W2", report);
             Assert.Contains("C1", report);

@@ -25,9 +25,10 @@ namespace PrefabPrint
     public static class Implementation
     {
         /// <summary>
-        /// The user's files (settings and log) go to the folder at path. The log4net
-        /// configuration in App.config writes to the logger path through the "LoggerPath"
-        /// property set here.
+        /// The user's files (settings and log) go to the folder at path: the user's settings in
+        /// UserSettings.json, apart from the project defaults that DatabasePrefabSettings keeps in
+        /// Settings.json there. The log4net configuration in App.config writes to the logger path
+        /// through the "LoggerPath" property set here.
         /// </summary>
         public static void SetupKernel(string path)
         {
@@ -40,7 +41,7 @@ namespace PrefabPrint
                 {
                     locations.UserDirectoryLocation = path;
                     locations.OtherSettingsPathDirectoryPath = path;
-                    locations.DefaultSettingsFilePath = Path.Combine(path, "Settings.json");
+                    locations.DefaultSettingsFilePath = Path.Combine(path, "UserSettings.json");
                     locations.LoggerPath = Path.Combine(path, "Logger.log");
                 });
             GlobalContext.Properties["LoggerPath"] = kernel.Get<IDefaultFileLocations>().LoggerPath;
@@ -51,6 +52,7 @@ namespace PrefabPrint
             kernel.Bind<ILogger>().To<Logger>().InSingletonScope();
             kernel.Bind<IUIManager>().To<UIManager>().InSingletonScope();
             kernel.Bind<SettingsViewModel>().ToSelf().InSingletonScope();
+            kernel.Bind<IGoToPage>().To<GoToPage>();
             kernel.Bind<IDefaultProjectInformationRepository>().To<DefaultProjectInformationRepository>().InSingletonScope();
         }
     }

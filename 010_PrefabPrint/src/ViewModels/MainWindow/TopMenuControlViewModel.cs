@@ -1,5 +1,6 @@
 using Common.DataModels;
 using Common.FileManagement;
+using Common.InversionOfControl;
 using Common.InversionOfControl.Base;
 using Common.ViewModels;
 using Common.ViewModels.Base;
@@ -66,6 +67,15 @@ namespace PrefabPrint.ViewModels.MainWindow
         public ICommand ExportPageCommand => new RelayCommand(() => { ApplicationPageToPage(OtherApplicationPage.ExportPage); });
 
         public ICommand PrintPageCommand => new RelayCommand(() => { ApplicationPageToPage(OtherApplicationPage.PrintPage); });
+
+        public ICommand UserManualPageCommand => new RelayCommand(() => { IoC.Get<IGoToPage>().GoToUserManualPage(); });
+
+        public ICommand SettingsPageCommand => new RelayCommand(() => { IoC.Get<IGoToPage>().GoToSettingsPage(); });
+
+        /// <summary>
+        /// Saves the open file: a .pfp in place, an opened .struxml through Save As.
+        /// </summary>
+        public ICommand SaveCommand => new RelayCommand(() => { IoC.Get<IExport>().ExportFile(defaultFileLocations.FilePath); });
 
         /// <summary>
         /// The import always reads the fixed calculation file in the temp directory.

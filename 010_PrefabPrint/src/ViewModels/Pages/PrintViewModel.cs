@@ -1,5 +1,7 @@
 using System.Linq;
 using System.Windows.Input;
+using Common.InversionOfControl.Base;
+using Common.Services.Settings;
 using Common.ViewModels.Base;
 using Common.ViewModels.ComboBox;
 using Domain.Converter.Results;
@@ -48,6 +50,8 @@ public class PrintViewModel : BaseViewModel
         this.printTimeEstimation = printTimeEstimation;
         LoadCombinationViewModels = loadCombinationViewModelBuilder.Build();
         printCompanyLogo = unitOfWork.PrintSettingsRepository.GetPrintCompanyLogo();
+        // The logo can only be printed when the user's settings name one.
+        ShowCompanyLogoToggle = !string.IsNullOrEmpty(IoC.Get<IDataServiceSettings>().GetCompanyLogoFilePath());
         printUserInformation = unitOfWork.PrintSettingsRepository.GetPrintUserInformation();
         // Every time this page is constructed, all storeys are set to print on a single page,
         // overriding whatever was stored before.

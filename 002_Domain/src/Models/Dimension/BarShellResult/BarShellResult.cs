@@ -10,7 +10,7 @@ namespace Domain.Models.Dimension.BarShellResult
     /// <summary>
     /// Force and moment at a point where bars connect to a shell, for one load combination.
     /// </summary>
-    public class BarShellResult : IBarShellResult
+    public class BarShellResult : IBarShellResult, IDto<BarShellResultDto>
     {
         public System.Guid Guid { get; set; }
         public Guid PointConnectionGuid { get; set; }

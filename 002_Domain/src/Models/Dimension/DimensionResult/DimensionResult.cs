@@ -11,7 +11,7 @@ namespace Domain.Models.Dimension.DimensionResult
     /// <summary>
     /// Distributed force and moment along one edge line of an element for one load combination.
     /// </summary>
-    public class DimensionResult : IDimensionResult
+    public class DimensionResult : IDimensionResult, IDto<DimensionResultDto>
     {
         public Guid Guid { get; set; } = Guid.NewGuid();
         public Guid LoadCombinationGuid { get; set; }

@@ -8,7 +8,7 @@ namespace Domain.Models.Dimension.DimensionResult
     /// <summary>
     /// Reaction force and moment at a support for one load combination.
     /// </summary>
-    public class PointSupportResult : PointSupportResultDto, IPointSupportResult
+    public class PointSupportResult : PointSupportResultDto, IPointSupportResult, IDto<PointSupportResultDto>
     {
         public PointSupportResult()
         {

@@ -12,7 +12,7 @@ namespace Domain.Models.Dimension.EdgeConnection
     /// Edge connection holding friction, stiffness and plastic limits; identity is the Guid plus
     /// Name, while the physical values are compared on their own by EqualProperties.
     /// </summary>
-    public class EdgeConnection : IEdgeConnection
+    public class EdgeConnection : IEdgeConnection, IDto<EdgeConnectionDto>
     {
         public string Name { get; set; }
         public double FrictionCoefficient { get; set; }

@@ -10,7 +10,7 @@ namespace Domain.Models.Dimension.ElementDefinition
     /// An element with a placement and an orientation quaternion used to move points between its
     /// local frame and global coordinates. ConvertToDto returns this same instance.
     /// </summary>
-    public class Element : ElementDto, IElement
+    public class Element : ElementDto, IElement, IDto<ElementDto>
     {
         public Element()
         {

@@ -14,7 +14,7 @@ namespace Domain.Models.Dimension.FEMResult
     /// Result for one element and load combination, held as line results ordered by Placement along
     /// the span; the span methods treat consecutive entries as straight-line segments.
     /// </summary>
-    public class FEMResult : IFEMResult
+    public class FEMResult : IFEMResult, IDto<FEMResultDto>
     {
         public FEMResult()
         {

@@ -2,7 +2,7 @@ using Domain.DataTransferObject.LoadCase;
 
 namespace Domain.Models.Dimension.LoadCase
 {
-    public class LoadCase : LoadCaseDto, ILoadCase
+    public class LoadCase : LoadCaseDto, ILoadCase, IDto<LoadCaseDto>
     {
         public LoadCase() { }
         public LoadCase(LoadCaseDto dto)

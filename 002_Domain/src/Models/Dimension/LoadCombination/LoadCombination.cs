@@ -4,7 +4,7 @@ using Domain.DataTransferObject.LoadCombination;
 
 namespace Domain.Models.Dimension.LoadCombination
 {
-    public class LoadCombination : ILoadCombination
+    public class LoadCombination : ILoadCombination, IDto<LoadCombinationDto>
     {
         #region properties
         public Guid Guid { get; set; }

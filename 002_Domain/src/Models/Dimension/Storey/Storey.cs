@@ -6,7 +6,7 @@ namespace Domain.Models.Dimension.Storey
     /// <summary>
     ///     Story for Stories in Buildings
     /// </summary>
-    public class Storey: StoreyDto, IStorey
+    public class Storey: StoreyDto, IStorey, IDto<StoreyDto>
     {
         public Storey()
         {

@@ -16,7 +16,7 @@ namespace Domain.Models.Dimension.Support
     /// Line support defined by two end points and an orientation quaternion; the local X axis of
     /// that orientation is also the axis along which result distributions are measured.
     /// </summary>
-    public class LineSupport : LineSupportDto, ILineSupport
+    public class LineSupport : LineSupportDto, ILineSupport, IDto<LineSupportDto>
     {
         public LineSupport(
           Point3D start,

@@ -9,7 +9,7 @@ namespace Domain.Models.Dimension.Support
     /// Support at a single position, oriented by a quaternion whose left, up and forward vectors
     /// give local X, Y and Z.
     /// </summary>
-    public class PointSupport : PointSupportDto, IPointSupport
+    public class PointSupport : PointSupportDto, IPointSupport, IDto<PointSupportDto>
     {
         public PointSupport()
         {

@@ -29,6 +29,8 @@ namespace PrefabPrint.Implementations.Common.Services
                 return new PrintPage();
             if (page.Value == ApplicationPage.UserManual.Value)
                 return new UserManualPage(IoC.Get<UserManualViewModel>());
+            if (page.Value == ApplicationPage.SettingsPage.Value)
+                return new SettingsPage();
             return null;
         }
     }

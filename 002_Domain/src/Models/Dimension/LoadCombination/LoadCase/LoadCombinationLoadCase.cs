@@ -2,7 +2,7 @@ using Domain.DataTransferObject.LoadCombination.LoadCase;
 
 namespace Domain.Models.Dimension.LoadCombination.LoadCase
 {
-    public class LoadCombinationLoadCase : LoadCombinationLoadCaseDto, ILoadCombinationLoadCase
+    public class LoadCombinationLoadCase : LoadCombinationLoadCaseDto, ILoadCombinationLoadCase, IDto<LoadCombinationLoadCaseDto>
     {
         public LoadCombinationLoadCase() { }
         public LoadCombinationLoadCase(LoadCombinationLoadCaseDto dto)

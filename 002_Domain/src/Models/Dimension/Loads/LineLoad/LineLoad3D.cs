@@ -17,7 +17,7 @@ namespace Domain.Models.Dimension.Loads.LineLoad
     /// Model over the transfer object: ConvertToDto hands back this same instance, so later edits
     /// to the model also show in the returned transfer object.
     /// </summary>
-    public class LineLoad3D : LineLoadDto, ILineLoad3D
+    public class LineLoad3D : LineLoadDto, ILineLoad3D, IDto<LineLoadDto>
     {
         public LineLoad3D() { }
         

@@ -14,7 +14,7 @@ namespace Domain.Models.Dimension.Loads.PointLoad
     using Common.Geometry.Common;
     using System.Globalization;
 
-    public class PointLoad : PointLoadDto, IPointLoad
+    public class PointLoad : PointLoadDto, IPointLoad, IDto<PointLoadDto>
     {
         public PointLoad()
         {

@@ -20,7 +20,7 @@ namespace Domain.Models.Dimension.Mark.Bars
     /// Represents a physical bar mark with flexural, shear, and truss bar mark, providing methods to transform, select bars,
     /// and evaluate truss limits.
     /// </summary>
-    public class BarMark : ElementMarkPhysical, IBarMark
+    public class BarMark : ElementMarkPhysical, IBarMark, IDto<BarMarkDto>
     {
         public IEnumerable<ITrussPlasticLimit> TensionLimit { get; set; } = new List<ITrussPlasticLimit>();
 

@@ -11,7 +11,7 @@ namespace Domain.Models.Dimension.Mark.Covers
     /// <summary>
     /// Represents a cover mark with geometry and provides methods for geometry calculations
     /// </summary>
-    public class CoverMark : ElementMark, ICoverMark
+    public class CoverMark : ElementMark, ICoverMark, IDto<CoverMarkDto>
     {
         /// <summary>
         /// Starts as an empty geometry, so a mark made with the parameterless constructor never has

@@ -19,7 +19,7 @@ namespace Domain.Models.Dimension.Mark.Fictitious;
 /// <summary>
 /// Class representing a fictitious bar mark.
 /// </summary>
-public class FictitiousBarMark : ElementMark, IFictitiousBarMark
+public class FictitiousBarMark : ElementMark, IFictitiousBarMark, IDto<FictitiousBarMarkDto>
 {
     public FictitiousBarMark()
     {

@@ -8,7 +8,7 @@ namespace Domain.Models.Dimension.Mark.Fictitious
     /// <summary>
     /// Represents fictional types of surface markings. Design mark with 3D stiffness.
     /// </summary>
-    public class FictitiousShellMark : CoverMark, IFictitiousShellMark
+    public class FictitiousShellMark : CoverMark, IFictitiousShellMark, IDto<FictitiousShellMarkDto>
     {
         public FictitiousShellMark()
         {

@@ -12,7 +12,7 @@ namespace Domain.Models.Dimension.Mark.Panels;
 /// <summary>
 /// The PanelMark class represents a structural panel.
 /// </summary>
-public class PanelMark : SlabMark, IPanelMark
+public class PanelMark : SlabMark, IPanelMark, IDto<PanelMarkDto>
 {
     public PanelMark()
     {

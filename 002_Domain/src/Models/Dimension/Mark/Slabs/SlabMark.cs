@@ -12,7 +12,7 @@ namespace Domain.Models.Dimension.Mark.Slabs;
 /// <summary>
 /// The SlabMark class represents a slab layer of a framed structure.
 /// </summary>
-public class SlabMark : CoverMark, ISlabMark
+public class SlabMark : CoverMark, ISlabMark, IDto<SlabMarkDto>
 {
     public IEnumerable<Point2D> PhysicalAlignment { get; set; } = new List<Point2D>();
 

@@ -6,7 +6,7 @@ namespace Domain.Models.Dimension.Material.Types;
 /// <summary>
 /// Represents a type of material called concrete.
 /// </summary>
-public class Concrete : ConcreteDto, IConcrete
+public class Concrete : ConcreteDto, IConcrete, IDto<ConcreteDto>
 {
     public Concrete()
     {

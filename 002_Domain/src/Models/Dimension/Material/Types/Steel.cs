@@ -9,7 +9,7 @@ namespace Domain.Models.Dimension.Material.Types;
 /// <summary>
 /// Represents a type of material called steel.
 /// </summary>
-public class Steel : SteelDto, ISteel
+public class Steel : SteelDto, ISteel, IDto<SteelDto>
 {
     public Steel()
     {

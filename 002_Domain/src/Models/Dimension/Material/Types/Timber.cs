@@ -5,7 +5,7 @@ namespace Domain.Models.Dimension.Material.Types;
 /// <summary>
 /// Represents a type of material called timber.
 /// </summary>
-public class Timber : TimberDto, ITimber
+public class Timber : TimberDto, ITimber, IDto<TimberDto>
 {
     public Timber()
     {
