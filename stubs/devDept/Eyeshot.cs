@@ -170,7 +170,10 @@ namespace devDept.Eyeshot
         public int[] GetViewFrame() => new[] { 0, 0, owner.Width, owner.Height };
     }
 
-    /// <summary>Background work: DoWork runs on a worker thread, then WorkCompleted gets the viewport.</summary>
+    /// <summary>
+    /// Background work: DoWork runs on a worker thread, then WorkCompleted gets the viewport, unless
+    /// DoWork failed (the library then calls WorkFailed, which the project does not use).
+    /// </summary>
     public abstract class WorkUnit
     {
         protected abstract void DoWork(BackgroundWorker worker, DoWorkEventArgs doWorkEventArgs);
@@ -184,7 +187,11 @@ namespace devDept.Eyeshot
         {
             var worker = new BackgroundWorker { WorkerReportsProgress = true };
             worker.DoWork += (sender, e) => DoWork(worker, e);
-            worker.RunWorkerCompleted += (sender, e) => WorkCompleted(viewportLayout);
+            worker.RunWorkerCompleted += (sender, e) =>
+            {
+                if (e.Error == null)
+                    WorkCompleted(viewportLayout);
+            };
             worker.RunWorkerAsync();
         }
     }

@@ -21,7 +21,6 @@ using Ninject;
 using PrefabPrint.ViewModels.Pages;
 using PrefabPrint.ViewModels.Pages.Print;
 using PribeDex.Eyeshot_src.ViewModels;
-using PribeDex.Eyeshot_src.Helpers;
 using PribeDex.Eyeshot_src.ViewPort;
 using Xunit;
 
@@ -38,7 +37,7 @@ namespace PrefabPrint.Tests
         private static readonly string Model = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "model", "Model.struxml");
 
         [Fact]
-        public void ThePrintPageIsRefusedByTheLicenceAndTheReportBehindItHoldsTheModelsElementsAndValues()
+        public void ThePrintPageIsRefusedByTheLicenceAndTheReportBehindItHoldsTheModelsPictureElementsAndValues()
         {
             IUnitOfWork unitOfWork = ImportModel();
             unitOfWork.PrintSettingsRepository.SetPrintFloorPlan(true);
@@ -61,6 +60,8 @@ namespace PrefabPrint.Tests
             Assert.Contains(" = 56.5 kN", report);
             // The column's section area, 300 x 300 mm.
             Assert.Contains(" = 90000 mm", report);
+            // The front page holds the 3D view's preview picture, as the worker renders it.
+            Assert.Contains("1080 x 800", PdfText.Images(Pdfs(folder).Single(), 1));
         }
 
         [Fact]
@@ -175,15 +176,14 @@ namespace PrefabPrint.Tests
         {
             IUnitOfWork unitOfWork = AppKernel.ImportModel(Model);
 
-            // As EyeshotPage's EyeshotVM.Initialize does, one step further in: its worker builds
-            // the model on the viewport and saves the picture when WPF's dispatcher has handed the
-            // viewport the model, which Mono lacks; so the worker saves the picture here.
-            var eyeshot = IoC.Get<EyeshotVM>();
             // A plain path: GDI+ saves the picture natively, past MONO_IOMAP's mapping of "\\".
-            string directory = IoC.Get<IFileLocations>().EyeshotDirectory = Path.Combine(AppKernel.SetUp(), "Eyeshot");
-            Directory.CreateDirectory(directory);
-            var worker = new ModelBuilderWorker(directory, "Model", IoC.Get<ModelBuilderLoadModel>(), false, false);
-            typeof(EyeshotVM).GetField("modelBuilderWorker", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(eyeshot, worker);
+            IoC.Get<IFileLocations>().EyeshotDirectory = Path.Combine(AppKernel.SetUp(), "Eyeshot");
+            // As the import does where it refreshes the page; the viewer page is never created.
+            var eyeshot = IoC.Get<EyeshotVM>();
+            eyeshot.Initialize();
+            // Its worker builds the model and hands it to the viewport through WPF's dispatcher,
+            // which Mono lacks, so that work fails here; the worker's last step is taken here.
+            var worker = (ModelBuilderWorker)typeof(EyeshotVM).GetField("modelBuilderWorker", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(eyeshot);
             worker.SavePreviewPicture(eyeshot.Viewport.ImpactViewport);
             return unitOfWork;
         }
@@ -251,6 +251,27 @@ namespace PrefabPrint.Tests
                 }
                 else if (op == "Do" && PdfReader.GetPdfObject(forms?.Get((PdfName)operands[0])) is PrStream form && PdfName.Form.Equals(form.Get(PdfName.Subtype)))
                     Add(PdfReader.GetStreamBytes(form), (PdfDictionary)PdfReader.GetPdfObject(form.Get(PdfName.Resources)), text);
+            }
+        }
+
+        /// <summary>The size, "width x height", of each picture on the page, in its forms too.</summary>
+        public static List<string> Images(string path, int page)
+        {
+            var images = new List<string>();
+            AddImages((PdfDictionary)PdfReader.GetPdfObject(new PdfReader(path).GetPageN(page).Get(PdfName.Resources)), images);
+            return images;
+        }
+
+        private static void AddImages(PdfDictionary resources, List<string> images)
+        {
+            var objects = (PdfDictionary)PdfReader.GetPdfObject(resources?.Get(PdfName.Xobject));
+            foreach (PdfName key in objects?.Keys ?? new PdfName[0])
+            {
+                var o = (PrStream)PdfReader.GetPdfObject(objects.Get(key));
+                if (PdfName.Image.Equals(o.Get(PdfName.Subtype)))
+                    images.Add($"{o.Get(PdfName.Width)} x {o.Get(PdfName.Height)}");
+                else
+                    AddImages((PdfDictionary)PdfReader.GetPdfObject(o.Get(PdfName.Resources)), images);
             }
         }
 

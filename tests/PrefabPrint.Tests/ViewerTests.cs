@@ -65,7 +65,8 @@ namespace PrefabPrint.Tests
             Assert.False(LayerOn("Text"));
             Assert.False(LayerOn("Floors"));
 
-            elementHandler.Select(ids["W1"]);
+            // Chosen in the tree's list, whose items bind IsSelected.
+            viewportVM.ProjectRoot.ElementDictionary[ids["W1"]].IsSelected = true;
             commands.Hide.Execute(null);
             Assert.Equal(new[] { "W1" }, Selected());
             Assert.Equal(new[] { "W1" }, On("Hidden"));

@@ -22,13 +22,18 @@ namespace PribeDex.Eyeshot_src.Selection
 
         /// <summary>
         /// A null dictionary is treated as empty. Selection flags are copied from IsSelected at
-        /// this moment, and later changes to the view models are not read back.
+        /// this moment; later, each change of an IsSelected (a choice in the tree's list) selects
+        /// the elements whose IsSelected is set.
         /// </summary>
         public void SetElementDictionary(Dictionary<int, ElementDataVM> dic)
         {
             var localElement = dic ?? new Dictionary<int, ElementDataVM>();
             allElements = localElement.ToDictionary(x => x.Key, x => x.Value.IsSelected);
             allElementsData = localElement;
+            foreach (var element in localElement.Values)
+            {
+                element.PropertyChanged += (sender, e) => Select(localElement.Where(x => x.Value.IsSelected).Select(x => x.Key).ToList());
+            }
         }
 
         /// <summary>

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Input;
+using Common.ExtensionMethods.Geometry.Dimensions3D;
 using Common.InversionOfControl.FluentAPI;
 using Common.ViewModels.Base;
 using Domain.DataTransferObject.Enums;
@@ -113,6 +114,12 @@ namespace PribeDex.Eyeshot_src.ViewModels
         public bool AnyAxis { get; }
 
         public IEnumerable<AxisViewModel> Axis { get; }
+
+        /// <summary>
+        /// The planes the elements lie in, for IsolatePlane and SelectPlane; read from the model on
+        /// each read.
+        /// </summary>
+        public IEnumerable<global::Common.Geometry.Plane> Planes => unitOfWork.ElementRepository.GetAll().GetUniquePlanes();
 
         public bool IsContextMenuOpen
         {

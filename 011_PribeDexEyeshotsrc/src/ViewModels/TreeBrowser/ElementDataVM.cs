@@ -22,6 +22,15 @@ namespace PribeDex.Eyeshot_src.ViewModels.TreeBrowser
 
         public ElementType ElementType { get; }
 
-        public bool IsSelected { get; set; }
+        /// <summary>
+        /// Chosen in the tree's list; raises PropertyChanged, which the element handler follows.
+        /// </summary>
+        public bool IsSelected
+        {
+            get => isSelected;
+            set => Set(ref isSelected, value);
+        }
+
+        private bool isSelected;
     }
 }

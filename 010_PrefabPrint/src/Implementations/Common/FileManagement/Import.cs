@@ -20,6 +20,7 @@ using Domain.UnitOfWork;
 using PrefabPrint.Converters.FEMDesignResults;
 using PrefabPrint.Dialogs.ElementImport;
 using PrefabPrint.PlasticOptimization;
+using PribeDex.Eyeshot_src.ViewModels;
 
 namespace PrefabPrint.Implementations.Common.FileManagement
 {
@@ -130,6 +131,9 @@ namespace PrefabPrint.Implementations.Common.FileManagement
         {
             if (!isFromFEMDesign)
             {
+                // The model's 3D build and its preview picture, which the report's front page
+                // waits for, are made on each load, whether or not the viewer page is opened.
+                IoC.Get<EyeshotVM>().Initialize();
                 applicationViewModel.GoToPage(applicationViewModel.CurrentPage, true);
 
                 DialogProgressBoxViewModel dialogProgressBoxViewModel = IoC.UI.GetProgressDialogViewModel("ImportFile", 1000);
@@ -178,6 +182,7 @@ namespace PrefabPrint.Implementations.Common.FileManagement
                     dimensionResults.RefreshDimensionResults();
                 }
 
+                IoC.Get<EyeshotVM>().Initialize();
                 applicationViewModel.GoToPage(applicationViewModel.CurrentPage, true);
             }
         }
