@@ -172,7 +172,7 @@ namespace devDept.Eyeshot
 
     /// <summary>
     /// Background work: DoWork runs on a worker thread, then WorkCompleted gets the viewport, unless
-    /// DoWork failed (the library then calls WorkFailed, which the project does not use).
+    /// DoWork failed.
     /// </summary>
     public abstract class WorkUnit
     {
