@@ -92,9 +92,16 @@ namespace PrefabPrint.Tests
 
                 foreach (string part in parts.Keys)
                 {
-                    Assert.True(chosen == report.Contains(part), $"{part}: chosen {chosen}");
+                    // The maximum load combination page is printed in the A4 format only.
+                    bool printed = chosen && part != "Maximum load combination type";
+                    Assert.True(printed == report.Contains(part), $"{part}: chosen {chosen}");
                 }
             }
+
+            settings.SetPrintFormat(PrintFormat.A4Format);
+            settings.SetPrintMaximumElevations(true);
+            Assert.Contains("Maximum load combination type", Print(NewPrintFolder()));
+            settings.SetPrintFormat(before.PrintFormat);
 
             // Put back for the other tests.
             settings.SetAllPrintSettings(before, true);

@@ -54,6 +54,17 @@ namespace FluentPDF.Common
                 case Enum.Color.BlueSteel:      return new DeviceRgb(76, 89, 111);
                 case Enum.Color.DarkGreen:      return new DeviceRgb(0, 50, 33);
                 case Enum.Color.DarkBlue:       return new DeviceRgb(0, 0, 139);
+                case Enum.Color.AquaMarine:     return new DeviceRgb(127, 255, 212);
+                case Enum.Color.BarLine:        return new DeviceRgb(0, 0, 0);
+                case Enum.Color.Black500:       return new DeviceRgb(158, 158, 158);
+                case Enum.Color.BlueViolet:     return new DeviceRgb(138, 43, 226);
+                case Enum.Color.DarkYellow:     return new DeviceRgb(128, 128, 0);
+                case Enum.Color.DimGray:        return new DeviceRgb(105, 105, 105);
+                case Enum.Color.GAINSBORO:      return new DeviceRgb(220, 220, 220);
+                case Enum.Color.GreenYellow:    return new DeviceRgb(173, 255, 47);
+                case Enum.Color.Khaki:          return new DeviceRgb(240, 230, 140);
+                case Enum.Color.Metalic:        return new DeviceRgb(170, 169, 173);
+                case Enum.Color.Wheat:          return new DeviceRgb(245, 222, 179);
 
                 default:
                     throw new ArgumentOutOfRangeException(nameof(color), color, null);
@@ -76,6 +87,8 @@ namespace FluentPDF.Common
                 case Enum.FontSize.LARGE:       return 20;
                 case Enum.FontSize.huge:        return 24;
                 case Enum.FontSize.Huge:        return 28;
+                case Enum.FontSize._7:          return 7;
+                case Enum.FontSize.FourteenHalfPoint: return 14.5f;
                 default:
                     throw new ArgumentOutOfRangeException(nameof(fontSize), fontSize, null);
             }
@@ -113,6 +126,7 @@ namespace FluentPDF.Common
                 case Enum.VerticalAlignment.Top:    return iText.Layout.Properties.VerticalAlignment.TOP;
                 case Enum.VerticalAlignment.Middle: return iText.Layout.Properties.VerticalAlignment.MIDDLE;
                 case Enum.VerticalAlignment.Bottom: return iText.Layout.Properties.VerticalAlignment.BOTTOM;
+                case Enum.VerticalAlignment.Baseline: return iText.Layout.Properties.VerticalAlignment.BOTTOM;
                 default:
                     throw new ArgumentOutOfRangeException(nameof(verticalAlignment), verticalAlignment, null);
             }

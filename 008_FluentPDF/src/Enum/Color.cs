@@ -35,5 +35,16 @@ namespace FluentPDF.Enum
         BlueSteel,
         DarkGreen,
         DarkBlue,
+        AquaMarine,
+        BarLine,
+        Black500,
+        BlueViolet,
+        DarkYellow,
+        DimGray,
+        GAINSBORO,
+        GreenYellow,
+        Khaki,
+        Metalic,
+        Wheat,
     }
 }

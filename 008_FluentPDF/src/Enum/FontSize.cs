@@ -17,5 +17,7 @@ namespace FluentPDF.Enum
         LARGE,
         huge,
         Huge,
+        _7,
+        FourteenHalfPoint,
     }
 }

@@ -3,12 +3,13 @@ using System;
 namespace FluentPDF.Enum
 {
     /// <summary>
-    /// Starts at 1; three statuses for informational output.
+    /// Starts at 1; statuses for informational output.
     /// </summary>
     public enum InfoType
     {
         Approved = 1,
         Error,
         Warning,
+        Information,
     }
 }

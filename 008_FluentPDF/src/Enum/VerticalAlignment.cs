@@ -10,5 +10,6 @@ namespace FluentPDF.Enum
         Top = 1,
         Middle,
         Bottom,
+        Baseline,
     }
 }

@@ -107,6 +107,8 @@ namespace FluentPDF.Info
                 case InfoType.Warning:
                     // Warning and Error share the triangle glyph and differ only in colour.
                     return pdfBuilder.Add.Images().FontAwesomeSolid().ExclamationTriangle().Color(Color.Yellow);
+                case InfoType.Information:
+                    return pdfBuilder.Add.Images().FontAwesomeSolid().InfoCircle().Color(Color.Blue);
                 default:
                     throw new System.ArgumentOutOfRangeException();
             }

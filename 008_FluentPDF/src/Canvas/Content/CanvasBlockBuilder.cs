@@ -239,6 +239,7 @@ namespace FluentPDF.Canvas.Content
                 case FluentPDF.Enum.VerticalAlignment.Middle:
                     invertedAlignmentPoint.Add(new PdfPoint(0, -size.GetY() * 0.5));
                     break;
+                case FluentPDF.Enum.VerticalAlignment.Baseline:
                 case FluentPDF.Enum.VerticalAlignment.Bottom:
                     break;
                 default:

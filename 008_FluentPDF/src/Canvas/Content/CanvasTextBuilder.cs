@@ -260,6 +260,9 @@ namespace FluentPDF.Canvas.Content
                     break;
                 case FluentPDF.Enum.VerticalAlignment.Bottom:
                     break;
+                case FluentPDF.Enum.VerticalAlignment.Baseline:
+                    // The last line's baseline sits on the anchor, without the lift above it.
+                    return verticalShift;
                 default:
                     throw new ArgumentOutOfRangeException();
             }

@@ -282,7 +282,7 @@ namespace PrefabPrint.Print.LoadCombinationInformation
                 {
                     tableBuilder.AddCell(pdfBuilder.Add
                             .Images()
-                            .InformationImageType(inEquilibrium[loadCombination.Guid] ? InfoType.Approved : InfoType.Warning)
+                            .InformationImageType(inEquilibrium[loadCombination.Guid] ? InfoType.Approved : InfoType.Information)
                             .Build()
                         )
                         .Action

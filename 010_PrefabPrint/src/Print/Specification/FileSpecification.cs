@@ -403,7 +403,7 @@ namespace PrefabPrint.Print.Specification
                         .LineTo(50, 60)
                         .LineTo(0, 60)
                         .Close().Set()
-                    .Fill(Color.LightGray)
+                    .Fill(Color.Wheat)
                     .Stroke(Color.Black)
                     .LineWidth(0.1);
             // Lower panel: the same outline shifted down by 30, so the opening runs from y 25 down
@@ -417,7 +417,7 @@ namespace PrefabPrint.Print.Specification
                         .LineTo(50, 30)
                         .LineTo(0, 30)
                         .Close().Set()
-                    .Fill(Color.LightGray)
+                    .Fill(Color.Wheat)
                     .Stroke(Color.Black)
                     .LineWidth(0.1);
 

@@ -69,7 +69,7 @@ namespace PrefabPrint.Print.Summary
                 .StartIteration();
 
             // Every format other than A4 returns here, so nothing is added to the document.
-            if (unitOfWork.PrintSettingsRepository.GetPrintFormat() != PrintFormat.FullSizeFormat)
+            if (unitOfWork.PrintSettingsRepository.GetPrintFormat() != PrintFormat.A4Format)
             {
                 return;
             }

@@ -144,7 +144,7 @@ namespace PrefabPrint.Print.Tables
                             .AddCell(
                                 pdfBuilder.Add
                                     .Text("kN/m")
-                                    .TextStyle.Bold().Size(FluentPDF.Enum.FontSize.tiny).Return().Build())
+                                    .TextStyle.Bold().Size(FluentPDF.Enum.FontSize._7).Return().Build())
                             .Build()
                             .Build())
                     .ColumnSpan(ForceColumnCellSpan())
@@ -166,7 +166,7 @@ namespace PrefabPrint.Print.Tables
                             .AddCell(
                                 pdfBuilder.Add
                                     .Text("kN/m")
-                                    .TextStyle.Bold().Size(FluentPDF.Enum.FontSize.tiny).Return().Build())
+                                    .TextStyle.Bold().Size(FluentPDF.Enum.FontSize._7).Return().Build())
                             .Build()
                             .Build())
                     .ColumnSpan(ForceColumnCellSpan())
@@ -187,7 +187,7 @@ namespace PrefabPrint.Print.Tables
                                     FluentPDF.Enum.ImageType.Svg, "lineMoment").Width(5).Build())
                             .Build()
                             .AddCell(
-                                pdfBuilder.Add.Text("kNm/m").TextStyle.Bold().Size(FluentPDF.Enum.FontSize.tiny).Return()
+                                pdfBuilder.Add.Text("kNm/m").TextStyle.Bold().Size(FluentPDF.Enum.FontSize._7).Return()
                                     .Build())
                             .Build()
                             .Build())
@@ -213,8 +213,9 @@ namespace PrefabPrint.Print.Tables
                 .Duplicate(4)
                 .AddColumn().Width(25).Duplicate(ForceColumnCellSpan());
 
-            // A3 pages get a trailing 10-wide column. Neither header row puts a cell in it.
-            if (unitOfWork.PrintSettingsRepository.GetPrintFormat() == PrintFormat.FullSizeFormat)
+            // A4 pages get a trailing 10-wide column for the arrow that PdfLineLoadTable adds to each
+            // row on A4. Neither header row puts a cell in it.
+            if (unitOfWork.PrintSettingsRepository.GetPrintFormat() == PrintFormat.A4Format)
                 tableColumnBuilder.AddColumn().Width(10);
 
             return tableColumnBuilder.Build();

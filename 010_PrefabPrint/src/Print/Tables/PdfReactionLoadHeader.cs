@@ -235,7 +235,7 @@ namespace PrefabPrint.Print.Tables
 
             // Portrait A4 pages get one extra narrow column after the force columns, so every row
             // on that format has one more cell than on other formats.
-            return unitOfWork.PrintSettingsRepository.GetPrintFormat() == PrintFormat.FullSizeFormat
+            return unitOfWork.PrintSettingsRepository.GetPrintFormat() == PrintFormat.A4Format
                 ? definedForceColumns.AddColumn().Width(10).Build()
                 : definedForceColumns.Build();
         }

@@ -131,6 +131,7 @@ namespace FluentPDF.Canvas.Content.ButtonToggle
                     return new PdfPoint(0, -Size.GetY());
                 case FluentPDF.Enum.VerticalAlignment.Middle:
                     return new PdfPoint(0, -Size.GetY()/2);
+                case FluentPDF.Enum.VerticalAlignment.Baseline:
                 case FluentPDF.Enum.VerticalAlignment.Bottom:
                     return new PdfPoint(0, 0);
                 default:

@@ -253,7 +253,7 @@ namespace PrefabPrint.Print.Drawing.Object
             // for.
             path.Action.ToolTip(fictitiousBar.Mark.Name, Fonts.Regular)
                 .Set()
-                .Fill(Color.Cyan)
+                .Fill(Color.AquaMarine)
                 .AddToLayer(elementTypeName)
                 .Build();
         }
@@ -329,7 +329,7 @@ namespace PrefabPrint.Print.Drawing.Object
             // The section is moved to the intersection point and scaled inside Geometry. Its
             // lower-right corner is then read from that same moved and scaled geometry.
             PdfCanvasGeometry.Geometry(path,
-                fictionalBarSection.Geometry.Add(intersectionPoint2D), Color.Yellow);
+                fictionalBarSection.Geometry.Add(intersectionPoint2D), Color.Khaki);
 
             if (elementNameIsShown)
             {
@@ -344,7 +344,7 @@ namespace PrefabPrint.Print.Drawing.Object
             // The fill is set again on the path that Geometry has already built with Khaki.
             path.Action.ToolTip(fictitiousBar.Mark.Name, Fonts.Regular)
                 .Set()
-                .Fill(Color.Cyan)
+                .Fill(Color.AquaMarine)
                 .AddToLayer(elementTypesLanguage.IntersectingBars.UppercaseFirst())
                 .Build();
         }

@@ -113,7 +113,7 @@ namespace PrefabPrint.Print.Drawing.Object
                     showTag = true;
                 }
 
-                ((FluentPDF.Common.IBuilder<FluentPDF.Canvas.ICanvasBuilderFacade>)path.Set().Fill(FluentPDF.Enum.Color.Black).AddToLayer(layerName)).Build();
+                ((FluentPDF.Common.IBuilder<FluentPDF.Canvas.ICanvasBuilderFacade>)path.Set().Fill(FluentPDF.Enum.Color.BarLine).AddToLayer(layerName)).Build();
             }
 
             ((FluentPDF.Common.IBuilder<FluentPDF.Canvas.ICanvasBuilder>)canvas.GetGroup(bar.Element.Name).Action.ToolTip().Add(ToolTip())).Build();

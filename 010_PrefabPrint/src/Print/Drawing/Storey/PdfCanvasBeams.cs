@@ -154,7 +154,7 @@ namespace PrefabPrint.Print.Drawing.Storey
             var layerNameToUse = IsolateStabilizingElements && !elementDefinition.Element.IsStabilizingElement
                 ? layerName + "NonStabilizingElement"
                 : layerName;
-            barPath.Action.ToolTip(elementDefinition.Mark.Name, Fonts.Regular).Set().Fill(Color.Olive)
+            barPath.Action.ToolTip(elementDefinition.Mark.Name, Fonts.Regular).Set().Fill(Color.DarkYellow)
                 .AddToLayer(layerNameToUse).Build();
 
             var upperLeftPoint = fictitiousBarDimensionWithRadius.Edges.First().GetStartPoint2D().DeepCopy()

@@ -239,7 +239,7 @@ namespace PrefabPrint.Print.Drawing.Storey
                       .LineTo(outerLine.Point1.X, outerLine.Point1.Y)
                       .Close()
                       .Set()
-                      .Fill(Color.DarkGray)
+                      .Fill(Color.DimGray)
                       .LineWidthMillimeter(0.1f)
                       .Stroke(Color.Black)
                       .AddToLayer(openingLayerName)

@@ -55,7 +55,7 @@ namespace PrefabPrint.Print.SingleElement.Shell
         {
             // Colour used when the mark is not physical; physical slabs take their material's
             // colour.
-            var color = Color.Lime;
+            var color = Color.GreenYellow;
             if (shell.Mark.IsPhysical())
             {
                 // Assumes a physical cover mark can be cast to a slab mark with a material that

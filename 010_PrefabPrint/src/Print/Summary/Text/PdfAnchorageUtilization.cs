@@ -65,7 +65,7 @@ namespace PrefabPrint.Print.Summary.Text
             var maximumTensionUtilization = anchorageCapacityUtilizationManager.TensionUtilizationAllLoadCombinations(elementWithMaximumTensionUtilization) * 100;
             // Values strictly above 100 % get the attention icon. Exactly 100 % still counts as
             // information.
-            var maximumTensionUtilizationInformation = pdfBuilder.Add.Images().InformationImageType(100 < maximumTensionUtilization ? InfoType.Warning : InfoType.Approved).Build();
+            var maximumTensionUtilizationInformation = pdfBuilder.Add.Images().InformationImageType(100 < maximumTensionUtilization ? InfoType.Warning : InfoType.Information).Build();
             var maximumTensionUtilizationText = pdfBuilder.Add.Text().AppendMath("T").AppendMathSubscript("Ed").AppendMath("/ T").AppendMathSubscript("Rd").AppendEqual().Append(maximumTensionUtilization).Append(" %").GetText();
             // The heading is added before the table, so it sits directly above it in the document.
             pdfBuilder.Add.Text(printingLanguage.MaximumTensionAnchorageUtilization).AddToDocumentHere();
@@ -82,7 +82,7 @@ namespace PrefabPrint.Print.Summary.Text
             {
                 // The zero case always shows the information icon, and its cell carries no tooltip
                 // action.
-                UtilizationTable().AddCell(pdfBuilder.Add.Images().InformationImageType(InfoType.Approved).Build()).Build()
+                UtilizationTable().AddCell(pdfBuilder.Add.Images().InformationImageType(InfoType.Information).Build()).Build()
                     .AddCell(maximumTensionUtilizationText).Build().AddToDocumentHere();
             }
         }
@@ -112,7 +112,7 @@ namespace PrefabPrint.Print.Summary.Text
             var elementMaximumCompressionUtilization = anchorageCapacityUtilizationManager.AnchorageMaximumCompressionUtilizationAllLoadCombinations(buildingSelector.Bars().GetRebarAnchorage());
             var maximumCompressionUtilization = anchorageCapacityUtilizationManager.CompressionUtilizationAllLoadCombinations(elementMaximumCompressionUtilization) * 100;
             var maximumCompressionUtilizationInformation = pdfBuilder.Add.Images()
-                .InformationImageType(100 < maximumCompressionUtilization ? InfoType.Warning : InfoType.Approved).Build();
+                .InformationImageType(100 < maximumCompressionUtilization ? InfoType.Warning : InfoType.Information).Build();
             var maximumCompressionUtilizationText = pdfBuilder.Add.Text().AppendMath("C").AppendMathSubscript("Ed").AppendMath(" / C").AppendMathSubscript("Rd").AppendEqual()
                 .Append(maximumCompressionUtilization).Append("%").GetText();
             pdfBuilder.Add.Text(printingLanguage.MaximumCompressionAnchorageUtilization).AddToDocumentHere();
@@ -126,7 +126,7 @@ namespace PrefabPrint.Print.Summary.Text
             }
             else
             {
-                UtilizationTable().AddCell(pdfBuilder.Add.Images().InformationImageType(InfoType.Approved).Build()).Build()
+                UtilizationTable().AddCell(pdfBuilder.Add.Images().InformationImageType(InfoType.Information).Build()).Build()
                     .AddCell(maximumCompressionUtilizationText).Build().AddToDocumentHere();
             }
         }

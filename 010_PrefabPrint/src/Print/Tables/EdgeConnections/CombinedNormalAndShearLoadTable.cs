@@ -140,7 +140,7 @@ namespace PrefabPrint.Print.Tables.EdgeConnections
 
 						// Breaking only on an exact match relies on spaceUsageOnSite rising by one
 						// per row. Only A3 output breaks pages; other formats keep adding rows.
-						if (printFormat == PrintFormat.A4Format && spaceUsageOnSite == maxHeight)
+						if (printFormat == PrintFormat.FullSizeFormat && spaceUsageOnSite == maxHeight)
 						{
 							// If table does not fit we add another page for the table
 							table.AddBottomLine().HorizontalAlignment(FluentPDF.Enum.HorizontalAlignment.Center).AddToDocumentHere();
@@ -232,7 +232,7 @@ namespace PrefabPrint.Print.Tables.EdgeConnections
 			                                      .Scale(0.5)
 			                                      .Add(startPoint);
 
-			if (unitOfWork.PrintSettingsRepository.GetPrintFormat() == PrintFormat.FullSizeFormat)
+			if (unitOfWork.PrintSettingsRepository.GetPrintFormat() == PrintFormat.A4Format)
 			{
 				// The arrow only appears in A4 output. The drawing is taken to be at a scale of 10
 				// per unit from the given corner.
@@ -317,7 +317,7 @@ namespace PrefabPrint.Print.Tables.EdgeConnections
 
 			if (setLineLoad.NormalLoad.HasCapacity() && !setLineLoad.ShearLoad.IsShearLimitUpperLimit())
 			{
-				return FluentPDF.Enum.InfoType.Warning;
+				return FluentPDF.Enum.InfoType.Information;
 			}
 
 			return FluentPDF.Enum.InfoType.Error;

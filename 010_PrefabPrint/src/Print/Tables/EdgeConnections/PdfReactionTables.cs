@@ -67,7 +67,7 @@ namespace PrefabPrint.Print.Tables.EdgeConnections
 			PrintFormat printFormat = unitOfWork.PrintSettingsRepository.GetPrintFormat();
 			// The combined table always starts on a new A3 landscape page, which matches the page
 			// breaks the table itself adds.
-			if (printFormat == PrintFormat.A4Format)
+			if (printFormat == PrintFormat.FullSizeFormat)
 			{
 				pdfBuilder.Add.Page().NewPage(FluentPDF.Enum.PaperSize.A3).IsLandScape();
 			}

@@ -59,7 +59,7 @@ namespace PrefabPrint.Print.Drawing.Icons.Loads
                 .LineTo(25, 0)
                 .Close()
                 .Set()
-                .Fill(Color.LightGray)
+                .Fill(Color.GAINSBORO)
                 .Build()
                 .AddShape()
                 .MoveTo(8, 0)

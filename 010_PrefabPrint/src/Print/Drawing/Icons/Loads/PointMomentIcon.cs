@@ -31,7 +31,7 @@ namespace PrefabPrint.Print.Drawing.Icons.Loads
             // Draws a clockwise point moment with a diagonal stroke through it and stores the
             // result as an image under GetNameReference.
             pdfBuilder.Add.Canvas().HereAt(0).AddStructure.Forces.PointMoment()
-                .InsertionPoint(0, 0).ClockWise().Value(10).Color(Color.Black)
+                .InsertionPoint(0, 0).ClockWise().Value(10).Color(Color.Black500)
                 .Build().AddShape().MoveTo(0, -5).LineTo(10, 5).Set().Stroke(Color.Black).Build()
                 .StoreAsImage(GetNameReference());
         }

@@ -48,7 +48,7 @@ namespace PrefabPrint.Print.Drawing.Layers.Force {
                   .Append(mathLanguage.Min.UppercaseFirst() + "(").AppendMath("x").Append(") / ")
                   .Append(mathLanguage.Max.UppercaseFirst() + "(").AppendMath("x").Append(") / ")
                   .Append(mathLanguage.Max.UppercaseFirst() + "(").Append(mathLanguage.Abs.UppercaseFirst() + "(").AppendMath("x").Append("))")
-                  .VerticalAlignment(VerticalAlignment.Middle).SetBuildReference("RightSidePanelButtons")
+                  .VerticalAlignment(VerticalAlignment.Baseline).SetBuildReference("RightSidePanelButtons")
                   .FontSize(16)
                   .Build();
         }
@@ -60,7 +60,7 @@ namespace PrefabPrint.Print.Drawing.Layers.Force {
 
             pdfBuilder.ContinueCanvas().AddHideLayerButton().RelativeToCanvas(lastObjectPosition.GetX(), lastObjectPosition.GetY())
                       .Width(30).Height(8).SetBuildReference("RightSidePanelButtons")
-                      .VerticalAlignment(VerticalAlignment.Middle)
+                      .VerticalAlignment(VerticalAlignment.Baseline)
                       .Description(mathLanguage.Minimum.UppercaseFirst())
                       .AddToLayer(layerNameMinimum).VisibleStyle.Color(Color.Blue).Return()
                       .AddLayerToHide(layerNameMaximum).AddLayerToHide(layerNameAbsoluteMaximum)
@@ -73,7 +73,7 @@ namespace PrefabPrint.Print.Drawing.Layers.Force {
 
             pdfBuilder.ContinueCanvas().AddHideLayerButton().RelativeToCanvas(lastObjectPosition.GetX(), lastObjectPosition.GetY())
                       .Width(30).Height(8).SetBuildReference("RightSidePanelButtons")
-                      .VerticalAlignment(VerticalAlignment.Middle)
+                      .VerticalAlignment(VerticalAlignment.Baseline)
                       .Description(mathLanguage.Maximum.UppercaseFirst())
                       .VisibleStyle.Color(Color.Blue).Return()
                       .AddToLayer(layerNameMaximum)
@@ -89,7 +89,7 @@ namespace PrefabPrint.Print.Drawing.Layers.Force {
 
             pdfBuilder.ContinueCanvas().AddHideLayerButton().RelativeToCanvas(lastObjectPosition.GetX(), lastObjectPosition.GetY())
                       .Width(30).Height(8).SetBuildReference("RightSidePanelButtons")
-                      .VerticalAlignment(VerticalAlignment.Middle)
+                      .VerticalAlignment(VerticalAlignment.Baseline)
                       .Description(mathLanguage.Absolute.UppercaseFirst() + " " + mathLanguage.Maximum)
                       .VisibleStyle.Color(Color.Blue).Return()
                       .AddToLayer(layerNameAbsoluteMaximum)

@@ -37,7 +37,7 @@ namespace PrefabPrint.Print.Drawing.Layers.Force {
             PdfPoint positionRightSidePanelButtons = pdfBuilder.ContinueCanvas().GetObjectPosition("RightSidePanelButtons").LeftLowerCorner();
             canvas.AddText().RelativeToCanvas(positionRightSidePanelButtons.GetX(), positionRightSidePanelButtons.GetY())
                   .Append(mechanicsLanguage.Force.UppercaseFirst() + " " + defaultLanguage.Type)
-                  .VerticalAlignment(VerticalAlignment.Middle).SetBuildReference("RightSidePanelButtons")
+                  .VerticalAlignment(VerticalAlignment.Baseline).SetBuildReference("RightSidePanelButtons")
                   .FontSize(16)
                   .Build();
         }
@@ -52,7 +52,7 @@ namespace PrefabPrint.Print.Drawing.Layers.Force {
             PdfPoint positionRightSidePanelButtons = pdfBuilder.ContinueCanvas().GetObjectPosition("RightSidePanelButtons").LeftLowerCorner();
             pdfBuilder.ContinueCanvas().AddHideLayerButton().RelativeToCanvas(
                           positionRightSidePanelButtons.GetX(), positionRightSidePanelButtons.GetY())
-                      .Width(30).Height(13).VerticalAlignment(VerticalAlignment.Middle).SetBuildReference("RightSidePanelButtons")
+                      .Width(30).Height(13).VerticalAlignment(VerticalAlignment.Baseline).SetBuildReference("RightSidePanelButtons")
                       .Description(mechanicsLanguage.NormalForce.UppercaseFirst())
                       .Icon(pdfIcons.LineLoadIcon.GetNameReference())
                       .AddToLayer("Normal")
@@ -65,7 +65,7 @@ namespace PrefabPrint.Print.Drawing.Layers.Force {
             PdfPoint positionRightSidePanelButtons = pdfBuilder.ContinueCanvas().GetObjectPosition("RightSidePanelButtons").LeftLowerCorner();
             pdfBuilder.ContinueCanvas().AddHideLayerButton().RelativeToCanvas(
                           positionRightSidePanelButtons.GetX(), positionRightSidePanelButtons.GetY())
-                      .Width(30).Height(13).VerticalAlignment(VerticalAlignment.Middle).SetBuildReference("RightSidePanelButtons")
+                      .Width(30).Height(13).VerticalAlignment(VerticalAlignment.Baseline).SetBuildReference("RightSidePanelButtons")
                       .Description(mechanicsLanguage.ShearLoad.UppercaseFirst())
                       .Icon(pdfIcons.ShearLoadIcon.GetNameReference())
                       .AddToLayer("Shear")
@@ -79,7 +79,7 @@ namespace PrefabPrint.Print.Drawing.Layers.Force {
 
             pdfBuilder.ContinueCanvas().AddHideLayerButton().RelativeToCanvas(
                           positionRightSidePanelButtons.GetX(), positionRightSidePanelButtons.GetY())
-                      .Width(30).Height(13).VerticalAlignment(VerticalAlignment.Middle).SetBuildReference("RightSidePanelButtons")
+                      .Width(30).Height(13).VerticalAlignment(VerticalAlignment.Baseline).SetBuildReference("RightSidePanelButtons")
                       .Description(mechanicsLanguage.Moment.UppercaseFirst())
                       .Icon(pdfIcons.PointMomentIcon.GetNameReference())
                       .AddToLayer("Moment")

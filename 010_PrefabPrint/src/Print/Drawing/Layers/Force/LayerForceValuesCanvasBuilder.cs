@@ -33,7 +33,7 @@ namespace PrefabPrint.Print.Drawing.Layers.Force {
 
             canvas.AddHideLayerButton().RelativeToCanvas(positionLeftSidePanel.GetX(), positionLeftSidePanel.GetY())
                       .Width(30).Height(13)
-                      .VerticalAlignment(VerticalAlignment.Middle).SetBuildReference("LeftSidePanel")
+                      .VerticalAlignment(VerticalAlignment.Baseline).SetBuildReference("LeftSidePanel")
                       .Icon(buttonLoadForcesAndMoments.Build())
                       .Description(defaultLanguage.Values.UppercaseFirst()).AddToLayer("ForceValues")
                       .Build();

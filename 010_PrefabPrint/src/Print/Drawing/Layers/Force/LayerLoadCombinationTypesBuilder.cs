@@ -45,7 +45,7 @@ namespace PrefabPrint.Print.Drawing.Layers.Force {
                 var buttonLoadCombinationType = pdfBuilder.ContinueCanvas().AddHideLayerButton()
                                                           .RelativeToCanvas(lastObjectPosition.GetX(), lastObjectPosition.GetY())
                                                           .Width(10).Height(6)
-                                                          .VerticalAlignment(VerticalAlignment.Middle)
+                                                          .VerticalAlignment(VerticalAlignment.Baseline)
                                                           .Description(loadCombinationStringConverter.GetLoadCombinationTypeName(loadCombinationType))
                                                           .VisibleStyle.Color(Color.Blue).Return()
                                                           .AddToLayer(loadCombinationType.ToString());
@@ -75,7 +75,7 @@ namespace PrefabPrint.Print.Drawing.Layers.Force {
             PdfPoint lastObjectPosition = pdfBuilder.ContinueCanvas().GetObjectPosition("RightSidePanelButtons").LeftLowerCorner();
             pdfBuilder.ContinueCanvas().AddText().RelativeToCanvas(lastObjectPosition.GetX(), lastObjectPosition.GetY())
                       .Append(mechanicsLanguage.LoadCombination.UppercaseFirst() + " " + defaultLanguage.Type)
-                      .VerticalAlignment(VerticalAlignment.Middle)
+                      .VerticalAlignment(VerticalAlignment.Baseline)
                       .FontSize(16)
                       .Build();
         }

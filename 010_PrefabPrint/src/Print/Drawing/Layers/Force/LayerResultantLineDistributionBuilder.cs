@@ -36,7 +36,7 @@ namespace PrefabPrint.Print.Drawing.Layers.Force {
             // button below is placed from the last added object instead.
             canvas.AddText().RelativeToCanvas(positionRightSidePanelButtons.GetX(), positionRightSidePanelButtons.GetY())
                   .Append(mechanicsLanguage.Force.UppercaseFirst())
-                  .VerticalAlignment(VerticalAlignment.Middle)
+                  .VerticalAlignment(VerticalAlignment.Baseline)
                   .FontSize(16)
                   .Build();
         }
@@ -52,7 +52,7 @@ namespace PrefabPrint.Print.Drawing.Layers.Force {
 
             pdfBuilder.ContinueCanvas().AddHideLayerButton().RelativeToCanvas(lastObjectPosition.GetX(), lastObjectPosition.GetY())
                       .Width(30).Height(13).SetBuildReference("RightSidePanelButtons")
-                      .VerticalAlignment(VerticalAlignment.Middle)
+                      .VerticalAlignment(VerticalAlignment.Baseline)
                       .Description(mechanicsLanguage.Resultant.UppercaseFirst() + " [kN]")
                       .AddToLayer("Resultant")
                       .Icon(fontAwesome)
@@ -66,7 +66,7 @@ namespace PrefabPrint.Print.Drawing.Layers.Force {
 
             pdfBuilder.ContinueCanvas().AddHideLayerButton().RelativeToCanvas(lastObjectPosition.GetX(), lastObjectPosition.GetY())
                       .Width(30).Height(13).SetBuildReference("RightSidePanelButtons")
-                      .VerticalAlignment(VerticalAlignment.Middle)
+                      .VerticalAlignment(VerticalAlignment.Baseline)
                       .Description(mechanicsLanguage.LineDistribution.UppercaseFirst() + " [kN/m]")
                       .AddToLayer("LineDistribution")
                       .Icon(pdfIcons.LineLoadIcon.GetNameReference())

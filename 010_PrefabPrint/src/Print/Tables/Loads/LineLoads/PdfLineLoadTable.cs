@@ -91,7 +91,7 @@ namespace PrefabPrint.Print.Tables.Loads.LineLoads
                 {
                     // Page breaks happen only on A3. On A4 the rows keep being added to the same
                     // table even past the computed capacity.
-                    if (printFormat == PrintFormat.A4Format && rowCountOnListBegin == rowCountListComplete)
+                    if (printFormat == PrintFormat.FullSizeFormat && rowCountOnListBegin == rowCountListComplete)
                     {
                         // The table so far is closed and placed before the new page, and a fresh
                         // header table is started on that page.
@@ -176,7 +176,7 @@ namespace PrefabPrint.Print.Tables.Loads.LineLoads
 
             // On A4 each row gets an arrow icon pointing at the load centre on the plan canvas,
             // scaled by 10 from model units.
-            if (unitOfWork.PrintSettingsRepository.GetPrintFormat() == PrintFormat.FullSizeFormat)
+            if (unitOfWork.PrintSettingsRepository.GetPrintFormat() == PrintFormat.A4Format)
             {
                 var pointCenter = setLineSegment2DLoad.Location.GetCenter().Subtract(boundingBox.MinimumPoint);
 

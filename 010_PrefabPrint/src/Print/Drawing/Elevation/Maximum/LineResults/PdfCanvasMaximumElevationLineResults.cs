@@ -279,7 +279,7 @@ namespace PrefabPrint.Print.Drawing.Elevation.Maximum.LineResults
                             Value(resultGuidValue.Value).
                             Rotate(rotation).
                             AddToLayer(layerName).
-                            Color(Color.Gray).
+                            Color(Color.Metalic).
                             Action.
                                 ToolTip(tooltip, Fonts.Regular).
                             AddMultiLeader().
@@ -375,7 +375,7 @@ namespace PrefabPrint.Print.Drawing.Elevation.Maximum.LineResults
                             StartPoint(start.X, start.Y).
                             EndPoint(end.X, end.Y).
                             AddToLayer(layerName).
-                            Color(Color.Gray).
+                            Color(Color.Metalic).
                             Action.
                                 ToolTip(tooltip, Fonts.Regular).
                             AddMultiLeader().

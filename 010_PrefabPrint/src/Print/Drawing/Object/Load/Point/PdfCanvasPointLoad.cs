@@ -151,7 +151,7 @@ namespace PrefabPrint.Print.Drawing.Object.Load.Point
                 .Value(load.GetLength())
                 .Rotate(angle)
                 .ReferenceForThis(referenceName)
-                .Color(isCompression ? Color.Blue : Color.Red)
+                .Color(isCompression ? Color.Red : Color.Blue)
                 .Action
                 .ToolTip(stringBuilderToolTip, Fonts.Regular)
                 .IsCompression(isCompression)
@@ -197,7 +197,7 @@ namespace PrefabPrint.Print.Drawing.Object.Load.Point
                     .InsertionPoint(point.X, point.Y)
                     .CounterClockWise()
                     .Value(momentValue)
-                    .Color(Color.Red)
+                    .Color(Color.Blue)
                     .AddToLayer(layerName)
                     .Action
                     .ToolTip(toolTip, Fonts.Regular);

@@ -53,7 +53,7 @@ namespace PrefabPrint.Print.Equilibrium.FullStructure.Tables.Loads
             // without rows.
             if (!lineLoads.Any()) return;
 
-            pdfBuilder.Add.Section(SectionType.SubSection)
+            pdfBuilder.Add.Section(SectionType.Sub3Section)
                 .Text(mechanicsLanguage.LineLoads.UppercaseFirst())
                 .ReferenceForThis($"LineLoad{lineLoads.First().LoadCaseGuid}")
                 .AddToDocumentHere();

@@ -241,7 +241,7 @@ namespace PrefabPrint.Print.Equilibrium.FullStructure.Tables.Supports
             {
                 case ForceType.ForceX:
                     return text.AppendMath("F").AppendMathSubscript("x").TextStyle
-                        .Color(Color.Violet).Return().Build();
+                        .Color(Color.BlueViolet).Return().Build();
                 case ForceType.ForceY:
                     return text.AppendMath("F").AppendMathSubscript("y").TextStyle
                         .Color(Color.Blue).Return().Build();
@@ -250,7 +250,7 @@ namespace PrefabPrint.Print.Equilibrium.FullStructure.Tables.Supports
                         .Color(Color.Brown).Return().Build();
                 case ForceType.MomentX:
                     return text.AppendMath("M").AppendMathSubscript("x").TextStyle
-                        .Color(Color.Violet).Return().Build();
+                        .Color(Color.BlueViolet).Return().Build();
                 case ForceType.MomentY:
                     return text.AppendMath("M").AppendMathSubscript("y").TextStyle
                         .Color(Color.Blue).Return().Build();
@@ -335,7 +335,7 @@ namespace PrefabPrint.Print.Equilibrium.FullStructure.Tables.Supports
                 .AddTopLine()
                 .SkipCells(2)
                 .AddCell(pdfBuilder.Add.Text(geometryLanguage.Coordinates.UppercaseFirst() +
-                                        ", m").TextStyle.Bold().Size(FontSize.large)
+                                        ", m").TextStyle.Bold().Size(FontSize.FourteenHalfPoint)
                     .Return().Build())
                 .VerticalAlignment(VerticalAlignment.Bottom)
                 .ColumnSpan(6)
@@ -343,21 +343,21 @@ namespace PrefabPrint.Print.Equilibrium.FullStructure.Tables.Supports
                 .AddCell(
                     pdfBuilder.Add.Text(
                             mechanicsLanguage.Load.UppercaseFirst() + ", kN/m")
-                        .TextStyle.Bold().Size(FontSize.large).Return().Build())
+                        .TextStyle.Bold().Size(FontSize.FourteenHalfPoint).Return().Build())
                 .VerticalAlignment(VerticalAlignment.Bottom)
                 .ColumnSpan(1)
                 .Build()
                 .AddCell(pdfBuilder.Add.Text(
                         mechanicsLanguage.Force.UppercaseFirst() + " " +
                         mechanicsLanguage.Resultant + ", kN")
-                    .TextStyle.Bold().Size(FontSize.large).Return().Build())
+                    .TextStyle.Bold().Size(FontSize.FourteenHalfPoint).Return().Build())
                 .VerticalAlignment(VerticalAlignment.Bottom)
                 .ColumnSpan(3)
                 .Build()
                 .AddCell(pdfBuilder.Add.Text(
                         mechanicsLanguage.Moment.UppercaseFirst() + " " +
                         mechanicsLanguage.Resultant + ", kNm")
-                    .TextStyle.Bold().Size(FontSize.large).Return().Build())
+                    .TextStyle.Bold().Size(FontSize.FourteenHalfPoint).Return().Build())
                 .VerticalAlignment(VerticalAlignment.Bottom)
                 .ColumnSpan(3)
                 .Build();
