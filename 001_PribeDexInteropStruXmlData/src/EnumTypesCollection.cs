@@ -58,9 +58,13 @@ namespace PribeDex.Interop.StruXml.Data {
         [System.Xml.Serialization.XmlEnumAttribute("moment")]
         Moment,
         
-        LINEAR,
+        /// <summary>The name the load converter reads force loads under.</summary>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        LINEAR = Force,
         
-        QUADRATIC,
+        /// <summary>The name the load converter reads moment loads under.</summary>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        QUADRATIC = Moment,
     }
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.4084.0")]
@@ -438,11 +442,13 @@ namespace PribeDex.Interop.StruXml.Data {
         [System.Xml.Serialization.XmlEnumAttribute("predefined_rigidity")]
         Predefined_rigidity,
         
-        [System.Xml.Serialization.XmlEnumAttribute("ec_free")]
-        EC_free,
+        /// <summary>The name the edge type converter reads an inline rigidity group under.</summary>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        EC_free = Rigidity_group,
         
-        [System.Xml.Serialization.XmlEnumAttribute("ec_rigidity")]
-        EC_rigidity,
+        /// <summary>The name the edge type converter reads inline rigidity data under.</summary>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        EC_rigidity = Rigidity_data,
     }
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.4084.0")]

@@ -239,6 +239,14 @@ namespace Common.Geometry
         }
 
         /// <summary>
+        /// True when either coordinate is zero, so a direction lies along an axis.
+        /// </summary>
+        public bool IsAnyZero(int decimalTolerance = 6)
+        {
+            return IsOneDirection(decimalTolerance);
+        }
+
+        /// <summary>
         /// Places this local point (z = 0) in the global system: rotated, then moved by placement.
         /// Returns a new point.
         /// </summary>

@@ -17,6 +17,8 @@ namespace Domain.DataTransferObject.Enums
         ProfiledPlate,
         RebarAnchorage,
         FictitiousBar,
-        FictitiousShell
+        FictitiousShell,
+        SlabConcrete,
+        SlabTimberFrame
     }
 }

@@ -6,21 +6,18 @@ using Common.Interfaces;
 namespace Common.Geometry.LineRayCalculations
 {
     /// <summary>
-    /// Whether the ray's start point lies inside the closed contour: a point on a part counts as
-    /// inside when isOnInside is set, otherwise the ray must cross the contour an odd number of
-    /// times.
+    /// Whether the ray's start point lies inside the closed contour or on it: a point on a part
+    /// counts as inside, otherwise the ray must cross the contour an odd number of times.
     /// </summary>
     internal sealed class IsInside : ICalculate<bool>
     {
         private readonly LineRay lineRay;
         private readonly IList<ILineRayIntersectionCount> contour;
-        private readonly bool isOnInside;
 
-        internal IsInside(LineRay lineRay, IList<ILineRayIntersectionCount> contour, bool isOnInside)
+        internal IsInside(LineRay lineRay, IList<ILineRayIntersectionCount> contour)
         {
             this.lineRay = lineRay;
             this.contour = contour;
-            this.isOnInside = isOnInside;
         }
 
         public IToleranceBuilder<bool> InitializeToleranceBuilder()
@@ -31,7 +28,7 @@ namespace Common.Geometry.LineRayCalculations
         public bool Calculate(double tolerance)
         {
             if (contour.Any(part => part.IsOn(lineRay.Point).Tolerance(tolerance)))
-                return isOnInside;
+                return true;
 
             return new LineRayIntersectionCounter(lineRay, contour).Calculate(tolerance) % 2 == 1;
         }

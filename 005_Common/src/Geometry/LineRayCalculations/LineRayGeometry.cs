@@ -91,12 +91,12 @@ namespace Common.Geometry.LineRayCalculations
         /// </summary>
         public IToleranceBuilder<bool> IsInside(Point2D point)
         {
-            return new IsInside(new LineRay(point, new Point2D(1, 0)), contour, true)
+            return new IsInside(new LineRay(point, new Point2D(1, 0)), contour)
                 .InitializeToleranceBuilder();
         }
         public IToleranceBuilder<bool> IsInsideNotOn(Point2D point)
         {
-            return new IsInside(new LineRay(point, new Point2D(1, 0)), contour, false)
+            return new IsInsideNotOn(new LineRay(point, new Point2D(1, 0)), contour)
                 .InitializeToleranceBuilder();
         }
 

@@ -103,7 +103,7 @@ namespace Domain.Models.Dimension.GeometryParts
                         .NewLine()
                         .StartPoint(startPointOnEdge)
                         .EndPoint(endPointOnEdge)
-                        .GetDirection().IsOneDirection())
+                        .GetDirection().IsAnyZero())
                     {
                         AddRecessForStartEndSameLine();
                     }

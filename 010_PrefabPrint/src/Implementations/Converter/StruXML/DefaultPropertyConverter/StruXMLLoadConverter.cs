@@ -8,14 +8,14 @@ namespace PrefabPrint.Implementations.Converter.StruXML.DefaultPropertyConverter
     {
 
         /// <summary>
-        /// Only force and moment loads map. Any other type throws.
+        /// Only linear and quadratic loads map. Any other type throws.
         /// </summary>
         public LoadType ConvertLoadType(Force_load_type loadType)
         {
             return loadType switch
             {
-                Force_load_type.Force => LoadType.Force,
-                Force_load_type.Moment => LoadType.Moment,
+                Force_load_type.LINEAR => LoadType.Force,
+                Force_load_type.QUADRATIC => LoadType.Moment,
                 _ => throw new ArgumentOutOfRangeException(nameof(loadType), loadType, null),
             };
         }

@@ -256,18 +256,18 @@ namespace PrefabPrint.Implementations.Converter.StruXML.EdgeConnection
         }
 
         /// <summary>
-        /// Inline rigidity (group or data) returns Empty. Anything else is read as a library reference Guid.
+        /// Free and rigidity items return Empty. Anything else is read as a library reference Guid.
         /// An empty item list throws.
         /// </summary>
         private static Guid FindGuidLibraryEdgeConnection(Ec_type ecType)
         {
             var guidItem = ecType.ItemsElementName.First();
 
-            if (guidItem == ItemsChoiceType.Rigidity_group)
+            if (guidItem == ItemsChoiceType.EC_free)
             {
                 return Guid.Empty;
             }
-            if (guidItem == ItemsChoiceType.Rigidity_data)
+            if (guidItem == ItemsChoiceType.EC_rigidity)
             {
                 return Guid.Empty;
             }

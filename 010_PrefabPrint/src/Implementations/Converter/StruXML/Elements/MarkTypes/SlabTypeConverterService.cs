@@ -43,11 +43,15 @@ namespace PrefabPrint.Implementations.Converter.StruXML.Elements.MarkTypes
         {
             switch (slabType)
             {
+                case Slabtype.Concrete:
+                    return ElementType.SlabConcrete;
+                case Slabtype.TimberFrame:
+                    return ElementType.SlabTimberFrame;
                 case Slabtype.Plate:
                     return ElementType.Plate;
                 case Slabtype.Wall:
                     return ElementType.Wall;
-                // Any slab type other than plate or wall maps to Unknown.
+                // Any other slab type maps to Unknown.
                 default:
                     return ElementType.Unknown;
             }
