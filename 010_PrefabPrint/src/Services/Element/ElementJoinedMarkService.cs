@@ -4,6 +4,7 @@ using System.Linq;
 using Common.ExtensionMethods.Geometry.Dimensions3D;
 using Common.Geometry;
 using Common.InversionOfControl.Base;
+using Domain.Models.Dimension.Mark;
 using Domain.DataTransferObject.Enums;
 using Domain.Models.Dimension.Mark.Bars;
 using Domain.Models.Dimension.Mark.Covers;
@@ -417,6 +418,22 @@ namespace PrefabPrint.Services.Element
                 }
             }
             return enumerable;
+        }
+
+        /// <summary>
+        /// The mark joined with the element that refers to it; null when there is no mark or no
+        /// such element.
+        /// </summary>
+        private IElementDefinition<T> MergeElementWithMark<T>(T mark) where T : IElementMark
+        {
+            if (mark == null)
+                return null;
+
+            var element = unitOfWork.ElementRepository.GetElementsFromMarkGuids(new[] { mark.Guid }).FirstOrDefault();
+            if (element == null)
+                return null;
+
+            return new ElementDefinition<T>(unitOfWork) { Element = element, Mark = mark };
         }
     }
 }

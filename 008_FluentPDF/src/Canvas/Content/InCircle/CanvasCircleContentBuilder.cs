@@ -246,5 +246,20 @@ namespace FluentPDF.Canvas.Content.InCircle
             this.groupName = groupName;
             return this;
         }
+
+        public void ScaleEverything(double scalingFactor)
+        {
+            TextStyleObject.Size *= (float)scalingFactor;
+            ScaleEverythingExceptFontSize(scalingFactor);
+        }
+
+        /// <summary>
+        /// Scales the insertion point and the stored offset in place, so repeated calls compound.
+        /// </summary>
+        public void ScaleEverythingExceptFontSize(double scalingFactor)
+        {
+            insertionPoint.Scale(scalingFactor);
+            canvasObject.OffsetFromOriginalOrigo.Scale(scalingFactor);
+        }
     }
 }
