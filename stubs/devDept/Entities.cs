@@ -58,13 +58,11 @@ namespace devDept.Eyeshot.Entities
         {
             Plane = plane;
             InsertionPoint = insertionPoint;
-            TextString = textString;
             Alignment = alignment;
         }
 
         public Plane Plane { get; }
         public Point3D InsertionPoint { get; }
-        public string TextString { get; }
         public alignmentType Alignment { get; set; }
         public bool Billboard { get; set; }
 

@@ -5,14 +5,6 @@ namespace iText.Kernel.Events
 {
     public class Event
     {
-        private readonly string type;
-
-        protected Event(string type)
-        {
-            this.type = type;
-        }
-
-        public string GetEventType() => type;
     }
 
     /// <summary>A page was started (when added) or ended (when the document closes).</summary>
@@ -23,7 +15,7 @@ namespace iText.Kernel.Events
 
         private readonly PdfPage page;
 
-        internal PdfDocumentEvent(string type, PdfPage page) : base(type)
+        internal PdfDocumentEvent(PdfPage page)
         {
             this.page = page;
         }

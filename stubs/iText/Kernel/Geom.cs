@@ -49,12 +49,6 @@ namespace iText.Kernel.Geom
             return this;
         }
 
-        public Rectangle SetY(float y)
-        {
-            this.y = y;
-            return this;
-        }
-
         public Rectangle SetWidth(float width)
         {
             this.width = width;

@@ -28,8 +28,6 @@ namespace iText.Kernel.Pdf.Layer
 
         public PdfDictionary GetPdfObject() => new PdfDictionary(Layer, Layer);
 
-        public void SetOn(bool on) => Layer.On = on;
-
         /// <summary>Whether the layer shows on screen; a layer not viewed also starts off, so every
         /// viewer opens it hidden.</summary>
         public void SetView(bool view)

@@ -74,8 +74,6 @@ namespace iText.Kernel.Pdf
             return pages.LastOrDefault();
         }
 
-        public PdfPage GetFirstPage() => pages.FirstOrDefault();
-
         public PdfPage GetPage(int pageNumber) => pages[pageNumber - 1];
 
         public int GetNumberOfPages() => pages.Count;
@@ -107,7 +105,7 @@ namespace iText.Kernel.Pdf
             {
                 foreach (var handler in list.ToList())
                 {
-                    handler.HandleEvent(new PdfDocumentEvent(type, page));
+                    handler.HandleEvent(new PdfDocumentEvent(page));
                 }
             }
         }

@@ -68,12 +68,6 @@ namespace iText.Layout
 
         public void SetTopMargin(float topMargin) => margins[0] = topMargin;
 
-        public void SetRightMargin(float rightMargin) => margins[1] = rightMargin;
-
-        public void SetBottomMargin(float bottomMargin) => margins[2] = bottomMargin;
-
-        public void SetLeftMargin(float leftMargin) => margins[3] = leftMargin;
-
         public float GetTopMargin() => margins[0];
 
         public float GetRightMargin() => margins[1];

@@ -171,10 +171,6 @@ namespace iText.Layout.Renderer
 
         public LayoutArea GetOccupiedArea() => GetCurrentArea();
 
-        public void Draw(DrawContext drawContext)
-        {
-        }
-
         public IRenderer GetNextRenderer() => this;
     }
 }

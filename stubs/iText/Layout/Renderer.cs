@@ -16,8 +16,6 @@ namespace iText.Layout.Renderer
 
         LayoutArea GetOccupiedArea();
 
-        void Draw(DrawContext drawContext);
-
         IRenderer GetNextRenderer();
     }
 
@@ -67,10 +65,6 @@ namespace iText.Layout.Renderer
         }
 
         public LayoutArea GetOccupiedArea() => occupiedArea;
-
-        public void Draw(DrawContext drawContext)
-        {
-        }
 
         public IRenderer GetNextRenderer() => new ElementRenderer(element);
     }

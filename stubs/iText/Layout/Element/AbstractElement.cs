@@ -131,11 +131,7 @@ namespace iText.Layout.Element
             return This;
         }
 
-        public T SetBorderTop(Border border) { Borders[0] = border; return This; }
-
         public T SetBorderRight(Border border) { Borders[1] = border; return This; }
-
-        public T SetBorderBottom(Border border) { Borders[2] = border; return This; }
 
         public T SetBorderLeft(Border border) { Borders[3] = border; return This; }
 

@@ -164,9 +164,5 @@ namespace iText.Layout.Element
             Children.Add(element);
             return this;
         }
-
-        public int GetRowspan() => RowSpan;
-
-        public int GetColspan() => ColSpan;
     }
 }
