@@ -103,7 +103,9 @@ namespace PrefabPrint.Services.Reactions
 
         /// <summary>
         /// Each reaction gets the edge connections that its segment overlaps in the shells at its
-        /// end points; the order of the reactions is kept.
+        /// end points, each once. A shear reaction is kept whatever it joins; a normal reaction
+        /// only where it joins more than one connection, as Reaction2DConverter keeps the normal
+        /// reactions between elements. The order of the reactions is kept.
         /// </summary>
         private List<T> Select<T>(IList<T> reactions, bool isShear) where T : IReaction<T>
         {
@@ -115,10 +117,16 @@ namespace PrefabPrint.Services.Reactions
                 var withConnections = reaction;
                 foreach (var edgeConnection in GetIntersectingEdgeConnectionLineSegments(startPoint, endPoint, GetIntersectingShells(startPoint, endPoint)))
                 {
-                    withConnections = withConnections.AddReaction(edgeConnection);
+                    if (!withConnections.EdgeConnections.Any(x => x.Equals(edgeConnection)))
+                    {
+                        withConnections = withConnections.AddReaction(edgeConnection);
+                    }
                 }
 
-                selected.Add(withConnections);
+                if (isShear || 1 < withConnections.EdgeConnections.Count)
+                {
+                    selected.Add(withConnections);
+                }
             }
 
             return selected;
