@@ -100,5 +100,36 @@ namespace PrefabPrint.Services.Reactions
             }
             return elementEdgeSelectors;
         }
+
+        /// <summary>
+        /// Each reaction gets the edge connections that its segment overlaps in the shells at its
+        /// end points, each once. A shear reaction is kept whatever it joins; a normal reaction
+        /// only where it joins more than one connection, as Reaction2DConverter keeps the normal
+        /// reactions between elements. The order of the reactions is kept.
+        /// </summary>
+        private List<T> Select<T>(IList<T> reactions, bool isShear) where T : IReaction<T>
+        {
+            var selected = new List<T>();
+            foreach (var reaction in reactions)
+            {
+                var startPoint = reaction.Location.GetStartPoint();
+                var endPoint = reaction.Location.GetEndPoint();
+                var withConnections = reaction;
+                foreach (var edgeConnection in GetIntersectingEdgeConnectionLineSegments(startPoint, endPoint, GetIntersectingShells(startPoint, endPoint)))
+                {
+                    if (!withConnections.EdgeConnections.Any(x => x.Equals(edgeConnection)))
+                    {
+                        withConnections = withConnections.AddReaction(edgeConnection);
+                    }
+                }
+
+                if (isShear || 1 < withConnections.EdgeConnections.Count)
+                {
+                    selected.Add(withConnections);
+                }
+            }
+
+            return selected;
+        }
     }
 }
