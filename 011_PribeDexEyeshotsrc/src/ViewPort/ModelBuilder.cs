@@ -538,6 +538,7 @@ namespace PribeDex.Eyeshot_src.ViewPort
                         break;
 
                     case ElementType.Column:
+                    case ElementType.CastInSitu:
                         offset.X = element.Length / 2;
                         offset.Y = element.Width / 2;
                         offset.Z = element.Height + 100;

@@ -68,12 +68,75 @@ namespace PribeDex.Eyeshot_src.ViewPort
         }
 
         /// <summary>
-        /// A wall is a plain box with recesses.
+        /// Sandwich walls go through the three-layer recess path; every other wall is a plain box
+        /// with recesses.
         /// </summary>
         public static ElementSolids CreateSolid(this WallGeometry element)
         {
             ElementSolids returnElementSolids;
 
+            if (element.ElementType == ElementType.SandwichWall)
+            {
+                var elementSolids = CreateSandwichSolid(element);
+
+                for (var index = 0; index < elementSolids.Solids.Count; index++)
+                {
+                    var solid = elementSolids.Solids[index];
+                    elementSolids.Solids[index] = solid;
+                }
+
+                for (var index = 0; index < elementSolids.FilledRecesses.Count; index++)
+                {
+                    var solid = elementSolids.FilledRecesses[index];
+                    elementSolids.FilledRecesses[index] = solid;
+                }
+
+                Solid layer1 = null;
+                Solid layer2 = null;
+                Solid layer3 = null;
+
+                // Maps the sandwich parts onto the recess layers. layer1 is the main solid, layer2
+                // is the fill layer that ends up in FilledRecesses, and layer3 is a second
+                // concrete solid. With three or more solids and no fill, the first three solids
+                // are used as the three layers in order.
+                if (elementSolids.Solids.Count > 2 && elementSolids.FilledRecesses.Count < 1)
+                {
+                    layer1 = elementSolids.Solids[0];
+                    layer2 = elementSolids.Solids[1];
+                    layer3 = elementSolids.Solids[2];
+                }
+                else if (elementSolids.Solids.Count == 1 && elementSolids.FilledRecesses.Count == 1)
+                {
+                    layer1 = elementSolids.Solids[0];
+                    layer2 = elementSolids.FilledRecesses[0];
+                }
+                else if (elementSolids.Solids.Count == 1 && elementSolids.FilledRecesses.Count == 0)
+                {
+                    layer1 = elementSolids.Solids[0];
+                }
+                else if (elementSolids.Solids.Count == 0 && elementSolids.FilledRecesses.Count == 1)
+                {
+                    layer2 = elementSolids.FilledRecesses[0];
+                }
+                else
+                {
+                    if (elementSolids.Solids.Count > 1)
+                    {
+                        layer1 = elementSolids.Solids[0];
+                        layer3 = elementSolids.Solids[1];
+                    }
+
+                    if (elementSolids.FilledRecesses.Count > 0)
+                    {
+                        layer2 = elementSolids.FilledRecesses[0];
+                    }
+                }
+
+                // Recess placement inside the sandwich branches depends on which of layer2 and
+                // layer3 are null, so the assignment above decides the branch taken.
+                returnElementSolids = ApplyRecessesToSolid(element, element.Length, element.Height, element.Width, layer1, solidLayer2: layer2, solidLayer3: layer3);
+            }
+            else
             {
                 var solid = CreateBox(element);
                 returnElementSolids = ApplyRecessesToSolid(element, element.Length, element.Height, element.Width, solid);
@@ -917,7 +980,10 @@ namespace PribeDex.Eyeshot_src.ViewPort
         private static Solid CreateHorizontalSectionNotMirrored(SectionGeometry element)
         {
             if (
-                element.ElementType != ElementType.Beam)
+                element.ElementType != ElementType.Beam &&
+                element.ElementType != ElementType.Slab &&
+                element.ElementType != ElementType.RibbedSlab &&
+                element.ElementType != ElementType.Purlin)
             {
                 throw new InvalidOperationException($"Wrong type '{element.ElementType}' for horizontal section.");
             }
@@ -979,7 +1045,10 @@ namespace PribeDex.Eyeshot_src.ViewPort
         /// </summary>
         private static Solid CreateSlopedHorizontalSection(SectionGeometry element)
         {
-            if (element.ElementType != ElementType.Beam)
+            if (element.ElementType != ElementType.Beam
+                && element.ElementType != ElementType.Slab
+                && element.ElementType != ElementType.RibbedSlab
+                && element.ElementType != ElementType.Purlin)
             {
                 throw new InvalidOperationException($"Wrong type '{element.ElementType}' for horizontal section.");
             }
@@ -1197,7 +1266,10 @@ namespace PribeDex.Eyeshot_src.ViewPort
         /// </summary>
         private static Solid CreateSlopedIShapeSection(SectionGeometry element)
         {
-            if ((element.ElementType != ElementType.Beam))
+            if ((element.ElementType != ElementType.Beam
+                && element.ElementType != ElementType.Slab
+                && element.ElementType != ElementType.RibbedSlab
+                && element.ElementType != ElementType.Purlin))
             {
                 throw new InvalidOperationException($"Wrong type '{element.ElementType}' for horizontal section.");
             }
@@ -1381,7 +1453,10 @@ namespace PribeDex.Eyeshot_src.ViewPort
         /// </summary>
         private static Solid CreateSlopedIShape2Section(SectionGeometry element)
         {
-            if ((element.ElementType != ElementType.Beam))
+            if ((element.ElementType != ElementType.Beam
+                && element.ElementType != ElementType.Slab
+                && element.ElementType != ElementType.RibbedSlab
+                && element.ElementType != ElementType.Purlin))
             {
                 throw new InvalidOperationException($"Wrong type '{element.ElementType}' for horizontal section.");
             }

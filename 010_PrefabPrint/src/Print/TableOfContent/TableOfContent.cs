@@ -640,7 +640,7 @@ namespace PrefabPrint.Print.TableOfContent
         /// </summary>
         public double GetWeightShellElement(Domain.Models.Dimension.Mark.Slabs.ISlabMark shell)
         {
-            if (shell.Type == ElementType.FictitiousShell)
+            if (shell.Type == ElementType.FictitiousBar)
                 return 0;
             double density = materialService.GetDensity(unitOfWork.MaterialRepository.Get(shell.Material));
             double area = shell.Geometry.Area() * shell.Thickness;
@@ -655,7 +655,7 @@ namespace PrefabPrint.Print.TableOfContent
         /// </summary>
         public double GetWeightBarElement(Domain.Models.Dimension.Mark.Bars.IBarMark bar)
         {
-            if (bar.Type == ElementType.FictitiousBar)
+            if (bar.Type == ElementType.External)
                 return 0;
             IEnumerable<Guid> materials = unitOfWork.SectionMaterialRepository.GetAllMaterialsInSection(bar.StartSection);
             double density = materialService.GetDensity(unitOfWork.MaterialRepository.Get(materials.First()));
@@ -669,7 +669,7 @@ namespace PrefabPrint.Print.TableOfContent
         /// </summary>
         public double GetWeightShellElement(IFictitiousShellMark fictitiousShellMark)
         {
-            if (fictitiousShellMark.Type == ElementType.FictitiousShell)
+            if (fictitiousShellMark.Type == ElementType.FictitiousBar)
                 return 0;
             double density = fictitiousShellMark.Density;
             double area = fictitiousShellMark.Geometry.Area();

@@ -107,7 +107,7 @@ namespace PrefabPrint.Services.Element
 
         public bool HasThickness()
         {
-            return Mark.Type == ElementType.ProfiledPlate
+            return Mark.Type == ElementType.Slab
                     || Mark.Type == ElementType.Wall
                     || Mark.Type == ElementType.Timber
                     || Mark.Type == ElementType.Plate;

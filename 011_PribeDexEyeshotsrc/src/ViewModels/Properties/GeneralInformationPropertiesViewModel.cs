@@ -268,7 +268,9 @@ namespace PribeDex.Eyeshot_src.ViewModels.Properties
             PrintShellElementPlane = hashPrintElementPlane.Count == 2 ? null : hashPrintElementPlane.FirstOrDefault();
 
             IsStabilizingElementVisible = stabilizingElements.Count != 0;
-            IsPrintShellElementPlaneVisible = elementSelection.Any(x => x.Mark.IsFEMShell());
+            IsPrintShellElementPlaneVisible = elementSelection.Any(x =>
+                x.Mark.IsFEMShell() || x.Mark.Type == ElementType.CONCRETE || x.Mark.Type == ElementType.HULTAPE ||
+                x.Mark.Type == ElementType.BASELEMENT);
         }
 
         private static string GetElementNames(IReadOnlyCollection<IElementDefinition<IElementMark>> elements)

@@ -104,12 +104,13 @@ namespace PrefabPrint.Converters.FEMDesignResults.ConvertToDimensionResults
             {
                 elementService.GetElementMark(bar.Element.Guid);
                 IEdge edge;
-                // Only beams, columns, purlins and fictitious bars have an edge. For other types
-                // the edge stays null, and GetBarLoad would then fail when it reads EdgeType.
+                // Only beams, columns, purlins, trusses and fictitious bars have an edge. For other
+                // types the edge stays null, and GetBarLoad would then fail when it reads EdgeType.
                 switch (elementService.GetElementType(bar.Element.Guid))
                 {
                     case ElementType.Beam:
                     case ElementType.Column:
+                    case ElementType.Purlin:
                     case ElementType.Truss:
                         edge = unitOfWork.BarRepository.Get(bar.Element.MarkGuid).Edge;
                         break;

@@ -232,7 +232,7 @@ namespace PrefabPrint.Converters.FEMDesignResults.WriteElementFile
                         var element = this.unitOfWork.ElementRepository.Get(elementResult.Element.ShellBarId);
                         var mark = this.unitOfWork.SlabRepository.Get(element.MarkGuid);
 
-                        if (mark.Type == Domain.DataTransferObject.Enums.ElementType.Wall)
+                        if (mark.Type == Domain.DataTransferObject.Enums.ElementType.Plate)
                         {
                             elementResults.Add(elementResult);
                         }
@@ -248,7 +248,7 @@ namespace PrefabPrint.Converters.FEMDesignResults.WriteElementFile
                         var element = this.unitOfWork.ElementRepository.Get(elementResult.Element.ShellBarId);
                         var mark = this.unitOfWork.SlabRepository.Get(element.MarkGuid);
 
-                        if (mark.Type == Domain.DataTransferObject.Enums.ElementType.Plate)
+                        if (mark.Type == Domain.DataTransferObject.Enums.ElementType.Roof)
                         {
                             elementResults.Add(elementResult);
                         }
@@ -299,7 +299,7 @@ namespace PrefabPrint.Converters.FEMDesignResults.WriteElementFile
                     var element = this.unitOfWork.ElementRepository.Get(edgeResult.ShellBarId);
                     var mark = this.unitOfWork.BarRepository.Get(element.MarkGuid);
 
-                    if (mark.Type == Domain.DataTransferObject.Enums.ElementType.Beam)
+                    if (mark.Type == Domain.DataTransferObject.Enums.ElementType.EdgeBeam)
                     {
                         barsResults.Add(edgeResult);
                     }
@@ -310,7 +310,7 @@ namespace PrefabPrint.Converters.FEMDesignResults.WriteElementFile
                     var element = this.unitOfWork.ElementRepository.Get(edgeResult.ShellBarId);
                     var mark = this.unitOfWork.BarRepository.Get(element.MarkGuid);
 
-                    if (mark.Type == Domain.DataTransferObject.Enums.ElementType.Column)
+                    if (mark.Type == Domain.DataTransferObject.Enums.ElementType.Facade_Beam)
                     {
                         barsResults.Add(edgeResult);
                     }
@@ -321,7 +321,7 @@ namespace PrefabPrint.Converters.FEMDesignResults.WriteElementFile
                     var element = this.unitOfWork.ElementRepository.Get(edgeResult.ShellBarId);
                     var mark = this.unitOfWork.BarRepository.Get(element.MarkGuid);
 
-                    if (mark.Type == Domain.DataTransferObject.Enums.ElementType.Truss)
+                    if (mark.Type == Domain.DataTransferObject.Enums.ElementType.Core)
                     {
                         barsResults.Add(edgeResult);
                     }
@@ -383,7 +383,7 @@ namespace PrefabPrint.Converters.FEMDesignResults.WriteElementFile
                     {
                         var type = this.elementService.GetElementType(elementResult.Element.ShellBarId);
 
-                        if (type == Domain.DataTransferObject.Enums.ElementType.ProfiledPlate)
+                        if (type == Domain.DataTransferObject.Enums.ElementType.Wall2Wall)
                         {
                             elementResults.Add(elementResult);
                         }
@@ -396,20 +396,7 @@ namespace PrefabPrint.Converters.FEMDesignResults.WriteElementFile
                     {
                         var type = this.elementService.GetElementType(elementResult.Element.ShellBarId);
 
-                        if (type == Domain.DataTransferObject.Enums.ElementType.Cover)
-                        {
-                            elementResults.Add(elementResult);
-                        }
-                    }
-                }
-
-                foreach (var elementResult in loadCombinationResult.ElementResults)
-                {
-                    if (elementResult.Element.ElementType == FEMDesignResults.AnalysisResults.Enums.ElementType.LineConnection)
-                    {
-                        var type = this.elementService.GetElementType(elementResult.Element.ShellBarId);
-
-                        if (type == Domain.DataTransferObject.Enums.ElementType.Wall)
+                        if (type == Domain.DataTransferObject.Enums.ElementType.GroundFloor)
                         {
                             elementResults.Add(elementResult);
                         }
@@ -423,6 +410,19 @@ namespace PrefabPrint.Converters.FEMDesignResults.WriteElementFile
                         var type = this.elementService.GetElementType(elementResult.Element.ShellBarId);
 
                         if (type == Domain.DataTransferObject.Enums.ElementType.Plate)
+                        {
+                            elementResults.Add(elementResult);
+                        }
+                    }
+                }
+
+                foreach (var elementResult in loadCombinationResult.ElementResults)
+                {
+                    if (elementResult.Element.ElementType == FEMDesignResults.AnalysisResults.Enums.ElementType.LineConnection)
+                    {
+                        var type = this.elementService.GetElementType(elementResult.Element.ShellBarId);
+
+                        if (type == Domain.DataTransferObject.Enums.ElementType.Roof)
                         {
                             elementResults.Add(elementResult);
                         }

@@ -90,7 +90,9 @@ namespace PrefabPrint.PlasticOptimization.Services.Builder
                 plasticShellsOnStorey.AddRange(plasticShellsOnlyConnectedToStoreysBelow);
             }
 
-            IEnumerable<IElementDefinition<ISlabMark>> slabElements = plasticShellsOnStorey.Where(x => x.GetShell().Mark.Type != Domain.DataTransferObject.Enums.ElementType.FictitiousShell)
+            IEnumerable<IElementDefinition<ISlabMark>> slabElements = plasticShellsOnStorey.Where(x => x.GetShell().Mark.Type == Domain.DataTransferObject.Enums.ElementType.Slab)
+                // The import types a model's slabs and panels as walls, plates or profiled plates.
+                .Concat(plasticShellsOnStorey.Where(x => x.GetShell().Mark.IsPhysicalPlane()))
                 .Select(x => x.GetShell().CastElementDefinition<ISlabMark>());
 
             IEnumerable<IElementDefinition<IFictitiousShellMark>> fictitiousShellElements = plasticShellsOnStorey.Where(x => x.GetShell().Mark.Type == Domain.DataTransferObject.Enums.ElementType.FictitiousShell)

@@ -167,7 +167,7 @@ namespace PrefabPrint.Print.Drawing.Storey
         private void AddLayer()
         {
             var layerLabel = elementTypesLanguage.Beams.UppercaseFirst();
-            layerName = ElementType.Beam.ToString();
+            layerName = ElementType.AllBeams.ToString();
             Canvas.Layer.Name(layerName).HideInLayers().Build();
             // The sizes are narrowed only while the toggle button is built, then reset to the
             // default line load size below.

@@ -27,7 +27,7 @@ namespace PrefabPrint.Print.StoreyInformation.Text
         public double GetWeightShellElement(ISlabMark shell)
         {
             // Zinc elements contribute no weight.
-            if (shell.Type == Domain.DataTransferObject.Enums.ElementType.FictitiousShell)
+            if (shell.Type == Domain.DataTransferObject.Enums.ElementType.Zinc)
             {
                 return 0;
             }
@@ -41,7 +41,7 @@ namespace PrefabPrint.Print.StoreyInformation.Text
 
         public double GetWeightShellElement(IFictitiousShellMark fictitiousShellMark)
         {
-            if (fictitiousShellMark.Type == Domain.DataTransferObject.Enums.ElementType.FictitiousShell)
+            if (fictitiousShellMark.Type == Domain.DataTransferObject.Enums.ElementType.Zinc)
             {
                 return 0;
             }

@@ -49,7 +49,7 @@ namespace PrefabPrint.Print.Summary.Text
         {
             // The four joint rows appear only when at least one shell is not a slab; with only
             // slabs, just the anchorage section is written.
-            if (buildingSelector.Shells().SelectAll().Any(x => x.Mark.Type != ElementType.Plate))
+            if (buildingSelector.Shells().SelectAll().Any(x => x.Mark.Type != ElementType.Slab))
             {
                 CompressionUtilization();
                 MaximumTensionUtilization();

@@ -122,7 +122,7 @@ namespace PrefabPrint.Print.Drawing.Storey.Loads
                 // 1e-3 of 1. Every other bar is treated as a connection bar, and each of its nodes
                 // is labelled on its own.
                 var isTopDown = Math.Abs(Math.Abs(bar.Element.Quaternion.GetLeftVector().Z) - 1) < Math.Pow(10, -3);
-                floorLoadPlanMembershipLayerBuilder.ElementType = isTopDown ? ElementType.Column : ElementType.Beam;
+                floorLoadPlanMembershipLayerBuilder.ElementType = isTopDown ? ElementType.TopDownBar : ElementType.ConnectionBar;
                 var placement = bar.Element.Placement;
                 var endPoint = bar.TransformLocalToGlobal(bar.Mark.Edge.GetEndPoint2D());
 
@@ -300,8 +300,8 @@ namespace PrefabPrint.Print.Drawing.Storey.Loads
         {
             var elementTypes = new List<ElementType>
             {
-                ElementType.Column,
-                ElementType.Beam
+                ElementType.TopDownBar,
+                ElementType.ConnectionBar
             };
 
             floorLoadPlanMembershipLayerBuilder.LoadCombinationLayer = loadCombinationName;

@@ -84,7 +84,7 @@ namespace PrefabPrint.Print.Drawing.Storey.Loads
                 loadCombinations = loadCombinationService.GetAllCalculatedToPrint().Select(x => x.Guid).ToList();
             }
 
-            floorLoadPlanMembershipLayerBuilder.ElementType = ElementType.Wall;
+            floorLoadPlanMembershipLayerBuilder.ElementType = ElementType.Shell;
 
             foreach (var loadCombinationGuid in loadCombinations)
             {
@@ -108,7 +108,7 @@ namespace PrefabPrint.Print.Drawing.Storey.Loads
                     floorLoadPlanMembershipLayerBuilder.LoadCombinationLayer = loadCombinationGuid.ToString();
                 }
 
-                floorLoadPlanMembershipLayerBuilder.AddLayerColumnMemberships(new List<ElementType> { ElementType.Wall });
+                floorLoadPlanMembershipLayerBuilder.AddLayerColumnMemberships(new List<ElementType> { ElementType.Shell });
 
                 // The extremes are shared by top and bottom for this combination and are used for
                 // intensity scaling. Compression is the most negative value and tension is the

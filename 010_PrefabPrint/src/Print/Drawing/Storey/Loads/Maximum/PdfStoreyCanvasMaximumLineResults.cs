@@ -67,14 +67,14 @@ namespace PrefabPrint.Print.Drawing.Storey.Loads.Maximum
                 .Where(x => Math.Abs(x.GetGlobalY().Z) - 1 < Math.Pow(10, -5)).ToList();
             Canvas = pdfBuilder.ContinueCanvas();
             floorLoadPlanMembershipLayerBuilder.AdditionalLayers = new List<string> { mechanicsLanguage.LineLoads };
-            floorLoadPlanMembershipLayerBuilder.ElementType = ElementType.Wall;
+            floorLoadPlanMembershipLayerBuilder.ElementType = ElementType.Shell;
             // The layer builder's LoadCombinationLayer and the loadCombinationType field are set
             // before gathering and drawing. This way the layer names and the maxima belong to the
             // same type.
             foreach (var loadCombinationType in loadCombinationService.GetAllLoadCombinationTypesToPrint())
             {
                 floorLoadPlanMembershipLayerBuilder.LoadCombinationLayer = loadCombinationType.ToString();
-                floorLoadPlanMembershipLayerBuilder.AddLayerColumnMemberships(new List<ElementType> { ElementType.Wall });
+                floorLoadPlanMembershipLayerBuilder.AddLayerColumnMemberships(new List<ElementType> { ElementType.Shell });
                 this.loadCombinationType = loadCombinationType;
                 GetMaximumForceLoadCombinationType();
                 DrawResults();

@@ -41,7 +41,7 @@ namespace PrefabPrint.Print.Drawing.Storey.Loads.Maximum.Layers
 		{
 			// Shells have no top or bottom, so the name part is empty and no Top/Bottom layer is
 			// attached.
-			if (ElementType == ElementType.Wall)
+			if (ElementType == ElementType.Shell)
 			{
 				return string.Empty;
 			}
@@ -120,7 +120,7 @@ namespace PrefabPrint.Print.Drawing.Storey.Loads.Maximum.Layers
 			{
 				addLayerBuilder.AddLayer(LoadCombinationLayer);
 			}
-			if (ElementType != ElementType.Wall)
+			if (ElementType != ElementType.Shell)
 			{
 				addLayerBuilder.AddLayer(GetTopBottomLayerName());
 			}
