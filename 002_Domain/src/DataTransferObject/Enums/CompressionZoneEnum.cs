@@ -6,6 +6,9 @@ namespace Domain.DataTransferObject.Enums
         /// Starts at 1, so default(CompressionZoneEnum) is not a named member.
         /// </summary>
         PlasticityClass = 1,
-        ElasticityClass = 2
+        ElasticityClass = 2,
+        None = 3,
+        WithReinforcement = 4,
+        WithoutReinforcement = 5
     }
 }

@@ -13,5 +13,9 @@ public enum ShearDistributionType
     [Description("All ribs")]
     All,
     [Description("No distribution")]
-    Detach
+    Detach,
+    [Description("Plastic")]
+    Plastic,
+    [Description("Elastic")]
+    Elastic
 }

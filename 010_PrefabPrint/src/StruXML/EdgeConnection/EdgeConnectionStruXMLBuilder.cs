@@ -85,17 +85,17 @@ namespace PrefabPrint.StruXML.EdgeConnection
         {
             switch (detachEnum)
             {
-                case DetachEnum.XLocalDirectionCompression:
+                case DetachEnum.Left:
                     return Detach_type.Det_left;
-                case DetachEnum.XLocalDirectionTension:
+                case DetachEnum.Right:
                     return Detach_type.Det_right;
-                case DetachEnum.YLocalDirectionCompression:
+                case DetachEnum.Top:
                     return Detach_type.Det_top;
-                case DetachEnum.YLocalDirectionTension:
+                case DetachEnum.Bottom:
                     return Detach_type.Det_bottom;
-                case DetachEnum.ZLocalDirectionCompression:
+                case DetachEnum.HorizontalCenter:
                     return Detach_type.Det_horz_center;
-                case DetachEnum.ZLocalDirectionTension:
+                case DetachEnum.VerticalCenter:
                     return Detach_type.Det_vert_center;
                 default:
                     return Detach_type.Det_none;

@@ -131,9 +131,15 @@ namespace PrefabPrint.Converters.FEMDesignResults.ConvertToDimensionResults
             // distribution.
             switch (unitOfWork.OtherProjectInformationRepository.GetCompressionZoneEnum())
             {
+                case CompressionZoneEnum.None:
+                    distributionType = DistributionType.Elastic;
+                    break;
+                case CompressionZoneEnum.WithReinforcement:
+                // The project information page stores the plastic or the elastic class.
                 case CompressionZoneEnum.PlasticityClass:
                     distributionType = DistributionType.Plastic;
                     break;
+                case CompressionZoneEnum.WithoutReinforcement:
                 case CompressionZoneEnum.ElasticityClass:
                     distributionType = DistributionType.Elastic;
                     break;
@@ -141,7 +147,7 @@ namespace PrefabPrint.Converters.FEMDesignResults.ConvertToDimensionResults
 
             // Shear along the edge is always spread by the plastic rule below. The elastic branch
             // of the shear switch is therefore not reached from this method.
-            const ShearDistributionType shearDistributionType = ShearDistributionType.CompressionZone;
+            const ShearDistributionType shearDistributionType = ShearDistributionType.Plastic;
 
             List<IFEMResult> resultList = unitOfWork.FEMResultRepository.GetAll().ToList();
 
@@ -177,10 +183,15 @@ namespace PrefabPrint.Converters.FEMDesignResults.ConvertToDimensionResults
                 switch (elementDef.Mark.Type)
                 {
                     case ElementType.Wall:
+                    case ElementType.Balcony:
+                    case ElementType.Slab:
+                    case ElementType.Shell:
+                    case ElementType.PanelBreakUp:
+                    // The import types a model's shells as walls, plates, profiled plates or
+                    // fictitious shells.
                     case ElementType.Plate:
-                    case ElementType.Unknown:
-                    case ElementType.FictitiousShell:
                     case ElementType.ProfiledPlate:
+                    case ElementType.FictitiousShell:
                         break;
                     default:
                         continue;
@@ -496,8 +507,8 @@ namespace PrefabPrint.Converters.FEMDesignResults.ConvertToDimensionResults
             // With plastic shear, the shear is tied to the compression zone only for connections
             // with a fixed detach type. Other connections receive the shear as a uniform value
             // over the full length.
-            if ((shearDistributionType == ShearDistributionType.CompressionZone && edgeConnection.Detach == DetachEnum.YLocalDirectionTension)
-                || shearDistributionType == ShearDistributionType.All)
+            if ((shearDistributionType == ShearDistributionType.Plastic && edgeConnection.Detach == DetachEnum.FixedDetach)
+                || shearDistributionType == ShearDistributionType.Elastic)
             {
                 double lengthOfCompressionZone = 0.0;
                 double resultOfCompressionZone = 0.0;

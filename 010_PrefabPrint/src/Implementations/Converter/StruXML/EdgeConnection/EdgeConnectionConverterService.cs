@@ -206,17 +206,17 @@ namespace PrefabPrint.Implementations.Converter.StruXML.EdgeConnection
                 case Detach_type.fixed_y:
                     return DetachEnum.None;
                 case Detach_type.fixed_z:
-                    return DetachEnum.XLocalDirectionCompression;
+                    return DetachEnum.XAxis;
                 case Detach_type.fixed_yz:
-                    return DetachEnum.XLocalDirectionTension;
+                    return DetachEnum.YAxis;
                 case Detach_type.fixed_x:
-                    return DetachEnum.YLocalDirectionCompression;
+                    return DetachEnum.ZAxis;
                 case Detach_type.fixed_xz:
-                    return DetachEnum.YLocalDirectionTension;
+                    return DetachEnum.XAndZAxis;
                 case Detach_type.fixed_xy:
-                    return DetachEnum.ZLocalDirectionCompression;
+                    return DetachEnum.XAndYAxis;
                 case Detach_type.fixed_xyz:
-                    return DetachEnum.ZLocalDirectionTension;
+                    return DetachEnum.YAndZAxis;
             }
 
             return DetachEnum.None;
