@@ -8,6 +8,11 @@ namespace Common.Enum
     Common,
     Denmark,
     Sweden,
-    Norway
+    Norway,
+    PL,
+    NL,
+    GD,
+    No,
+    NorwayStatensVegvesen
   }
 }

@@ -12,5 +12,11 @@ public enum MaterialType
     SteelWelded,
     Steel,
     Concrete,
-    Timber
+    Timber,
+    RecycledConcrete,
+    LightWeightConcrete,
+    Sandwich,
+    Foam,
+    Metal,
+    Ordinary
 }

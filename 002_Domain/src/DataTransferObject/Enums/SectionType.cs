@@ -19,6 +19,14 @@ namespace Domain.DataTransferObject.Enums
         [Description("Rectangular")]
         Rectangular = 4,
         [Description("Circle")]
-        Circle = 5
+        Circle = 5,
+        [Description("L")]
+        L = 6,
+        [Description("LM")]
+        LM = 7,
+        [Description("DR")]
+        DR = 8,
+        [Description("Prefabricated steel sections")]
+        PreFabricatedSteelSections = 9
     }
 }

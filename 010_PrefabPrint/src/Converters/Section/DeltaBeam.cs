@@ -529,8 +529,8 @@ namespace PrefabPrint.Converters.Section
             {
                 Guid = GetGuid(),
                 Name = $"Steel sections, {deltaBeamType}",
-                SectionType = SectionType.Custom,
-                MaterialType = MaterialType.Steel,
+                SectionType = SectionType.PreFabricatedSteelSections,
+                MaterialType = MaterialType.Ordinary,
                 NameCode = "Steel sections Delta",
                 NameType = type,
                 NameSize = $"{deltaBeamType.ToString().Substring(type.Length, 2)}-{deltaBeamType.ToString().Substring(type.Length + 2, 3)}",

@@ -14,6 +14,9 @@ namespace PrefabPrint.Print.Element
             switch (materialType)
             {
                 case MaterialType.Concrete:
+                case MaterialType.RecycledConcrete:
+                case MaterialType.LightWeightConcrete:
+                case MaterialType.Sandwich:
                     return FluentPDF.Enum.Color.Red;
                 case MaterialType.SteelRolled:
                     return FluentPDF.Enum.Color.Blue;

@@ -25,7 +25,7 @@ namespace PrefabPrint.Implementations.Converter.StruXML
         public IOtherProjectInformation Convert()
         {
             // PL is the fallback annex, kept for every listed country without its own case.
-            var nationalAnnex = NationalAnnexEnum.Common;
+            var nationalAnnex = NationalAnnexEnum.PL;
 
             switch (databaseStruXML.GetDatabase().Country)
             {
@@ -33,10 +33,10 @@ namespace PrefabPrint.Implementations.Converter.StruXML
                     nationalAnnex = NationalAnnexEnum.Denmark;
                     break;
                 case Eurocodetype.NL:
-                    nationalAnnex = NationalAnnexEnum.Sweden;
+                    nationalAnnex = NationalAnnexEnum.NL;
                     break;
                 case Eurocodetype.GD:
-                    nationalAnnex = NationalAnnexEnum.Norway;
+                    nationalAnnex = NationalAnnexEnum.GD;
                     break;
                 case Eurocodetype.CZ:
                 case Eurocodetype.RUS:

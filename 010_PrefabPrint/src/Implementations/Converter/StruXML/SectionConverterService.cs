@@ -163,11 +163,11 @@ namespace PrefabPrint.Implementations.Converter.StruXML
                 case Fd_mat_type.Wood:
                     return MaterialType.Timber;
                 case Fd_mat_type.Foam:
-                    return MaterialType.Unknown;
+                    return MaterialType.Foam;
                 // The upper-case STEEL value maps to Metal, which is a different target from the
                 // Steel value handled above.
                 case Fd_mat_type.STEEL:
-                    return MaterialType.Steel;
+                    return MaterialType.Metal;
                 default:
                     return MaterialType.Unknown;
             }
@@ -182,11 +182,11 @@ namespace PrefabPrint.Implementations.Converter.StruXML
                 case Sectiontype.D:
                     return SectionType.Circle;
                 case Sectiontype.DR:
-                    return SectionType.Custom;
+                    return SectionType.DR;
                 case Sectiontype.L:
-                    return SectionType.I;
+                    return SectionType.L;
                 case Sectiontype.LM:
-                    return SectionType.U;
+                    return SectionType.LM;
                 case Sectiontype.R:
                     return SectionType.Rectangular;
                 default:

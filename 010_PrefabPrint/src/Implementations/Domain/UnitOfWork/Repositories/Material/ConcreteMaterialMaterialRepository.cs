@@ -43,8 +43,8 @@ namespace PrefabPrint.Implementations.Domain.UnitOfWork.Repositories.Material
             {
                 // Norwegian annexes and the default share one formula, for example 0.6 * (1 -
                 // 30/250) = 0.528 for a strength of 30.
-                case NationalAnnexEnum.Common:
-                case NationalAnnexEnum.Sweden:
+                case NationalAnnexEnum.No:
+                case NationalAnnexEnum.NorwayStatensVegvesen:
                 case NationalAnnexEnum.Norway:
                     return 0.6 * (1 - designCompressiveCylinderStrength / 250);
                 // The Danish annex uses its own formula with a floor of 0.45, for example 0.7 -
