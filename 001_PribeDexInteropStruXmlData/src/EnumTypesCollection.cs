@@ -371,6 +371,12 @@ namespace PribeDex.Interop.StruXml.Data {
         
         [System.Xml.Serialization.XmlEnumAttribute("pile")]
         Pile = 14,
+        
+        TYPE_CASE_STANDARD,
+        
+        TYPE_CASE_DEAD,
+        
+        TYPE_CASE_PRETENSING,
     }
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.4084.0")]
@@ -391,6 +397,16 @@ namespace PribeDex.Interop.StruXml.Data {
         
         [System.Xml.Serialization.XmlEnumAttribute("instantaneous")]
         Instantaneous,
+        
+        SHORT_LONG,
+        
+        SHORT_MEDIUM,
+        
+        MEDIUM_LONG,
+        
+        LONG_LONG,
+        
+        SHORT_SHORT,
     }
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.4084.0")]
@@ -414,6 +430,20 @@ namespace PribeDex.Interop.StruXml.Data {
         
         [System.Xml.Serialization.XmlEnumAttribute("quasipermanent_sls")]
         Quasipermanent_SLS,
+        
+        TYPE_COMB_NORMAL,
+        
+        TYPE_COMB_GENERAL,
+        
+        TYPE_COMB_VARIANT,
+        
+        TYPE_COMB_EARTHQUAKE,
+        
+        TYPE_LOADMENBER_ADDITION,
+        
+        TYPE_LOADMENBER_ENVELOPE,
+        
+        TYPE_LOADMENBER_EXCLUSION,
     }
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.4084.0")]

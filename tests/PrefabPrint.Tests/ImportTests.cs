@@ -52,8 +52,12 @@ namespace PrefabPrint.Tests
             Assert.NotEqual(Guid.Empty, column.StartSection);
             Assert.Contains(unitOfWork.MaterialRepository.GetAll(), x => x.Name == "C30/37" && x.MaterialType == MaterialType.Concrete);
             Assert.Equal(2, unitOfWork.LoadCaseRepository.GetAll().Count());
+            // The format's own load case and combination types read beside the older names the
+            // converters also hold.
+            var deadLoad = unitOfWork.LoadCaseRepository.GetAll().Single(x => x.SelfWeight);
+            Assert.Equal(("Dead load", DurationClass.Permanent), (deadLoad.Name, deadLoad.DurationClass));
             var combination = unitOfWork.LoadCombinationRepository.GetAll().Single();
-            Assert.Equal("ULS", combination.Name);
+            Assert.Equal(("ULS", DataStructureDimension.Enums.LoadCombinationType.Ultimate), (combination.Name, combination.LoadCombinationType));
             Assert.Equal(new[] { 1.35, 1.5 }, unitOfWork.LoadCombinationLoadCaseRepository.GetAll().Select(x => x.Coefficient).OrderBy(x => x));
             Assert.Single(unitOfWork.PointLoadRepository.GetAll());
             Assert.Single(unitOfWork.LineLoadRepository.GetAll());

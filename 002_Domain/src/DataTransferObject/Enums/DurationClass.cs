@@ -10,6 +10,8 @@ namespace Domain.DataTransferObject.Enums
         LongTerm,
         MediumTerm,
         ShortTerm,
-        Instantaneous
+        Instantaneous,
+        ShortMedium,
+        MediumLong
     }
 }

@@ -15,6 +15,8 @@ namespace Domain.DataTransferObject.Enums
         Ice,
         Accident,
         Seismic,
-        Dynamic     
+        Dynamic,
+        PrestressingLoad,
+        InitialDistortion
     }
 }

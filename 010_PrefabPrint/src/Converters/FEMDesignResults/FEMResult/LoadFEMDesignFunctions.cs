@@ -31,8 +31,8 @@ namespace PrefabPrint.Converters.FEMDesignResults.FEMResult
             {
                 switch (t.LoadCombinationType)
                 {
-                    case LoadCombinationType.Ultimate:
-                    case LoadCombinationType.Accident:
+                    case LoadCombinationType.ExtremeSLSDetailed:
+                    case LoadCombinationType.ExtremeSLSSimplified:
                     case LoadCombinationType.Unknown:
                         result.Add(t);
                         break;
@@ -43,9 +43,9 @@ namespace PrefabPrint.Converters.FEMDesignResults.FEMResult
             {
                 switch (t.LoadCombinationType)
                 {
-                    case LoadCombinationType.Characteristic:
-                    case LoadCombinationType.Frequent:
-                    case LoadCombinationType.QuasiPermanent:
+                    case LoadCombinationType.SimpleSLSDetailed:
+                    case LoadCombinationType.SimpleSLSSimplified:
+                    case LoadCombinationType.ResonantSLS:
                         result.Add(t);
                         break;
                 }

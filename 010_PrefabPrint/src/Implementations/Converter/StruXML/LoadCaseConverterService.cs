@@ -41,9 +41,13 @@ namespace PrefabPrint.Implementations.Converter.StruXML
 		{
 			switch (type)
 			{
-				case Loadcasetype_type.Dead_load: return LoadCaseType.Permanent;
-				case Loadcasetype_type.Prestressing: return LoadCaseType.Permanent;
+				// The format's own types, as the export writes them, share these cases.
+				case Loadcasetype_type.Dead_load:
+				case Loadcasetype_type.TYPE_CASE_DEAD: return LoadCaseType.Permanent;
+				case Loadcasetype_type.Prestressing:
+				case Loadcasetype_type.TYPE_CASE_PRETENSING: return LoadCaseType.PrestressingLoad;
 				case Loadcasetype_type.Static: return LoadCaseType.Static;
+				case Loadcasetype_type.TYPE_CASE_STANDARD: return LoadCaseType.InitialDistortion;
 				default: return LoadCaseType.Permanent;
 			}
 		}
@@ -56,24 +60,32 @@ namespace PrefabPrint.Implementations.Converter.StruXML
 		{
 			switch (type)
 			{
-				case Loadcasetype_type.Dead_load: return true;
-				case Loadcasetype_type.Prestressing: return true;
+				case Loadcasetype_type.Dead_load:
+				case Loadcasetype_type.TYPE_CASE_DEAD: return true;
+				case Loadcasetype_type.Prestressing:
+				case Loadcasetype_type.TYPE_CASE_PRETENSING: return true;
 				default: return false;
 			}
 		}
 
 		/// <summary>
-		/// Any duration value not listed falls back to short term, the same result as short term
-		/// itself, so the two cannot be told apart afterwards.
+		/// Any duration value not listed falls back to Short, the same result as SHORT_LONG, so the
+		/// two cannot be told apart afterwards.
 		/// </summary>
 		private DurationClass GetDurationClass(Loadcasedurationtype loadCaseDurationType)
 		{
 			switch (loadCaseDurationType)
 			{
-				case Loadcasedurationtype.Shortterm: return DurationClass.ShortTerm;
-				case Loadcasedurationtype.Mediumterm: return DurationClass.MediumTerm;
-				case Loadcasedurationtype.Longterm: return DurationClass.LongTerm;
+				case Loadcasedurationtype.SHORT_LONG: return DurationClass.ShortTerm;
+				case Loadcasedurationtype.SHORT_MEDIUM: return DurationClass.ShortMedium;
+				case Loadcasedurationtype.MEDIUM_LONG: return DurationClass.MediumLong;
+				case Loadcasedurationtype.LONG_LONG: return DurationClass.LongTerm;
+				case Loadcasedurationtype.SHORT_SHORT: return DurationClass.Instantaneous;
+				// The format's own classes, as the export writes them.
 				case Loadcasedurationtype.Permanent: return DurationClass.Permanent;
+				case Loadcasedurationtype.Longterm: return DurationClass.LongTerm;
+				case Loadcasedurationtype.Mediumterm: return DurationClass.MediumTerm;
+				case Loadcasedurationtype.Shortterm: return DurationClass.ShortTerm;
 				case Loadcasedurationtype.Instantaneous: return DurationClass.Instantaneous;
 				default: return DurationClass.ShortTerm;
 			}

@@ -41,20 +41,29 @@ namespace PrefabPrint.Implementations.Converter.StruXML
 		}
 
 		/// <summary>
-		/// Each combination type of the file maps to its limit state; any unknown type maps to the
-		/// ultimate one.
+		/// Both the variant and the normal combination types, and any unknown type, map to NormLC;
+		/// earthquake maps to EuroNormLC.
+		/// The format's limit states map to their own types.
 		/// </summary>
 		private DataStructureDimension.Enums.LoadCombinationType GetLoadCombinationType(Loadcombtype loadCombinationType)
 		{
 			switch (loadCombinationType)
 			{
+				case Loadcombtype.TYPE_COMB_VARIANT: return LoadCombinationType.NormLC;
+				case Loadcombtype.TYPE_LOADMENBER_ADDITION: return LoadCombinationType.Combination;
+				case Loadcombtype.TYPE_LOADMENBER_ENVELOPE: return LoadCombinationType.Envelope;
+				case Loadcombtype.TYPE_LOADMENBER_EXCLUSION: return LoadCombinationType.Exclusion;
+				case Loadcombtype.TYPE_COMB_NORMAL: return LoadCombinationType.NormLC;
+				case Loadcombtype.TYPE_COMB_GENERAL: return LoadCombinationType.GeneralLC;
+				case Loadcombtype.TYPE_COMB_EARTHQUAKE: return LoadCombinationType.EuroNormLC;
+				// The format's own limit states, as the export writes them.
 				case Loadcombtype.Fundamental_ULS: return LoadCombinationType.Ultimate;
 				case Loadcombtype.Accidental_ULS: return LoadCombinationType.Accident;
 				case Loadcombtype.Earthquake_ULS: return LoadCombinationType.AccidentSeismic;
 				case Loadcombtype.Characteristic_SLS: return LoadCombinationType.Characteristic;
 				case Loadcombtype.Frequent_SLS: return LoadCombinationType.Frequent;
 				case Loadcombtype.Quasipermanent_SLS: return LoadCombinationType.QuasiPermanent;
-				default: return LoadCombinationType.Ultimate;
+				default: return LoadCombinationType.NormLC;
 			}
 		}
 	}
