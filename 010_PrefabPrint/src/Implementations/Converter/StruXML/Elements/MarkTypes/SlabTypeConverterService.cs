@@ -51,9 +51,9 @@ namespace PrefabPrint.Implementations.Converter.StruXML.Elements.MarkTypes
                     return ElementType.Plate;
                 case Slabtype.Wall:
                     return ElementType.Wall;
-                // Any other slab type maps to Unknown.
+                // Any slab type other than Concrete or TimberFrame maps to the generic Slab type.
                 default:
-                    return ElementType.Unknown;
+                    return ElementType.Slab;
             }
         }
 
