@@ -51,7 +51,7 @@ namespace PrefabPrint.Implementations.Converter.StruXML.Elements.MarkTypes
                     return ElementType.Plate;
                 case Slabtype.Wall:
                     return ElementType.Wall;
-                // Any slab type other than Concrete or TimberFrame maps to the generic Slab type.
+                // Any other slab type maps to the generic Slab type.
                 default:
                     return ElementType.Slab;
             }
