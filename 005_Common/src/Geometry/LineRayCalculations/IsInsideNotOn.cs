@@ -7,7 +7,7 @@ namespace Common.Geometry.LineRayCalculations
 {
     /// <summary>
     /// Whether the ray's start point lies strictly inside the closed contour: a point on a part
-    /// is not inside, otherwise the ray must cross the contour an odd number of times.
+    /// is not inside, otherwise it is inside as IsInside finds.
     /// </summary>
     internal sealed class IsInsideNotOn : ICalculate<bool>
     {
@@ -27,10 +27,8 @@ namespace Common.Geometry.LineRayCalculations
 
         public bool Calculate(double tolerance)
         {
-            if (contour.Any(part => part.IsOn(lineRay.Point).Tolerance(tolerance)))
-                return false;
-
-            return new LineRayIntersectionCounter(lineRay, contour).Calculate(tolerance) % 2 == 1;
+            return !contour.Any(part => part.IsOn(lineRay.Point).Tolerance(tolerance))
+                && new IsInside(lineRay, contour).Calculate(tolerance);
         }
     }
 }
