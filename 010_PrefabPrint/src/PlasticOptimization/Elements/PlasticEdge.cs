@@ -37,7 +37,7 @@ public class PlasticEdge : PlasticLine
         VertexId = $"S{shellElement.GetUniqueElementId()}E{GetUniqueId()}S{GetSectionNumber()}";
         // ReSharper disable once VirtualMemberCallInConstructor
         PlasticEdgeLimits = new PlasticEdgeLimits3D(this, shellElement.MaterialLimits, Resultant, edgeConnection.PlasticLimits,
-            edgeConnection.Stiffnesses, edgeConnection.Detach == DetachEnum.FreeFloatingX, edgeConnection.FrictionCoefficient);
+            edgeConnection.Stiffnesses, edgeConnection.Detach == DetachEnum.YLocalDirectionTension, edgeConnection.FrictionCoefficient);
     }
 
     public List<PlasticEdge> ConnectedTo { get; } = new();
@@ -340,7 +340,7 @@ public class PlasticEdge : PlasticLine
     {
         // Rebuilds the limits with the same rules as the constructor, for a new edge connection.
         PlasticEdgeLimits = new PlasticEdgeLimits3D(this, shellElement.MaterialLimits, Resultant, edgeConnection.PlasticLimits,
-            edgeConnection.Stiffnesses, edgeConnection.Detach == DetachEnum.FreeFloatingX, edgeConnection.FrictionCoefficient);
+            edgeConnection.Stiffnesses, edgeConnection.Detach == DetachEnum.YLocalDirectionTension, edgeConnection.FrictionCoefficient);
     }
 
     internal IStiffnesses GetGlobalStiffnesses()

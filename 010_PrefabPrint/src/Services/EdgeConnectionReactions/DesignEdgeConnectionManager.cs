@@ -184,7 +184,7 @@ namespace PrefabPrint.Services.EdgeConnectionReactions
         {
             var shearDetach = Math.Pow(10, 6);
 
-            if (edgeConnection.Detach == DetachEnum.YesFriction)
+            if (edgeConnection.Detach == DetachEnum.YLocalDirectionTension)
             {
                 foreach (var xLineDistribution in dimensionResult.ForceDistribution.X)
                 {
@@ -199,7 +199,7 @@ namespace PrefabPrint.Services.EdgeConnectionReactions
         {
             var shearDetach = Math.Pow(10, 6);
 
-            if (edgeConnection.Detach == DetachEnum.YesFriction)
+            if (edgeConnection.Detach == DetachEnum.YLocalDirectionTension)
             {
                 var normalForce = 0.0;
 

@@ -85,17 +85,17 @@ namespace PrefabPrint.StruXML.EdgeConnection
         {
             switch (detachEnum)
             {
-                case DetachEnum.Left:
+                case DetachEnum.XLocalDirectionCompression:
                     return Detach_type.Det_left;
-                case DetachEnum.Right:
+                case DetachEnum.XLocalDirectionTension:
                     return Detach_type.Det_right;
-                case DetachEnum.Top:
+                case DetachEnum.YLocalDirectionCompression:
                     return Detach_type.Det_top;
-                case DetachEnum.Bottom:
+                case DetachEnum.YLocalDirectionTension:
                     return Detach_type.Det_bottom;
-                case DetachEnum.HorizontalCenter:
+                case DetachEnum.ZLocalDirectionCompression:
                     return Detach_type.Det_horz_center;
-                case DetachEnum.VerticalCenter:
+                case DetachEnum.ZLocalDirectionTension:
                     return Detach_type.Det_vert_center;
                 default:
                     return Detach_type.Det_none;

@@ -507,7 +507,7 @@ namespace PrefabPrint.Converters.FEMDesignResults.ConvertToDimensionResults
             // With plastic shear, the shear is tied to the compression zone only for connections
             // with a fixed detach type. Other connections receive the shear as a uniform value
             // over the full length.
-            if ((shearDistributionType == ShearDistributionType.Plastic && edgeConnection.Detach == DetachEnum.FixedDetach)
+            if ((shearDistributionType == ShearDistributionType.Plastic && edgeConnection.Detach == DetachEnum.YLocalDirectionTension)
                 || shearDistributionType == ShearDistributionType.Elastic)
             {
                 double lengthOfCompressionZone = 0.0;

@@ -393,7 +393,7 @@ namespace PrefabPrint.Services.EdgeConnectionReactions.ForceTypes {
         // slab thickness, scaled by 1000. It only caps shearMax for ShearLimit joints, so the
         // joint governs when the concrete is weaker than the link.
         var upperShearLimitConcrete = concreteDesignValues.UpperShearLimit(physicalShellElementMark.Mark.Material)*physicalShellElementMark.Mark.Thickness*1000;
-        if(edgeConnection.Detach == DetachEnum.ShearLimit) {
+        if(edgeConnection.Detach == DetachEnum.YLocalDirectionTension) {
           shearMax = Math.Min(shearMax, upperShearLimitConcrete);
         }
       }
@@ -412,7 +412,7 @@ namespace PrefabPrint.Services.EdgeConnectionReactions.ForceTypes {
         }
         // The friction check applies only to joints whose Detach mode is ShearLimit. Callers that
         // pass addDetachAboveUtilization false get the pure shear ratio.
-        if(addDetachAboveUtilization && edgeConnection.Detach == DetachEnum.ShearLimit) {
+        if(addDetachAboveUtilization && edgeConnection.Detach == DetachEnum.YLocalDirectionTension) {
           var detachUtil = DetachUtilization(lineDistribution, dimensionResult.ForceDistribution.Y, edgeConnection);
           // Friction utilization only replaces the shear ratio when it exceeds 1.01, unless
           // addDetachBelowUtilization is set, in which case any friction ratio counts. The
@@ -439,7 +439,7 @@ namespace PrefabPrint.Services.EdgeConnectionReactions.ForceTypes {
         if(Math.Abs(Math.Abs(lineDistribution.GetResultant())) < 0.01) {
           continue;
         }
-        if(edgeConnection.Detach == DetachEnum.ShearLimit) {
+        if(edgeConnection.Detach == DetachEnum.YLocalDirectionTension) {
           maximum = Math.Max(maximum, DetachUtilization(lineDistribution, dimensionResult.ForceDistribution.Y, edgeConnection));
           // The second call repeats the first with the same arguments, so it cannot raise the
           // maximum.

@@ -206,17 +206,17 @@ namespace PrefabPrint.Implementations.Converter.StruXML.EdgeConnection
                 case Detach_type.fixed_y:
                     return DetachEnum.None;
                 case Detach_type.fixed_z:
-                    return DetachEnum.XAxis;
+                    return DetachEnum.XLocalDirectionCompression;
                 case Detach_type.fixed_yz:
-                    return DetachEnum.YAxis;
+                    return DetachEnum.XLocalDirectionTension;
                 case Detach_type.fixed_x:
-                    return DetachEnum.ZAxis;
+                    return DetachEnum.YLocalDirectionCompression;
                 case Detach_type.fixed_xz:
-                    return DetachEnum.XAndZAxis;
+                    return DetachEnum.YLocalDirectionTension;
                 case Detach_type.fixed_xy:
-                    return DetachEnum.XAndYAxis;
+                    return DetachEnum.ZLocalDirectionCompression;
                 case Detach_type.fixed_xyz:
-                    return DetachEnum.YAndZAxis;
+                    return DetachEnum.ZLocalDirectionTension;
             }
 
             return DetachEnum.None;
