@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Common.FileManagement;
 using Common.Interfaces;
 
 namespace Common.ExtensionMethods
@@ -62,6 +63,14 @@ namespace Common.ExtensionMethods
         public static IEnumerable<T> Distinct<T, TKey>(this IEnumerable<T> items, Func<T, TKey> keySelector)
         {
             return items.GroupBy(keySelector).Select(group => group.First());
+        }
+
+        /// <summary>
+        /// A new list holding a deep copy of each item, in the same order.
+        /// </summary>
+        public static List<T> DeepCopy<T>(this IEnumerable<T> items) where T : ICloneable<T>
+        {
+            return items.Select(item => item.DeepCopy()).ToList();
         }
 
         public static bool IsNullOrEmpty<T>(this IEnumerable<T> items)

@@ -44,11 +44,6 @@ namespace Common.Geometry
             return this;
         }
 
-        public Point3D Add(double x, double y, double z)
-        {
-            return Add(new Point3D(x, y, z));
-        }
-
         public Point3D Subtract(Point3D point)
         {
             X -= point.X;
@@ -147,11 +142,6 @@ namespace Common.Geometry
         {
             var largest = System.Math.Max(System.Math.Abs(value), System.Math.Abs(other));
             return largest == 0 ? 0 : System.Math.Abs(value - other) / largest;
-        }
-
-        public double DistanceToPoint(Point3D point)
-        {
-            return LengthToPoint(point);
         }
 
         public new Point3D ConvertToUnitVector()

@@ -1,4 +1,3 @@
-using Common.ExtensionMethods;
 using Common.Geometry;
 using Common.Interfaces;
 using Common.Interfaces.Geometry;
@@ -98,7 +97,7 @@ namespace Domain.Rotation2D.Reactions
         {
             return new ReactionSegment2D
             {
-                ElementConnections = ElementConnections.DeepCopy(),
+                ElementConnections = Common.ExtensionMethods.ExtensionMethods.DeepCopy(ElementConnections),
                 Location = Location.DeepCopy(),
                 NormalLoad = NormalLoad.DeepCopy(),
                 ShearLoad = ShearLoad?.DeepCopy(),

@@ -3,13 +3,9 @@ using Common.InversionOfControl.FluentAPI;
 namespace Common.Builders.Common
 {
     /// <summary>
-    /// Adds the key words a search matches, the most important first, then returns to the parent
-    /// builder.
+    /// The key words a search matches, the most important first.
     /// </summary>
     public interface IKeyWordBuilder<out TParentBuilder> : IFluentInterface
     {
-        IKeyWordBuilder<TParentBuilder> AddKeyWord(string keyWord);
-
-        TParentBuilder BuildKeyWords();
     }
 }

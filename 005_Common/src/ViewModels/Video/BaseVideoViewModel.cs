@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Linq;
 using Common.Builders.Common;
 using Common.ViewModels.Dialogs;
 using Common.ViewModels.Video.Subtitle;
@@ -80,12 +79,6 @@ namespace Common.ViewModels.Video
             get => timeIsChanging;
             set => Set(ref timeIsChanging, value);
         }
-
-        /// <summary>
-        /// The subtitle shown at the current time, empty between subtitles.
-        /// </summary>
-        public string CurrentSubtitle =>
-            Subtitles.FirstOrDefault(x => x.ShowTime <= VideoTime && VideoTime < x.HideTime)?.Text ?? string.Empty;
 
         public IList<string> GetKeyWords()
         {

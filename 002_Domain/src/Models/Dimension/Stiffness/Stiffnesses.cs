@@ -102,36 +102,21 @@ namespace Domain.Models.Dimension.Stiffness
         }
 
         /// <summary>
-        /// Turns the moving directions like PlasticLimits.Rotate: each local side is spread over the
-        /// global axes along the rotated local vectors. The rotations are kept as they are.
+        /// Turns the moving directions as PlasticLimits.Rotate turns plastic limits. The rotations
+        /// are kept as they are.
         /// </summary>
         public IStiffnesses Rotate(Quaternion quaternion)
         {
-            Point3D vectorX = quaternion.GetLeftVector().Round(6);
-            Point3D vectorY = quaternion.GetUpVector().Round(6);
-            Point3D vectorZ = quaternion.GetForwardVector().Round(6);
-
-            var localPositive = new Point3D(Get(MovingLocalX).Positive, Get(MovingLocalY).Positive, Get(MovingLocalZ).Positive);
-            var localNegative = new Point3D(-Get(MovingLocalX).Negative, -Get(MovingLocalY).Negative, -Get(MovingLocalZ).Negative);
-
-            var globalPositive = new Point3D();
-            var globalNegative = new Point3D();
-            foreach (var (vector, negative, positive) in new[]
-                     {
-                         (vectorX, localNegative.X, localPositive.X),
-                         (vectorY, localNegative.Y, localPositive.Y),
-                         (vectorZ, localNegative.Z, localPositive.Z)
-                     })
+            IPlasticLimits limits = new PlasticLimits
             {
-                globalPositive.Add(vector.DeepCopy().Scale(negative).MaximumSize(new Point3D())
-                    .Add(vector.DeepCopy().Scale(positive).MaximumSize(new Point3D())));
-                globalNegative.Add(vector.DeepCopy().Scale(negative).MinimumSize(new Point3D())
-                    .Add(vector.DeepCopy().Scale(positive).MinimumSize(new Point3D())));
-            }
+                MovingLocalX = new PlasticLimit(Get(MovingLocalX).Negative, Get(MovingLocalX).Positive),
+                MovingLocalY = new PlasticLimit(Get(MovingLocalY).Negative, Get(MovingLocalY).Positive),
+                MovingLocalZ = new PlasticLimit(Get(MovingLocalZ).Negative, Get(MovingLocalZ).Positive)
+            }.Rotate(quaternion);
 
-            MovingLocalX = new Stiffness(Math.Abs(globalNegative.X), globalPositive.X);
-            MovingLocalY = new Stiffness(Math.Abs(globalNegative.Y), globalPositive.Y);
-            MovingLocalZ = new Stiffness(Math.Abs(globalNegative.Z), globalPositive.Z);
+            MovingLocalX = new Stiffness(limits.MovingLocalX.Negative.Value, limits.MovingLocalX.Positive.Value);
+            MovingLocalY = new Stiffness(limits.MovingLocalY.Negative.Value, limits.MovingLocalY.Positive.Value);
+            MovingLocalZ = new Stiffness(limits.MovingLocalZ.Negative.Value, limits.MovingLocalZ.Positive.Value);
             return this;
         }
 

@@ -15,15 +15,6 @@ namespace Common.ViewModels.Dialogs.ComboBox
 
         public string SelectedItem { get; set; }
 
-        /// <summary>
-        /// Set when the choice is confirmed; closing otherwise leaves it false.
-        /// </summary>
-        public bool IsVerified { get; set; }
-
-        public ICommand VerifyCommand => new RelayCommand(() =>
-        {
-            IsVerified = true;
-            Close();
-        });
+        public ICommand VerifyCommand => new RelayCommand(Close);
     }
 }
