@@ -1,5 +1,5 @@
 // Stands in for MaterialDesignExtensions (not served here): a plain WPF control holding the
-// search text box and the selected item, without the library's suggestion list and styling.
+// search text box and the selected item; it shows no suggestions and has no style of its own.
 using System.Windows;
 using System.Windows.Controls;
 

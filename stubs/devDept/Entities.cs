@@ -66,14 +66,16 @@ namespace devDept.Eyeshot.Entities
         public alignmentType Alignment { get; set; }
         public bool Billboard { get; set; }
 
-        public override void TransformBy(Transformation transformation) => InsertionPoint.TransformBy(transformation);
+        public override void TransformBy(Transformation transformation)
+        {
+            Plane.TransformBy(transformation);
+            InsertionPoint.TransformBy(transformation);
+        }
     }
 
-    /// <summary>A curve the stand-in keeps by its end points.</summary>
+    /// <summary>A line, arc, circle or a composite of them.</summary>
     public interface ICurve
     {
-        Point3D StartPoint { get; }
-        Point3D EndPoint { get; }
     }
 
     public class Line : Entity, ICurve
@@ -96,25 +98,17 @@ namespace devDept.Eyeshot.Entities
     {
         public Circle(Plane plane, Point3D center, double radius)
         {
-            StartPoint = new Point3D(center.X + plane.AxisX.X * radius, center.Y + plane.AxisX.Y * radius, center.Z + plane.AxisX.Z * radius);
         }
-
-        public Point3D StartPoint { get; }
-        public Point3D EndPoint => StartPoint;
     }
 
     public class Arc : Entity, ICurve
     {
         public Arc(Plane plane, Point2D center, Point2D start, Point2D end)
         {
-            StartPoint = plane.PointAt(start.X, start.Y);
-            EndPoint = plane.PointAt(end.X, end.Y);
             Domain = new Interval(0, System.Math.Atan2(end.Y - center.Y, end.X - center.X) - System.Math.Atan2(start.Y - center.Y, start.X - center.X));
         }
 
         public Interval Domain { get; set; }
-        public Point3D StartPoint { get; }
-        public Point3D EndPoint { get; }
     }
 
     public class CompositeCurve : Entity, ICurve
@@ -122,8 +116,6 @@ namespace devDept.Eyeshot.Entities
         public CompositeCurve(IEnumerable<ICurve> curves) => CurveList = new List<ICurve>(curves);
 
         public List<ICurve> CurveList { get; }
-        public Point3D StartPoint => CurveList.Count == 0 ? null : CurveList[0].StartPoint;
-        public Point3D EndPoint => CurveList.Count == 0 ? null : CurveList[CurveList.Count - 1].EndPoint;
 
         public override void TransformBy(Transformation transformation)
         {
@@ -139,17 +131,20 @@ namespace devDept.Eyeshot.Entities
         public Solid ExtrudeAsSolid(Vector3D amount, double tolerance) => new Solid();
     }
 
-    /// <summary>A solid without geometry: booleans are not computed and return null (no result).</summary>
+    /// <summary>A solid without geometry: a boolean gives a solid with the first solid's layer, colour,
+    /// material and data, as there is no shape to cut or join.</summary>
     public class Solid : Entity
     {
         public static Solid CreateBox(double width, double depth, double height) => new Solid();
         public static Solid CreateCylinder(double radius, Point3D start, Point3D end, int slices) => new Solid();
-        public static Solid[] Union(Solid a, Solid b, double tolerance) => null;
+        public static Solid[] Union(Solid a, Solid b, double tolerance) => new[] { a.Copy() };
 
-        public Solid Cut(Solid other) => null;
-        public List<Solid> CutToMultiple(Solid other) => null;
+        public Solid Cut(Solid other) => Copy();
+        public List<Solid> CutToMultiple(Solid other) => new List<Solid> { Copy() };
         public void CutBy(Plane plane) { }
         public void ApplyTextureMapping(textureMappingType type, double scaleU, double scaleV) { }
+
+        private Solid Copy() => (Solid)MemberwiseClone();
     }
 
     public class Mesh : Entity

@@ -14,7 +14,7 @@ namespace devDept.Eyeshot
 
     public enum viewType { Top, Trimetric }
 
-    public enum displayType { Wireframe, Shaded, Rendered, HiddenLines }
+    public enum displayType { }
 
     public enum edgeColorMethodType { SingleColor, BackgroundColorXor }
 
@@ -22,7 +22,7 @@ namespace devDept.Eyeshot
 
     public enum hiddenLinesColorMethodType { HiddenWithEdges }
 
-    public enum shadowType { None, RealisticSelective }
+    public enum shadowType { RealisticSelective }
 
     public enum realisticShadowQualityType { High }
 
@@ -150,7 +150,7 @@ namespace devDept.Eyeshot
         public void Cancel() { }
     }
 
-    /// <summary>An on-screen symbol (view cube, origin, coordinate icon).</summary>
+    /// <summary>An on-screen symbol (view cube, origin, coordinate icon); none is drawn, so none holds a point.</summary>
     public class ViewportSymbol
     {
         public bool Visible { get; set; } = true;
@@ -261,7 +261,14 @@ namespace devDept.Eyeshot
         public void SuspendUpdate(bool suspend) { }
         public void PaintBackBuffer() { }
         public void SwapBuffers() { }
-        public Bitmap RenderToBitmap(Size size) => new Bitmap(size.Width, size.Height);
+        /// <summary>The viewport as the stand-in shows it: its background colour, with nothing drawn on it.</summary>
+        public Bitmap RenderToBitmap(Size size)
+        {
+            var bitmap = new Bitmap(size.Width, size.Height);
+            using (var graphics = System.Drawing.Graphics.FromImage(bitmap))
+                graphics.Clear(Background.TopColor);
+            return bitmap;
+        }
 
         /// <summary>Nothing is drawn, so nothing is ever under the cursor.</summary>
         public int GetEntityUnderMouseCursor(Point location, bool firstOnly) => -1;

@@ -101,13 +101,14 @@ namespace devDept.Geometry
 
         public void Translate(double dx, double dy, double dz) => Origin = new Point3D(Origin.X + dx, Origin.Y + dy, Origin.Z + dz);
 
-        public void Rotate(double angle, Vector3D axis, Point3D center)
+        public void Rotate(double angle, Vector3D axis, Point3D center) => TransformBy(Transformation.Rotation(angle, axis, center));
+
+        internal void TransformBy(Transformation transformation)
         {
-            var rotation = Transformation.Rotation(angle, axis, center);
-            Origin.TransformBy(rotation);
+            Origin.TransformBy(transformation);
             foreach (var v in new[] { AxisX, AxisY, AxisZ })
             {
-                var p = rotation.Apply(v.X, v.Y, v.Z, false);
+                var p = transformation.Apply(v.X, v.Y, v.Z, false);
                 v.X = p[0]; v.Y = p[1]; v.Z = p[2];
             }
         }

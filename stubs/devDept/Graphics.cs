@@ -3,11 +3,11 @@ using System.Drawing;
 
 namespace devDept.Graphics
 {
-    public enum backgroundStyleType { Solid, LinearGradient }
+    public enum backgroundStyleType { Solid }
 
-    public enum colorThemeType { Light, Dark }
+    public enum colorThemeType { Light }
 
-    public enum antialiasingSamplesNumberType { x2, x4, x8 }
+    public enum antialiasingSamplesNumberType { }
 
     public enum blendStateType { }
 

@@ -1,4 +1,4 @@
-// Stands in for devDept Eyeshot (devDept.Eyeshot.Labels): a label that keeps its text and visibility.
+// Stands in for devDept Eyeshot (devDept.Eyeshot.Labels): a label that keeps its visibility.
 using System.Drawing;
 
 namespace devDept.Eyeshot.Labels
@@ -7,10 +7,8 @@ namespace devDept.Eyeshot.Labels
     {
         public OutlinedText(double x, double y, double z, string text, Font font, Color fillColor, Color outlineColor, ContentAlignment alignment)
         {
-            Text = text;
         }
 
-        public string Text { get; set; }
         public bool Visible { get; set; } = true;
     }
 }

@@ -64,12 +64,6 @@ namespace iText.Kernel.Pdf.Canvas
             return this;
         }
 
-        public PdfCanvas Arc(double x1, double y1, double x2, double y2, double startAng, double extent)
-        {
-            Content.Arc((float)x1, (float)y1, (float)x2, (float)y2, (float)startAng, (float)extent);
-            return this;
-        }
-
         /// <summary>Bezier curves of the arc of the ellipse in the box, angles in degrees; each is
         /// {x1, y1, x2, y2, x3, y3, x4, y4}.</summary>
         public static IList<double[]> BezierArc(double x1, double y1, double x2, double y2, double startAng, double extent)

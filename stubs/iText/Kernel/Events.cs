@@ -7,11 +7,10 @@ namespace iText.Kernel.Events
     {
     }
 
-    /// <summary>A page was started (when added) or ended (when the document closes).</summary>
+    /// <summary>A page was started (when added).</summary>
     public class PdfDocumentEvent : Event
     {
         public const string START_PAGE = "StartPdfPage";
-        public const string END_PAGE = "EndPdfPage";
 
         private readonly PdfPage page;
 

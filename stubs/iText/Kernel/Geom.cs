@@ -49,12 +49,6 @@ namespace iText.Kernel.Geom
             return this;
         }
 
-        public Rectangle SetWidth(float width)
-        {
-            this.width = width;
-            return this;
-        }
-
         public Rectangle SetHeight(float height)
         {
             this.height = height;

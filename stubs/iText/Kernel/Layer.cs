@@ -9,8 +9,6 @@ namespace iText.Kernel.Pdf.Layer
     /// <summary>Content that can be shown or hidden: a layer or a membership of layers.</summary>
     public interface IPdfOCG
     {
-        PdfDictionary GetPdfObject();
-
         iTextSharp.text.pdf.IPdfOcg Ocg { get; }
     }
 
@@ -59,8 +57,6 @@ namespace iText.Kernel.Pdf.Layer
         }
 
         public iTextSharp.text.pdf.IPdfOcg Ocg => membership;
-
-        public PdfDictionary GetPdfObject() => new PdfDictionary(membership, membership);
 
         public void AddLayer(PdfLayer layer)
         {

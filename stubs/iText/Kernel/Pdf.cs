@@ -110,7 +110,7 @@ namespace iText.Kernel.Pdf
             }
         }
 
-        /// <summary>Raises the end-page event for every page, then writes the pages and closes the file.</summary>
+        /// <summary>Writes the pages and closes the file.</summary>
         public void Close()
         {
             if (closed)
@@ -121,11 +121,6 @@ namespace iText.Kernel.Pdf
             if (pages.Count == 0)
             {
                 AddNewPage();
-            }
-
-            foreach (var page in pages.ToList())
-            {
-                Dispatch(PdfDocumentEvent.END_PAGE, page);
             }
 
             closed = true;

@@ -80,7 +80,6 @@ namespace iText.Layout
             {
                 case TextAlignment.CENTER: return SharpAlign.ALIGN_CENTER;
                 case TextAlignment.RIGHT: return SharpAlign.ALIGN_RIGHT;
-                case TextAlignment.JUSTIFIED: return SharpAlign.ALIGN_JUSTIFIED;
                 default: return SharpAlign.ALIGN_LEFT;
             }
         }

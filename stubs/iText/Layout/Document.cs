@@ -27,10 +27,6 @@ namespace iText.Layout
         internal float? FontSize;
         private bool closed;
 
-        public Document(PdfDocument pdfDoc) : this(pdfDoc, PageSize.A4)
-        {
-        }
-
         public Document(PdfDocument pdfDoc, PageSize pageSize)
         {
             pdfDocument = pdfDoc;

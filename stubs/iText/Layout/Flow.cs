@@ -168,9 +168,5 @@ namespace iText.Layout.Renderer
         public IRenderer SetParent(IRenderer parent) => this;
 
         public LayoutResult Layout(LayoutContext layoutContext) => new LayoutResult(GetCurrentArea());
-
-        public LayoutArea GetOccupiedArea() => GetCurrentArea();
-
-        public IRenderer GetNextRenderer() => this;
     }
 }

@@ -6,7 +6,6 @@ namespace iText.Layout.Properties
         LEFT,
         CENTER,
         RIGHT,
-        JUSTIFIED,
     }
 
     public enum HorizontalAlignment
@@ -25,8 +24,6 @@ namespace iText.Layout.Properties
 
     public enum AreaBreakType
     {
-        NEXT_AREA,
         NEXT_PAGE,
-        LAST_PAGE,
     }
 }

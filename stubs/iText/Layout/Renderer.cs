@@ -13,10 +13,6 @@ namespace iText.Layout.Renderer
         IRenderer SetParent(IRenderer parent);
 
         LayoutResult Layout(LayoutContext layoutContext);
-
-        LayoutArea GetOccupiedArea();
-
-        IRenderer GetNextRenderer();
     }
 
     /// <summary>The canvas a renderer draws on, and its document.</summary>
@@ -41,7 +37,6 @@ namespace iText.Layout.Renderer
     {
         private readonly IElement element;
         private IRenderer parent;
-        private LayoutArea occupiedArea;
 
         internal ElementRenderer(IElement element)
         {
@@ -60,13 +55,8 @@ namespace iText.Layout.Renderer
             var box = area.GetBBox();
             var root = parent as DocumentRenderer;
             var size = Converter.Measure(element, root?.Style ?? new Style(), box.GetWidth(), root?.PdfDocument);
-            occupiedArea = new LayoutArea(area.GetPageNumber(), new Rectangle(box.GetLeft(), box.GetTop() - size[1], size[0], size[1]));
-            return new LayoutResult(occupiedArea);
+            return new LayoutResult(new LayoutArea(area.GetPageNumber(), new Rectangle(box.GetLeft(), box.GetTop() - size[1], size[0], size[1])));
         }
-
-        public LayoutArea GetOccupiedArea() => occupiedArea;
-
-        public IRenderer GetNextRenderer() => new ElementRenderer(element);
     }
 
     /// <summary>Draws on top of a cell once the cell is placed; GetOccupiedAreaBBox is the cell's box.</summary>
@@ -92,7 +82,5 @@ namespace iText.Layout.Renderer
         public IRenderer SetParent(IRenderer parent) => this;
 
         public LayoutResult Layout(LayoutContext layoutContext) => new ElementRenderer(modelElement).Layout(layoutContext);
-
-        public LayoutArea GetOccupiedArea() => OccupiedBox == null ? null : new LayoutArea(0, OccupiedBox);
     }
 }

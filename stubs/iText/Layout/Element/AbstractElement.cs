@@ -18,20 +18,12 @@ namespace iText.Layout.Element
     {
     }
 
-    public interface ILeafElement : IElement
-    {
-    }
-
     /// <summary>An element added to a document before all its content exists, laid out as it is flushed.</summary>
     public interface ILargeElement : IElement
     {
         void SetDocument(Document document);
 
         void FlushContent();
-
-        void Complete();
-
-        bool IsComplete();
     }
 
     /// <summary>Font, colours, alignment, spacing, borders and position of an element.</summary>
@@ -89,14 +81,7 @@ namespace iText.Layout.Element
 
         public T SetMargin(float margin) => SetMargins(margin, margin, margin, margin);
 
-        public T SetMargins(float top, float right, float bottom, float left)
-        {
-            Margins[0] = top;
-            Margins[1] = right;
-            Margins[2] = bottom;
-            Margins[3] = left;
-            return This;
-        }
+        public T SetMargins(float top, float right, float bottom, float left) => SetSides(Margins, top, right, bottom, left);
 
         public T SetMarginTop(float margin) { Margins[0] = margin; return This; }
 
@@ -108,14 +93,7 @@ namespace iText.Layout.Element
 
         public T SetPadding(float padding) => SetPaddings(padding, padding, padding, padding);
 
-        public T SetPaddings(float top, float right, float bottom, float left)
-        {
-            Paddings[0] = top;
-            Paddings[1] = right;
-            Paddings[2] = bottom;
-            Paddings[3] = left;
-            return This;
-        }
+        public T SetPaddings(float top, float right, float bottom, float left) => SetSides(Paddings, top, right, bottom, left);
 
         public T SetPaddingTop(float padding) { Paddings[0] = padding; return This; }
 
@@ -137,7 +115,7 @@ namespace iText.Layout.Element
 
         public T SetBackgroundColor(Color color) { Background = color; return This; }
 
-        /// <summary>Kept for the border colour; borders carry their own colour here.</summary>
+        /// <summary>Keeps nothing: no element here draws outlined text, and borders carry their own colour.</summary>
         public T SetStrokeColor(Color color) => This;
 
         public T SetWidth(float width) { Width = width; return This; }
@@ -165,5 +143,15 @@ namespace iText.Layout.Element
 
         /// <summary>Draws the element with this renderer.</summary>
         public void SetNextRenderer(IRenderer renderer) => NextRenderer = renderer;
+
+        /// <summary>Sets the four sides, top, right, bottom, left, of margins or paddings.</summary>
+        private T SetSides(float?[] sides, float top, float right, float bottom, float left)
+        {
+            sides[0] = top;
+            sides[1] = right;
+            sides[2] = bottom;
+            sides[3] = left;
+            return This;
+        }
     }
 }

@@ -21,12 +21,6 @@ namespace iText.Layout.Element
             Children.Add(new Text(text));
         }
 
-        public Paragraph Add(ILeafElement element)
-        {
-            Children.Add(element);
-            return this;
-        }
-
         public Paragraph Add(IBlockElement element)
         {
             Children.Add(element);
@@ -42,7 +36,7 @@ namespace iText.Layout.Element
     }
 
     /// <summary>A run of text in one style.</summary>
-    public class Text : AbstractElement<Text>, ILeafElement
+    public class Text : AbstractElement<Text>
     {
         internal readonly string Content;
 
@@ -50,12 +44,10 @@ namespace iText.Layout.Element
         {
             Content = text ?? string.Empty;
         }
-
-        public string GetText() => Content;
     }
 
     /// <summary>A raster image or a form xobject, scaled and rotated.</summary>
-    public class Image : AbstractElement<Image>, ILeafElement, IBlockElement
+    public class Image : AbstractElement<Image>, IBlockElement
     {
         internal readonly ImageData Data;
         internal readonly PdfFormXObject XObject;

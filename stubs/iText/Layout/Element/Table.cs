@@ -68,8 +68,6 @@ namespace iText.Layout.Element
             return this;
         }
 
-        public Table AddCell(string content) => AddCell(new Cell().Add(new Paragraph(content)));
-
         /// <summary>Ends the current row; the next cell starts a new one.</summary>
         public Table StartNewRow()
         {
