@@ -8,10 +8,6 @@ namespace Fluent.StruXML.Geometry
     /// </summary>
     public class Point2D : IAddSubtractPoint<Point2D, Point2D>, ICloneable<Point2D>
     {
-        public Point2D()
-        {
-        }
-
         public Point2D(double x, double y)
         {
             X = x;

@@ -1,11 +1,9 @@
-using Fluent.StruXML.Common;
-
 namespace Fluent.StruXML.Materials
 {
     /// <summary>
-    /// Every step of the material chain: name, guid, then the material kind.
+    /// Marks the builder of the material chain; MaterialBuilder lists the steps it takes.
     /// </summary>
-    public interface IMaterial : INameBuilder<IGuidBuilder<IMaterialBuilder>>, IGuidBuilder<IMaterialBuilder>, IMaterialBuilder
+    public interface IMaterial
     {
     }
 }

@@ -1,11 +1,9 @@
-using Fluent.StruXML.Common;
-
 namespace Fluent.StruXML.Shells
 {
     /// <summary>
-    /// Every step of the shell chain: name, guid, then Wall or Plate.
+    /// Marks the builder of the shell chain; ShellBuilder lists the steps it takes.
     /// </summary>
-    public interface IShell : INameBuilder<IGuidBuilder<IShellBuilder>>, IGuidBuilder<IShellBuilder>, IShellBuilder
+    public interface IShell
     {
     }
 }

@@ -97,10 +97,5 @@ namespace FluentPDF.Common
         {
             return Point1.DeepCopy().MaximumSize(Point2);
         }
-
-        public double GetLength()
-        {
-            return new PdfPoint(Point1, Point2).VectorLength();
-        }
     }
 }

@@ -182,18 +182,6 @@ namespace FluentPDF.Common
             return this;
         }
 
-        public PdfPoint MirrorX()
-        {
-            x *= -1;
-            return this;
-        }
-
-        public PdfPoint MirrorY()
-        {
-            y *= -1;
-            return this;
-        }
-
         public PdfPoint MaximumSize(PdfPoint other)
         {
             if (other == null)
@@ -218,11 +206,6 @@ namespace FluentPDF.Common
             return this;
         }
 
-        public PdfPoint Absolute()
-        {
-            return new PdfPoint(Math.Abs(x), Math.Abs(y));
-        }
-
         /// <summary>
         /// Determinant of the 2x2 matrix of the two point vectors.
         /// </summary>
@@ -245,7 +228,8 @@ namespace FluentPDF.Common
         }
 
         /// <summary>
-        /// Returns a new instance, whereas GetPerpendicularClockwise rotates this one in place.
+        /// These two return a new instance, whereas GetPerpendicularCounterClockwise rotates this
+        /// one in place.
         /// </summary>
         public PdfPoint PerpendicularClockwise()
         {
@@ -255,14 +239,6 @@ namespace FluentPDF.Common
         public PdfPoint PerpendicularCounterClockwise()
         {
             return new PdfPoint(-y, x);
-        }
-
-        public PdfPoint GetPerpendicularClockwise()
-        {
-            var tempX = y;
-            y = -x;
-            x = tempX;
-            return this;
         }
 
         public PdfPoint GetPerpendicularCounterClockwise()

@@ -1,22 +1,9 @@
-using Fluent.StruXML.Common;
-using Fluent.StruXML.Shells.Geometry;
-
 namespace Fluent.StruXML.Shells.Walls
 {
     /// <summary>
-    /// Every step of the slab chain: material, thickness, placement, local axes, outline, holes,
-    /// then the optional settings of ISlabBuilder.
+    /// Marks the builder of the slab chain; SlabBuilder lists the steps it takes.
     /// </summary>
-    public interface ISlab :
-        IMaterialGuidBuilder<IThicknessBuilder<IPlacementBuilder<ILocalXBuilder<ILocalYBuilder<IOuterGeometry<ISlabBuilder>>>>>>,
-        IThicknessBuilder<IPlacementBuilder<ILocalXBuilder<ILocalYBuilder<IOuterGeometry<ISlabBuilder>>>>>,
-        IPlacementBuilder<ILocalXBuilder<ILocalYBuilder<IOuterGeometry<ISlabBuilder>>>>,
-        ILocalXBuilder<ILocalYBuilder<IOuterGeometry<ISlabBuilder>>>,
-        ILocalYBuilder<IOuterGeometry<ISlabBuilder>>,
-        IOuterGeometry<ISlabBuilder>,
-        IHoleBuilder<ISlabBuilder>,
-        ISlabBuilder,
-        IAlignmentBuilder<ISlabBuilder>
+    public interface ISlab
     {
     }
 }

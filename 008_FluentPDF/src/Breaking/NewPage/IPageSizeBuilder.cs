@@ -1,14 +1,11 @@
 using FluentPDF.Common;
-using FluentPDF.Common.Size;
-using FluentPDF.File;
 
 namespace FluentPDF.Breaking.NewPage
 {
     /// <summary>
-    /// The size of a new page: width, then height.
+    /// The size of a new page; OtherPageSize is declared by INewPageBuilder.
     /// </summary>
     public interface IPageSizeBuilder : IFluentInterface
     {
-        IWidthBuilder<IHeightBuilder<IPdfBuilder>> OtherPageSize();
     }
 }

@@ -4,11 +4,10 @@ using PrefabPrint.UserManual.ViewModels.Base.TreeView;
 
 namespace PrefabPrint.ViewModels.Builders.TreeView {
     /// <summary>
-    /// A sub level whose header is set: give it an icon, add the next sub level of the same header
-    /// item, or end the chain with Build.
+    /// A sub level whose header is set: add the next sub level of the same header item, or end the
+    /// chain with Build.
     /// </summary>
-    public interface IUserManualSubLevelTreeViewBuilder : IIconBuilder<IUserManualSubLevelTreeViewBuilder>,
-                                                          IBuild<TreeViewUserManualHeaderViewModel> {
+    public interface IUserManualSubLevelTreeViewBuilder : IBuild<TreeViewUserManualHeaderViewModel> {
 
         IHeaderBuilder<IUserManualSubLevelTreeViewBuilder> AddSubLevel(PrefabPrint.UserManual.UserManualEnum levelManual);
     }

@@ -37,11 +37,6 @@ namespace PrefabPrint.ViewModels.Builders.TreeView {
             return this;
         }
 
-        IUserManualSubLevelTreeViewBuilder IIconBuilder<IUserManualSubLevelTreeViewBuilder>.SetIcon(System.Enum icon) {
-            SetIcon(icon);
-            return this;
-        }
-
         public IHeaderBuilder<IUserManualSubLevelTreeViewBuilder> AddSubLevel(UserManualEnum levelManual) {
             currentItem = NewItem(levelManual);
             headerItem.SubLevel.Add(currentItem);

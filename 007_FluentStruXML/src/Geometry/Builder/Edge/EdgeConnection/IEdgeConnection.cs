@@ -1,10 +1,9 @@
 namespace Fluent.StruXML.Geometry.Builder.Edge.EdgeConnection
 {
     /// <summary>
-    /// Every step after an edge's geometry: the connection guid, the joined end points, then back
-    /// to the contour.
+    /// Marks the builder of an edge's connection steps; EdgeConnectionBuilder lists the steps it takes.
     /// </summary>
-    public interface IEdgeConnection<out TBuilder> : IEdgeConnectionBuilder<TBuilder>, IEndPointBehavior<TBuilder>
+    public interface IEdgeConnection<out TBuilder>
     {
     }
 }

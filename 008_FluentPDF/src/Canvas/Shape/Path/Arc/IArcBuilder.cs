@@ -1,11 +1,9 @@
-using FluentPDF.Canvas.Shape.Path.Circle;
-
 namespace FluentPDF.Canvas.Shape.Path.Arc
 {
     /// <summary>
-    /// An arc: centre, radius, start and end angle.
+    /// Marks the builder of an arc; ArcBuilder lists the steps it takes.
     /// </summary>
-    public interface IArcBuilder : ICenterBuilder<IRadiusBuilder<IStartAngle>>
+    public interface IArcBuilder
     {
     }
 }

@@ -25,29 +25,10 @@ namespace PrefabPrint.Implementations.Domain.UnitOfWork.Repositories
                 return;
             }
 
-            information = new DefaultProjectInformation
-            {
-                Guid = defaultProjectInformation.Guid,
-                Name = defaultProjectInformation.Name,
-                Number = defaultProjectInformation.Number,
-                DocumentNumber = defaultProjectInformation.DocumentNumber,
-                Description = defaultProjectInformation.Description,
-                NationalAnnex = defaultProjectInformation.NationalAnnex
-            };
+            information = Copy(defaultProjectInformation);
         }
 
-        public IDefaultProjectInformation GetAllDefaultProjectInformation()
-        {
-            return new DefaultProjectInformation
-            {
-                Guid = information.Guid,
-                Name = information.Name,
-                Number = information.Number,
-                DocumentNumber = information.DocumentNumber,
-                Description = information.Description,
-                NationalAnnex = information.NationalAnnex
-            };
-        }
+        public IDefaultProjectInformation GetAllDefaultProjectInformation() => Copy(information);
 
         public string GetProjectName() => information.Name;
         public string GetProjectNumber() => information.Number;
@@ -60,5 +41,18 @@ namespace PrefabPrint.Implementations.Domain.UnitOfWork.Repositories
         public void UpdateVersionNumber(string documentNumber) => information.DocumentNumber = documentNumber;
         public void UpdateProjectDescription(string projectDescription) => information.Description = projectDescription;
         public void UpdateNationalAnnex(NationalAnnexEnum nationalAnnex) => information.NationalAnnex = nationalAnnex;
+
+        private static DefaultProjectInformation Copy(IDefaultProjectInformation source)
+        {
+            return new DefaultProjectInformation
+            {
+                Guid = source.Guid,
+                Name = source.Name,
+                Number = source.Number,
+                DocumentNumber = source.DocumentNumber,
+                Description = source.Description,
+                NationalAnnex = source.NationalAnnex
+            };
+        }
     }
 }
