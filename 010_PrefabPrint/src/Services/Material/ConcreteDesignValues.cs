@@ -105,6 +105,8 @@ namespace PrefabPrint.Services.Material
                 case Common.Enum.NationalAnnexEnum.Sweden:
                     // For example, fck = 30 gives 0.6 * (1 - 30/250) = 0.528.
                     return 0.6 * (1 - fck / 250);
+                // The Danish annex has the floored formula, as ConcreteMaterialMaterialRepository
+                // gives it; the Norwegian annex has the default one.
                 case Common.Enum.NationalAnnexEnum.Denmark:
                     // The result is floored at 0.45. fck = 30 gives 0.55, while fck = 60 would
                     // give 0.40 and is raised to 0.45.
