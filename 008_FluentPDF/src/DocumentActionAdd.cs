@@ -64,22 +64,22 @@ namespace FluentPDF
                 if (blockElementAction.GetToolTipString() == null)
                     new FluentPDF.Action.ToolTip.ToolTip(blockElementAction.ToolTip(),
                             pdfDocument.GetNumberOfPages(), GetElementsLeftBottomCorner(inputBottomMargin),
-                            GetElementsRightTopCorner(inputBottomMargin), 6)
+                            GetElementsRightTopCorner(inputBottomMargin))
                         .CreateToolTip(this);
                 else
                     new FluentPDF.Action.ToolTip.ToolTip(blockElementAction.GetToolTipString(),
                             blockElementAction.GetToolTipFont(), pdfDocument.GetNumberOfPages(),
                             GetElementsLeftBottomCorner(inputBottomMargin),
-                            GetElementsRightTopCorner(inputBottomMargin), 6)
+                            GetElementsRightTopCorner(inputBottomMargin))
                         .CreateToolTip(this);
             else if (blockElementAction.GetHasReferenceTo())
                 ActionCreator.CreateGoTo(currentLastPageOfDocument,
                     GetElementsLeftBottomCorner(inputBottomMargin),
-                    GetElementsRightTopCorner(inputBottomMargin), blockElementAction.GetReferenceNameTo(), null);
+                    GetElementsRightTopCorner(inputBottomMargin), blockElementAction.GetReferenceNameTo());
             else if (blockElementAction.GetHasHyperlink())
                 ActionCreator.CreateURI(currentLastPageOfDocument,
                     GetElementsLeftBottomCorner(inputBottomMargin),
-                    GetElementsRightTopCorner(inputBottomMargin), blockElementAction.GetHyperlink(), null);
+                    GetElementsRightTopCorner(inputBottomMargin), blockElementAction.GetHyperlink());
         }
 
         /// <summary>

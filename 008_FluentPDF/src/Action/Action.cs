@@ -93,6 +93,12 @@ namespace FluentPDF.Action
 			return builder;
 		}
 
+		/// <inheritdoc cref="IToolTip{IContentBuilder{TBuilder},TBuilder}.ToolTip(string)"/>
+		public TBuilder ToolTip(string toolTip)
+		{
+			return ToolTip(toolTip, Fonts.Regular);
+		}
+
 		/// <inheritdoc cref="IToolTip{IContentBuilder{TBuilder},TBuilder}.ToolTip(string,PdfFont)"/>
 		public TBuilder ToolTip(StringBuilder toolTip, PdfFont font)
 		{

@@ -27,7 +27,7 @@ namespace FluentPDF.Action
 		/// <param name="minimumSize">The minimum size that link can have.</param>
 		/// <exception cref="NullReferenceException">Either param pdfPage or document where not initialized.</exception>
 		internal static void CreateGoTo(PdfPage pdfPage, PdfPoint lowerLeftCorner, PdfPoint topRightCorner,
-								  string referenceNameTo, IPdfOCG layer, double minimumSize = 6)
+								  string referenceNameTo, IPdfOCG layer = null, double minimumSize = 6)
 		{
 			// This is a named destination. It must match the name given to CreateDestination,
 			// which attaches that name to a paragraph.
@@ -43,7 +43,7 @@ namespace FluentPDF.Action
 		/// <param name="minimumSize">The minimum size that link can have.</param>
 		/// <exception cref="NullReferenceException">Either param pdfPage or document where not initialized.</exception>
 		internal static void CreateURI(PdfPage pdfPage, PdfPoint lowerLeftCorner, PdfPoint topRightCorner,
-								  string hyperlink, IPdfOCG layer, double minimumSize = 6)
+								  string hyperlink, IPdfOCG layer = null, double minimumSize = 6)
 		{
 			CreateActionLink(PdfAction.CreateURI(hyperlink), pdfPage, lowerLeftCorner, topRightCorner, layer, minimumSize);
 		}

@@ -83,6 +83,11 @@ namespace FluentPDF.Action
         TBuilderAction ToolTip(string toolTip, PdfFont font);
 
         /// <summary>
+        /// use a simple string for the tooltip, in the regular font
+        /// </summary>
+        TBuilderAction ToolTip(string toolTip);
+
+        /// <summary>
         /// Same as the string overload, using the builder's current text.
         /// </summary>
         TBuilderAction ToolTip(StringBuilder toolTip, PdfFont font);

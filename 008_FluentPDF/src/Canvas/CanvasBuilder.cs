@@ -668,7 +668,7 @@ namespace FluentPDF.Canvas
 
         public string GroupName { get; set; }
 
-        public CanvasObject(IPdfBuilder pdfBuilder, CanvasBuilder canvasBuilder, NoOverLapGroups noOverLapGroups)
+        public CanvasObject(IPdfBuilder pdfBuilder, CanvasBuilder canvasBuilder, NoOverLapGroups noOverLapGroups = null)
         {
             PdfBuilder = pdfBuilder;
             this.CanvasBuilder = canvasBuilder;

@@ -51,7 +51,7 @@ namespace FluentPDF.Action.ToolTip
         /// <summary>
         /// Block-element tooltip. toolTipString stays null, so the table path is used when drawing.
         /// </summary>
-        internal ToolTip(IEnumerable<IBlockElement> tooltip, int pageNumber, PdfPoint lowerLeftCorner, PdfPoint topRightCorner, double minimumSize, LayerService layerService = null, string layerName = null)
+        internal ToolTip(IEnumerable<IBlockElement> tooltip, int pageNumber, PdfPoint lowerLeftCorner, PdfPoint topRightCorner, double minimumSize = 6, LayerService layerService = null, string layerName = null)
         {
             this.tooltip = tooltip;
             PageNumber = pageNumber;
@@ -65,7 +65,7 @@ namespace FluentPDF.Action.ToolTip
         /// <summary>
         /// String tooltip. Lines are split on newlines and drawn at 12 pt in the given font.
         /// </summary>
-        internal ToolTip(string toolTipString, PdfFont font, int pageNumber, PdfPoint lowerLeftCorner, PdfPoint topRightCorner, double minimumSize, LayerService layerService = null, string layerName = null)
+        internal ToolTip(string toolTipString, PdfFont font, int pageNumber, PdfPoint lowerLeftCorner, PdfPoint topRightCorner, double minimumSize = 6, LayerService layerService = null, string layerName = null)
         {
             this.toolTipString = toolTipString;
             this.font = font;

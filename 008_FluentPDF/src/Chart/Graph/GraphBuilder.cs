@@ -408,7 +408,7 @@ namespace FluentPDF.Chart.Graph
                 scatterPoint.Center(newPoint.GetX(), newPoint.GetY())
                     .Size(symbolSize)
                     .Action
-                    .ToolTip(string.Format("{0} ; {1}", x, y), Fonts.Regular)
+                    .ToolTip(string.Format("{0} ; {1}", x, y))
                     .Set()
                     .Fill(symbolFillColor)
                     .Stroke(color)

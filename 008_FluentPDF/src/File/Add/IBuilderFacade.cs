@@ -28,7 +28,7 @@ namespace FluentPDF.File.Add
         /// [h1] 1.2 Title2 [h2] 1.2.1 title1 [h3] 1.2.2 title2 [h4] 1.2.2.1 Title1 [etc.]
         /// </summary>
         /// <returns></returns>
-        ITextBuilder<ISectionBuilder> Section(SectionType type);
+        ITextBuilder<ISectionBuilder> Section(SectionType type = SectionType.Chapter);
         /// <summary>
         /// Adds a canvas to the PDF document, this allow for the drawing of graphs, etc.
         /// </summary>

@@ -15,7 +15,7 @@ namespace FluentPDF.Text.FontAwesome
     {
         IImageReader ImageFromStream();
         IInfoImageBuilder InformationImageType(InfoType type);
-        IGoToBuilder GoTo(string referenceName);
+        IGoToBuilder GoTo(string referenceName = null);
         /// <summary>
         /// The three FontAwesome methods each return a separate interface, so each family exposes
         /// only its own symbol names.

@@ -41,7 +41,7 @@ namespace FluentPDF.Text.Sections
             this.canvasBuilder = canvasBuilder;
             sectionType = type;
             SetDefaultStyle();
-            action = new FluentPDF.Action.Action<ISectionBuilder>(this, new Canvas.CanvasObject(pdfBuilder, canvasBuilder, null));
+            action = new FluentPDF.Action.Action<ISectionBuilder>(this, new Canvas.CanvasObject(pdfBuilder, canvasBuilder));
             // TextStyle must be created after SetDefaultStyle, because that method replaces
             // TextStyleObject. A builder made earlier would edit a style that is no longer used.
             TextStyle = new TextStyleBuilder<ISectionBuilder>(this, TextStyleObject);
@@ -143,7 +143,7 @@ namespace FluentPDF.Text.Sections
                 new CanvasText(canvasBuilder.PdfCanvas,
                     new PdfPoint(PdfBuilder.Document.GetLeftMargin(),
                         yCP * Conversion.PointToMillimeter - TextStyleObject.Size * 1.5),
-                    GetText(), TextStyleObject.Color, TextStyleObject.Size, HorizontalAlignment.Left).Create();
+                    GetText(), TextStyleObject.Color, TextStyleObject.Size).Create();
                 // Moves the cursor down by twice the font size in points. For example, a size of
                 // 12 moves it down by 24 divided by PointToMillimeter.
                 PdfBuilder.Set.CursorPositionPage(0, yCP - TextStyleObject.Size / Conversion.PointToMillimeter * 2);

@@ -184,7 +184,7 @@ namespace PrefabPrint.Print.Specification
                 .Build();
 
             table.AddCell(pdfBuilder.Add.Images()
-                .GoTo(null)
+                .GoTo()
                 .Build())
                 .VerticalAlignment(VerticalAlignment.Middle)
                 .SetPaddingTop(1)

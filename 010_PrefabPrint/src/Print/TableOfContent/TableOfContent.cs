@@ -44,7 +44,6 @@ using PrefabPrint.Print.StoreyFloorPlan;
 using PrefabPrint.Print.Summary.Text;
 using Domain.UnitOfWork;
 using PaperSize = FluentPDF.Enum.PaperSize;
-using SectionType = FluentPDF.Enum.SectionType;
 
 namespace PrefabPrint.Print.TableOfContent
 {
@@ -114,7 +113,7 @@ namespace PrefabPrint.Print.TableOfContent
                 return;
             }
             printTimeEstimation.TableOfContent().StartIteration();
-            pdfBuilder.Add.Section(SectionType.Chapter).Text(
+            pdfBuilder.Add.Section().Text(
                 $"{defaultLanguage.TableOfContents.UppercaseFirst()} / {defaultLanguage.Summary.UppercaseFirst()}").RemoveSectionNumber(true).AddToDocumentHere();
             // Two columns: a narrow indent and the text. Chapter rows span both columns, and
             // sub-entries skip the first cell to appear indented.

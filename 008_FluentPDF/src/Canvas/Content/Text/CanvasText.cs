@@ -27,7 +27,7 @@ namespace FluentPDF.Canvas.Content.Text
             string text,
             FluentPDF.Enum.Color color,
             double fontSize,
-            HorizontalAlignment textAlignment,
+            HorizontalAlignment textAlignment = HorizontalAlignment.Left,
             double? angle = default)
         {
             this.pdfCanvas = pdfCanvas;

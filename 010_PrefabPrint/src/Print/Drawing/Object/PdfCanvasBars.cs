@@ -251,7 +251,7 @@ namespace PrefabPrint.Print.Drawing.Object
 
             // These shapes are drawn on the fictitious-bar layer, which no hide button is created
             // for.
-            path.Action.ToolTip(fictitiousBar.Mark.Name, Fonts.Regular)
+            path.Action.ToolTip(fictitiousBar.Mark.Name)
                 .Set()
                 .Fill(Color.AquaMarine)
                 .AddToLayer(elementTypeName)
@@ -342,7 +342,7 @@ namespace PrefabPrint.Print.Drawing.Object
             }
 
             // The fill is set again on the path that Geometry has already built with Khaki.
-            path.Action.ToolTip(fictitiousBar.Mark.Name, Fonts.Regular)
+            path.Action.ToolTip(fictitiousBar.Mark.Name)
                 .Set()
                 .Fill(Color.AquaMarine)
                 .AddToLayer(elementTypesLanguage.IntersectingBars.UppercaseFirst())

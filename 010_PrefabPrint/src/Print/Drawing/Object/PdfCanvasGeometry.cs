@@ -38,7 +38,7 @@ namespace PrefabPrint.Print.Drawing.Object
             // The tooltip is attached to the path before Geometry builds it, because it is not
             // added once Build has run.
             if (toolTip != null)
-                path.Action.ToolTip(toolTip, FluentPDF.Common.Fonts.Regular);
+                path.Action.ToolTip(toolTip);
 
             return Geometry(path, geometry, color, layerName);
         }
