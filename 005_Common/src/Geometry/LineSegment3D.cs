@@ -52,11 +52,11 @@ namespace Common.Geometry
         }
 
         /// <summary>
-        /// decimalTolerance 3 becomes a tolerance of 0.001.
+        /// precision 3 becomes a tolerance of 0.001.
         /// </summary>
-        public bool Equals(LineSegment3D other, int decimalTolerance)
+        public bool Equals(LineSegment3D other, int precision)
         {
-            return Equals(other, System.Math.Pow(10, -decimalTolerance));
+            return Equals(other, System.Math.Pow(10, -precision));
         }
 
         /// <summary>

@@ -47,10 +47,10 @@ namespace Common.Geometry
             return this;
         }
 
-        public Point2D Add(double x, double y)
+        public Point2D Add(double offsetX, double offsetY = 0)
         {
-            X += x;
-            Y += y;
+            X += offsetX;
+            Y += offsetY;
             return this;
         }
 

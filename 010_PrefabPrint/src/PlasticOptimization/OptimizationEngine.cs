@@ -388,9 +388,9 @@ namespace PrefabPrint.PlasticOptimization
                 // into the shell's local axes, so they can be added to the shell totals. The
                 // copies keep edgeLimit unchanged for GetRotationCapacity below.
                 var connectionLimit = edgeLimit.
-                    DeepCopy().
+                    DeepCopy<IPlasticLimits>().
                     Rotate(edge.GetQuaternion()).
-                    DeepCopy().
+                    DeepCopy<IPlasticLimits>().
                     Rotate(quaternion.DeepCopy().Inverse());
 
                 plasticLimits.MovingLocalX.Negative = plasticLimits.MovingLocalX.Negative + connectionLimit.MovingLocalX.Negative;

@@ -17,7 +17,7 @@ namespace Domain.Rotation2D.Reactions
         {
         }
 
-        public ReactionSegment2D(ReactionNormalLoad2D normalLoad, ReactionShearLoad2D shearLoad)
+        public ReactionSegment2D(ReactionNormalLoad2D normalLoad, ReactionShearLoad2D shearLoad = null)
         {
             NormalLoad = normalLoad;
             ShearLoad = shearLoad;

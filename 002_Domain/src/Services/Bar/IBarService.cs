@@ -39,6 +39,6 @@ namespace Domain.Services.Bar
         /// The section of a rotated bar where it crosses the given plane. The physical alignment
         /// offsets it within the section.
         /// </summary>
-        ISection GetRotatedBarIntersectingPlaneSection(System.Guid sectionGuid, Point2D physicalAlignment, Quaternion barQuaternion, Quaternion plane);
+        ISection GetRotatedBarIntersectingPlaneSection(System.Guid sectionGuid, Point2D originalPoint, Quaternion quaternion, Quaternion planeQuaternion);
     }
 }

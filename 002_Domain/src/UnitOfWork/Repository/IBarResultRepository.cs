@@ -78,7 +78,7 @@ namespace Domain.UnitOfWork.Repository {
         /// <param name="elementGuid">a bar element</param>
         /// <param name="lineIndex">index of line figure</param>
         /// <returns></returns>
-        IFEMResult GetAllResultWithinLoadCombinationElementAndLineIndex(Guid loadCombinationGuid, Guid elementGuid, int lineIndex);
+        IFEMResult GetAllResultWithinLoadCombinationElementAndLineIndex(Guid loadCombinationGuid, Guid elementGuid, int lineIndex = 0);
 
 
         /// <summary>

@@ -178,7 +178,7 @@ public class PlasticEdge : PlasticLine
         {
             // Edges connect only when their segments match to 3 decimals. Partial overlaps are not
             // linked here, so edges are expected to be split first.
-            if (!edge.Get3DLineSegment().Equals(LineSegment, decimalTolerance: 3))
+            if (!edge.Get3DLineSegment().Equals(LineSegment, precision: 3))
                 continue;
             ConnectedTo.Add(edge);
         }

@@ -42,14 +42,14 @@ namespace PrefabPrint.PlasticOptimization.Elements
         private readonly List<PlasticPointConnection> pointConnections = new List<PlasticPointConnection>();
         private IStorey storey;
 
-        public PlasticShellElement(Solver solver, IElementDefinition<ICoverMark> shell, int uniqueShellElementId, LoadCombinationForce3D forcesOnElement, PlasticMaterial2D materialLimits)
+        public PlasticShellElement(Solver solver, IElementDefinition<ICoverMark> shell, int elementId, LoadCombinationForce3D forces, PlasticMaterial2D plasticMaterial2D)
         {
             this.solver = solver;
             this.shell = shell;
-            this.uniqueShellElementId = uniqueShellElementId;
-            ForcesOnElement = forcesOnElement;
+            this.uniqueShellElementId = elementId;
+            ForcesOnElement = forces;
             plane = shell.GetPlane();
-            MaterialLimits = materialLimits;
+            MaterialLimits = plasticMaterial2D;
             deadLoad = GetCharacteristicDeadLoad();
         }
 
@@ -125,6 +125,16 @@ namespace PrefabPrint.PlasticOptimization.Elements
             // The id counter advances only here. Pieces made by SplitEdge reuse their parent's id
             // and do not consume a new one.
             uniqueEdgeIdTracker++;
+        }
+
+        /// <summary>
+        /// Adds the edge as its first piece. No limit here takes a force ratio, so edgeForceRatio
+        /// changes nothing.
+        /// </summary>
+        public void AddEdge(double start, LineSegment3D lineSegment, IEdgeConnection edgeConnection,
+            Matrix3X3 rotationToGlobal, double edgeForceRatio, bool isFakeEdge)
+        {
+            AddEdge(start, lineSegment, edgeConnection, rotationToGlobal, 0, isFakeEdge);
         }
 
         internal void RemoveEdge(PlasticEdge edge)

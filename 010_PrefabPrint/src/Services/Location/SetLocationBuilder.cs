@@ -206,7 +206,7 @@ namespace PrefabPrint.Services.Location
                     // crosses the plane.
                     foreach (var sectionGuid in unitOfWork.SectionMaterialRepository.GetAllSectionPartsInSection(bar.Mark.StartSection))
                     {
-                        var sectionOfLocation = IoC.Get<IBarService>().GetRotatedBarIntersectingPlaneSection(sectionGuid: sectionGuid, physicalAlignment: bar.Mark.PhysicalAlignment.First(), barQuaternion: bar.Element.Quaternion, plane: quaternion);
+                        var sectionOfLocation = IoC.Get<IBarService>().GetRotatedBarIntersectingPlaneSection(sectionGuid: sectionGuid, originalPoint: bar.Mark.PhysicalAlignment.First(), quaternion: bar.Element.Quaternion, planeQuaternion: quaternion);
                         var pointOnPlane = buildingSelector.Bars().GetBar2DIntersectingPointOnPlane(bar);
                         var boundingBox = sectionOfLocation.Geometry.Add(pointOnPlane).GetBoundingBox2D();
                         boundingBoxes.Add(boundingBox);

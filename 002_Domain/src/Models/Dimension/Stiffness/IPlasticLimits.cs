@@ -52,6 +52,10 @@ namespace Domain.Models.Dimension.Stiffness
         /// The limits with the positive and negative directions swapped.
         /// </summary>
         IPlasticLimits Inverse();
+        /// <summary>
+        /// An independent copy typed as T, which must be the limits' own type or a base of it.
+        /// </summary>
+        T DeepCopy<T>() where T : IPlasticLimits;
         #endregion
     }
 }

@@ -180,6 +180,11 @@ namespace Domain.Models.Dimension.Stiffness
             };
         }
 
+        public T DeepCopy<T>() where T : IPlasticLimits
+        {
+            return (T)DeepCopy();
+        }
+
         public IPlasticLimits ShallowCopy()
         {
             return (IPlasticLimits) MemberwiseClone();

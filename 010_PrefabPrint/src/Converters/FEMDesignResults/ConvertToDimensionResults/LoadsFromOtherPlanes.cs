@@ -81,14 +81,14 @@ namespace PrefabPrint.Converters.FEMDesignResults.ConvertToDimensionResults
             return lineLoad3Ds;
         }
 
-        public List<IPointLoad> GetBarLoads(Plane plane, IEnumerable<IElementDefinition<ICoverMark>> planeelements, Quaternion quaternion, bool withLoadsInEdgeConnection = true)
+        public List<IPointLoad> GetBarLoads(Plane plane, IEnumerable<IElementDefinition<ICoverMark>> planeelements, Quaternion quaternion, bool simplified = true)
         {
             List<IPointLoad> pointLoads = new List<IPointLoad>();
             // One pass is made per load combination calculated in FEM-Design. Each point load
             // carries its combination in LoadCaseGuid.
             foreach (ILoadCombination loadCombination in unitOfWork.LoadCombinationRepository.GetAllCalculatedInFemDesign())
             {
-                foreach (IPointLoad pointLoad in GetBarLoads(plane, planeelements, quaternion, loadCombination.Guid, withLoadsInEdgeConnection))
+                foreach (IPointLoad pointLoad in GetBarLoads(plane, planeelements, quaternion, loadCombination.Guid, simplified))
                 {
                     pointLoads.Add(pointLoad);
                 }

@@ -562,7 +562,7 @@ namespace PrefabPrint.Converters.FEMDesignResults.ConvertToFEMResults
                 if (shellElements.Count > 0)
                 {
                     Quaternion r = shellElements.FirstOrDefault().Element.Quaternion;
-                    List<IPointLoad> coverPointLoads = loadsFromOtherPlanes.GetBarLoads(plane, shellElements, r, withLoadsInEdgeConnection: false);
+                    List<IPointLoad> coverPointLoads = loadsFromOtherPlanes.GetBarLoads(plane, shellElements, r, simplified: false);
                     AddLoadToBarShellResult(coverPointLoads);
                 }
             }

@@ -106,7 +106,7 @@ namespace PrefabPrint.Print.Drawing.Object
             // Only the first line result of the bar is used, and its X component is taken as the
             // normal force N. Negative N counts as compression.
             if (!unitOfWork.BarResultRepository.GetAllResultWithinLoadCombinationElement(buildingSelector.Loads.Get.LoadCombination().Guid, bar.Truss.Element.Guid).Any()) return;
-            var barResult = unitOfWork.BarResultRepository.GetAllResultWithinLoadCombinationElementAndLineIndex(buildingSelector.Loads.Get.LoadCombination().Guid, bar.Truss.Element.Guid, 0).LineResults.FirstOrDefault();
+            var barResult = unitOfWork.BarResultRepository.GetAllResultWithinLoadCombinationElementAndLineIndex(buildingSelector.Loads.Get.LoadCombination().Guid, bar.Truss.Element.Guid).LineResults.FirstOrDefault();
             if (barResult == null) return;
 
             double N = barResult.Force.X;

@@ -134,7 +134,7 @@ namespace PrefabPrint.Print.Tables.EdgeConnections
                 !normalForcesOnSegment[0].ReactionsIsEqual(shearForceOnSegment.First()
                     .EdgeConnections))
             {
-                return normalForcesOnSegment.Select(normalForce => new ReactionSegment2D(normalForce, null));
+                return normalForcesOnSegment.Select(normalForce => new ReactionSegment2D(normalForce));
             }
 
             List<ReactionSegment2D> combinedForces = new();

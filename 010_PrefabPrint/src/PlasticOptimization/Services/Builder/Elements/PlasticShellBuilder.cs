@@ -87,20 +87,20 @@ namespace PrefabPrint.PlasticOptimization.Services.Builder.Elements {
           var plasticElement = new PlasticShellElement(
            solver: solver,
            shell: slabMark,
-           uniqueShellElementId: elementId,
-           forcesOnElement: loadCaseForces[ slabMark.Element.Guid ],
-           materialLimits: plasticMaterial2D );
+           elementId: elementId,
+           forces: loadCaseForces[ slabMark.Element.Guid ],
+           plasticMaterial2D: plasticMaterial2D );
           elementId++;
 
           AddElementPlasticEdges(plasticElement);
 
-          // Fake edges are copied with id 0 and split index 0, after the real contour
+          // Fake edges are copied with id 0 and an edge force ratio of 0, after the real contour
           // edges have been added.
           if(allPlasticElements != null) {
              //In case of retrieving a model with cuttings, it is necessary to add fake edges for cuttings
              allPlasticElements.GetShellElements().First(x => x.GetShell().Element.Guid == slabMark.Element.Guid)
                                .GetEdges().Where(x => x.IsFakeEdge)
-                               .ForEach(x => plasticElement.AddEdge(0, x.Get3DLineSegment(), x.EdgeConnection, x.GetMatrix3X3(), splitIndex: 0, isFakeEdge: true));
+                               .ForEach(x => plasticElement.AddEdge(0, x.Get3DLineSegment(), x.EdgeConnection, x.GetMatrix3X3(), edgeForceRatio: 0, isFakeEdge: true));
           }
 
           plasticShells.Add(plasticElement);
@@ -115,9 +115,9 @@ namespace PrefabPrint.PlasticOptimization.Services.Builder.Elements {
           var plasticElement = new PlasticShellElement(
            solver: solver,
            shell: fictitiousShellElement,
-           uniqueShellElementId: elementId,
-           forcesOnElement: loadCaseForces[ fictitiousShellElement.Element.Guid ],
-           materialLimits: plasticMaterial2D );
+           elementId: elementId,
+           forces: loadCaseForces[ fictitiousShellElement.Element.Guid ],
+           plasticMaterial2D: plasticMaterial2D );
           elementId++;
 
           AddElementPlasticEdges(plasticElement);
@@ -126,7 +126,7 @@ namespace PrefabPrint.PlasticOptimization.Services.Builder.Elements {
              //In case of retrieving a model with cuttings, it is necessary to add fake edges for cuttings
              allPlasticElements.GetShellElements().First(x => x.GetShell().Element.Guid == fictitiousShellElement.Element.Guid)
                                .GetEdges().Where(x => x.IsFakeEdge)
-                               .ForEach(x => plasticElement.AddEdge(0, x.Get3DLineSegment(), x.EdgeConnection, x.GetMatrix3X3(), splitIndex: 0, isFakeEdge: true));
+                               .ForEach(x => plasticElement.AddEdge(0, x.Get3DLineSegment(), x.EdgeConnection, x.GetMatrix3X3(), edgeForceRatio: 0, isFakeEdge: true));
           }
 
           plasticShells.Add(plasticElement);

@@ -127,7 +127,7 @@ namespace PrefabPrint.Print.Drawing.Elevation.Maximum
             // The right-side buttons sit 60 to the right of the left panel's anchor. The copy
             // keeps that shift off the left panel's point.
             var rightSidePanelXOffset = leftCanvasMiddleCorner.DeepCopy()
-                                                              .Add(60, 0);
+                                                              .Add(offsetX: 60);
 
             // Places an empty shape only to register the "RightSidePanelButtons" reference that
             // later layer buttons look up by name.

@@ -187,9 +187,9 @@ namespace PrefabPrint.Print.Drawing.Elevation.Maximum.Rebars
             var traceKeyName = loadCombinationTypeName + extremumTypeString + LayerName;
             pdfCanvasPointLoad.Create(pointLoad, buildingSelector.Bars().GetRebarAnchorageReference(anchorage), 
                 traceKeyName, traceKeyName + "Values",
-                insertionPointEndArrowValue: !isCompression, isCompressionReaction: isCompression, 
+                isTensile: !isCompression, isCompression: isCompression, 
                 actionEqualReaction: actionEqualReaction, 
-                appendToToolTip:mechanicsLanguage.LoadCombination.UppercaseFirst()+ ": " + unitOfWork.LoadCombinationRepository.Get(normalForce.Guid).Name );
+                loadCombinationText:mechanicsLanguage.LoadCombination.UppercaseFirst()+ ": " + unitOfWork.LoadCombinationRepository.Get(normalForce.Guid).Name );
         }
 
         /// <summary>

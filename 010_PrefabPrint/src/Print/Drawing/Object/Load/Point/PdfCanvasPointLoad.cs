@@ -45,7 +45,7 @@ namespace PrefabPrint.Print.Drawing.Object.Load.Point
         /// <summary>
         /// Returns true only when something was drawn; skipped loads return false.
         /// </summary>
-        public bool Create(IPointLoad pointLoad, string referenceName, string layerName, string layerNameTag = null, bool insertionPointEndArrowValue = false, bool isCompressionReaction = false, bool actionEqualReaction = false, string appendToToolTip = "")
+        public bool Create(IPointLoad pointLoad, string referenceName, string layerName = null, string layerNameTag = null, bool isTensile = false, bool isCompression = false, bool actionEqualReaction = false, string loadCombinationText = "")
         {
             var location = buildingSelector.Location.Get.Quaternion();
 
@@ -64,9 +64,9 @@ namespace PrefabPrint.Print.Drawing.Object.Load.Point
 
                     }
 
-                    return CreateForce(point, pointLoad, referenceName, insertionPointEndArrowValue, isCompressionReaction, layerName, layerNameTag, actionEqualReaction, appendToToolTip);
+                    return CreateForce(point, pointLoad, referenceName, isTensile, isCompression, layerName, layerNameTag, actionEqualReaction, loadCombinationText);
                 case LoadType.Moment:
-                    return CrateMoment(point, pointLoad, referenceName, layerName, layerNameTag, appendToToolTip);
+                    return CrateMoment(point, pointLoad, referenceName, layerName, layerNameTag, loadCombinationText);
                 default:
                     IoC.Logger.Error("Load type does not exist.");
                     throw new ArgumentOutOfRangeException();
