@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using Common;
 using Common.FileManagement;
 using Common.FileManagement.SupportedFile;
@@ -21,6 +23,7 @@ using Domain.File.IO;
 using Domain.Language;
 using Domain.License;
 using Domain.Models.Dimension.EdgeConnection;
+using Domain.Models.Dimension.Loads.PointLoad;
 using Domain.Models.Dimension.ProjectInformation;
 using Domain.Print;
 using Domain.Services.Bar;
@@ -109,13 +112,21 @@ namespace PrefabPrint.Tests
     /// <summary>
     /// Sets the kernel up as App.OnStartup does: Implementation.SetupKernel, then the bindings of
     /// App.ApplicationSetup, mirrored here unchanged (App is a WPF Application, which Mono lacks),
-    /// except for the folder and the command-line arguments in place of StartupEventArgs.
+    /// except for the folder and the command-line arguments in place of StartupEventArgs. Beside
+    /// it, what the tests share: the example model, its import, new paths and the log.
     /// </summary>
     internal static class AppKernel
     {
+        /// <summary>
+        /// The example model that the jobs' tests import: one storey, two walls, a slab and a column.
+        /// </summary>
+        public static readonly string Model = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "model", "Model.struxml");
+
+        private static readonly string Root = Path.Combine(Path.GetTempPath(), "PrefabPrintTests");
+
         private static readonly Lazy<string> Folder = new Lazy<string>(() =>
         {
-            string folder = Path.Combine(Path.GetTempPath(), "PrefabPrintTests", Guid.NewGuid().ToString());
+            string folder = NewPath();
             // FileLocations puts the temporary PREFAB folder under %USERPROFILE%.
             Environment.SetEnvironmentVariable("USERPROFILE", folder);
             ApplicationSetup(folder, null);
@@ -129,19 +140,67 @@ namespace PrefabPrint.Tests
         public static string SetUp() => Folder.Value;
 
         /// <summary>
+        /// A new path in the tests' temporary folder, for a file with the extension or a folder;
+        /// nothing is made at the path.
+        /// </summary>
+        public static string NewPath(string extension = "")
+        {
+            Directory.CreateDirectory(Root);
+            return Path.Combine(Root, Guid.NewGuid() + extension);
+        }
+
+        /// <summary>
+        /// The program's log so far.
+        /// </summary>
+        public static string Log()
+        {
+            LogManager.Flush(5000);
+            using (var stream = new FileStream(IoC.Get<IDefaultFileLocations>().LoggerPath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+            using (var reader = new StreamReader(stream))
+            {
+                return reader.ReadToEnd();
+            }
+        }
+
+        /// <summary>
+        /// The example model, changed by edit, written to a new file and imported.
+        /// </summary>
+        public static IUnitOfWork ImportModel(Func<string, string> edit)
+        {
+            string file = NewPath(".struxml");
+            File.WriteAllText(file, edit(File.ReadAllText(Model)));
+            return ImportModel(file);
+        }
+
+        public static IUnitOfWork ImportModel(string file) => ImportModel(file, out _);
+
+        /// <summary>
         /// Imports a model as Import.StruXMLFileFormat does after reading the file: IImport.ImportFile
         /// reads on a worker thread and then asks Windows for the calculation program's folder
         /// (kernel32), which Mono lacks, so the import starts here one step further in.
+        /// assignedPointLoads are the point loads assigned before the loads are assigned again, as
+        /// the import hands them to the results.
         /// </summary>
-        public static IUnitOfWork ImportModel(string file)
+        public static IUnitOfWork ImportModel(string file, out List<IPointLoad> assignedPointLoads)
+        {
+            IUnitOfWork unitOfWork = ReadModel(file);
+            assignedPointLoads = unitOfWork.PointLoadRepository.GetAllLoadsAssignedToElement().ToList();
+            IoC.Get<IElementService>().SetStoreyForElementsWithNone();
+            IoC.Get<IAssignLoads>().PointLoads();
+            IoC.Get<IAssignLoads>().LineLoads();
+            return unitOfWork;
+        }
+
+        /// <summary>
+        /// The import's first step: the file read and converted into the unit of work, with the
+        /// loads not yet assigned to the elements.
+        /// </summary>
+        public static IUnitOfWork ReadModel(string file)
         {
             SetUp();
             var unitOfWork = IoC.Get<IUnitOfWork>();
             Xunit.Assert.True(IoC.Get<IDatabaseStruXML>().Initialize(file));
             unitOfWork.ImportData(IoC.Get<IConvertStruXML>().Convert());
-            IoC.Get<IElementService>().SetStoreyForElementsWithNone();
-            IoC.Get<IAssignLoads>().PointLoads();
-            IoC.Get<IAssignLoads>().LineLoads();
             return unitOfWork;
         }
 

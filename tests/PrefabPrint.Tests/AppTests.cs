@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
+using System.Threading;
+using System.Windows.Input;
+using Common.DataModels;
 using Common.FileManagement;
 using Common.InversionOfControl.Base;
 using Common.Services;
@@ -20,6 +22,7 @@ using Domain.Services.Loads;
 using Domain.Services.LoadCombinations;
 using Domain.UnitOfWork;
 using Domain.Converter.Results;
+using Domain.DataModels;
 using Ninject;
 using Ninject.Infrastructure;
 using Ninject.Planning.Bindings;
@@ -29,6 +32,7 @@ using PrefabPrint.Services.Loads.Builder.Line;
 using PrefabPrint.Services.Loads.Join;
 using PrefabPrint.Services.Reactions;
 using PrefabPrint.Services.Location.Storey;
+using PrefabPrint.ViewModels.MainWindow;
 using Xunit;
 
 namespace PrefabPrint.Tests
@@ -84,27 +88,35 @@ namespace PrefabPrint.Tests
             Assert.All(WpfBound, service => Assert.NotEmpty(IoC.Kernel.GetBindings(service)));
         }
 
+        /// <summary>
+        /// The top menu's buttons choose the page that MainWindow shows; MainWindow gets the page's
+        /// control from IApplicationPageHelpers, a WPF control, which Mono lacks.
+        /// </summary>
         [Fact]
-        public void TheUsersFilesAndTheLogGoToTheFolderGivenToTheKernel()
+        public void TheTopMenuReachesEveryPage()
         {
-            string folder = AppKernel.SetUp();
-
-            var fileLocations = IoC.Get<IDefaultFileLocations>();
-            Assert.Equal(Path.Combine(folder, "Logger.log"), fileLocations.LoggerPath);
-            Assert.Equal(Path.Combine(folder, "UserSettings.json"), fileLocations.DefaultSettingsFilePath);
-            Assert.Same(IoC.Get<IUnitOfWork>(), IoC.Get<IUnitOfWork>());
-
-            IoC.Logger.Info("Written by the start test");
-            log4net.LogManager.Flush(5000);
-            Assert.Contains("Written by the start test", ReadShared(fileLocations.LoggerPath));
-        }
-
-        internal static string ReadShared(string path)
-        {
-            using (var stream = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
-            using (var reader = new StreamReader(stream))
+            AppKernel.SetUp();
+            // The menu's worker watches for a calculation for the rest of the run. xunit's
+            // synchronization context waits for every worker begun under it, so the menu is made
+            // outside it.
+            var xunitContext = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(null);
+            var menu = IoC.Kernel.Get<TopMenuControlViewModel>();
+            SynchronizationContext.SetSynchronizationContext(xunitContext);
+            var pages = new (ICommand Command, ApplicationPage Page)[]
             {
-                return reader.ReadToEnd();
+                (menu.Viewer3DPageCommand, OtherApplicationPage.Viewer3DPage),
+                (menu.ExportPageCommand, OtherApplicationPage.ExportPage),
+                (menu.PrintPageCommand, OtherApplicationPage.PrintPage),
+                (menu.UserManualPageCommand, ApplicationPage.UserManual),
+                (menu.SettingsPageCommand, ApplicationPage.SettingsPage),
+                (menu.ProjectInformationPageCommand, OtherApplicationPage.ProjectInformationPage),
+            };
+
+            foreach (var (command, page) in pages)
+            {
+                command.Execute(null);
+                Assert.Same(page, IoC.Get<ApplicationViewModel>().CurrentPage);
             }
         }
     }

@@ -14,7 +14,7 @@ namespace PrefabPrint.Tests
         [Fact]
         public void VideoBuilderSizesThePlayerFromTheVideosFrame()
         {
-            var path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".mp4");
+            var path = AppKernel.NewPath(".mp4");
             var ffmpeg = Process.Start(new ProcessStartInfo("ffmpeg",
                 $"-v error -f lavfi -i color=c=blue:s=320x240:d=1 -pix_fmt yuv420p \"{path}\"") { UseShellExecute = false });
             ffmpeg.WaitForExit();

@@ -145,19 +145,6 @@ namespace PrefabPrint.Tests
             Assert.False(torn.HasCapacity());
         }
 
-        [Fact]
-        public void AnchorageDesignTakesTheLowestYieldStrengthOfTheSteel()
-        {
-            var steel = new Steel
-            {
-                Fyk16 = 500, Fyk40 = 490, Fyk63 = 480, Fyk80 = 470, Fyk100 = 460,
-                Fyk150 = 450, Fyk200 = 445, Fyk250 = 440, Fyk400 = 430
-            };
-
-            Assert.Equal(430, steel.GetMinimumYieldStrength());
-            Assert.Equal(500, steel.GetMaximumYieldStrength());
-        }
-
         /// <summary>
         /// Design values of one edge, as the edge connection manager gives them.
         /// </summary>

@@ -1,13 +1,9 @@
 using System;
-using System.IO;
 using System.Linq;
 using ClosedXML.Excel;
 using Common.InversionOfControl.Base;
-using Domain.Converter;
-using Domain.File.IO;
 using Domain.Services.Element;
 using Domain.Services.Excel;
-using Domain.Services.Loads;
 using Domain.Services.StruXML;
 using Domain.UnitOfWork;
 using PribeDex.Interop.StruXml.Data;
@@ -24,13 +20,11 @@ namespace PrefabPrint.Tests
     [Collection("Kernel")]
     public class ExportTests
     {
-        private static readonly string Model = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "model", "Model.struxml");
-
         [Fact]
         public void TheGeometryWorkbookHoldsEachElementsSize()
         {
-            IUnitOfWork unitOfWork = ImportModel(File.ReadAllText(Model));
-            string file = NewFile(".xlsx");
+            IUnitOfWork unitOfWork = AppKernel.ImportModel(AppKernel.Model);
+            string file = AppKernel.NewPath(".xlsx");
 
             IoC.Get<IExcelBuilder>().SetFilePath(file).BuildExcelGeometry(unitOfWork.ElementRepository.GetAllGuids());
 
@@ -61,7 +55,7 @@ namespace PrefabPrint.Tests
         {
             // Leaves the example model imported with its analysis results.
             new ResultsImportTests().ResultFilesBecomeFemAndDesignResultsForEachElement();
-            string file = NewFile(".xlsx");
+            string file = AppKernel.NewPath(".xlsx");
 
             IoC.Get<IExcelBuilder>().SetFilePath(file).BuildExcelResults(IoC.Get<IUnitOfWork>().ElementRepository.GetAllGuids());
 
@@ -106,9 +100,9 @@ namespace PrefabPrint.Tests
         [Fact]
         public void AnExportedStruXmlLoadsBackWithTheModelsWalls()
         {
-            ImportModel(File.ReadAllText(Model).Replace("name=\"W1\"", "name=\"W.1\"").Replace("name=\"W2\"", "name=\"W.2\""));
+            AppKernel.ImportModel(model => model.Replace("name=\"W1\"", "name=\"W.1\"").Replace("name=\"W2\"", "name=\"W.2\""));
             var walls = IoC.Get<IElementJoinedMarkService>().GetWallElements().Select(x => x.Element.Guid).ToList();
-            string file = NewFile(".struxml");
+            string file = AppKernel.NewPath(".struxml");
 
             IoC.Get<IStruXMLConverter>().SetPath(file).ShellsEdgeConnectionsResult().ElementGuidSelection(walls);
 
@@ -137,7 +131,7 @@ namespace PrefabPrint.Tests
         public void TheReactionsExportTurnsTheSupportReactionsIntoLoadsOfEachCombination()
         {
             new ResultsImportTests().ResultFilesBecomeFemAndDesignResultsForEachElement();
-            string file = NewFile(".struxml");
+            string file = AppKernel.NewPath(".struxml");
 
             IoC.Get<IStruXMLConverter>().SetPath(file).Reactions().AllReactions();
 
@@ -152,15 +146,6 @@ namespace PrefabPrint.Tests
             Assert.Equal(new[] { ("L1", 30d), ("L2", 28d) }, loads.Line_load.Select(x => (x.Comment, Math.Abs(x.Load[0].Val))));
             Assert.All(loads.Line_load, x => Assert.Equal(reactions.Guid, x.Load_case));
         }
-
-        private static IUnitOfWork ImportModel(string model)
-        {
-            string file = NewFile(".struxml");
-            File.WriteAllText(file, model);
-            return AppKernel.ImportModel(file);
-        }
-
-        private static string NewFile(string extension) => Path.Combine(AppKernel.SetUp(), Guid.NewGuid() + extension);
 
         private static double Distance(Point_type_3d a, Point_type_3d b) =>
             Math.Sqrt(Math.Pow(a.X - b.X, 2) + Math.Pow(a.Y - b.Y, 2) + Math.Pow(a.Z - b.Z, 2));

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Text;
-using System.Text.RegularExpressions;
 using FluentPDF.Enum;
 using FluentPDF.File;
 using FluentPDF.Settings;
@@ -19,7 +17,7 @@ namespace PrefabPrint.Tests
     [Collection(nameof(FluentPdfTests))]
     public class FluentPdfTests : IDisposable
     {
-        private readonly string folder = Path.Combine(Path.GetTempPath(), "fluentpdf-" + Guid.NewGuid());
+        private readonly string folder = AppKernel.NewPath();
         private readonly string userProfile = Environment.GetEnvironmentVariable("USERPROFILE");
 
         public FluentPdfTests()
@@ -70,7 +68,7 @@ namespace PrefabPrint.Tests
             pdf.Close();
 
             var reader = new PdfReader(Path.Combine(folder, "report.pdf"));
-            var text = PageText(reader, 1);
+            var text = PdfText.Page(reader, 1);
             Assert.Contains("Wall W1 utilisation", text);
             Assert.Contains("Element", text);
             Assert.Contains("0.87", text);
@@ -106,9 +104,9 @@ namespace PrefabPrint.Tests
 
             var reader = new PdfReader(Path.Combine(folder, "pages.pdf"));
             Assert.Equal(3, reader.NumberOfPages);
-            Assert.Contains("Row 0\n", PageText(reader, 1));
-            Assert.DoesNotContain("Row 79", PageText(reader, 1));
-            Assert.Contains("Row 79", PageText(reader, 2));
+            Assert.Contains("Row 0\n", PdfText.Page(reader, 1));
+            Assert.DoesNotContain("Row 79", PdfText.Page(reader, 1));
+            Assert.Contains("Row 79", PdfText.Page(reader, 2));
             Assert.Equal(420 * 72 / 25.4, pageSize.GetX(), 1);
             Assert.Equal(297 * 72 / 25.4, pageSize.GetY(), 1);
             Assert.Equal(420 * 72 / 25.4, reader.GetPageSize(3).Width, 1);
@@ -129,7 +127,7 @@ namespace PrefabPrint.Tests
             canvas.Build();
             pdf.Close();
 
-            var texts = PageTexts(new PdfReader(Path.Combine(folder, "leaders.pdf")), 1);
+            var texts = PdfText.Texts(new PdfReader(Path.Combine(folder, "leaders.pdf")), 1);
             var first = texts.Single(t => t.Text == "First leader");
             var second = texts.Single(t => t.Text == "Second leader");
             // A leader's text box is 1.5 lines of its 12 pt font high; the solver moves one of them
@@ -158,102 +156,6 @@ namespace PrefabPrint.Tests
             Assert.Equal(60, outline.RightTopCorner().GetY(), 3);
             Assert.Equal(20, label.LeftLowerCorner().GetX(), 3);
             Assert.Equal(labelWidth, label.RightTopCorner().GetX() - label.LeftLowerCorner().GetX(), 3);
-        }
-
-        private static string PageText(PdfReader reader, int pageNumber)
-        {
-            return string.Join("\n", PageTexts(reader, pageNumber).Select(t => t.Text)) + "\n";
-        }
-
-        /// <summary>
-        /// Each string the page shows, read with its font's ToUnicode map, and where its line starts
-        /// (text moves since BT; the streams draw without transforms).
-        /// </summary>
-        private static List<(string Text, float X, float Y)> PageTexts(PdfReader reader, int pageNumber)
-        {
-            var texts = new List<(string, float, float)>();
-            var page = reader.GetPageN(pageNumber);
-            AddTexts(reader.GetPageContent(pageNumber), (PdfDictionary)PdfReader.GetPdfObject(page.Get(PdfName.Resources)), texts);
-            return texts;
-        }
-
-        private static void AddTexts(byte[] content, PdfDictionary resources, List<(string, float, float)> texts)
-        {
-            var fonts = (PdfDictionary)PdfReader.GetPdfObject(resources?.Get(PdfName.Font));
-            var xObjects = (PdfDictionary)PdfReader.GetPdfObject(resources?.Get(PdfName.Xobject));
-            var parser = new PdfContentParser(new PrTokeniser(content));
-            var operands = new List<PdfObject>();
-            Dictionary<int, char> map = null;
-            float x = 0, y = 0;
-            while (parser.Parse(operands).Count > 0)
-            {
-                var op = operands[operands.Count - 1].ToString();
-                if (op == "BT")
-                {
-                    x = y = 0;
-                }
-                else if (op == "Td" || op == "TD")
-                {
-                    x += ((PdfNumber)operands[0]).FloatValue;
-                    y += ((PdfNumber)operands[1]).FloatValue;
-                }
-                else if (op == "Tm")
-                {
-                    x = ((PdfNumber)operands[4]).FloatValue;
-                    y = ((PdfNumber)operands[5]).FloatValue;
-                }
-                else if (op == "Tf")
-                {
-                    map = ToUnicode((PdfDictionary)PdfReader.GetPdfObject(fonts.Get((PdfName)operands[0])));
-                }
-                else if (op == "Tj" || op == "TJ")
-                {
-                    var text = new StringBuilder();
-                    var strings = operands[0] is PdfArray array ? array.ArrayList.OfType<PdfString>() : new[] { (PdfString)operands[0] };
-                    foreach (var bytes in strings.Select(s => s.GetOriginalBytes()))
-                    {
-                        for (var i = 0; i + 1 < bytes.Length; i += 2)
-                        {
-                            text.Append(map != null && map.TryGetValue(bytes[i] << 8 | bytes[i + 1], out var c) ? c : '?');
-                        }
-                    }
-
-                    texts.Add((text.ToString(), x, y));
-                }
-                else if (op == "Do")
-                {
-                    var form = (PrStream)PdfReader.GetPdfObject(xObjects.Get((PdfName)operands[0]));
-                    AddTexts(PdfReader.GetStreamBytes(form), (PdfDictionary)PdfReader.GetPdfObject(form.Get(PdfName.Resources)), texts);
-                }
-            }
-        }
-
-        /// <summary>Glyph code to character, from the bfrange and bfchar entries of the font's ToUnicode CMap.</summary>
-        private static Dictionary<int, char> ToUnicode(PdfDictionary font)
-        {
-            var map = new Dictionary<int, char>();
-            var stream = (PrStream)PdfReader.GetPdfObject(font?.Get(PdfName.Tounicode));
-            if (stream == null)
-            {
-                return map;
-            }
-
-            var cmap = Encoding.ASCII.GetString(PdfReader.GetStreamBytes(stream));
-            foreach (Match block in Regex.Matches(cmap, @"beginbf(range|char)(.*?)endbf", RegexOptions.Singleline))
-            {
-                var hex = Regex.Matches(block.Groups[2].Value, "<([0-9a-fA-F]+)>").Cast<Match>().Select(m => Convert.ToInt32(m.Groups[1].Value, 16)).ToList();
-                var step = block.Groups[1].Value == "range" ? 3 : 2;
-                for (var i = 0; i + step <= hex.Count; i += step)
-                {
-                    var last = step == 3 ? hex[i + 1] : hex[i];
-                    for (var code = hex[i]; code <= last; code++)
-                    {
-                        map[code] = (char)(hex[i + step - 1] + code - hex[i]);
-                    }
-                }
-            }
-
-            return map;
         }
 
         private static IEnumerable<PdfDictionary> Annotations(PdfReader reader, int pageNumber)

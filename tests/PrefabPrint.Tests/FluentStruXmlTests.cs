@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Linq;
 using Fluent.StruXML;
 using Fluent.StruXML.Loads.LoadCase;
@@ -17,7 +16,7 @@ namespace PrefabPrint.Tests
         [Fact]
         public void AModelBuiltAsTheExportDoesLoadsBackWithItsElements()
         {
-            string file = TemporaryFile();
+            string file = AppKernel.NewPath(".struxml");
             Guid wall = Guid.NewGuid();
             Guid slab = Guid.NewGuid();
 
@@ -110,7 +109,7 @@ namespace PrefabPrint.Tests
         [Fact]
         public void AWallWithAHoleIsPlacedInItsPlaneWithItsCentreOfGravity()
         {
-            string file = TemporaryFile();
+            string file = AppKernel.NewPath(".struxml");
             var fluent = new FluentStruXML();
             fluent.NewStruXML().SetGuid(Guid.NewGuid()).SetSourceSoftware("PFP").SetCountry(Eurocodetype.DK);
 
@@ -150,13 +149,6 @@ namespace PrefabPrint.Tests
             Assert.Equal(x, point.X, 9);
             Assert.Equal(y, point.Y, 9);
             Assert.Equal(z, point.Z, 9);
-        }
-
-        private static string TemporaryFile()
-        {
-            string folder = Path.Combine(Path.GetTempPath(), "FluentStruXmlTests");
-            Directory.CreateDirectory(folder);
-            return Path.Combine(folder, Guid.NewGuid() + ".struxml");
         }
     }
 }

@@ -6,7 +6,6 @@ using System.Threading;
 using Common.FileManagement;
 using Common.InversionOfControl.Base;
 using Common.Language.Default;
-using Domain.Converter;
 using Domain.DataTransferObject.Enums;
 using Domain.File.IO;
 using Domain.Language.FEMDesignWatcher;
@@ -19,26 +18,10 @@ namespace PrefabPrint.Tests
     [Collection("Kernel")]
     public class ImportTests
     {
-        private static readonly string Model = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "model", "Model.struxml");
-
-        /// <summary>
-        /// IImport.ImportFile reads the file on a worker thread and, for a .struxml, next asks
-        /// Windows for the calculation program's folder (kernel32), which Mono lacks; so the
-        /// import starts here one step further in, with the database and converter it calls.
-        /// </summary>
-        private static IUnitOfWork ImportModel()
-        {
-            AppKernel.SetUp();
-            var unitOfWork = IoC.Get<IUnitOfWork>();
-            Assert.True(IoC.Get<IDatabaseStruXML>().Initialize(Model));
-            unitOfWork.ImportData(IoC.Get<IConvertStruXML>().Convert());
-            return unitOfWork;
-        }
-
         [Fact]
         public void AStruXmlModelBecomesTheUnitOfWork()
         {
-            IUnitOfWork unitOfWork = ImportModel();
+            IUnitOfWork unitOfWork = AppKernel.ReadModel(AppKernel.Model);
 
             Assert.Equal(new[] { "Floor 1" }, unitOfWork.StoreyRepository.GetAll().Select(x => x.Name));
             Assert.Equal(3, unitOfWork.StoreyRepository.GetAll().Single().Height);
@@ -75,7 +58,7 @@ namespace PrefabPrint.Tests
         [Fact]
         public void ASavedProjectOpensAgainWithTheSameElements()
         {
-            IUnitOfWork unitOfWork = AppKernel.ImportModel(Model);
+            IUnitOfWork unitOfWork = AppKernel.ImportModel(AppKernel.Model);
             string elements = Elements(unitOfWork);
             var fileLocations = IoC.Get<IDefaultFileLocations>();
             fileLocations.FilePath = Path.Combine(AppKernel.SetUp(), "Project.pfp");
@@ -108,8 +91,7 @@ namespace PrefabPrint.Tests
 
             Assert.True(IoC.Get<IImport>().ImportFile(file));
 
-            string logPath = IoC.Get<IDefaultFileLocations>().LoggerPath;
-            Assert.True(SpinWait.SpinUntil(() => AppTests.ReadShared(logPath).Contains("Error loading StruXML"), 20000));
+            Assert.True(SpinWait.SpinUntil(() => AppKernel.Log().Contains("Error loading StruXML"), 20000));
         }
 
         [Fact]

@@ -1,5 +1,4 @@
 using Common.InversionOfControl.Base;
-using Common.FileManagement;
 using Domain.License;
 using FlexLicenseHandler;
 using Xunit;
@@ -19,8 +18,7 @@ namespace PrefabPrint.Tests
             Assert.False(licenseHandler.CheckLicense());
 
             // The native licence library is not on this machine: the message shown names it.
-            log4net.LogManager.Flush(5000);
-            string log = AppTests.ReadShared(IoC.Get<IDefaultFileLocations>().LoggerPath);
+            string log = AppKernel.Log();
             Assert.Contains("License: ", log);
             Assert.Contains("licsys", log);
         }

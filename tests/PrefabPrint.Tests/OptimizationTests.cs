@@ -1,14 +1,8 @@
 using System;
-using System.IO;
 using System.Linq;
 using System.Threading;
-using Common.FileManagement;
 using Common.InversionOfControl.Base;
-using Domain.Converter;
-using Domain.File.IO;
 using Domain.Models.Dimension.DimensionResult;
-using Domain.Services.Element;
-using Domain.Services.Loads;
 using Domain.UnitOfWork;
 using PrefabPrint.PlasticOptimization.Dialog;
 using PrefabPrint.PlasticOptimization.OptimizationModes;
@@ -24,9 +18,6 @@ namespace PrefabPrint.Tests
     [Collection("Kernel")]
     public class OptimizationTests
     {
-        private static readonly string Model = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "model", "Model.struxml");
-        private static readonly Guid W1 = new Guid("50000000-0000-4000-8000-000000000002");
-
         /// <summary>
         /// By hand, for wall W1 (6 x 3 m, 0.2 m thick, C30/37 of mass 2.4 t/m3) under ULS (dead
         /// load 1.35): its self-weight is 1.35 * 2.4 * 9.81 * 3 * 0.2 = 19.07064 kN per metre of
@@ -38,7 +29,7 @@ namespace PrefabPrint.Tests
         [Fact]
         public void TheFullModelModeAsAppBindsItCarriesEachWallEvenlyOnItsFoot()
         {
-            IUnitOfWork unitOfWork = ImportModel(WithEdgeConnectionsAtTheWallFeet());
+            IUnitOfWork unitOfWork = ImportModel(WithEdgeConnectionsAtTheWallFeet);
             var optimizeModel = IoC.Get<IOptimizeModel>();
             Assert.IsType<OptimizeFullModelMode>(optimizeModel);
 
@@ -51,7 +42,7 @@ namespace PrefabPrint.Tests
         [Fact]
         public void TheStoreyModeGivesTheSameUtilisationOnTheOneStoreyModel()
         {
-            IUnitOfWork unitOfWork = ImportModel(WithEdgeConnectionsAtTheWallFeet());
+            IUnitOfWork unitOfWork = ImportModel(WithEdgeConnectionsAtTheWallFeet);
 
             string message = Optimize(IoC.Get<OptimizeByStoreyMode>(), IoC.Get<PlasticDialogStoreyMode>());
 
@@ -66,7 +57,7 @@ namespace PrefabPrint.Tests
         [Fact]
         public void ACombinationWithoutASolutionIsReportedAndKeepsNoResults()
         {
-            IUnitOfWork unitOfWork = ImportModel(File.ReadAllText(Model));
+            IUnitOfWork unitOfWork = ImportModel(model => model);
 
             string message = Optimize(IoC.Get<IOptimizeModel>(), IoC.Get<IPlasticDialogOptimizationProgress>());
 
@@ -74,13 +65,12 @@ namespace PrefabPrint.Tests
             Assert.False(unitOfWork.LoadCombinationRepository.GetAll().Single().IsPlasticSolutionFound);
             Assert.Empty(unitOfWork.DimensionResultRepository.GetAll());
             // The shells that cannot be solved on their own are named to the user.
-            string logPath = IoC.Get<IDefaultFileLocations>().LoggerPath;
-            Assert.True(SpinWait.SpinUntil(() => AppTests.ReadShared(logPath).Contains("W1 is not solvable."), 20000));
+            Assert.True(SpinWait.SpinUntil(() => AppKernel.Log().Contains("W1 is not solvable."), 20000));
         }
 
         private static void AssertW1FootCarriesItsWeight(IUnitOfWork unitOfWork)
         {
-            IDimensionResult foot = unitOfWork.DimensionResultRepository.GetAll().Single(x => x.ElementGuid == W1 && x.LineIndex == 0);
+            IDimensionResult foot = unitOfWork.DimensionResultRepository.GetAll().Single(x => x.ElementGuid == ResultsImportTests.W1 && x.LineIndex == 0);
             ILineDistribution compression = Assert.Single(foot.ForceDistribution.Y);
             Assert.Equal(0, compression.x1, 3);
             Assert.Equal(6, compression.x2, 3);
@@ -92,9 +82,8 @@ namespace PrefabPrint.Tests
         /// The walls of the example model with the edge connection EC2 at their feet, over the
         /// line supports L1 and L2, whose compression is limited to 40 kN/m.
         /// </summary>
-        private static string WithEdgeConnectionsAtTheWallFeet()
+        private static string WithEdgeConnectionsAtTheWallFeet(string model)
         {
-            string model = File.ReadAllText(Model);
             foreach (string foot in new[] { "<point x=\"6\" y=\"0\" z=\"0\" /></edge>", "<point x=\"0\" y=\"4\" z=\"0\" /></edge>" })
             {
                 Assert.Contains(foot, model);
@@ -112,11 +101,9 @@ namespace PrefabPrint.Tests
         /// The model, imported as the import does; it holds no results, so its combination is
         /// marked calculated as the results import marks it.
         /// </summary>
-        private static IUnitOfWork ImportModel(string model)
+        private static IUnitOfWork ImportModel(Func<string, string> edit)
         {
-            string file = Path.Combine(AppKernel.SetUp(), Guid.NewGuid() + ".struxml");
-            File.WriteAllText(file, model);
-            IUnitOfWork unitOfWork = AppKernel.ImportModel(file);
+            IUnitOfWork unitOfWork = AppKernel.ImportModel(edit);
             unitOfWork.LoadCombinationRepository.GetAll().Single().Active = true;
             return unitOfWork;
         }

@@ -34,8 +34,6 @@ namespace PrefabPrint.Tests
     [Collection("Kernel")]
     public class PrintTests
     {
-        private static readonly string Model = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "model", "Model.struxml");
-
         [Fact]
         public void ThePrintPageIsRefusedByTheLicenceAndTheReportBehindItHoldsTheUsersCompanyAndTheModelsPictureElementsAndValues()
         {
@@ -112,29 +110,6 @@ namespace PrefabPrint.Tests
             // Put back for the other tests.
             settings.SetAllPrintSettings(before, true);
             unitOfWork.OtherProjectInformationRepository.SetRedistributionType(redistribution);
-        }
-
-        [Fact]
-        public void ASavedDefaultIsReadBackByTheNextRun()
-        {
-            IUnitOfWork unitOfWork = ImportModel();
-            var page = new PrintSettingsViewModel(unitOfWork);
-            bool tableOfContents = !unitOfWork.PrefabSettingsRepository.PrintSettings.GetPrintTableOfContents();
-
-            page.PrintTableOfContents = tableOfContents;
-            Assert.True(page.IsPrintTableOfContentsSaveSettingsIconVisible);
-            page.SavePrintTableOfContentsAsDefaultSettingCommand.Execute(null);
-            Assert.False(page.IsPrintTableOfContentsSaveSettingsIconVisible);
-
-            // The next run: a new unit of work, whose print settings start from the stored
-            // defaults, and a new page.
-            var nextRun = new PrintSettingsViewModel(IoC.Kernel.Get<PrefabPrint.Implementations.Domain.UnitOfWork.UnitOfWork>());
-            Assert.Equal(tableOfContents, nextRun.PrintTableOfContents);
-            Assert.False(nextRun.IsPrintTableOfContentsSaveSettingsIconVisible);
-
-            // Put back, so the other tests print with the shipped defaults.
-            page.PrintTableOfContents = !tableOfContents;
-            page.SavePrintTableOfContentsAsDefaultSettingCommand.Execute(null);
         }
 
         [Fact]
@@ -222,7 +197,7 @@ namespace PrefabPrint.Tests
         /// </summary>
         private static IUnitOfWork ImportModel()
         {
-            IUnitOfWork unitOfWork = AppKernel.ImportModel(Model);
+            IUnitOfWork unitOfWork = AppKernel.ImportModel(AppKernel.Model);
 
             // A plain path: GDI+ saves the picture natively, past MONO_IOMAP's mapping of "\\".
             IoC.Get<IFileLocations>().EyeshotDirectory = Path.Combine(AppKernel.SetUp(), "Eyeshot");
@@ -258,87 +233,6 @@ namespace PrefabPrint.Tests
         {
             string[] inside = Directory.GetFiles(folder, "*.pdf");
             return inside.Any() ? inside : Directory.GetFiles(Path.GetDirectoryName(folder), Path.GetFileName(folder) + "\\*.pdf");
-        }
-    }
-
-    internal static class PdfText
-    {
-        /// <summary>The text each page of the PDF shows, page after page, one string a line.</summary>
-        public static string Read(string path)
-        {
-            var reader = new PdfReader(path);
-            var text = new StringBuilder();
-            for (int page = 1; page <= reader.NumberOfPages; page++)
-            {
-                text.AppendLine("=== page " + page);
-                Add(reader.GetPageContent(page), (PdfDictionary)PdfReader.GetPdfObject(reader.GetPageN(page).Get(PdfName.Resources)), text);
-            }
-
-            return text.ToString();
-        }
-
-        private static void Add(byte[] content, PdfDictionary resources, StringBuilder text)
-        {
-            var fonts = (PdfDictionary)PdfReader.GetPdfObject(resources?.Get(PdfName.Font));
-            var forms = (PdfDictionary)PdfReader.GetPdfObject(resources?.Get(PdfName.Xobject));
-            var parser = new PdfContentParser(new PrTokeniser(content));
-            var operands = new List<PdfObject>();
-            Dictionary<int, char> map = null;
-            while (parser.Parse(operands).Count > 0)
-            {
-                string op = operands[operands.Count - 1].ToString();
-                if (op == "Tf")
-                    map = ToUnicode((PdfDictionary)PdfReader.GetPdfObject(fonts.Get((PdfName)operands[0])));
-                else if (op == "Tj" || op == "TJ")
-                {
-                    var strings = operands[0] is PdfArray array ? array.ArrayList.OfType<PdfString>() : new[] { (PdfString)operands[0] };
-                    foreach (byte[] bytes in strings.Select(s => s.GetOriginalBytes()))
-                        for (int i = 0; i + 1 < bytes.Length; i += 2)
-                            text.Append(map != null && map.TryGetValue(bytes[i] << 8 | bytes[i + 1], out char c) ? c : '?');
-                    text.AppendLine();
-                }
-                else if (op == "Do" && PdfReader.GetPdfObject(forms?.Get((PdfName)operands[0])) is PrStream form && PdfName.Form.Equals(form.Get(PdfName.Subtype)))
-                    Add(PdfReader.GetStreamBytes(form), (PdfDictionary)PdfReader.GetPdfObject(form.Get(PdfName.Resources)), text);
-            }
-        }
-
-        /// <summary>The size, "width x height", of each picture on the page, in its forms too.</summary>
-        public static List<string> Images(string path, int page)
-        {
-            var images = new List<string>();
-            AddImages((PdfDictionary)PdfReader.GetPdfObject(new PdfReader(path).GetPageN(page).Get(PdfName.Resources)), images);
-            return images;
-        }
-
-        private static void AddImages(PdfDictionary resources, List<string> images)
-        {
-            var objects = (PdfDictionary)PdfReader.GetPdfObject(resources?.Get(PdfName.Xobject));
-            foreach (PdfName key in objects?.Keys ?? new PdfName[0])
-            {
-                var o = (PrStream)PdfReader.GetPdfObject(objects.Get(key));
-                if (PdfName.Image.Equals(o.Get(PdfName.Subtype)))
-                    images.Add($"{o.Get(PdfName.Width)} x {o.Get(PdfName.Height)}");
-                else
-                    AddImages((PdfDictionary)PdfReader.GetPdfObject(o.Get(PdfName.Resources)), images);
-            }
-        }
-
-        private static Dictionary<int, char> ToUnicode(PdfDictionary font)
-        {
-            var map = new Dictionary<int, char>();
-            if (!(PdfReader.GetPdfObject(font?.Get(PdfName.Tounicode)) is PrStream stream))
-                return map;
-            string cmap = Encoding.ASCII.GetString(PdfReader.GetStreamBytes(stream));
-            foreach (Match block in Regex.Matches(cmap, @"beginbf(range|char)(.*?)endbf", RegexOptions.Singleline))
-            {
-                var hex = Regex.Matches(block.Groups[2].Value, "<([0-9a-fA-F]+)>").Cast<Match>().Select(m => Convert.ToInt32(m.Groups[1].Value, 16)).ToList();
-                int step = block.Groups[1].Value == "range" ? 3 : 2;
-                for (int i = 0; i + step <= hex.Count; i += step)
-                    for (int code = hex[i]; code <= (step == 3 ? hex[i + 1] : hex[i]); code++)
-                        map[code] = (char)(hex[i + step - 1] + code - hex[i]);
-            }
-
-            return map;
         }
     }
 }

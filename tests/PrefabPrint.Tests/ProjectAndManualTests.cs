@@ -76,9 +76,7 @@ namespace PrefabPrint.Tests
                 defaults.SetNationalAnnex(nationalAnnex);
                 defaults.SetRedistributionType(redistributionType);
                 defaults.Save();
-                unitOfWork.Reset();
-                IoC.Kernel.Rebind<IPlasticDialogOptimizationProgress>().To<PlasticDialogStoreyMode>();
-                IoC.Kernel.Rebind<IOptimizeModel>().To<OptimizeFullModelMode>();
+                PutBack(unitOfWork);
             }
         }
 
@@ -104,10 +102,19 @@ namespace PrefabPrint.Tests
             }
             finally
             {
-                unitOfWork.Reset();
-                IoC.Kernel.Rebind<IPlasticDialogOptimizationProgress>().To<PlasticDialogStoreyMode>();
-                IoC.Kernel.Rebind<IOptimizeModel>().To<OptimizeFullModelMode>();
+                PutBack(unitOfWork);
             }
+        }
+
+        /// <summary>
+        /// An empty project, and the optimisation bindings that the project's redistribution type
+        /// changes, back as App binds them.
+        /// </summary>
+        private static void PutBack(IUnitOfWork unitOfWork)
+        {
+            unitOfWork.Reset();
+            IoC.Kernel.Rebind<IPlasticDialogOptimizationProgress>().To<PlasticDialogStoreyMode>();
+            IoC.Kernel.Rebind<IOptimizeModel>().To<OptimizeFullModelMode>();
         }
 
         [Fact]

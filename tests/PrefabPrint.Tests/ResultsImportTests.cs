@@ -5,14 +5,11 @@ using System.Linq;
 using System.Threading;
 using Common.FileManagement;
 using Common.InversionOfControl.Base;
-using Domain.Converter;
 using Domain.Converter.Results;
 using Domain.DataTransferObject.Enums;
 using Domain.File.IO;
 using Domain.Models.Dimension.DimensionResult;
 using Domain.Models.Dimension.Loads.PointLoad;
-using Domain.Services.Element;
-using Domain.Services.Loads;
 using Domain.UnitOfWork;
 using PrefabPrint.Converters.FEMDesignResults.FEMResult;
 using PrefabPrint.Dialogs.ElementImport;
@@ -28,9 +25,8 @@ namespace PrefabPrint.Tests
     [Collection("Kernel")]
     public class ResultsImportTests
     {
-        private static readonly string Model = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "model", "Model.struxml");
         private static readonly Guid C1 = new Guid("b0000000-0000-4000-8000-000000000002");
-        private static readonly Guid W1 = new Guid("50000000-0000-4000-8000-000000000002");
+        internal static readonly Guid W1 = new Guid("50000000-0000-4000-8000-000000000002");
         private static readonly Guid W2 = new Guid("50000000-0000-4000-8000-000000000004");
         private static readonly Guid P1 = new Guid("30000000-0000-4000-8000-000000000001");
         private static readonly Guid L1 = new Guid("30000000-0000-4000-8000-000000000002");
@@ -151,16 +147,10 @@ namespace PrefabPrint.Tests
         /// </summary>
         private static List<IPointLoad> ImportModel(string femDesignDirectory)
         {
-            var unitOfWork = IoC.Get<IUnitOfWork>();
             IoC.UI.CloseAllDialogs();
-            new DialogImportStruXML(unitOfWork);
+            new DialogImportStruXML(IoC.Get<IUnitOfWork>());
             IoC.Get<IFileLocations>().FEMDesignTempDirectory = femDesignDirectory;
-            Assert.True(IoC.Get<IDatabaseStruXML>().Initialize(Model));
-            unitOfWork.ImportData(IoC.Get<IConvertStruXML>().Convert());
-            List<IPointLoad> pointLoads = unitOfWork.PointLoadRepository.GetAllLoadsAssignedToElement().ToList();
-            IoC.Get<IElementService>().SetStoreyForElementsWithNone();
-            IoC.Get<IAssignLoads>().PointLoads();
-            IoC.Get<IAssignLoads>().LineLoads();
+            AppKernel.ImportModel(AppKernel.Model, out List<IPointLoad> pointLoads);
             return pointLoads;
         }
 

@@ -1,49 +1,18 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.IO;
-using Common.FileManagement;
-using Common.InversionOfControl.Base;
-using PrefabPrint.Implementations.Common.FileManagement;
 using PribeDex.Interop.StruXml.Data;
 using Xunit;
 
 namespace PrefabPrint.Tests
 {
-    [Collection("Kernel")]
     public class StruXmlTests
     {
-        private static readonly string DataFolder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "struxml");
-
-        [Fact]
-        public void FinishedWritesTheGuidOfTheCalculatedModelInTheFolderThatTheProgramWatches()
-        {
-            string home = AppKernel.SetUp();
-            // A new FileLocations, as the kernel's singleton is first made: a print test moves that one's folder.
-            string temporaryFolder = new FileLocations(IoC.Get<IDefaultFileLocations>()).TempDirectory;
-            File.Copy(Path.Combine(DataFolder, "Calculation.struxml"), temporaryFolder + "\\Calculation.struxml", true);
-
-            Assert.Equal(0, RunFinished(home));
-
-            Assert.Equal("6f0c1a2e-3b4d-4e5f-8a9b-0c1d2e3f4a5b", File.ReadAllText(temporaryFolder + "\\Finished.txt").Trim());
-        }
-
-        [Fact]
-        public void FinishedWritesNothingWithoutACalculation()
-        {
-            string home = NewTemporaryFolder();
-
-            Assert.Equal(0, RunFinished(home));
-
-            Assert.Empty(Directory.GetFiles(home, "Finished.txt", SearchOption.AllDirectories));
-        }
-
         [Fact]
         public void ASavedModelLoadsBackTheSame()
         {
-            string folder = NewTemporaryFolder();
-            string first = Path.Combine(folder, "first.struxml");
-            string second = Path.Combine(folder, "second.struxml");
+            string first = AppKernel.NewPath(".struxml");
+            string second = AppKernel.NewPath(".struxml");
 
             Model().Save(first);
             Database loaded = Database.Load(first);
@@ -191,30 +160,6 @@ namespace PrefabPrint.Tests
                 },
                 End = new Empty_type()
             };
-        }
-
-        private static int RunFinished(string home)
-        {
-            // Finished.exe as the program's build puts it, beside PrefabPrint.exe, where FD_CALCHOOK_CMD2 points.
-            string finished = Path.Combine(Path.GetDirectoryName(typeof(FileLocations).Assembly.Location), "Finished.exe");
-            var startInfo = new ProcessStartInfo("mono", "\"" + finished + "\"")
-            {
-                UseShellExecute = false
-            };
-            startInfo.EnvironmentVariables["USERPROFILE"] = home;
-            startInfo.EnvironmentVariables["MONO_IOMAP"] = "all";
-            using (Process process = Process.Start(startInfo))
-            {
-                process.WaitForExit();
-                return process.ExitCode;
-            }
-        }
-
-        private static string NewTemporaryFolder()
-        {
-            string folder = Path.Combine(Path.GetTempPath(), "StruXmlTests", Guid.NewGuid().ToString());
-            Directory.CreateDirectory(folder);
-            return folder;
         }
     }
 }

@@ -1,14 +1,10 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
-using Common.FileManagement;
 using Common.Geometry;
 using Common.InversionOfControl.Base;
-using Domain.Converter;
 using Domain.DataTransferObject.Enums;
-using Domain.File.IO;
 using Domain.Services.Element;
 using Domain.Services.Selector;
 using Domain.UnitOfWork;
@@ -35,7 +31,7 @@ namespace PrefabPrint.Tests
         [Fact]
         public void TheViewerCommandsChangeWhatTheViewportHoldsVisibleSelectedAndLayered()
         {
-            IUnitOfWork unitOfWork = AppKernel.ImportModel(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "model", "Model.struxml"));
+            IUnitOfWork unitOfWork = AppKernel.ImportModel(AppKernel.Model);
             var commands = new ProjectManagerCommandHandler();
             var elementHandler = new ElementHandler();
             var viewportVM = new ViewportVM(commands, elementHandler, unitOfWork, IoC.Get<IBuildingSelector>(), null);
@@ -129,11 +125,7 @@ namespace PrefabPrint.Tests
         {
             AppKernel.SetUp();
             var commands = IoC.Get<EyeshotVM>().Viewport.CommandHandler;
-            int Refusals()
-            {
-                log4net.LogManager.Flush(5000);
-                return Regex.Matches(AppTests.ReadShared(IoC.Get<IDefaultFileLocations>().LoggerPath), "License: ").Count;
-            }
+            int Refusals() => Regex.Matches(AppKernel.Log(), "License: ").Count;
             int before = Refusals();
 
             commands.ExportGeometryToExcel.Execute(null);
