@@ -117,6 +117,35 @@ namespace PrefabPrint.Tests
         }
 
         /// <summary>
+        /// Selecting an element in the tree's list fills the properties panel beside it, whose
+        /// stabilizing check box sets the element's flag.
+        /// </summary>
+        [Fact]
+        public void SelectingAWallFillsThePropertiesPanel()
+        {
+            IUnitOfWork unitOfWork = AppKernel.ImportModel(AppKernel.Model);
+            var wall = unitOfWork.ElementRepository.GetAll().Single(x => x.Name == "W1");
+            wall.IsStabilizingElement = true;
+            // As the import does; the page binds the tree and the panel to the viewport.
+            var eyeshot = IoC.Get<EyeshotVM>();
+            eyeshot.Initialize();
+            ViewportVM viewport = eyeshot.Viewport;
+
+            viewport.ProjectRoot.ElementDictionary.Values.Single(vm => vm.Name == "W1").IsSelected = true;
+
+            var general = viewport.GeneralInformationProperties;
+            Assert.Equal("W1", general.ElementNames);
+            Assert.Equal("Floor 1", viewport.LocationProperties.StoreysToolTip);
+            Assert.StartsWith("30", viewport.MaterialProperties.CharacteristicCompressiveCylinderStrength);
+            Assert.True(general.IsStabilizingElement);
+
+            // As the check box does: its value first, then its command.
+            general.IsStabilizingElement = false;
+            general.IsStabilizingElementChangedCommand.Execute(null);
+            Assert.False(wall.IsStabilizingElement);
+        }
+
+        /// <summary>
         /// The viewer's print and export commands (EyeshotVM) check the licence first, as the
         /// print page does: here it refuses, says why, and no file is asked for.
         /// </summary>

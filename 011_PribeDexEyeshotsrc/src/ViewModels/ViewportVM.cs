@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Input;
 using Common.ExtensionMethods.Geometry.Dimensions3D;
+using Common.InversionOfControl.Base;
 using Common.InversionOfControl.FluentAPI;
 using Common.ViewModels.Base;
 using Domain.DataTransferObject.Enums;
@@ -25,6 +26,10 @@ using PribeDex.Eyeshot_src.ViewModels.Base;
 using Domain.Models.Dimension.ElementDefinition;
 using Domain.Models.Dimension;
 using Domain.Models.Dimension.Axis;
+using Ninject;
+using Ninject.Parameters;
+using PribeDex.Eyeshot_src.Element;
+using PribeDex.Eyeshot_src.ViewModels.Properties;
 
 namespace PribeDex.Eyeshot_src.ViewModels
 {
@@ -54,6 +59,12 @@ namespace PribeDex.Eyeshot_src.ViewModels
             InitializeImpactViewport();
             ImpactViewport.Initialize();
             ImpactViewport.SetElementHandler(this.elementHandler);
+            // The properties panel beside the tree; its general information acts on this handler's
+            // selection.
+            GeneralInformationProperties = IoC.Kernel.Get<GeneralInformationPropertiesViewModel>(new ConstructorArgument(nameof(elementHandler), elementHandler));
+            LocationProperties = IoC.Get<LocationPropertiesViewModel>();
+            MaterialProperties = IoC.Get<MaterialPropertiesViewModel>();
+            this.elementHandler.ElementSelectionChangedEvent += OnElementSelectionChanged;
             // ToggleTags and ToggleGridLines create a new command on every read, so the instances
             // added here are not the ones a binding to those properties receives.
             CommandHandler.ToggleTags.Add(ToggleTags);
@@ -92,6 +103,12 @@ namespace PribeDex.Eyeshot_src.ViewModels
         public ICommand ToggleTags => new Base.Command<bool>(ToggleTagsExecute);
 
         public ImpactViewport ImpactViewport => viewportWrapper.ImpactViewport;
+
+        public GeneralInformationPropertiesViewModel GeneralInformationProperties { get; }
+
+        public LocationPropertiesViewModel LocationProperties { get; }
+
+        public MaterialPropertiesViewModel MaterialProperties { get; }
 
         // This is the UI object that goes in the MainWindow.
         public WindowsFormsHost ViewportHost => new WindowsFormsHost { Child = viewportWrapper };
@@ -222,6 +239,21 @@ namespace PribeDex.Eyeshot_src.ViewModels
         #endregion
 
         #region Private Functions
+
+        /// <summary>
+        /// Hands the selected elements, found by their guids, and the model's rebar anchorages to
+        /// the properties panel.
+        /// </summary>
+        private void OnElementSelectionChanged(object sender, ElementSelectionChangedEventArgs e)
+        {
+            var elementJoinedMarkService = IoC.Get<IElementJoinedMarkService>();
+            var elementGuids = elementHandler.GetSelectionData().Select(x => x.ElementGuid).ToList();
+            var elementSelection = elementJoinedMarkService.GetAllElements().Where(x => elementGuids.Contains(x.Element.Guid)).ToList();
+
+            GeneralInformationProperties.SelectionChanged(elementSelection);
+            LocationProperties.SelectionChanged(elementSelection);
+            MaterialProperties.SelectionChanged(elementSelection, elementJoinedMarkService.GetRebarTrussElements());
+        }
 
         private void ContextMenuHack(object sender, System.Windows.Forms.MouseEventArgs e)
         {
