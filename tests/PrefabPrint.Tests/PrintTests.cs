@@ -149,6 +149,54 @@ namespace PrefabPrint.Tests
         }
 
         [Fact]
+        public void FormatElevationAndBarChoicesOnThePagePrintAndTheFormatSavedAsDefaultIsReadBack()
+        {
+            IUnitOfWork unitOfWork = ImportModel();
+            var settings = unitOfWork.PrintSettingsRepository;
+            var before = settings.GetAllPrintSettings();
+            var defaults = unitOfWork.PrefabSettingsRepository.PrintSettings;
+            var defaultFormat = defaults.GetPrintFormat();
+            settings.SetPrintFloorPlan(true);
+            settings.SetPrintElevations(true);
+            // As the print page's controls take them.
+            var format = IoC.Kernel.Get<PrintFormatViewModel>();
+            var elevations = IoC.Kernel.Get<PrintElevationViewModel>();
+            var bars = IoC.Kernel.Get<PrintBarsViewModel>();
+
+            bars.PrintBeams = true;
+            bars.PrintColumns = true;
+            bars.PrintBarsAllLoadCombinations = true;
+            elevations.PrintElevations = false;
+            elevations.PrintMaximumElevations = false;
+            string report = Print(NewPrintFolder());
+
+            // The bar part: the model's one bar, column C1, gets its chapter (numbered, unlike the
+            // floor plan's layer of the same name).
+            Assert.Matches(@"\d\.\d\s+Columns", report);
+            Assert.Contains("Floor plans", report);
+            Assert.DoesNotContain("Elevations", report);
+
+            // The floor plans are printed in the full size format only.
+            format.SelectedPrintFormatSetting = PrintFormat.A4Format;
+            Assert.DoesNotContain("Floor plans", Print(NewPrintFolder()));
+
+            Assert.True(format.IsPrintFormatSaveSettingsIconVisible);
+            format.SaveSelectedPrintFormatSettingAsDefaultCommand.Execute(null);
+            Assert.False(format.IsPrintFormatSaveSettingsIconVisible);
+            Assert.Equal(PrintFormat.A4Format, IoC.Kernel.Get<PrefabPrint.Implementations.Domain.UnitOfWork.UnitOfWork>().PrintSettingsRepository.GetPrintFormat());
+
+            // Put back for the other tests.
+            defaults.SetPrintFormat(defaultFormat);
+            settings.SetPrintFormat(before.PrintFormat);
+            settings.SetPrintElevations(before.PrintElevations);
+            settings.SetPrintMaximumElevations(before.PrintMaximumElevations);
+            settings.SetPrintFloorPlan(before.PrintFloorPlan);
+            settings.SetPrintBeams(before.PrintBeams);
+            settings.SetPrintColumns(before.PrintColumns);
+            settings.SetPrintBarsAllLoadCombinations(before.PrintBarsAllLoadCombinations);
+        }
+
+        [Fact]
         public void AShellDesignReportHoldsOnlyTheChosenShell()
         {
             IUnitOfWork unitOfWork = ImportModel();

@@ -563,6 +563,15 @@ namespace Domain.Language.Printing {
         }
 
         /// <summary>
+        ///   Looks up a localized string similar to Full size format.
+        /// </summary>
+        public string FullSizeFormat {
+            get {
+                return ResourceManager.GetString("FullSizeFormat", resourceCulture);
+            }
+        }
+
+        /// <summary>
         ///   Looks up a localized string similar to Paper orientation.
         /// </summary>
         public string PaperOrientation {
