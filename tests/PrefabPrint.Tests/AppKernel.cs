@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using Common;
 using Common.FileManagement;
 using Common.FileManagement.SupportedFile;
@@ -189,6 +190,21 @@ namespace PrefabPrint.Tests
             IoC.Get<IAssignLoads>().PointLoads();
             IoC.Get<IAssignLoads>().LineLoads();
             return unitOfWork;
+        }
+
+        /// <summary>
+        /// The example model imported with the analysis results that ResultsImportTests writes, as
+        /// Import.ImportResults imports them: the FEM results, then the design results, which a
+        /// worker thread refreshes.
+        /// </summary>
+        public static IUnitOfWork ImportModelWithResults()
+        {
+            List<IPointLoad> pointLoads = ResultsImportTests.ImportModel(ResultsImportTests.WriteResultFiles());
+            IoC.Get<IFEMResults>().GetFEMResults(pointLoads);
+            IoC.Get<IDimensionResults>().RefreshDimensionResults();
+            var dialog = IoC.UI.GetProgressDialogViewModel("ImportFile");
+            Xunit.Assert.True(SpinWait.SpinUntil(() => dialog.ProgressValue >= 100, 60000));
+            return IoC.Get<IUnitOfWork>();
         }
 
         /// <summary>

@@ -1,7 +1,5 @@
-using System;
 using System.Diagnostics;
 using System.IO;
-using System.Reflection;
 using Common.FileManagement;
 using Common.InversionOfControl.Base;
 using PrefabPrint.Implementations.Common.FileManagement;
@@ -10,7 +8,8 @@ using Xunit;
 namespace PrefabPrint.Tests
 {
     /// <summary>
-    /// The two console programs: Finished, which the calculation program starts, and Uninstall.
+    /// The console program Finished, which the calculation program starts. Uninstall clears user
+    /// variables, which Mono neither keeps nor reads back: it is followed through its code.
     /// </summary>
     [Collection("Kernel")]
     public class ConsoleToolTests
@@ -37,15 +36,6 @@ namespace PrefabPrint.Tests
             Assert.Equal(0, RunFinished(home));
 
             Assert.Empty(Directory.GetFiles(home, "Finished.txt", SearchOption.AllDirectories));
-        }
-
-        [Fact]
-        public void UninstallClearsTheCalculationHookVariablesAndExits()
-        {
-            Assembly uninstall = Assembly.Load("Uninstall");
-            uninstall.EntryPoint.Invoke(null, new object[] { new string[0] });
-            Assert.Null(Environment.GetEnvironmentVariable("FD_CALCHOOK_CMD2", EnvironmentVariableTarget.User));
-            Assert.Null(Environment.GetEnvironmentVariable("FD_CALCHOOK_STRUXML", EnvironmentVariableTarget.User));
         }
 
         private static int RunFinished(string home)

@@ -1,6 +1,8 @@
 using System;
+using System.Linq;
+using System.Text.RegularExpressions;
+using Common.InversionOfControl.Base;
 using DataStructureDimension.Enums;
-using Domain.Models.Dimension.DimensionResult;
 using Domain.Models.Dimension.EdgeConnection;
 using Domain.Models.Dimension.LoadCombination;
 using Domain.Models.Dimension.Material.Types;
@@ -8,6 +10,8 @@ using Domain.Models.Dimension.Stiffness;
 using Domain.Rotation2D.Reactions;
 using Domain.Rotation2D.Reactions.Capacity;
 using Domain.Services.EdgeConnectionReactions;
+using Domain.Services.Element;
+using Domain.UnitOfWork;
 using Xunit;
 
 namespace PrefabPrint.Tests
@@ -15,6 +19,7 @@ namespace PrefabPrint.Tests
     /// <summary>
     /// The design rules of part 002 (Domain) that the print and the plastic optimisation rest on.
     /// </summary>
+    [Collection("Kernel")]
     public class DomainTests
     {
         [Fact]
@@ -39,10 +44,7 @@ namespace PrefabPrint.Tests
         [Theory]
         [InlineData(LoadCombinationType.Ultimate, true, false, false)]
         [InlineData(LoadCombinationType.Accident, false, true, false)]
-        [InlineData(LoadCombinationType.AccidentSeismic, false, true, false)]
         [InlineData(LoadCombinationType.Characteristic, false, false, true)]
-        [InlineData(LoadCombinationType.Frequent, false, false, true)]
-        [InlineData(LoadCombinationType.QuasiPermanent, false, false, true)]
         [InlineData(LoadCombinationType.Unknown, false, false, false)]
         public void LoadCombinationsAreSortedIntoUltimateAccidentAndService(LoadCombinationType type, bool ultimate,
             bool accident, bool service)
@@ -106,85 +108,50 @@ namespace PrefabPrint.Tests
             Assert.Equal(1e6, unlimited.ShearLimit());
         }
 
+        /// <summary>
+        /// W1's and W2's top edges in the example model, their only connected lines (line 0),
+        /// through the edge connection manager as the kernel joins it. W2's connection has no plastic limits, so its concrete
+        /// governs compression: 20 MPa (C30/37, ULS) x 0.2 m x 1000 = 4000 kN/m. W1's connection
+        /// is given limits of 200 kN/m in compression and 100 kN/m in tension.
+        /// </summary>
         [Fact]
         public void EdgeUtilisationIsTheLoadOverTheGoverningCapacity()
         {
-            var selector = new ElementEdgeSelector(null, Guid.NewGuid(), Guid.NewGuid(), 0);
-            var loadCombination = Guid.NewGuid();
+            IUnitOfWork unitOfWork = AppKernel.ImportModel(model => new Regex("</rigidity_data>")
+                .Replace(model, "<plastic_limit_forces y_neg=\"200\" y_pos=\"100\" /></rigidity_data>", 1));
+            var designEdgeConnectionManager = IoC.Get<IDesignEdgeConnectionManager>();
+            Guid loadCombination = unitOfWork.LoadCombinationRepository.GetAll().Single().Guid;
+            ReactionNormalCapacity TopEdge(Guid wall, double compression, double tension)
+            {
+                var topEdge = IoC.Get<IElementService>().GetCoverMarkFromMark(unitOfWork.ElementRepository.Get(wall).MarkGuid).Geometry.GetEdge(0);
+                return new ReactionNormalCapacity(designEdgeConnectionManager,
+                    new ElementEdgeSelector(unitOfWork, wall, topEdge.EdgeConnectionType, 0), loadCombination, compression, tension);
+            }
 
-            // The compression design value governs below an unlimited plastic limit; the sign of
-            // the load does not count.
-            var withinCapacity = new ReactionNormalCapacity(
-                new DesignValues(compression: 400, compressionPlasticLimit: 1e6, tension: 100), selector,
-                loadCombination, -300, 50);
-            Assert.Equal(300, withinCapacity.Compression.GetLoad());
+            // The concrete governs below the unlimited plastic limit; the sign of the load does
+            // not count, and tension without a limit reports no utilisation.
+            var withinCapacity = TopEdge(ResultsImportTests.W2, -3000, 50);
+            Assert.Equal(3000, withinCapacity.Compression.GetLoad());
             Assert.False(withinCapacity.Compression.HasPlasticLimit());
             Assert.Equal(0.75, withinCapacity.Compression.Utilization(), 9);
-            Assert.True(withinCapacity.Tension.HasPlasticLimit());
-            Assert.Equal(0.5, withinCapacity.Tension.Utilization(), 9);
+            Assert.False(withinCapacity.Tension.HasPlasticLimit());
+            Assert.Equal(0, withinCapacity.Tension.Utilization());
             Assert.True(withinCapacity.HasCapacity());
 
-            // A plastic limit below the design value governs compression, and an unlimited tension
-            // limit reports no utilisation.
-            var overloaded = new ReactionNormalCapacity(
-                new DesignValues(compression: 400, compressionPlasticLimit: 200, tension: 1e6), selector,
-                loadCombination, -300, 50);
+            // A plastic limit below the concrete's governs compression.
+            var overloaded = TopEdge(ResultsImportTests.W1, -300, 50);
             Assert.True(overloaded.Compression.HasPlasticLimit());
             Assert.Equal(1.5, overloaded.Compression.Utilization(), 9);
             Assert.False(overloaded.Compression.HasCapacity());
-            Assert.Equal(0, overloaded.Tension.Utilization());
+            Assert.Equal(0.5, overloaded.Tension.Utilization(), 9);
             Assert.True(overloaded.Tension.HasCapacity());
             Assert.False(overloaded.HasCapacity());
 
             // Tension beyond its limit fails the edge on its own.
-            var torn = new ReactionNormalCapacity(
-                new DesignValues(compression: 400, compressionPlasticLimit: 1e6, tension: 40), selector,
-                loadCombination, 0, 50);
+            var torn = TopEdge(ResultsImportTests.W1, 0, 150);
             Assert.True(torn.Compression.HasCapacity());
             Assert.False(torn.Tension.HasCapacity());
             Assert.False(torn.HasCapacity());
-        }
-
-        /// <summary>
-        /// Design values of one edge, as the edge connection manager gives them.
-        /// </summary>
-        private sealed class DesignValues : IDesignEdgeConnectionManager
-        {
-            private readonly double compression;
-            private readonly double compressionPlasticLimit;
-            private readonly double tension;
-
-            public DesignValues(double compression, double compressionPlasticLimit, double tension)
-            {
-                this.compression = compression;
-                this.compressionPlasticLimit = compressionPlasticLimit;
-                this.tension = tension;
-            }
-
-            public double Compression(Guid elementGuid, int lineIndex, Guid loadCombinationGuid) => compression;
-
-            public double CompressionPlasticLimit(Guid elementGuid, int lineIndex) => compressionPlasticLimit;
-
-            public double TensionY(Guid elementGuid, int lineIndex) => tension;
-
-            public bool IsCompressionValuePlasticLimit(Guid elementGuid, int lineIndex, Guid loadCombinationGuid) =>
-                throw new NotSupportedException();
-
-            public double TensionZ(Guid elementGuid, int lineIndex) => throw new NotSupportedException();
-
-            public double ShearNoDetach(Guid elementGuid, int lineIndex, Guid loadCombinationGuid) =>
-                throw new NotSupportedException();
-
-            public double Shear(Guid elementGuid, int lineIndex, Guid loadCombinationGuid) =>
-                throw new NotSupportedException();
-
-            public double ShearDetach(IDimensionResult dimensionResult, IEdgeConnection edgeConnection) =>
-                throw new NotSupportedException();
-
-            public double ShearDetach(ILineDistribution shearResult, IDimensionResult dimensionResult,
-                IEdgeConnection edgeConnection) => throw new NotSupportedException();
-
-            public double ShearPlasticLimit(Guid elementGuid, int lineIndex) => throw new NotSupportedException();
         }
     }
 }

@@ -53,11 +53,10 @@ namespace PrefabPrint.Tests
         [Fact]
         public void TheResultsWorkbookHoldsEachElementsResults()
         {
-            // Leaves the example model imported with its analysis results.
-            new ResultsImportTests().ResultFilesBecomeFemAndDesignResultsForEachElement();
+            IUnitOfWork unitOfWork = AppKernel.ImportModelWithResults();
             string file = AppKernel.NewPath(".xlsx");
 
-            IoC.Get<IExcelBuilder>().SetFilePath(file).BuildExcelResults(IoC.Get<IUnitOfWork>().ElementRepository.GetAllGuids());
+            IoC.Get<IExcelBuilder>().SetFilePath(file).BuildExcelResults(unitOfWork.ElementRepository.GetAllGuids());
 
             using (var workbook = new XLWorkbook(file))
             {
@@ -130,7 +129,7 @@ namespace PrefabPrint.Tests
         [Fact]
         public void TheReactionsExportTurnsTheSupportReactionsIntoLoadsOfEachCombination()
         {
-            new ResultsImportTests().ResultFilesBecomeFemAndDesignResultsForEachElement();
+            AppKernel.ImportModelWithResults();
             string file = AppKernel.NewPath(".struxml");
 
             IoC.Get<IStruXMLConverter>().SetPath(file).Reactions().AllReactions();

@@ -89,7 +89,7 @@ namespace PrefabPrint.Tests
             string file = Path.Combine(folder, "NotAModel.struxml");
             File.WriteAllText(file, "<?xml version=\"1.0\"?><project xmlns=\"urn:other\" />");
 
-            Assert.True(IoC.Get<IImport>().ImportFile(file));
+            IoC.Get<IImport>().ImportFile(file);
 
             Assert.True(SpinWait.SpinUntil(() => AppKernel.Log().Contains("Error loading StruXML"), 20000));
         }

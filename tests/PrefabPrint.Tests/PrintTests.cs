@@ -42,10 +42,13 @@ namespace PrefabPrint.Tests
             unitOfWork.PrintSettingsRepository.SetPrintElevations(true);
             string folder = NewPrintFolder();
 
-            // The print page checks the licence first; here it refuses, so nothing is printed.
+            // The print page checks the licence first; here it refuses, so nothing is printed,
+            // though the model's combination is calculated, as the results import marks it. The
+            // page prints on a thread of its own, so the folder is watched for a while.
+            unitOfWork.LoadCombinationRepository.GetAll().Single().Active = true;
             var printViewModel = IoC.Get<PrintViewModel>();
             printViewModel.PrintFileCommand.Execute(null);
-            Assert.Empty(Pdfs(folder));
+            Assert.False(SpinWait.SpinUntil(() => Pdfs(folder).Any(), 2000));
 
             // The company the user gave on the settings page.
             var settingsPage = SettingsTests.NewPage(new SettingsTests.RecordingSetLanguage());

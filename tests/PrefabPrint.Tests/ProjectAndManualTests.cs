@@ -143,12 +143,16 @@ namespace PrefabPrint.Tests
         }
 
         /// <summary>
-        /// SetLanguage hands the culture to DomainLanguage and CommonLanguage, which set it on each
-        /// language class and refresh WPF's data providers; the refresh needs WPF, so the language
-        /// classes get the culture here as ChangeCulture gives it to them.
+        /// The language switch as far as Mono runs it. SetLanguage hands the culture to
+        /// DomainLanguage and CommonLanguage, whose ChangeCulture sets it on each language class
+        /// and refreshes WPF's data providers; both hold those providers in fields, so Mono cannot
+        /// load them, and the switch is followed through the code. What it leaves to the language
+        /// classes runs here: given each supported language's culture, as ChangeCulture gives it,
+        /// each class finds every one of its strings in its resources, the English ones, as no
+        /// other language has any.
         /// </summary>
         [Fact]
-        public void EverySupportedLanguageGivesEveryLanguageClassItsCultureFallingBackToEnglish()
+        public void EveryLanguageClassFindsItsEnglishStringsInEachSupportedLanguage()
         {
             AppKernel.SetUp();
             var languages = IoC.Get<ISupportedLanguages>().GetLanguages().ToList();

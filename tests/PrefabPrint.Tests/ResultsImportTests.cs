@@ -27,7 +27,7 @@ namespace PrefabPrint.Tests
     {
         private static readonly Guid C1 = new Guid("b0000000-0000-4000-8000-000000000002");
         internal static readonly Guid W1 = new Guid("50000000-0000-4000-8000-000000000002");
-        private static readonly Guid W2 = new Guid("50000000-0000-4000-8000-000000000004");
+        internal static readonly Guid W2 = new Guid("50000000-0000-4000-8000-000000000004");
         private static readonly Guid P1 = new Guid("30000000-0000-4000-8000-000000000001");
         private static readonly Guid L1 = new Guid("30000000-0000-4000-8000-000000000002");
         private static readonly Guid L2 = new Guid("30000000-0000-4000-8000-000000000003");
@@ -145,7 +145,7 @@ namespace PrefabPrint.Tests
         /// Returns the point loads assigned before the loads are assigned again, as Import passes
         /// them on.
         /// </summary>
-        private static List<IPointLoad> ImportModel(string femDesignDirectory)
+        internal static List<IPointLoad> ImportModel(string femDesignDirectory)
         {
             IoC.UI.CloseAllDialogs();
             new DialogImportStruXML(IoC.Get<IUnitOfWork>());
@@ -158,7 +158,7 @@ namespace PrefabPrint.Tests
         /// Writes the result files in the layouts that ReadFEMDesignResultFiles reads into a new
         /// FEM-Design folder, and returns the folder.
         /// </summary>
-        private static string WriteResultFiles()
+        internal static string WriteResultFiles()
         {
             string directory = Path.Combine(AppKernel.SetUp(), "FEM-Design", Guid.NewGuid().ToString());
             Directory.CreateDirectory(directory);

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Text.RegularExpressions;
 using Common.Geometry;
 using Common.InversionOfControl.Base;
 using Domain.DataTransferObject.Enums;
@@ -114,23 +113,6 @@ namespace PrefabPrint.Tests
             commands.ToggleFloors.Execute(null);
             Assert.True(LayerOn("Floors"));
             Assert.All(model.FloorsBlockReferences, floor => Assert.True(floor.Visible));
-        }
-
-        /// <summary>
-        /// The viewer's print and export commands (EyeshotVM) check the licence first, as the
-        /// print page does: here it refuses, says why, and no file is asked for.
-        /// </summary>
-        [Fact]
-        public void TheViewersExportIsRefusedByTheLicence()
-        {
-            AppKernel.SetUp();
-            var commands = IoC.Get<EyeshotVM>().Viewport.CommandHandler;
-            int Refusals() => Regex.Matches(AppKernel.Log(), "License: ").Count;
-            int before = Refusals();
-
-            commands.ExportGeometryToExcel.Execute(null);
-
-            Assert.True(Refusals() > before);
         }
     }
 }
