@@ -42,10 +42,13 @@ namespace PrefabPrint.Tests
             unitOfWork.PrintSettingsRepository.SetPrintElevations(true);
             string folder = NewPrintFolder();
 
-            // The print page checks the licence first; here it refuses, so nothing is printed.
+            // The print page checks the licence first; here it refuses, so nothing is printed,
+            // though the model's combination is calculated, as the results import marks it. The
+            // page prints on a thread of its own, so the folder is watched for a while.
+            unitOfWork.LoadCombinationRepository.GetAll().Single().Active = true;
             var printViewModel = IoC.Get<PrintViewModel>();
             printViewModel.PrintFileCommand.Execute(null);
-            Assert.Empty(Pdfs(folder));
+            Assert.False(SpinWait.SpinUntil(() => Pdfs(folder).Any(), 2000));
 
             // The company the user gave on the settings page.
             var settingsPage = SettingsTests.NewPage(new SettingsTests.RecordingSetLanguage());
@@ -108,7 +111,7 @@ namespace PrefabPrint.Tests
             settings.SetPrintFormat(before.PrintFormat);
 
             // Put back for the other tests.
-            settings.SetAllPrintSettings(before, true);
+            settings.SetAllPrintSettings(before, false);
             unitOfWork.OtherProjectInformationRepository.SetRedistributionType(redistribution);
         }
 
@@ -145,7 +148,7 @@ namespace PrefabPrint.Tests
             defaults.SetPrintFloorPlan(floorPlans);
             defaults.SetFloorPlanOneLoadCombinationPerPage(perPage);
             defaults.SetFloorPlanAllLoadCombinationsInOne(allInOne);
-            unitOfWork.PrintSettingsRepository.SetAllPrintSettings(before, true);
+            unitOfWork.PrintSettingsRepository.SetAllPrintSettings(before, false);
         }
 
         [Fact]
@@ -187,13 +190,7 @@ namespace PrefabPrint.Tests
 
             // Put back for the other tests.
             defaults.SetPrintFormat(defaultFormat);
-            settings.SetPrintFormat(before.PrintFormat);
-            settings.SetPrintElevations(before.PrintElevations);
-            settings.SetPrintMaximumElevations(before.PrintMaximumElevations);
-            settings.SetPrintFloorPlan(before.PrintFloorPlan);
-            settings.SetPrintBeams(before.PrintBeams);
-            settings.SetPrintColumns(before.PrintColumns);
-            settings.SetPrintBarsAllLoadCombinations(before.PrintBarsAllLoadCombinations);
+            settings.SetAllPrintSettings(before, false);
         }
 
         [Fact]
