@@ -297,7 +297,7 @@ namespace PribeDex.Interop.StruXml.Data {
     [System.Xml.Serialization.XmlRootAttribute(Namespace="urn:pribedex", IsNullable=true, ElementName="dimtext_type")]
     public class Dimtext_type {
         
-        private Dimtext_font_type positionField;
+        private Point_type_3d positionField;
         
         private Point_type_3d plane_xField;
         
@@ -340,7 +340,7 @@ namespace PribeDex.Interop.StruXml.Data {
         }
         
         [System.Xml.Serialization.XmlElementAttribute(ElementName="position")]
-        public Dimtext_font_type Position {
+        public Point_type_3d Position {
             get {
                 return this.positionField;
             }
