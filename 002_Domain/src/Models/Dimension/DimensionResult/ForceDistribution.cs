@@ -139,8 +139,8 @@ namespace Domain.Models.Dimension.DimensionResult
         }
 
         /// <summary>
-        /// For each span between neighbouring points, sums y1 and y2 of every segment that covers
-        /// the span. Spans whose summed values both stay within 1e-3 of zero are left out, which
+        /// For each span between neighbouring points, sums the values at the span's ends of every
+        /// segment that covers the span. Spans whose summed values both stay within 1e-3 of zero are left out, which
         /// can leave gaps.
         /// </summary>
         private static IList<ILineDistribution> MergeLoadValues(IList<double> orderedPoints, IList<ILineDistribution> orderedList)
@@ -165,8 +165,8 @@ namespace Domain.Models.Dimension.DimensionResult
                     if (small.x1 < point1 + Math.Pow(10, -6) &&
                         point2 < small.x2 + Math.Pow(10, -6))
                     {
-                        value1 += small.y1;
-                        value2 += small.y2;
+                        value1 += small.y1 + (small.y2 - small.y1) * (point1 - small.x1) / (small.x2 - small.x1);
+                        value2 += small.y1 + (small.y2 - small.y1) * (point2 - small.x1) / (small.x2 - small.x1);
                     }
                 }
 
