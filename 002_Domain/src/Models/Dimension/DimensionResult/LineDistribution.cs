@@ -138,8 +138,8 @@ namespace Domain.Models.Dimension.DimensionResult
 
             var moment = y1 * length * length / 2 + (y2 - y1) * length * length / 3;
 
-            // A zero moment returns x1 to avoid dividing 0 by a zero resultant.
-            if (moment == 0.0) return x1;
+            // A zero resultant returns x1 to avoid dividing by zero.
+            if (resultant == 0.0) return x1;
 
             return x1 + moment / resultant;
         }
