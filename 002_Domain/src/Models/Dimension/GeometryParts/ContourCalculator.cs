@@ -108,10 +108,10 @@ namespace Domain.Models.Dimension.GeometryParts
                                                                                                      tempPoint1.Y * (3 * tempPoint1.X + tempPoint2.X));
                 }
 
-                if (Math.Abs(dx) > Math.Pow(10, -7))
+                if (Math.Abs(dy) > Math.Pow(10, -7))
                 {
                     iy = iy + 0.08333333333333333 * Math.Pow(dx / dy, 3) * (Math.Pow(tempPoint2.Y, 4) - Math.Pow(tempPoint1.Y, 4))
-                         + 0.3333333333333333 * Math.Sqrt(dx / dy) * (tempPoint1.X - dx / dy * tempPoint1.Y) * (Math.Pow(tempPoint2.Y, 3) - Math.Pow(tempPoint1.Y, 3))
+                         + 0.3333333333333333 * Math.Pow(dx / dy, 2) * (tempPoint1.X - dx / dy * tempPoint1.Y) * (Math.Pow(tempPoint2.Y, 3) - Math.Pow(tempPoint1.Y, 3))
                          + 0.16666666666666666 * Math.Pow(tempPoint1.X - dx / dy * tempPoint1.Y, 2) *
                          (tempPoint2.X * (tempPoint1.Y + 3 * tempPoint2.Y) - tempPoint1.X * (3 * tempPoint1.Y + tempPoint2.Y));
                 }
@@ -157,7 +157,7 @@ namespace Domain.Models.Dimension.GeometryParts
             }
 
             ix = ix + 2 * minSize.Y * sx + Math.Pow(minSize.Y, 2) * area;
-            iy = iy + 2 * minSize.X * sy + Math.Pow(minSize.Y, 2) * area;
+            iy = iy + 2 * minSize.X * sy + Math.Pow(minSize.X, 2) * area;
             zxy = zxy + minSize.X * sx + minSize.Y * sy + minSize.X * minSize.Y * area;
 
             // Moves the moments from the shifted origin back to the original axes using area times
