@@ -182,7 +182,7 @@ namespace Domain.Models.Dimension.GeometryParts
             }
 
             var centerPoint = Points[0];
-            var distanceToCenter = new Point2D(point, centerPoint);
+            var distanceToCenter = new Point2D(centerPoint, point);
             // The radial distance is compared with a fixed absolute tolerance of 1e-6, independent
             // of the edge's scale.
             var isOnCircle = Math.Abs(distanceToCenter.GetLength() - Radius) <= Math.Pow(10, -6);
@@ -200,10 +200,10 @@ namespace Domain.Models.Dimension.GeometryParts
             {
                 return Math.Abs(
                            centerPoint.X +
-                           Radius * Math.Cos(isOnCircleProjectionAngle)) < Math.Pow(10, -6) &&
+                           Radius * Math.Cos(isOnCircleProjectionAngle) - point.X) < Math.Pow(10, -6) &&
                        Math.Abs(
                            centerPoint.Y +
-                           Radius * Math.Sin(isOnCircleProjectionAngle)) < Math.Pow(10, -6);
+                           Radius * Math.Sin(isOnCircleProjectionAngle) - point.Y) < Math.Pow(10, -6);
             }
 
             // Atan2 yields (-pi, pi]; shifting negatives into [0, 2pi) lets the angle be compared
@@ -238,10 +238,10 @@ namespace Domain.Models.Dimension.GeometryParts
 
             return Math.Abs(
                        centerPoint.X +
-                       Radius * Math.Cos(isOnCircleProjectionAngle)) < Math.Pow(10, -6) &&
+                       Radius * Math.Cos(isOnCircleProjectionAngle) - point.X) < Math.Pow(10, -6) &&
                    Math.Abs(
                        centerPoint.Y +
-                       Radius * Math.Sin(isOnCircleProjectionAngle)) < Math.Pow(10, -6);
+                       Radius * Math.Sin(isOnCircleProjectionAngle) - point.Y) < Math.Pow(10, -6);
         }
 
         public bool IsPointOnEdge(Point2D point, double tolerance)
@@ -266,7 +266,7 @@ namespace Domain.Models.Dimension.GeometryParts
                 .EndAngle(EndAngle)
                 .IsOn(point)
                 .ToleranceDefault();
-            var distanceToCenter = new Point2D(point, centerPoint);
+            var distanceToCenter = new Point2D(centerPoint, point);
             // Unlike the overload above, the radial check uses the caller's tolerance, while the
             // final coordinate checks still use 1e-6.
             var isOnCircle = Math.Abs(distanceToCenter.GetLength() - Radius) <=
@@ -283,10 +283,10 @@ namespace Domain.Models.Dimension.GeometryParts
             {
                 return Math.Abs(
                            centerPoint.X +
-                           Radius * Math.Cos(isOnCircleProjectionAngle)) < Math.Pow(10, -6) &&
+                           Radius * Math.Cos(isOnCircleProjectionAngle) - point.X) < Math.Pow(10, -6) &&
                        Math.Abs(
                            centerPoint.Y +
-                           Radius * Math.Sin(isOnCircleProjectionAngle)) < Math.Pow(10, -6);
+                           Radius * Math.Sin(isOnCircleProjectionAngle) - point.Y) < Math.Pow(10, -6);
             }
 
             if (isOnCircleProjectionAngle < 0)
@@ -318,10 +318,10 @@ namespace Domain.Models.Dimension.GeometryParts
 
             return Math.Abs(
                        centerPoint.X +
-                       Radius * Math.Cos(isOnCircleProjectionAngle)) < Math.Pow(10, -6) &&
+                       Radius * Math.Cos(isOnCircleProjectionAngle) - point.X) < Math.Pow(10, -6) &&
                    Math.Abs(
                        centerPoint.Y +
-                       Radius * Math.Sin(isOnCircleProjectionAngle)) < Math.Pow(10, -6);
+                       Radius * Math.Sin(isOnCircleProjectionAngle) - point.Y) < Math.Pow(10, -6);
         }
 
         public bool IsPointOnEdgeStartOrEndPoint(Point2D point)
@@ -635,11 +635,11 @@ namespace Domain.Models.Dimension.GeometryParts
             // The arc's bounds are its two endpoints plus every axis extreme (multiples of pi/2)
             // strictly inside its angle range. Example: start 0.3, end 2.0 gives min = 0+1 = 1 and
             // max = 1, so only the point at pi/2 (top of the circle) is added.
-            var min = (int)Math.Truncate(Math.Min(startAngle, endAngle) / (Math.PI / 2)) +
+            var min = (int)Math.Floor(Math.Min(startAngle, endAngle) / (Math.PI / 2)) +
                       1;
-            // Truncate rounds toward zero, so for negative angles the index range shifts; the loop
+            // Floor rounds down, so negative angles are handled like positive ones; the loop
             // stays empty when min exceeds max, and the endpoints alone then bound the arc.
-            var max = (int)Math.Truncate(Math.Max(startAngle, endAngle) / (Math.PI / 2));
+            var max = (int)Math.Floor(Math.Max(startAngle, endAngle) / (Math.PI / 2));
 
             // These corner points are relative to the center; the callers add Points[0] to get
             // absolute coordinates.
@@ -1219,11 +1219,10 @@ namespace Domain.Models.Dimension.GeometryParts
                 case EdgeType.Line:
                     return GetStartPoint2D().DeepCopy().Add(GetDirection().Scale(GetLength() / 2d));
                 case EdgeType.Arc:
-                    // The offset uses half the angle span measured from angle zero and is added to
-                    // the arc's start point.
-                    return GetStartPoint2D().DeepCopy().Add(
-                        Math.Cos((EndAngle - StartAngle) / 2d) * Radius,
-                        Math.Sin((EndAngle - StartAngle) / 2d) * Radius);
+                    // The offset uses the mid angle of the arc and is added to the arc's center.
+                    return Points[0].DeepCopy().Add(
+                        Math.Cos((EndAngle + StartAngle) / 2d) * Radius,
+                        Math.Sin((EndAngle + StartAngle) / 2d) * Radius);
                 case EdgeType.Spline:
                     return GetStartPoint2D().DeepCopy().Add(
                         GetDirection().Scale(GetLength() / 2d));
