@@ -63,7 +63,7 @@ namespace Domain.Models.Dimension.GeometryParts.ExtensionMethods
             }
 
             var maxY = Math.Max(inLinePointStart.Y, inLinePointEnd.Y);
-            if (maxY < point.Y)
+            if (maxY <= point.Y)
             {
                 return 0;
             }
