@@ -478,6 +478,13 @@ namespace Domain.Models.Dimension.GeometryParts
                         index--;
                         break;
                     }
+                    else
+                    {
+                        // The hole covers the whole piece, so nothing of it remains.
+                        listLineSegments.RemoveAt(index);
+                        index--;
+                        break;
+                    }
                 }
             }
 
