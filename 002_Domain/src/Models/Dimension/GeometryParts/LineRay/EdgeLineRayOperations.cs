@@ -19,6 +19,7 @@ namespace Domain.Models.Dimension.GeometryParts.LineRay
         private readonly Point2D point;
         private readonly List<IEdge> edges = new List<IEdge>();
         private Point2D direction;
+        private double rotationAngle;
 
         protected double Tolerance;
 
@@ -32,12 +33,11 @@ namespace Domain.Models.Dimension.GeometryParts.LineRay
         }
 
         /// <summary>
-        /// This overload neither rotates the edges nor guards against being set twice.
+        /// This overload delegates to the point overload, which rotates the edges.
         /// </summary>
         public IEdgeLineRayOperations Direction(double x, double y)
         {
-            direction = new Point2D(x, y);
-            return this;
+            return Direction(new Point2D(x, y));
         }
 
         public IEdgeLineRayOperations Direction(Point2D inputDirection)
@@ -50,7 +50,9 @@ namespace Domain.Models.Dimension.GeometryParts.LineRay
             direction = inputDirection;
 
             // rotate edges to get direction to ray with (1,0)
-            var phi = new Point2D(1, 0).DotProduct(inputDirection.ConvertToUnitVector());
+            var unitDirection = inputDirection.ConvertToUnitVector();
+            var phi = -Math.Atan2(new Point2D(0, 1).DotProduct(unitDirection), new Point2D(1, 0).DotProduct(unitDirection));
+            rotationAngle = phi;
 
             // rotate to x-axis
             foreach (var edge in edges)
@@ -105,6 +107,11 @@ namespace Domain.Models.Dimension.GeometryParts.LineRay
                     .Point1(point)
                     .Point2(point.DeepCopy().Add(Math.Pow(10, 12), 0))));
 
+            }
+
+            foreach (var intersection in intersections)
+            {
+                intersection.Rotate(-rotationAngle);
             }
 
             return intersections;
