@@ -136,11 +136,9 @@ namespace Domain.Models.Dimension.GeometryParts
                 recessEdges.Add(outerGeometryEdgesSplitAtArcs[i]);
             }
 
-            // A single arc edge is added twice here, once by the loop and once more below, before
-            // the closing line.
+            // A single arc edge is added once by the loop and then closed with a straight line.
             if (startIndexOnEdge == endIndexOnEdge && outerGeometryEdgesSplitAtArcs[startIndexOnEdge].EdgeType == EdgeType.Arc)
             {
-                recessEdges.Add(outerGeometryEdgesSplitAtArcs[startIndexOnEdge]);
                 recessEdges.Add(new Edge
                 {
                     EdgeType = EdgeType.Line,
@@ -317,7 +315,7 @@ namespace Domain.Models.Dimension.GeometryParts
                 }
 
                 // close uneven from beginning or end
-                if (Math.Abs(edge.EndAngle % Math.PI / 2) > Math.Pow(10, -6))
+                if (start90 || Math.Abs(edge.EndAngle - (i2 - Constants.HalfPI)) > Math.Pow(10, -6))
                 {
                     IEdge arcTempPie = edge.DeepCopy();
                     if (!start90)
