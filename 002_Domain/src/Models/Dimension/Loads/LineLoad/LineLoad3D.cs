@@ -179,9 +179,8 @@ namespace Domain.Models.Dimension.Loads.LineLoad
         public double GetResultantBetweenPoints(Point3D point1, Point3D point2, int decimalTolerance)
         {
             if (!this.IsOnSegment(point1, decimalTolerance) || !this.IsOnSegment(point2, decimalTolerance)) return 0.0;
-            // This sums the two end values and multiplies by the full load length, not by the
-            // distance between the points and not halved.
-            return (GetLoadAtPoint(point1, decimalTolerance) + GetLoadAtPoint(point2, decimalTolerance)) * this.GetLength();
+            // Average of the two end values times the distance between the points.
+            return (GetLoadAtPoint(point1, decimalTolerance) + GetLoadAtPoint(point2, decimalTolerance)) / 2.0 * new Point3D(point1, point2).GetLength();
         }
 
         /// <summary>
@@ -304,7 +303,9 @@ namespace Domain.Models.Dimension.Loads.LineLoad
             foreach (var lineLoadPart in lineLoadParts)
             {
                 // create a new Lineload
-                var newLine = this.DeepCopy();
+                var newLine = (LineLoad3D)this.DeepCopy();
+                newLine.StartValue = GetLoadAtPoint(lineLoadPart.Point1, decimalTolerance);
+                newLine.EndValue = GetLoadAtPoint(lineLoadPart.Point2, decimalTolerance);
 
                 // set new Lineload properties
                 newLine.Start = lineLoadPart.Point1;
@@ -371,10 +372,10 @@ namespace Domain.Models.Dimension.Loads.LineLoad
             // Equal end values have no single zero crossing, so null is returned.
             if (Math.Abs(StartValue - EndValue) < Math.Pow(10, -6)) return null;
             
-            // GetLength here is the distance of each point from the origin, not along the load;
-            // that distance serves as the x value of the value-against-position line.
-            var startLength = GetStartPoint().GetLength();
-            var endLength = GetEndPoint().GetLength();
+            // The distance of each point along the load from Start serves as the x value of the
+            // value-against-position line.
+            var startLength = 0.0;
+            var endLength = new Point3D(Start, End).GetLength();
             
             var line = Line2D.NewLine()
                 .StartPoint(startLength, GetStartValue())
@@ -385,7 +386,7 @@ namespace Domain.Models.Dimension.Loads.LineLoad
             var intersection = line.GetIntersection(xAxis);
 
             // Fraction of the way from Start to End where the value reaches zero.
-            var intersectionLength = (intersection.ToleranceDefault().GetLength() - startLength)/(endLength- startLength);
+            var intersectionLength = (intersection.ToleranceDefault().X - startLength)/(endLength- startLength);
             return GetStartPoint().DeepCopy().Add(new Point3D(Start, End).Scale(intersectionLength));
         }
 
