@@ -241,29 +241,29 @@ namespace Domain.Models.Dimension.Stiffness
             );
 
             // Plus
-            Point3D point3DXPlus = vectorX.DeepCopy().Scale(localNegative.X)
+            Point3D point3DXPlus = ScaleAxis(vectorX, localNegative.X)
                 .MaximumSize(new Point3D())
-                .Add(vectorX.DeepCopy().Scale(localPosition.X).MaximumSize(new Point3D()));
+                .Add(ScaleAxis(vectorX, localPosition.X).MaximumSize(new Point3D()));
 
-            Point3D point3DMinusXPlus = vectorX.DeepCopy().Scale(localNegative.X)
+            Point3D point3DMinusXPlus = ScaleAxis(vectorX, localNegative.X)
                 .MinimumSize(new Point3D())
-                .Add(vectorX.DeepCopy().Scale(localPosition.X).MinimumSize(new Point3D()));
+                .Add(ScaleAxis(vectorX, localPosition.X).MinimumSize(new Point3D()));
 
-            Point3D point3DYPlus = vectorY.DeepCopy().Scale(localNegative.Y)
+            Point3D point3DYPlus = ScaleAxis(vectorY, localNegative.Y)
                 .MaximumSize(new Point3D())
-                .Add(vectorY.DeepCopy().Scale(localPosition.Y).MaximumSize(new Point3D()));
+                .Add(ScaleAxis(vectorY, localPosition.Y).MaximumSize(new Point3D()));
 
-            Point3D point3DMinusYPlus = vectorY.DeepCopy().Scale(localNegative.Y)
+            Point3D point3DMinusYPlus = ScaleAxis(vectorY, localNegative.Y)
                 .MinimumSize(new Point3D())
-                .Add(vectorY.DeepCopy().Scale(localPosition.Y).MinimumSize(new Point3D()));
+                .Add(ScaleAxis(vectorY, localPosition.Y).MinimumSize(new Point3D()));
 
-            Point3D point3DZPlus = vectorZ.DeepCopy().Scale(localNegative.Z)
+            Point3D point3DZPlus = ScaleAxis(vectorZ, localNegative.Z)
                 .MaximumSize(new Point3D())
-                .Add(vectorZ.DeepCopy().Scale(localPosition.Z).MaximumSize(new Point3D()));
+                .Add(ScaleAxis(vectorZ, localPosition.Z).MaximumSize(new Point3D()));
 
-            Point3D point3DMinusZPlus = vectorZ.DeepCopy().Scale(localNegative.Z)
+            Point3D point3DMinusZPlus = ScaleAxis(vectorZ, localNegative.Z)
                 .MinimumSize(new Point3D())
-                .Add(vectorZ.DeepCopy().Scale(localPosition.Z).MinimumSize(new Point3D()));
+                .Add(ScaleAxis(vectorZ, localPosition.Z).MinimumSize(new Point3D()));
 
             // Summing each axis's shares gives the global bounds; negatives are stored as
             // magnitudes again.
@@ -278,6 +278,15 @@ namespace Domain.Models.Dimension.Stiffness
             MovingLocalZ.Positive = globalPositive.Z;
 
             return this;
+        }
+
+        private static Point3D ScaleAxis(Point3D axis, double factor)
+        {
+            return new Point3D(
+                axis.X == 0 ? 0 : axis.X * factor,
+                axis.Y == 0 ? 0 : axis.Y * factor,
+                axis.Z == 0 ? 0 : axis.Z * factor
+            );
         }
 
         /// <summary>
