@@ -71,6 +71,14 @@ namespace Domain.Models.Settings.Print
                 PrintUserInformation = PrintUserInformation,
                 PrintCalculationChecks = PrintCalculationChecks,
 
+                PrintBeams = PrintBeams,
+                PrintColumns = PrintColumns,
+                PrintElevations = PrintElevations,
+                PrintFictitiousBars = PrintFictitiousBars,
+                PrintBarsAllLoadCombinations = PrintBarsAllLoadCombinations,
+                PrintBarsAbsMaxMin = PrintBarsAbsMaxMin,
+                PrintMaximumElevations = PrintMaximumElevations,
+
                 IsAllStoreysPrintedInSinglePage = IsAllStoreysPrintedInSinglePage,
                 PrintFloorPlan = PrintFloorPlan,
                 PrintFloorPlanLoadCombinationPerPage = PrintFloorPlanLoadCombinationPerPage,
