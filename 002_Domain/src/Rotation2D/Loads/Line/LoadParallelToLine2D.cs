@@ -27,8 +27,8 @@ namespace Domain.Rotation2D.Loads.Line
         private bool isValid;
 
         /// <summary>
-        /// Used only by DeepCopy; it reuses the given location and segment and leaves isValid
-        /// false.
+        /// Used only by DeepCopy; it reuses the given location and segment, and DeepCopy sets
+        /// isValid.
         /// </summary>
         private LoadParallelToLine2D(IDecimalSettings decimalSettings, [NotNull] Location2D location,
 
@@ -249,7 +249,9 @@ namespace Domain.Rotation2D.Loads.Line
         {
             // The Location and LoadSegment instances are passed on and not duplicated, so changes
             // to their points affect both objects.
-            return new LoadParallelToLine2D(decimalSettings, Location, LoadSegment,assignedToElementGuid);
+            var copy = new LoadParallelToLine2D(decimalSettings, Location, LoadSegment,assignedToElementGuid);
+            copy.isValid = isValid;
+            return copy;
         }
 
         public LoadParallelToLine2D ShallowCopy()
