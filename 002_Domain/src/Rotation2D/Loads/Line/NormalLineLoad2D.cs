@@ -149,7 +149,7 @@ namespace Domain.Rotation2D.Loads.Line
             var value2 = GetLoadAtPoint(point2, decimalTolerance);
             var length = new Point2D(point1, point2).GetLength();
 
-            return (value1 + value2) * length;
+            return (value1 + value2) / 2 * length;
         }
 
         public Point2D GetResultantLocation() => LoadSegment.GetResultantLocation();
