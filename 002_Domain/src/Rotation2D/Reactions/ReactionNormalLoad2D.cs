@@ -349,7 +349,7 @@ namespace Domain.Rotation2D.Reactions
                 return 0;
             }
 
-            return (GetLoadAtPoint(point1, decimalTolerance) + GetLoadAtPoint(point2, decimalTolerance)) * new Point2D(point1, point2).GetLength();
+            return (GetLoadAtPoint(point1, decimalTolerance) + GetLoadAtPoint(point2, decimalTolerance)) * new Point2D(point1, point2).GetLength() / 2;
         }
 
         /// <summary>
