@@ -90,17 +90,13 @@ namespace Domain.Rotation2D.Reactions
         }
 
         /// <summary>
-        /// The copied location, connections and loads are no longer shared with one another, unlike
-        /// those set up by the constructor.
+        /// The copy gets its own location, connections and loads, shared with one another in the
+        /// same way as those set up by the constructor.
         /// </summary>
         public ReactionSegment2D DeepCopy()
         {
-            return new ReactionSegment2D
+            return new ReactionSegment2D(NormalLoad.DeepCopy(), ShearLoad?.DeepCopy())
             {
-                ElementConnections = Common.ExtensionMethods.ExtensionMethods.DeepCopy(ElementConnections),
-                Location = Location.DeepCopy(),
-                NormalLoad = NormalLoad.DeepCopy(),
-                ShearLoad = ShearLoad?.DeepCopy(),
                 LoadCombinationGuid = LoadCombinationGuid
             };
         }
