@@ -42,7 +42,7 @@ namespace Domain.Rotation2D.Reactions
         private readonly IDesignEdgeConnectionManager
                                                   designEdgeConnectionManager;
         public Guid Guid { get; } = Guid.NewGuid();
-        private readonly bool                     isDetached;
+        private bool                              isDetached;
         public ReactionShearLoad2D(IUnitOfWork unitOfWork, IDecimalSettings decimalSettings,
                                    IDesignEdgeConnectionManager designEdgeConnectionManager,
                                    Guid loadCombinationGuid, ILineLoad3D lineLoad3D, Quaternion quaternion,
@@ -333,6 +333,7 @@ namespace Domain.Rotation2D.Reactions
         public ReactionShearLoad2D AddReaction(ElementEdgeSelector otherElement)
         {
             EdgeConnections.Add(otherElement);
+            isDetached |= otherElement.GetEdgeConnection().Detach == DetachEnum.YLocalDirectionTension;
             plasticShearDesignValue = null;
             shearDesignValue        = null;
             frictionCoefficient     = null;
