@@ -37,13 +37,13 @@ namespace Common.ExtensionMethods.Geometry
 
         public static bool IsIndefiniteIntersecting(this ILine2DExtensions line, ILine2DExtensions otherLine)
         {
-            // Returns true when the directions are parallel, the opposite of what the name says.
-            return line.GetLine().GetDirection().IsParallel(otherLine.GetLine().GetDirection(), 6);
+            // Returns true when the directions are not parallel.
+            return !line.GetLine().GetDirection().IsParallel(otherLine.GetLine().GetDirection(), 6);
         }
 
         public static bool IsIndefiniteIntersecting(this ILine2DExtensions line, Line2D otherLine)
         {
-            return line.GetLine().GetDirection().IsParallel(otherLine.GetDirection(), 6);
+            return !line.GetLine().GetDirection().IsParallel(otherLine.GetDirection(), 6);
         }
 
         public static Point2D GetIndefiniteIntersection(this ILine2DExtensions line, ILine2DExtensions otherLine)
