@@ -37,7 +37,7 @@ namespace Common.ExtensionMethods
 
                 // Steps back over trailing "\n" characters until it finds one that is not the last
                 // character; i ends up at that newline, or -1 if there is none.
-                for (var j = sb.Length - 1; (i = sb.ToString().LastIndexOf("\n", j, StringComparison.Ordinal)) == j; j = i - 1)
+                for (var j = sb.Length - 1; (i = j < 0 ? -1 : sb.ToString().LastIndexOf("\n", j, StringComparison.Ordinal)) == j; j = i - 1)
                 {
                 }
 
