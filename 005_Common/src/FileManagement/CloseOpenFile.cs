@@ -46,8 +46,8 @@ namespace Common.FileManagement
             YesNoCancel result = InversionOfControl.Base.IoC.UI.ShowVerifyCancelMessage(viewModel);
 
             // Only Yes exports. No and Cancel are returned to the caller to act on.
-            if (result == Enum.YesNoCancel.Yes)
-                export.ExportFile(defaultFileLocations.FilePath);
+            if (result == Enum.YesNoCancel.Yes && !export.ExportFile(defaultFileLocations.FilePath))
+                return Enum.YesNoCancel.Cancel;
 
             return result;
         }
