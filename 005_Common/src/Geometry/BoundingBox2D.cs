@@ -61,6 +61,11 @@ namespace Common.Geometry
 		        }
 		    }
 
+		    if (!boundingPoints2D.Any())
+		    {
+		        return;
+		    }
+
 		    MinimumPoint = new Point2D(boundingPoints2D.Min(item => item.MinimumPoint.X),
 		        boundingPoints2D.Min(item => item.MinimumPoint.Y));
 
