@@ -325,8 +325,8 @@ namespace Common.Geometry
 			var pointIntersectionMaximumYx = planeMaximumYx.GetIntersectionPoint(line, 6);
 
 			// Of the hits inside the box on the faces through Minimum, the last one in Yz, Xz, Yx
-			// order wins; if there are none the origin point is kept.
-			var pointKeepPoint2 = new Point3D();
+			// order wins; if there are none the point stays unset until the fallback below.
+			Point3D pointKeepPoint2 = null;
 			if (IsPointInside(pointIntersectionMinimumYz))
 			{
 				pointKeepPoint2 = pointIntersectionMinimumYz;
@@ -340,7 +340,7 @@ namespace Common.Geometry
 				pointKeepPoint2 = pointIntersectionMinimumYx;
 			}
 
-			var pointKeepPoint1 = new Point3D();
+			Point3D pointKeepPoint1 = null;
 			if (IsPointInside(pointIntersectionMaximumYz))
 			{
 				pointKeepPoint1 = pointIntersectionMaximumYz;
@@ -354,8 +354,36 @@ namespace Common.Geometry
 				pointKeepPoint1 = pointIntersectionMaximumYx;
 			}
 
-			// The segment runs from the Minimum-face hit to the Maximum-face hit.
+			// A line that misses the box has no segment; when both ends lie on faces of the same
+			// side, the missing end is the hit farthest from the one found.
+			if (pointKeepPoint2 == null && pointKeepPoint1 == null)
+			{
+				return null;
+			}
+			var hits = new List<Point3D>
+			{
+				pointIntersectionMinimumYz, pointIntersectionMinimumXz, pointIntersectionMinimumYx,
+				pointIntersectionMaximumYz, pointIntersectionMaximumXz, pointIntersectionMaximumYx
+			}.Where(point => IsPointInside(point)).ToList();
+			if (pointKeepPoint2 == null)
+			{
+				pointKeepPoint2 = hits.OrderByDescending(point => SquaredDistance(point, pointKeepPoint1)).First();
+			}
+			if (pointKeepPoint1 == null)
+			{
+				pointKeepPoint1 = hits.OrderByDescending(point => SquaredDistance(point, pointKeepPoint2)).First();
+			}
+
+			// The segment runs from the Minimum-face hit to the Maximum-face hit when both exist.
 			return LineSegment3D.NewLineSegment().Point1(pointKeepPoint2).Point2(pointKeepPoint1);
+		}
+
+		private static double SquaredDistance(Point3D point1, Point3D point2)
+		{
+			var dx = point1.X - point2.X;
+			var dy = point1.Y - point2.Y;
+			var dz = point1.Z - point2.Z;
+			return dx * dx + dy * dy + dz * dz;
 		}
 	}
 }
