@@ -104,9 +104,10 @@ namespace Common.Geometry.Builder.Arc
                     throw new System.Exception("Length of arc angle cannot be larger than 2PI");
                 }
 
-                // A clockwise arc whose end is numerically above its start takes the other way
-                // around. For example, start 0 and end π/2 give a 3π/2 sweep.
-                if (isClockWise && this.arcStartAngle < this.arcEndAngle)
+                // A clockwise arc whose end is numerically above its start, or a counter-clockwise
+                // arc whose end is below its start, takes the other way around. For example, a
+                // clockwise arc with start 0 and end π/2 gives a 3π/2 sweep.
+                if (isClockWise ? this.arcStartAngle < this.arcEndAngle : this.arcEndAngle < this.arcStartAngle)
                 {
                     length = Math.PI * 2 - length;
                 }
