@@ -10,11 +10,16 @@ namespace Common.Geometry.Builder.Line
     {
         /// <summary>
         /// The line is built through (0, b) and (1, b + slope). For example, points (0,1), (1,3),
-        /// (2,5) give mean (1,3), slope 2 and b 1.
+        /// (2,5) give mean (1,3), slope 2 and b 1. Points that all share one X give the vertical
+        /// line through them, and no points at all are refused.
         /// </summary>
         public static Line2D GetLine(IEnumerable<Point2D> points)
         {
             var p = points.Where(x => x != null).ToList();
+            if (p.Count == 0)
+                throw new System.ArgumentException("At least one point is required.", nameof(points));
+            if (p.All(q => q.X == p[0].X))
+                return new Line2D(new Point2D(p[0].X, 0), new Point2D(p[0].X, 1));
             Point2D mean = GetMean(p);
             var slope = Slope(p,mean) ;
             var b = mean.Y-slope*mean.X;
