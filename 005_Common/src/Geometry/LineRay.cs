@@ -228,7 +228,7 @@ namespace Common.Geometry
 		{
 			var box = GetBoundingBox2D();
 
-			return new List<Point2D>() { box.MinimumPoint, box.MinimumPoint };
+			return new List<Point2D>() { box.MinimumPoint, box.MaximumPoint };
 		}
 
 		public IToleranceBuilder<bool> IsParallel(Point2D direction)
