@@ -320,15 +320,17 @@ namespace Common.Geometry
                     if (parallelLineSegments[i].IsIntersecting(parallelLineSegments[i + 1]).ToleranceDefault())
                     {
                         // Overlapping or touching neighbours are replaced by the longest span
-                        // between one segment's Point1 and any end of the other. These candidates
-                        // keep the given direction.
+                        // between one segment's Point1 and any end of the other, or the first
+                        // segment itself when it contains the other. These candidates keep the
+                        // given direction.
                         var possibleLines = new List<LineSegment2D>
                         {
                             new LineSegment2D(parallelLineSegments[i].Point1, parallelLineSegments[i + 1].Point1, false),
                             new LineSegment2D(parallelLineSegments[i].Point1, parallelLineSegments[i + 1].Point2, false),
 
                             new LineSegment2D(parallelLineSegments[i + 1].Point1, parallelLineSegments[i].Point1, false),
-                            new LineSegment2D(parallelLineSegments[i + 1].Point1, parallelLineSegments[i].Point2, false)
+                            new LineSegment2D(parallelLineSegments[i + 1].Point1, parallelLineSegments[i].Point2, false),
+                            new LineSegment2D(parallelLineSegments[i].Point1, parallelLineSegments[i].Point2, false)
                         };
 
                         parallelLineSegments[i] = possibleLines
@@ -449,12 +451,12 @@ namespace Common.Geometry
 
             if (otherLineSegments.Count == 1)
             {
-                return RemovePartOfLineSegment(otherLineSegments.First());
+                return RemovePartOfLineSegment(otherLineSegments.First(), decimalTolerance);
             }
 
             var anyChange = true;
             // The first cutter is applied here, which is why the loop below skips it.
-            var newSegments = RemovePartOfLineSegment(otherLineSegments.First()).ToList();
+            var newSegments = RemovePartOfLineSegment(otherLineSegments.First(), decimalTolerance).ToList();
 
             // Cutting repeats until a full pass changes nothing. After a removal the index may
             // point at a shifted item, and later passes catch anything missed.
@@ -466,7 +468,7 @@ namespace Common.Geometry
                     var lineSegment = newSegments[index];
                     foreach (var otherLineSegment in otherLineSegments.Skip(1))
                     {
-                        var remainingSegments = lineSegment.RemovePartOfLineSegment(otherLineSegment).ToList();
+                        var remainingSegments = lineSegment.RemovePartOfLineSegment(otherLineSegment, decimalTolerance).ToList();
 
                         if (!remainingSegments.Any())
                         {
@@ -490,6 +492,7 @@ namespace Common.Geometry
                             newSegments.RemoveAt(index);
                             newSegments.AddRange(remainingSegments);
                             anyChange = true;
+                            break;
                         }
                     }
                 }
@@ -546,8 +549,8 @@ namespace Common.Geometry
             int decimalTolerance = 6)
         {
             // Candidates are sorted from the largest Point1 down and compared with a rounded
-            // tolerance. Point1 is replaced whenever a touching segment starts lower in X or Y by
-            // more than the tolerance.
+            // tolerance. Point1 is replaced whenever a touching segment starts lower in X, or at
+            // the same X lower in Y, by more than the tolerance.
             foreach (var otherLineSegment in
                 otherLineSegments
                     .OrderByDescending(x => x.Point1.X.Round(decimalTolerance))
@@ -560,7 +563,8 @@ namespace Common.Geometry
                         .OnlyParallelIntersections().Tolerance(decimalTolerance))
                 {
                     if (otherLineSegment.Point1.X + Math.Pow(10, -decimalTolerance) < Point1.X ||
-                        otherLineSegment.Point1.Y + Math.Pow(10, -decimalTolerance) < Point1.Y)
+                        (Math.Abs(otherLineSegment.Point1.X - Point1.X) <= Math.Pow(10, -decimalTolerance) &&
+                         otherLineSegment.Point1.Y + Math.Pow(10, -decimalTolerance) < Point1.Y))
                     {
                         Point1 = otherLineSegment.Point1.DeepCopy();
                     }
@@ -575,15 +579,16 @@ namespace Common.Geometry
             int decimalTolerance = 6)
         {
             // Candidates are sorted from the smallest Point1 up. Point2 grows whenever a touching
-            // segment ends further in X or Y.
+            // segment ends further in X, or at the same X further in Y.
             foreach (var otherLineSegment in
                 otherLineSegments.OrderBy(x => x.Point1.X).ThenBy(x => x.Point1.Y).ToList())
             {
                 if (!otherLineSegment.Equals(this, decimalTolerance) && otherLineSegment.IsIntersecting(this)
                         .IncludeParallelIntersections().Tolerance(decimalTolerance))
                 {
-                    if (otherLineSegment.Point2.X > Point2.X ||
-                        otherLineSegment.Point2.Y > Point2.Y)
+                    if (otherLineSegment.Point2.X > Point2.X + Math.Pow(10, -decimalTolerance) ||
+                        (Math.Abs(otherLineSegment.Point2.X - Point2.X) <= Math.Pow(10, -decimalTolerance) &&
+                         otherLineSegment.Point2.Y > Point2.Y))
                     {
                         Point2 = otherLineSegment.Point2.DeepCopy();
                     }
