@@ -147,14 +147,14 @@ namespace Common.Geometry
         public System.Collections.Generic.IList<LineSegment3D> RemoveLineSegment(LineSegment3D other, int decimalTolerance = 6)
         {
             var toReturn = new System.Collections.Generic.List<LineSegment3D>();
-            var intersectionPoints = GetParallelIntersections(other);
+            var intersectionPoints = GetParallelIntersections(other, decimalTolerance);
             if (intersectionPoints.Count != 2)
             {
                 toReturn.Add(this);
                 return toReturn;
             }
             // The overlap point nearer Point2 starts the piece that runs on to Point2.
-            if (IsOnSegment(intersectionPoints[0]))
+            if (IsOnSegment(intersectionPoints[0], decimalTolerance))
             {
                 var onPoint2 = Point2.LengthToPoint(intersectionPoints[0]) < Point2.LengthToPoint(intersectionPoints[1])
                     ? intersectionPoints[0]
@@ -166,7 +166,7 @@ namespace Common.Geometry
                     toReturn.Add(segment1);
             }
             // The overlap point nearer Point1 ends the piece that runs from Point1.
-            if (IsOnSegment(intersectionPoints[1]))
+            if (IsOnSegment(intersectionPoints[1], decimalTolerance))
             {
                 var onPoint1 = Point1.LengthToPoint(intersectionPoints[0]) < Point1.LengthToPoint(intersectionPoints[1])
                     ? intersectionPoints[0]
