@@ -59,16 +59,16 @@ namespace Common.Geometry
         }
 
         /// <summary>
-        /// This returns true when the line direction is perpendicular to the normal, meaning
-        /// parallel to the plane, and not when the line crosses the plane.
+        /// This returns true when the line direction is not perpendicular to the normal, meaning
+        /// the line crosses the plane, and false when the line is parallel to the plane.
         /// </summary>
         public bool IsIntersectingPlane(Line3D line, int decimalTolerance = 6)
         {
-            return !(line is null) && IsDirectionPerpendicularToPlane(line, decimalTolerance);
+            return !(line is null) && !IsDirectionPerpendicularToPlane(line, decimalTolerance);
         }
         public bool IsIntersectingPlane(Line3D line, double tolerance)
         {
-            return !(line is null) && IsDirectionPerpendicularToPlane(line.Direction, tolerance);
+            return !(line is null) && !IsDirectionPerpendicularToPlane(line.Direction, tolerance);
         }
 
         public bool IsIntersectingPlane(LineSegment3D lineSegment3D, int decimalTolerance = 6)
@@ -249,7 +249,7 @@ namespace Common.Geometry
         }
         public bool IsLineIntersectingPlane(Line3D line, double tolerance)
         {
-            return IsDirectionPerpendicularToPlane(line.Direction, tolerance);
+            return !IsDirectionPerpendicularToPlane(line.Direction, tolerance);
         }
 
         public bool IsLineIntersectingPlane(LineSegment3D lineSegment3D, int decimalTolerance = 6)
