@@ -15,7 +15,7 @@ namespace Common.StaticFunctions.Path
 		/// </summary>
 		public static List<NodeViewModel> DimensionLine(Point2D start, Point2D end, string text, double size = 12)
 		{
-			double rad = Math.Atan((end.Y - start.Y) / (end.X - start.X));
+			double rad = Math.Atan2(end.Y - start.Y, end.X - start.X);
 			double rot = rad * 180 / Math.PI;
 
 			double distance = Math.Sqrt(Math.Pow(end.X - start.X, 2) + Math.Pow(end.Y - start.Y, 2));
