@@ -28,9 +28,9 @@ namespace Common.ValueConverters
                 // Default also gives null, so no style is applied.
                 case TextStylesEnum.Default:
                     return null;
-                // The button style uses the caption style key, so both settings look the same.
+                // The button style uses its own style key.
                 case TextStylesEnum.MaterialDesignButtonTextBlock:
-                    key = "MaterialDesignCaptionTextBlock";
+                    key = "MaterialDesignButtonTextBlock";
                     break;
                 case TextStylesEnum.MaterialDesignCaptionTextBlock:
                     key = "MaterialDesignCaptionTextBlock";
