@@ -40,11 +40,13 @@ namespace Common.Videos
         }
 
         /// <summary>
-        /// A handler is added for each new data context and the old one is never removed.
+        /// A handler is added for each new data context and removed from the old one.
         /// </summary>
         private static void OnDataContextChanged(object sender, DependencyPropertyChangedEventArgs e)
         {
             var videoPlayer = (FullScreenVideoPlayer)sender;
+            if (e.OldValue is INotifyPropertyChanged oldProperty)
+                oldProperty.PropertyChanged -= videoPlayer.DataContextPropertyChanged;
             if (e.NewValue is INotifyPropertyChanged property)
                 property.PropertyChanged += videoPlayer.DataContextPropertyChanged;
         }
@@ -101,8 +103,10 @@ namespace Common.Videos
             var viewmodel = (BaseVideoViewModel)sender;
             if (!viewmodel.IsFullScreen) 
             {
-                // Both handlers are detached before the element is closed, so no tick or
+                // The handlers are detached before the element is closed, so no tick or
                 // data-context event reaches a closed player; CloseWindow is set last.
+                if (sender is INotifyPropertyChanged property)
+                    property.PropertyChanged -= DataContextPropertyChanged;
                 DataContextChanged -= OnDataContextChanged;
                 timer.Tick -= TimerTick;
                 DialogVideoPlayerElement.Close();
