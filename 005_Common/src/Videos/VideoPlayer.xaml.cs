@@ -37,11 +37,13 @@ namespace Common.Videos
         }
 
         /// <summary>
-        /// A handler is added for each new data context and the old one is never removed.
+        /// A handler is added for each new data context and removed from the old one.
         /// </summary>
         private static void OnDataContextChanged(object sender, DependencyPropertyChangedEventArgs e)
         {
             var videoPlayer = (VideoPlayer)sender;
+            if(e.OldValue is INotifyPropertyChanged oldProperty)
+                oldProperty.PropertyChanged -= videoPlayer.DataContextPropertyChanged;
             if(e.NewValue is INotifyPropertyChanged property)
                 property.PropertyChanged += videoPlayer.DataContextPropertyChanged;
         }
