@@ -121,7 +121,7 @@ namespace Fluent.StruXML
                 UseShellExecute = false,
                 FileName = femDesignPath + "\\fd3dstruct.exe",
                 WindowStyle = System.Diagnostics.ProcessWindowStyle.Hidden,
-                Arguments = fullPath
+                Arguments = "\"" + fullPath + "\""
             };
             try
             {
