@@ -157,12 +157,12 @@ namespace Fluent.StruXML.Geometry.Contour
             var startAngle = StartAngle;
             var endAngle = EndAngle;
 
-            // First quarter-turn strictly above the smaller angle, e.g. 0.5 rad gives trunc(0.318)
+            // First quarter-turn strictly above the smaller angle, e.g. 0.5 rad gives floor(0.318)
             // + 1 = 1, which is 90 degrees.
-            var start = (int)Math.Truncate((Math.Min(startAngle, endAngle) / (Math.PI / 2))) + 1;
-            // Last quarter-turn at or below the larger angle, e.g. 3.5 rad gives trunc(2.23) = 2,
+            var start = (int)Math.Floor((Math.Min(startAngle, endAngle) / (Math.PI / 2))) + 1;
+            // Last quarter-turn at or below the larger angle, e.g. 3.5 rad gives floor(2.23) = 2,
             // which is 180 degrees.
-            var end = (int)Math.Truncate((Math.Max(startAngle, endAngle) / (Math.PI / 2)));
+            var end = (int)Math.Floor((Math.Max(startAngle, endAngle) / (Math.PI / 2)));
 
             var arcCorners = new List<Point2D>
             {
@@ -292,7 +292,7 @@ namespace Fluent.StruXML.Geometry.Contour
                     // line.
                     return GetStartPoint2D().DeepCopy().Add(GetDirection().Scale(GetLength() / 2));
                 case EdgeType.Arc:
-                    return GetStartPoint2D().DeepCopy().Add(Math.Cos((EndAngle - StartAngle) / 2 ) * Radius, Math.Sin((EndAngle - StartAngle) / 2) * Radius);
+                    return Points[0].DeepCopy().Add(Math.Cos((EndAngle + StartAngle) / 2 ) * Radius, Math.Sin((EndAngle + StartAngle) / 2) * Radius);
                 case EdgeType.Circle:
                     return GetStartPoint2D();
                 default:
