@@ -112,9 +112,9 @@ namespace Fluent.StruXML.Shells.Geometry
                           (Pow(point1.X, 3) - Pow(point2.X, 3)) + 1.0 / 6.0 * Pow(point2.Y - dj / di * point2.X, 2) * (point1.Y * (point2.X + 3 * point1.X) - point2.Y * (3 * point2.X + point1.X));
                 }
 
-                if (Abs(di) > 0.0000001)
+                if (Abs(dj) > 0.0000001)
                 {
-                    iy += 1.0 / 12.0 * Pow(di / dj, 3) * (Pow(point1.Y, 4) - Pow(point2.Y, 4)) + 1.0 / 3.0 * Sqrt(di / dj) * (point2.X - di / dj * point2.Y) *
+                    iy += 1.0 / 12.0 * Pow(di / dj, 3) * (Pow(point1.Y, 4) - Pow(point2.Y, 4)) + 1.0 / 3.0 * Pow(di / dj, 2) * (point2.X - di / dj * point2.Y) *
                           (Pow(point1.Y, 3) - Pow(point2.Y, 3)) + 1.0 / 6.0 * Pow(point2.X - di / dj * point2.Y, 2) * (point1.X * (point2.Y + 3 * point1.Y) - point2.X * (3 * point2.Y + point1.Y));
                 }
 
@@ -157,7 +157,7 @@ namespace Fluent.StruXML.Shells.Geometry
             }
 
             ix = ix + 2 * point.Y * sx + Pow(point.Y, 2) * area;
-            iy = iy + 2 * point.X * sy + Pow(point.Y, 2) * area;
+            iy = iy + 2 * point.X * sy + Pow(point.X, 2) * area;
             zxy = zxy + point.X * sx + point.Y * sy + point.X * point.Y * area;
             // Shifts the moment back to the original axis. For example, area 8 with a minimum y of
             // 3 adds 24.
