@@ -132,6 +132,11 @@ namespace FluentPDF.Action
 				return this;
 			}
 
+			if (!pdfBuilder.Settings.GetPrintToolTips())
+			{
+				return this;
+			}
+
 			hasToolTip = true;
 
 			toolTipContent.Add(element);
