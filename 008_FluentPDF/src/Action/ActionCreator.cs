@@ -100,7 +100,7 @@ namespace FluentPDF.Action
 		private static Rectangle CreateActionRectangle(PdfPoint lowerLeftCorner, PdfPoint topRightCorner,
 												 double minimumSize)
 		{
-			PdfPoint lowerLeft = lowerLeftCorner;
+			PdfPoint lowerLeft = lowerLeftCorner.DeepCopy();
 			// After the subtraction, upperRight holds a width and height, not a corner. That is
 			// what iText's Rectangle(x, y, width, height) below takes.
 			PdfPoint upperRight = lowerLeftCorner.DeepCopy().MaximumSize(topRightCorner)
