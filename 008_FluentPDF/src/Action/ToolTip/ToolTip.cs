@@ -186,11 +186,12 @@ namespace FluentPDF.Action.ToolTip
             // Toggle lets the same action both open and close the tooltip.
             var pdfAction = PdfAction.CreateSetOcgState(
                        new List<PdfActionOcgState> { new PdfActionOcgState(PdfName.Toggle, new List<PdfDictionary> { toolTipLayer.GetPdfObject() })});
-            // The close area runs from the anchor corner to the anchor shifted by the tooltip's
-            // width and height.
+            // The close area runs from the drawn corner (the anchor, moved back onto the page when
+            // needed) to that corner shifted by the tooltip's width and height.
+            var drawnCorner = LeftBottomCornerTable(page.GetPageSize(), new Rectangle((float)tableCorner.GetX(), (float)tableCorner.GetY()), topRight);
             closeToolTipLayer = membership != null
-                ? new CloseToolTipLayer(page, pdfAction, topRightCorner, topRightCorner.DeepCopy().Translate(tableCorner), membership, minimumSize)
-                : new CloseToolTipLayer(page, pdfAction, topRightCorner, topRightCorner.DeepCopy().Translate(tableCorner), toolTipLayer, minimumSize);
+                ? new CloseToolTipLayer(page, pdfAction, drawnCorner, drawnCorner.DeepCopy().Translate(tableCorner), membership, minimumSize)
+                : new CloseToolTipLayer(page, pdfAction, drawnCorner, drawnCorner.DeepCopy().Translate(tableCorner), toolTipLayer, minimumSize);
             return pdfAction;
         }
 
