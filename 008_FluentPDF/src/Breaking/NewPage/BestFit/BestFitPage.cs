@@ -29,6 +29,9 @@ namespace FluentPDF.Breaking.NewPage.BestFit
 		public BestFitPage(IPdfBuilder pdfBuilder)
 		{
 			this.pdfBuilder = pdfBuilder;
+
+			PaperSize[] paperSizes = (PaperSize[])System.Enum.GetValues(typeof(PaperSize));
+			maximumPaperSize = paperSizes[paperSizes.Length - 1];
 		}
 
 		/// <summary>The maximum paper size the document can support.</summary>
