@@ -204,8 +204,8 @@ namespace FluentPDF.Canvas
 
             foreach (var canvasObject in CanvasObjects)
             {
-                // Skips values 6 to 11, which IsStructure also counts as structure even though
-                // that range includes text, leaders, buttons and blocks.
+                // Skips values 2 to 7, which IsStructure counts as structure: line loads, moments,
+                // point forces and dimensions.
                 if (!includeStructureObjects && (canvasObject.GetCanvasType()).IsStructure()) continue;
                 point.MinimumSize(canvasObject.LeftLowerCorner());
             }
@@ -228,7 +228,7 @@ namespace FluentPDF.Canvas
         }
 
         /// <summary>
-        /// Takes includeStructureObjects but never uses it; every object counts.
+        /// Takes includeStructureObjects but never uses it; every object except hide-layer buttons counts.
         /// </summary>
         public PdfPoint LeftLowerCornerNoButtons(bool includeStructureObjects = true)
         {
@@ -237,6 +237,7 @@ namespace FluentPDF.Canvas
 
             foreach (var canvasObject in CanvasObjects)
             {
+                if (canvasObject.GetCanvasType() == CanvasType.ButtonToggleLayerBuilder) continue;
                 point.MinimumSize(canvasObject.LeftLowerCorner());
             }
 
@@ -250,6 +251,7 @@ namespace FluentPDF.Canvas
 
             foreach (var canvasObject in CanvasObjects)
             {
+                if (canvasObject.GetCanvasType() == CanvasType.ButtonToggleLayerBuilder) continue;
                 point.MaximumSize(canvasObject.RightTopCorner());
             }
 
@@ -720,7 +722,7 @@ namespace FluentPDF.Canvas
 
         public bool IsStructure()
         {
-            return this.Value >= 6 && this.Value <= 11;
+            return this.Value >= 2 && this.Value <= 7;
         }
 
         public long GetZIndex(int setIndex)
