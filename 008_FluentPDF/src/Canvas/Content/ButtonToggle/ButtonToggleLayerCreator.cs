@@ -235,8 +235,8 @@ namespace FluentPDF.Canvas.Content.ButtonToggle
                 new PdfActionOcgState(PdfName.OFF, new List<PdfDictionary>(onToggle){HiddenLayer.GetPdfLayer().GetPdfObject() })
             });
             var lastPage = pdfDocument.GetLastPage();
-            ActionCreator.CreateActionLink(action1, lastPage, LeftLowerCorner(), RightTopCorner(), null, 6);
-            ActionCreator.CreateActionLink(action2, lastPage, LeftLowerCorner(), RightTopCorner(), null, 6);
+            ActionCreator.CreateActionLink(action1, lastPage, LeftLowerCorner(), RightTopCorner(), VisibleLayer.GetPdfLayer(), 6);
+            ActionCreator.CreateActionLink(action2, lastPage, LeftLowerCorner(), RightTopCorner(), HiddenLayer.GetPdfLayer(), 6);
         }
 
         /// <summary>
