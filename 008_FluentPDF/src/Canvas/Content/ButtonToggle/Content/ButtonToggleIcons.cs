@@ -41,9 +41,9 @@ namespace FluentPDF.Canvas.Content.ButtonToggle.Content
             pdfCanvas.BeginLayer(hiddenLayer.GetPdfLayer());
             CreateIcon();
             // Drawn after the icon so the white cover sits on top of it.
-            pdfCanvas.Rectangle(fadeInvisibleIconRectangle)
-                .SetFillColor(DeviceRgb.WHITE)
+            pdfCanvas.SetFillColor(DeviceRgb.WHITE)
                 .SetExtGState(new PdfExtGState().SetFillOpacity(0.5f))
+                .Rectangle(fadeInvisibleIconRectangle)
                 .Fill();
             pdfCanvas.EndLayer();
             pdfCanvas.RestoreState();
