@@ -155,7 +155,7 @@ namespace FluentPDF.Canvas.Content
 
             if (blockElement.HasToolTip())
             {
-                if (blockElement.GetToolTipString() != null)
+                if (blockElement.GetToolTipString() == null)
                 {
                     action.ToolTip().Add(blockElement.ToolTip());
                 }
