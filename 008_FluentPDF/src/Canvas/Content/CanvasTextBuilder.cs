@@ -113,7 +113,7 @@ namespace FluentPDF.Canvas.Content
 
         public long GetZIndex()
         {
-            return CanvasType.PointForceBuilder.GetZIndex(canvasObject.ZIndex);
+            return CanvasType.TextBuilder.GetZIndex(canvasObject.ZIndex);
         }
 
         public string GetReferenceName()
@@ -220,6 +220,7 @@ namespace FluentPDF.Canvas.Content
 
         public void ScaleEverything(double scalingFactor)
         {
+            fontSize *= scalingFactor;
             ScaleEverythingExceptFontSize(scalingFactor);
         }
 
@@ -319,6 +320,10 @@ namespace FluentPDF.Canvas.Content
                 if (textAlignment == HorizontalAlignment.Center)
                 {
                     underLine.Subtract(new PdfPoint(width / 2, 0));
+                }
+                else if (textAlignment == HorizontalAlignment.Right)
+                {
+                    underLine.Subtract(new PdfPoint(width, 0));
                 }
 
                 switch (textAlignment)
