@@ -358,7 +358,7 @@ namespace FluentPDF.Canvas.Content.MultiLeader
                 return arrowHeadLocation
                     .DeepCopy()
                     .MinimumSize(textLandingPosition)
-                    .Translate(new PdfPoint(textSize.GetX() / Conversion.PointToMillimeter, 0))
+                    .Translate(new PdfPoint(textSize.GetX() / Conversion.PointToMillimeter, textSize.GetY() / Conversion.PointToMillimeter))
                     .Scale(Conversion.PointToMillimeter);
             }
 
