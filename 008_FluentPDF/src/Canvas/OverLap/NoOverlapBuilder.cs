@@ -65,26 +65,26 @@ namespace FluentPDF.Canvas.OverLap
 		}
 
 		/// <summary>
-		/// Returns the allowed flag as stored, so a locked direction reads false here.
+		/// Returns the inverse of the stored allowed flag, so a locked direction reads true here.
 		/// </summary>
 		public bool IsLockedNegativeX()
 		{
-			return xNegative;
+			return !xNegative;
 		}
 
 		public bool IsLockedPositiveX()
 		{
-			return xPositive;
+			return !xPositive;
 		}
 
 		public bool IsLockedNegativeY()
 		{
-			return yNegative;
+			return !yNegative;
 		}
 
 		public bool IsLockedPositiveY()
 		{
-			return yPositive;
+			return !yPositive;
 		}
 
 		/// <summary>

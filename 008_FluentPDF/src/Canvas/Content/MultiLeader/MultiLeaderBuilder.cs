@@ -138,8 +138,8 @@ namespace FluentPDF.Canvas.Content.MultiLeader
 
         /// <summary>
         /// Gives the no-overlap solver the left and right edges of the text box, anchored at the
-        /// arrowhead. When negative X is locked, the box extends left of the arrowhead instead of
-        /// right.
+        /// arrowhead. When negative X is not locked (the text lies left of the leader, so positive X
+        /// is locked), the box extends left of the arrowhead instead of right.
         /// </summary>
         public void SetGroup()
         {
@@ -148,7 +148,7 @@ namespace FluentPDF.Canvas.Content.MultiLeader
             PdfLineSegment topSegment;
             PdfLineSegment bottomSegment;
 
-            if (noOverLapGroup.IsLockedNegativeX())
+            if (!noOverLapGroup.IsLockedNegativeX())
             {
                 topSegment = new PdfLineSegment(
                     arrowHeadLocation.DeepCopy().Subtract(new PdfPoint(textSize.GetX(), 0)), 
