@@ -49,7 +49,7 @@ namespace FluentPDF.Canvas.OverLap.Variables
 			lambda = Model.NewIntVar(-1000 * 100, 1000 * 100, Guid.NewGuid().ToString());
 
 			// Both limits below 1 add no constraint, so lambda may stay at zero.
-			if (Math.Max(positiveMinimumDistance, negativeMinimumDistance) > 0.99)
+			if (Math.Max(positiveMinimumDistance, -negativeMinimumDistance) > 0.99)
 			{
 				BoolVar variable1 = Model.NewBoolVar(Guid.NewGuid().ToString());
 				BoolVar variable2 = Model.NewBoolVar(Guid.NewGuid().ToString());
