@@ -115,19 +115,18 @@ internal class OverLapLocationVariableTwoDirection : OverLapLocationVariable,
     {
         // A minimum distance of 280 or less adds no constraint.
         if (MinimumDistance <= 280) return this;
-        // Each axis must move beyond the minimum distance in one direction or the other, so a zero
-        // shift is ruled out on both axes.
+        // At least one axis must move beyond the minimum distance in one direction or the other, so
+        // a zero shift is ruled out on at least one axis.
         BoolVar containX = Model.NewBoolVar(Guid.NewGuid().ToString());
         BoolVar leftX = Model.NewBoolVar(Guid.NewGuid().ToString());
         Model.Add(DirectionX < -MinimumDistance).OnlyEnforceIf(containX);
         Model.Add(MinimumDistance < DirectionX).OnlyEnforceIf(leftX);
-        Model.AddBoolOr([containX, leftX]);
 
         BoolVar containY = Model.NewBoolVar(Guid.NewGuid().ToString());
         BoolVar leftY = Model.NewBoolVar(Guid.NewGuid().ToString());
         Model.Add(DirectionY < -MinimumDistance).OnlyEnforceIf(containY);
         Model.Add(MinimumDistance < DirectionY).OnlyEnforceIf(leftY);
-        Model.AddBoolOr([containY, leftY]);
+        Model.AddBoolOr([containX, leftX, containY, leftY]);
 
         return this;
     }
