@@ -174,10 +174,10 @@ namespace FluentPDF.Canvas.Shape.Path
         {
             // Start and end index the multiples of π/2 strictly inside the sweep. For 0.3 to 2.0
             // rad, start is 1 and end is 1, so only the point at π/2 is added.
-            var start = (int) Math.Truncate(
+            var start = (int) Math.Floor(
                             Math.Min(startAngle, endAngle) / (Math.PI / 2)
                         ) + 1;
-            var end = (int) Math.Truncate(
+            var end = (int) Math.Floor(
                           Math.Max(startAngle, endAngle) / (Math.PI / 2)
                       );
 
