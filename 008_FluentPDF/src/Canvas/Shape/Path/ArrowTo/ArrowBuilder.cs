@@ -40,14 +40,14 @@ namespace FluentPDF.Canvas.Shape.Path.ArrowTo
         public IPathBuilder DefaultArrowSize()
         {
             // The head size 6.26 is passed unconverted, in the same units as SetArrowSize.
-            paths.Add(new ArrowToCommand(pathBuilder, x, y, startPoint, 6.26));
+            paths.Add(new ArrowToCommand(pathBuilder, x + offsetFromOriginalOrigo.GetX(), y + offsetFromOriginalOrigo.GetY(), startPoint, 6.26));
 
             return pathBuilder;
         }
 
         public IPathBuilder SetArrowSize(double size)
         {
-            paths.Add(new ArrowToCommand(pathBuilder, x, y, startPoint, size));
+            paths.Add(new ArrowToCommand(pathBuilder, x + offsetFromOriginalOrigo.GetX(), y + offsetFromOriginalOrigo.GetY(), startPoint, size));
 
             return pathBuilder;
         }
