@@ -48,6 +48,7 @@ namespace FluentPDF.Canvas.Shape.Path
         {
             x += inputX;
             y += inputY;
+            startPoint.Subtract(new PdfPoint(-inputX, -inputY));
 
             return this;
         }
@@ -72,6 +73,19 @@ namespace FluentPDF.Canvas.Shape.Path
 
             x = Math.Round(newX, 4);
             y = Math.Round(newY, 4);
+
+            var startX = startPoint.GetX();
+            var startY = startPoint.GetY();
+            startPoint.Subtract(new PdfPoint(
+                startX - Math.Round(
+                    startX * Math.Cos(rotationAngle) -
+                    Math.Sin(rotationAngle) * startY, 4
+                ),
+                startY - Math.Round(
+                    startX * Math.Sin(rotationAngle) +
+                    Math.Cos(rotationAngle) * startY, 4
+                )
+            ));
 
             return this;
         }
