@@ -44,13 +44,16 @@ namespace FluentPDF.Canvas.Shape.Path
         }
 
         /// <summary>
-        /// Only the end point moves, so the control points keep their positions while Rotate and
-        /// scaling change all three.
+        /// All three points move, as with Rotate and scaling.
         /// </summary>
         public IPathCommand Translate(double inputX, double inputY)
         {
             x += inputX;
             y += inputY;
+            x1 += inputX;
+            y1 += inputY;
+            x2 += inputX;
+            y2 += inputY;
 
             return this;
         }
