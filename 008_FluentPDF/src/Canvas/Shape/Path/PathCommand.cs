@@ -198,10 +198,10 @@ namespace FluentPDF.Canvas.Shape.Path
         private List<PdfPoint> GetArcCorners()
         {
             // Indexes of the quarter turns strictly between the ends; for 0.1 to 3.5 rad, i runs
-            // 1..2, adding the points at 90° and 180°. Truncate rounds toward zero, so negative
-            // angles bracket differently.
-            var start = (int)Math.Truncate(Math.Min(startAngle, endAngle) / (Math.PI / 2)) + 1;
-            var end = (int)Math.Truncate(Math.Max(startAngle, endAngle) / (Math.PI / 2));
+            // 1..2, adding the points at 90° and 180°. Floor rounds down, so negative
+            // angles bracket the same way.
+            var start = (int)Math.Floor(Math.Min(startAngle, endAngle) / (Math.PI / 2)) + 1;
+            var end = (int)Math.Floor(Math.Max(startAngle, endAngle) / (Math.PI / 2));
             
             List<PdfPoint> points = new List<PdfPoint>
             {
