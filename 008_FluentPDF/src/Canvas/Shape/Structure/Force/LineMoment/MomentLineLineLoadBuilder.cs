@@ -163,8 +163,8 @@ namespace FluentPDF.Canvas.Shape.Structure.Force.LineMoment
             var offset = canvasObject.CanvasBuilder.Offset;
             LeftLowerCorner().Translate(offset);
             RightTopCorner().Translate(offset);
-            startPoint.Translate(offset);
-            endPoint.Translate(offset);
+            startPoint.Translate(offset, false);
+            endPoint.Translate(offset, false);
 
             if (multiLeader != null)
             {
@@ -172,8 +172,8 @@ namespace FluentPDF.Canvas.Shape.Structure.Force.LineMoment
                 // is the unit normal counter-clockwise from that vector.
                 PdfPoint midPoint = startPoint.DeepCopy().Translate(new PdfPoint(startPoint, endPoint).Scale(0.5));
                 PdfPoint supportVector = new PdfPoint(startPoint, endPoint).PerpendicularCounterClockwise().ConvertToUnitVector();
-                // midPoint is translated by the offset again here, on top of the translation
-                // already applied to startPoint.
+                // midPoint is translated back by the offset, since the leader is added to the canvas
+                // and subtracts the offset itself when drawn.
                 this.multiLeader.AddToCanvas(midPoint.Translate(offset), supportVector);
             }
 
@@ -308,13 +308,13 @@ namespace FluentPDF.Canvas.Shape.Structure.Force.LineMoment
         /// </summary>
         private void DifferentSignValues(PdfCanvas pdfCanvas)
         {
-            // The span length is taken as the difference of the two points' distances from the
-            // origin. The slope m is (end - start) / deltaLen, and n = start / m is the distance
+            // deltaLen is the negated length of the segment from start to end. The slope m is
+            // -(start - end) / deltaLen, and n = start / m is the distance
             // from start to the zero point. For example, with start 10, end -10 and deltaLen -4, m
             // = 5 and n = 2.
             var len1 = startPoint.VectorLength();
             var len2 = endPoint.VectorLength();
-            var deltaLen = len1 - len2;
+            var deltaLen = -new PdfPoint(startPoint, endPoint).VectorLength();
             var m = -(startValue - endValue) / deltaLen;
             var n = (startValue) / m;
             var unitVector = new PdfPoint(startPoint, endPoint).ConvertToUnitVector();
