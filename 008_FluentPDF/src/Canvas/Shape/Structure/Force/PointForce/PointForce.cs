@@ -98,7 +98,7 @@ namespace FluentPDF.Canvas.Shape.Structure.Force.PointForce
       }
       else
       {
-        Arrow.Default(pdfCanvas, arrowHeadPoint, length, Rotation, Color);
+        Arrow.Default(pdfCanvas, arrowHeadPoint, length * scaling, Rotation, Color);
       }
 
       pdfCanvas.RestoreState();
