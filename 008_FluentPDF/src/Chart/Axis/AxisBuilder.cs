@@ -497,9 +497,8 @@ namespace FluentPDF.Chart.Axis
                 markerDivisions = lastDivisionFactor - firstDivisionFactor;
             }
             
-            // Re-snaps the marker range to the new interval. Locked ends are not re-snapped here.
-            SetMinimumValue(MinValue);
-            SetMaximumValue(MaxValue);
+            // Re-snaps the marker range to the new interval, including locked ends.
+            SetMarkerValues();
 
             // If markerDivisions is zero this divides by zero and gives an infinite scale.
             markerDistance = AxisLength / markerDivisions;
