@@ -470,7 +470,7 @@ namespace FluentPDF.Chart
                 .Subtract(AxisSelectorBuilder.YAxis.MarkerLength, 0);
             PdfPoint lineEnd = peakPoint.DeepCopy().ScaleByPoint(AxisSelectorBuilder.AxisScaling());
             pdfBuilder.ContinueCanvas().AddShape().MoveTo(lineStart.GetX(), lineStart.GetY()).LineTo(lineEnd.GetX(), lineEnd.GetY()).Set().Stroke(PeakGraphColor).LineWidth(.5)
-                .AddToLayer(GraphMembershipGuid.ToString());
+                .AddToLayer(GraphMembershipGuid.ToString()).Build();
 
             // Mirrored points are stored negated, so the label negates them back to show the real
             // value.
