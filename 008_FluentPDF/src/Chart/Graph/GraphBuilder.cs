@@ -102,7 +102,7 @@ namespace FluentPDF.Chart.Graph
 
         public IGraphBuilder LineWidthMillimeter(double lineWidth)
         {
-            this.lineWidth = lineWidth;
+            this.lineWidth = lineWidth * 72 / 25.4;
             return this;
         }
 
@@ -577,12 +577,13 @@ namespace FluentPDF.Chart.Graph
                     .AddLayer(chartBuilder.MaxGraphOnLayerId)
                     .Build();
                 CreatePointGraph(layerId + "-" + counter);
-                // Peak leaders for each series use that series' lowest and highest y. They are
-                // passed as (first, last), which fills the maxPeakPoint and minPeakPoint slots in
-                // that order. OrderBy(...).First() throws on an empty series.
+                // Peak leaders for each series use that series' highest and lowest mirrored y, as
+                // CalculatePeakPoints does. They are passed as (last, first), which fills the
+                // maxPeakPoint and minPeakPoint slots in that order. OrderBy(...).First() throws
+                // on an empty series.
                 CreatePeakLeaders(layerId + "-" + counter + "-PeakLayers",
-                    MirrorGraphPoint(graphGroup.MaxPoints.OrderBy(x => x.GetY()).First()),
-                    MirrorGraphPoint(graphGroup.MaxPoints.OrderBy(x => x.GetY()).Last()));
+                    MirroredGraphPoints(graphGroup.MaxPoints).OrderBy(x => x.GetY()).Last(),
+                    MirroredGraphPoints(graphGroup.MaxPoints).OrderBy(x => x.GetY()).First());
                 // The counter is incremented after every series, so max, min and absolute-max draw
                 // on distinct layer names.
                 counter++;
@@ -597,8 +598,8 @@ namespace FluentPDF.Chart.Graph
                     .Build();
                 CreatePointGraph(layerId + "-" + counter);
                 CreatePeakLeaders(layerId + "-" + counter + "-PeakLayers",
-                    MirrorGraphPoint(graphGroup.MinPoints.OrderBy(x => x.GetY()).First()),
-                    MirrorGraphPoint(graphGroup.MinPoints.OrderBy(x => x.GetY()).Last()));
+                    MirroredGraphPoints(graphGroup.MinPoints).OrderBy(x => x.GetY()).Last(),
+                    MirroredGraphPoints(graphGroup.MinPoints).OrderBy(x => x.GetY()).First());
                 counter++;
 
                 GraphPoints = graphGroup.AbsoluteMaxPoints;
@@ -611,8 +612,8 @@ namespace FluentPDF.Chart.Graph
                     .Build();
                 CreatePointGraph(layerId + "-" + counter);
                 CreatePeakLeaders(layerId + "-" + counter + "-PeakLayers",
-                    MirrorGraphPoint(graphGroup.AbsoluteMaxPoints.OrderBy(x => x.GetY()).First()),
-                    MirrorGraphPoint(graphGroup.AbsoluteMaxPoints.OrderBy(x => x.GetY()).Last()));
+                    MirroredGraphPoints(graphGroup.AbsoluteMaxPoints).OrderBy(x => x.GetY()).Last(),
+                    MirroredGraphPoints(graphGroup.AbsoluteMaxPoints).OrderBy(x => x.GetY()).First());
                 // This membership uses no counter, so every group adds one with the same name.
                 pdfBuilder.ContinueCanvas().Layer.AddLayerMembership().Name(layerId + "-PeakLayers").AllOn()
                     .AddLayer(LayerId.ToString()).AddLayer(chartBuilder.PeakPointLayerId)
