@@ -363,10 +363,11 @@ namespace FluentPDF.Chart.Layout
                 graphAreas,
                 onLayerIds,
                 offLayerIds);
-            // Drawn only on the off layer with default opacity, so it can be clicked only while
+            // Drawn only on the off layer with zero opacity, so it can be clicked only while
             // the button is unchecked.
             recOff
                 .Set()
+                .Opacity(0)
                 .AddToLayer(offLayerId)
                 .Build();
         }
