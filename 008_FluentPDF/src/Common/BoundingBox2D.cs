@@ -107,6 +107,9 @@ namespace FluentPDF.Common
                 }
             }
 
+            if (!boundingPoints2D.Any())
+                return;
+
             MinimumPoint = new PdfPoint(boundingPoints2D.Min(item => item.MinimumPoint.GetX()),
                                         boundingPoints2D.Min(item => item.MinimumPoint.GetY()));
             MaximumPoint = new PdfPoint(boundingPoints2D.Max(item => item.MaximumPoint.GetX()),
@@ -141,13 +144,13 @@ namespace FluentPDF.Common
             }
 
             var firstItemInBox = boundingBoxes.First();
-            MinimumPoint = firstItemInBox.LeftLowerCorner();
-            MaximumPoint = firstItemInBox.RightTopCorner();
+            MinimumPoint = firstItemInBox.LeftLowerCorner().DeepCopy();
+            MaximumPoint = firstItemInBox.RightTopCorner().DeepCopy();
 
             foreach (var box in boundingBoxes.Skip(1))
             {
-                MinimumPoint.MinimumSize(box.LeftLowerCorner());
-                MaximumPoint.MaximumSize(box.RightTopCorner());
+                MinimumPoint = MinimumPoint.MinimumSize(box.LeftLowerCorner());
+                MaximumPoint = MaximumPoint.MaximumSize(box.RightTopCorner());
             }
 
             Size = MaximumPoint.DeepCopy().Subtract(MinimumPoint);
