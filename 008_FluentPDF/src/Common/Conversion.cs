@@ -171,9 +171,9 @@ namespace FluentPDF.Common
             // Prepending 0 guarantees Max always has at least one value to compare.
             var maxWidth = splittedString.Select(text => GetTextWidth(text, fontSize)).Prepend(0f).Max();
 
-            // One line is subtracted from the count, with a minimum of one line. For example, 3
-            // lines at size 12 with spacing 1.5 give 2 × 12 × 1.5 = 36. A single line gives 18.
-            var height = Math.Max(splittedString.Length - 1, 1) * fontSize * lineSpace;
+            // Every line counts, with a minimum of one line. For example, 3
+            // lines at size 12 with spacing 1.5 give 3 × 12 × 1.5 = 54. A single line gives 18.
+            var height = Math.Max(splittedString.Length, 1) * fontSize * lineSpace;
 
             return new PdfPoint(maxWidth, height);
         }
