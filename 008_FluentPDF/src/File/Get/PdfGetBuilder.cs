@@ -96,7 +96,7 @@ namespace FluentPDF.File.Get
             foreach (PaperSize size in System.Enum.GetValues(typeof(PaperSize)))
             {
                 var sizeList = Conversion.GetPaperSize(size);
-                if (min < sizeList[0] || max < sizeList[1])
+                if (min > sizeList[0] || max > sizeList[1])
                 {
                     continue;
                 }
