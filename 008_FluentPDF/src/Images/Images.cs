@@ -4,6 +4,7 @@ using System.Threading;
 using FluentPDF.Enum;
 using FluentPDF.File;
 using iText.IO.Image;
+using iText.Kernel.Pdf.Xobject;
 using iText.Layout.Element;
 using iText.Svg.Converter;
 
@@ -43,7 +44,7 @@ namespace FluentPDF.Images
             Image image = Exist(inputPath);
             if (image != null)
             {
-                return image;
+                return CopyImage(image);
             }
 
             // Waits at most 10 x 500 ms = 5 s for the file to become readable, then loads it
@@ -158,6 +159,21 @@ namespace FluentPDF.Images
 
                 return ms.ToArray();
             }
+        }
+
+        /// <summary>
+        /// Returns a new Image over the same XObject, so layout settings are not shared.
+        /// </summary>
+        private static Image CopyImage(Image image)
+        {
+            PdfXObject xObject = image.GetXObject();
+            PdfFormXObject form = xObject as PdfFormXObject;
+            if (form != null)
+            {
+                return new Image(form);
+            }
+
+            return new Image((PdfImageXObject)xObject);
         }
 
         /// <summary>

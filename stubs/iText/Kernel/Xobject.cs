@@ -4,8 +4,24 @@ using iTextSharp.text.pdf;
 
 namespace iText.Kernel.Pdf.Xobject
 {
+    /// <summary>What an image element draws: a form or a raster image.</summary>
+    public abstract class PdfXObject
+    {
+    }
+
+    /// <summary>A raster image's data.</summary>
+    public class PdfImageXObject : PdfXObject
+    {
+        internal readonly iText.IO.Image.ImageData Data;
+
+        public PdfImageXObject(iText.IO.Image.ImageData data)
+        {
+            Data = data;
+        }
+    }
+
     /// <summary>A reusable drawing with its bounding box.</summary>
-    public class PdfFormXObject
+    public class PdfFormXObject : PdfXObject
     {
         private Rectangle bBox;
         private PdfTemplate template;

@@ -65,6 +65,13 @@ namespace iText.Layout.Element
             XObject = xObject;
         }
 
+        public Image(PdfImageXObject xObject)
+        {
+            Data = xObject.Data;
+        }
+
+        public PdfXObject GetXObject() => XObject ?? (PdfXObject)new PdfImageXObject(Data);
+
         /// <summary>Scales the image, keeping its proportions, to fit inside the box.</summary>
         public Image ScaleToFit(float fitWidth, float fitHeight)
         {
