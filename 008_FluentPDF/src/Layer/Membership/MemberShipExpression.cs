@@ -26,13 +26,19 @@ namespace FluentPDF.Layer.Membership
 
             AddOffExpressions(visibilityPolicy);
 
+            if (visibilityExpression == VisibilityExpression.Not && offExpression == null)
+            {
+                offExpression = Or();
+                expression.AddOperand(offExpression);
+            }
+
             layerMembership.SetVisibilityExpression(expression);
         }
 
         public void AddLayersToExpression(LayerService layerService, List<string> layerNames)
         {
-            // For the Off policies, operands go into the nested group so the root Not negates the
-            // whole group.
+            // For the Off policies and the Not expression, operands go into the nested group so the
+            // root Not negates the whole group.
             var addOperandToExpression = offExpression ?? expression;
 
             foreach (var layerName in layerNames)
