@@ -33,9 +33,9 @@ namespace FluentPDF.Mathematical.Spline
             var deriviativeExactMin = FunctionCalculator.FirstDerivative(function, XMin);
             var deriviativeExactMax = FunctionCalculator.FirstDerivative(function, XMax);
 
-            derivativeMax = Math.Max(Math.Abs((deriviativeExactMin - FirstDerivativeMin()) / (deriviativeExactMin * 100)),
+            derivativeMax = Math.Max(Math.Abs((deriviativeExactMin - FirstDerivativeMin()) / deriviativeExactMin * 100),
                 derivativeMax);
-            derivativeMax = Math.Max(Math.Abs((deriviativeExactMax - FirstDerivativeMax()) / (deriviativeExactMax * 100)),
+            derivativeMax = Math.Max(Math.Abs((deriviativeExactMax - FirstDerivativeMax()) / deriviativeExactMax * 100),
                 derivativeMax);
             return derivativeMax;
         }
