@@ -107,7 +107,7 @@ namespace FluentPDF.Predefined
             {
                 return;
             }
-            // The globe cell added last is never built, unlike every other cell here.
+            // Every cell added here is built.
             table
                 .AddCell(
                     pdfBuilder.Add.Images().FontAwesomeSolid().Phone().Build())
@@ -115,8 +115,7 @@ namespace FluentPDF.Predefined
                 .AddCell(companyInformationTranslation.GetPhone())
                 .Build()
                 .AddCell(pdfBuilder.Settings.CompanyInformation.GetCompanyPhoneNumber())
-                .Build()
-                .AddCell(pdfBuilder.Add.Images().FontAwesomeSolid().Globe().Build());
+                .Build();
         }
 
         private void AddCompanyWebsite()
