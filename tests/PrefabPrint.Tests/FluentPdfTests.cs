@@ -71,7 +71,7 @@ namespace PrefabPrint.Tests
             var text = PdfText.Page(reader, 1);
             Assert.Contains("Wall W1 utilisation", text);
             Assert.Contains("Element", text);
-            Assert.Contains("0.87", text);
+            Assert.Contains("0,87", text);
 
             var ocProperties = (PdfDictionary)PdfReader.GetPdfObject(reader.Catalog.Get(PdfName.Ocproperties));
             var layers = ((PdfArray)PdfReader.GetPdfObject(ocProperties.Get(PdfName.Ocgs))).ArrayList

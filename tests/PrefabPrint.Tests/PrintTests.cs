@@ -61,9 +61,10 @@ namespace PrefabPrint.Tests
             Assert.Contains("W2", report);
             Assert.Contains("C1", report);
             Assert.Contains(unitOfWork.StoreyRepository.GetAll().Single().Name, report);
-            // Wall weights: 2400 kg/m3 x 6 m x 3 m x 0.2 m x 9.81 m/s2 = 84.8 kN, and 56.5 kN for 4 m.
-            Assert.Contains(" = 84.8 kN", report);
-            Assert.Contains(" = 56.5 kN", report);
+            // Wall weights: 2400 kg/m3 x 6 m x 3 m x 0.2 m x 9.81 m/s2 = 84.8 kN, and 56.5 kN for 4 m,
+            // printed with the report's default comma separator.
+            Assert.Contains(" = 84,8 kN", report);
+            Assert.Contains(" = 56,5 kN", report);
             // The column's section area, 300 x 300 mm.
             Assert.Contains(" = 90000 mm", report);
             // The front page holds the 3D view's preview picture, as the worker renders it.
@@ -206,7 +207,7 @@ namespace PrefabPrint.Tests
 
             string report = PdfText.Read(path);
             Assert.Contains("Element - W1", report);
-            Assert.Contains(" = 84.8 kN", report);
+            Assert.Contains(" = 84,8 kN", report);
             Assert.DoesNotContain("W2", report);
         }
 

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 namespace FluentPDF.Settings.Decimals
 {
@@ -33,12 +34,12 @@ namespace FluentPDF.Settings.Decimals
         }
 
         /// <summary>
-        /// Rounds with Math.Round, which rounds halves to even, and formats with the current
-        /// culture, not the stored separator, so 2.345 with 2 decimals gives 2.34.
+        /// Rounds with Math.Round, which rounds halves to even, and formats with the stored
+        /// separator, so 2.345 with 2 decimals gives 2,34 by default.
         /// </summary>
         public string ConvertValue(double value)
         {
-            return $@"{Math.Round(value, decimals)}";
+            return Math.Round(value, decimals).ToString(CultureInfo.InvariantCulture).Replace(".", decimalSeparator);
         }
     }
 }
