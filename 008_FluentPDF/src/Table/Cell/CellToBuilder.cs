@@ -444,7 +444,7 @@ namespace FluentPDF.Table.Cell
             }
             if (1 < rowSpan)
             {
-                cell.SetVerticalAlignment(iText.Layout.Properties.VerticalAlignment.MIDDLE);
+                cell.SetVerticalAlignment(iText.Layout.Properties.VerticalAlignment.TOP);
             }
         }
 
