@@ -72,7 +72,10 @@ namespace FluentPDF.Table.Cell
                 columnIndex += currentColumnSpan;
             }
             var nextColumnIndex = GetNewColumnIndex();
-            columnIndex -= currentColumnSpan;
+            if (currentColumnSpan != -1)
+            {
+                columnIndex -= currentColumnSpan;
+            }
             return nextColumnIndex;
         }
 
@@ -133,9 +136,9 @@ namespace FluentPDF.Table.Cell
                 // Only spans that reach the current index or beyond can block it.
                 if (rowSpan.ColumnStart + rowSpan.ColumnSpan - 1 >= columnIndex)
                 {
-                    // The cell fits before this span starts. The test is strict, so a cell ending
-                    // right where the span starts is pushed past it.
-                    if(columnIndex + currentColumnSpan < rowSpan.ColumnStart)
+                    // The cell fits before this span starts. A cell whose last column is just
+                    // before the span's first column still fits.
+                    if(columnIndex + currentColumnSpan <= rowSpan.ColumnStart)
                     {
                         return columnIndex;
                     }
