@@ -32,6 +32,8 @@ namespace FluentPDF.Table
 
         private IPdfOCG actionLayer;
 
+        private PdfPoint scaledArrowPoint;
+
         internal CellArrowRenderer(
             iText.Layout.Element.Cell modelElement,
             PdfPoint arrowPoint,
@@ -65,10 +67,10 @@ namespace FluentPDF.Table
 
         public override void Draw(DrawContext drawContext)
         {
-            // Scale changes the shared arrowPoint in place, so each Draw call scales it again. A
-            // second draw of the same settings, for example from a split cell, uses an already
-            // scaled point.
-            this.arrowPoint.Scale(Conversion.PointToMillimeter);
+            // Scale works on a copy, so the shared arrowPoint stays unscaled and a second draw of
+            // the same settings, for example from a split cell, scales from the original point.
+            this.scaledArrowPoint = this.arrowPoint.DeepCopy();
+            this.scaledArrowPoint.Scale(Conversion.PointToMillimeter);
             base.Draw(drawContext);
 
             PdfCanvas canvas = drawContext.GetCanvas();
@@ -78,11 +80,11 @@ namespace FluentPDF.Table
             // the line end one unit along that direction.
             PdfPoint arrowEndPoint = new PdfPoint(
                     new PdfPoint(cellStartPoint.GetX(), cellStartPoint.GetY()),
-                    this.arrowPoint).ConvertToUnitVector();
+                    this.scaledArrowPoint).ConvertToUnitVector();
             canvas.SaveState();
             // The copy keeps arrowPoint itself unchanged; the arrow head is drawn at the original
             // tip.
-            PdfPoint lineEnd = this.arrowPoint.DeepCopy().Translate(arrowEndPoint, false);
+            PdfPoint lineEnd = this.scaledArrowPoint.DeepCopy().Translate(arrowEndPoint, false);
 
             // The click area is the whole cell box on the last page. actionLayer is set inside
             // CreateToolTipOnHiddenLayer, which runs before the link is built because it is an
@@ -156,8 +158,8 @@ namespace FluentPDF.Table
 
             // The angle is taken from the true start-to-tip direction, so the head lines up with
             // the shaft even though the shaft ends one unit further.
-            double angle = new PdfPoint(new PdfPoint(cellStartPoint.GetX(), cellStartPoint.GetY()), this.arrowPoint).GetAngle();
-            Arrow.Head(pdfCanvas, new PdfPoint(this.arrowPoint.GetX(), this.arrowPoint.GetY()), angle, this.arrowColor);
+            double angle = new PdfPoint(new PdfPoint(cellStartPoint.GetX(), cellStartPoint.GetY()), this.scaledArrowPoint).GetAngle();
+            Arrow.Head(pdfCanvas, new PdfPoint(this.scaledArrowPoint.GetX(), this.scaledArrowPoint.GetY()), angle, this.arrowColor);
             pdfCanvas.Stroke();
             pdfCanvas.RestoreState();
             pdfCanvas.EndLayer();
@@ -172,10 +174,10 @@ namespace FluentPDF.Table
             });
 
             // Closing action is created
-            PdfPoint min = cellStartPoint.DeepCopy().MinimumSize(this.arrowPoint);
+            PdfPoint min = cellStartPoint.DeepCopy().MinimumSize(this.scaledArrowPoint);
             // min and max bound the box between the start point and the tip; the close action uses
             // this area to hide the layer again.
-            PdfPoint max = cellStartPoint.DeepCopy().MaximumSize(this.arrowPoint);
+            PdfPoint max = cellStartPoint.DeepCopy().MaximumSize(this.scaledArrowPoint);
 
             CloseToolTipLayer closeToolTipLayer = layerMembership != null ? new CloseToolTipLayer(pdfPage, showLayerAction, min, max, layerMembership, 15) : new CloseToolTipLayer(pdfPage, showLayerAction, min, max, tooltipLayer, 15);
             closeToolTipLayer.Create();
