@@ -278,12 +278,16 @@ namespace FluentPDF.Table
 
             Table.SetHorizontalAlignment(Conversion.HorizontalAlignment(horizontalAlignment));
             // A zero-width column means CreateTable built an auto-layout table that was never
-            // added to the document, so it is added now as a whole. This path returns before
-            // EndLayer.
+            // added to the document, so it is added now as a whole. This path ends the layer
+            // before it returns.
             var hasZeroWidthColumn = Columns.Any(column => column.Width <= 0);
             if (hasZeroWidthColumn)
             {
                 pdfBuilder.Document.Add(Table);
+                if (writeInLayer)
+                {
+                    Canvas.LayerService.EndLayer();
+                }
                 return pdfBuilder;
             }
 
