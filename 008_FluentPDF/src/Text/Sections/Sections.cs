@@ -175,7 +175,9 @@ namespace FluentPDF.Text.Sections {
 			documentOutLine.SetTitle( "Document") ;
 	
 			// All counters go back to zero so the first chapter after a reset numbers as 1. The
-			// stored bookmark references are not cleared here.
+			// stored bookmark references are cleared as well.
+			chapterBookMark = null;
+			ResetLowerLevelOutLine(SectionType.Chapter);
 			ChapterIndex = 0;
 			sectionIndex = 0;
 			subSectionIndex = 0;
