@@ -798,7 +798,7 @@ namespace PrefabPrint.Converters.FEMDesignResults.ConvertToDimensionResults
             // A mismatch needs both more than 0.05 per unit length and more than 0.5 % of the
             // source. Example: source 20.00 and converted 20.08 give a difference of 0.08 but a
             // ratio of 0.004, so the check passes.
-            if (diff > 0.05 && Math.Abs(diff / femResult.Resultant(forceType, 0, femResult.Length, 0, 0)) > 0.005)
+            if (Math.Abs(diff) > 0.05 && Math.Abs(diff / femResult.Resultant(forceType, 0, femResult.Length, 0, 0)) > 0.005)
             {
                 return false;
             }
@@ -808,7 +808,7 @@ namespace PrefabPrint.Converters.FEMDesignResults.ConvertToDimensionResults
             if (forceType != ForceType.ForceX)
             {
                 diff = dimResult.GetResultantMoment(forceType) / dimResult.Length - femResult.ResultantMoment(forceType, 0, femResult.Length, 0, 0, 0);
-                if (diff > 0.05 && Math.Abs(diff / femResult.ResultantMoment(forceType, 0, femResult.Length, 0, 0, 0)) > 0.005)
+                if (Math.Abs(diff) > 0.05 && Math.Abs(diff / femResult.ResultantMoment(forceType, 0, femResult.Length, 0, 0, 0)) > 0.005)
                 {
                     return false;
                 }
