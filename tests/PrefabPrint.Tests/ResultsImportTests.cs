@@ -168,7 +168,7 @@ namespace PrefabPrint.Tests
             counts[0] = Nodes.Length;
             counts[2] = Elements.Length;
             counts[9] = 1;      // load combinations
-            counts[101] = 1;    // point supports
+            counts[191] = 1;    // point supports
             counts[160] = 1;    // bars
             counts[177] = 3;    // shells
             counts[190] = 2;    // line supports

@@ -106,7 +106,7 @@ namespace PrefabPrint.Converters.FEMDesignResults.ConvertToFEMResults
                     errorFEMResults.AppendLine("Wrong number of pointconnections compared to FEM-Design calculation");
                 }
 
-                if (resultAnalysis.DataItem[101] != bodUp)
+                if (resultAnalysis.DataItem[191] != bodUp)
                 {
                     errorFEMResults.AppendLine("Wrong number of pointsupports compared to FEM-Design calculation");
                 }
