@@ -83,11 +83,8 @@ namespace PrefabPrint.Converters.FEMDesignResults.ConvertToFEMResults
                     currentSimplifyLineLoad = next;
                     forceSum = currentSimplifyLineLoad.GetResultant();
                     location = currentSimplifyLineLoad.GetResultantLocation();
-                    start = currentSimplifyLineLoad.Start.GetLength() < currentSimplifyLineLoad.End.GetLength()
-                        ? currentSimplifyLineLoad.Start
-                        : currentSimplifyLineLoad.End;
-                    // Moment is taken about the end nearer the local origin. ConvertLoad treats it
-                    // as the moment about the load's start.
+                    start = currentSimplifyLineLoad.Start;
+                    // Moment is taken about the load's start, as ConvertLoad expects.
                     momentSum = forceSum * new Point3D(start, location).GetLength();
                 }
                 else if (!ForceSameLineLoad(currentSimplifyLineLoad, next))
@@ -97,9 +94,7 @@ namespace PrefabPrint.Converters.FEMDesignResults.ConvertToFEMResults
                     currentSimplifyLineLoad = next;
                     forceSum = currentSimplifyLineLoad.GetResultant();
                     location = currentSimplifyLineLoad.GetResultantLocation();
-                    start = currentSimplifyLineLoad.Start.GetLength() < currentSimplifyLineLoad.End.GetLength()
-                        ? currentSimplifyLineLoad.Start
-                        : currentSimplifyLineLoad.End;
+                    start = currentSimplifyLineLoad.Start;
                     momentSum = forceSum * new Point3D(start, location).GetLength();
                 }
                 else
@@ -154,8 +149,7 @@ namespace PrefabPrint.Converters.FEMDesignResults.ConvertToFEMResults
                 return false;
             }
 
-            // Distances are measured from whichever end lies nearer the local origin, matching the
-            // reference point used for momentSum.
+            // Distances are measured from whichever end lies nearer the local origin.
             var start = first.Start.GetLength() < first.End.GetLength() ? first.Start : first.End;
 
             var firstStartPoint = new Point2D(new Point3D(start, first.Start).GetLength(), first.StartValue);
