@@ -480,14 +480,14 @@ namespace PrefabPrint.Converters.FEMDesignResults.FEMResult
                 List<Guid> bars = new List<Guid>();
 
                 // The loop starts at 1, skipping the first node. The inner loop bounds j by the
-                // connection element's node count but indexes the bar's node list.
+                // bar's own node count.
                 for (int i = 1; i < element.NumberOfNodes; i++)
                 {
                     foreach (Element bar in data.Elements)
                     {
                         if (bar.IsElementOfType(ElementType.Bar))
                         {
-                            for (int j = 0; j < element.NumberOfNodes; j++)
+                            for (int j = 0; j < bar.NumberOfNodes; j++)
                             {
                                 if (bar.SerialNumberOfNodeList[j] == element.SerialNumberOfNodeList[i])
                                 {
@@ -505,11 +505,15 @@ namespace PrefabPrint.Converters.FEMDesignResults.FEMResult
                     {
                         ILoadCombination loadComb = this.unitOfWork.LoadCombinationRepository.Get(loadCombinationResult.LoadCombination);
                         ElementResult elementResult = null;
-                        // When no edge result exists, elementResult stays null, and the
-                        // initializer below throws when it reads ShearForces.
+                        // When no edge result exists, elementResult stays null, and no
+                        // point result is added for this combination.
                         if (loadCombinationResult.ElementResultEdges.ContainsKey(pointConnection.Guid))
                         {
                             elementResult = loadCombinationResult.ElementResultEdges[pointConnection.Guid].First();
+                        }
+                        if (elementResult == null)
+                        {
+                            continue;
                         }
 
                         PointResult pointResult = new PointResult()
