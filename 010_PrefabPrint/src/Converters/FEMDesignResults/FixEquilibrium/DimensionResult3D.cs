@@ -235,6 +235,10 @@ namespace PrefabPrint.Converters.FEMDesignResults.FixEquilibrium
             var force2 = new List<ILineDistribution>();
             var load = new List<ILineDistribution>();
 
+            // An edge without results returns nothing, because the merge step below reads
+            // result.First().
+            if (!result.Any()) return new List<ILineLoad3D>();
+
             var allIntersecting = GetIntersectingEdgeResults(loadsOnThisPlane);
             var otherLoads = allIntersecting.Where(x => x.GetElementGuid() != GetElementGuid()).ToList();
 
@@ -381,9 +385,10 @@ namespace PrefabPrint.Converters.FEMDesignResults.FixEquilibrium
         {
             if (!result.Any()) return;
 
-            // First throws when no result matches the combination, even though result is not
+            // An edge with no result for this combination is skipped, even though result is not
             // empty.
-            var result1 = result.First(x => x.LoadCombinationGuid == loadCombinationGuid);
+            var result1 = result.FirstOrDefault(x => x.LoadCombinationGuid == loadCombinationGuid);
+            if (result1 == null) return;
             var forceDistribution = new ForceDistribution(
                 result1.ForceDistribution.MergeLineDistribution(shearForce).ToList(),
                 result1.ForceDistribution.MergeLineDistribution(normalForce).ToList(),
