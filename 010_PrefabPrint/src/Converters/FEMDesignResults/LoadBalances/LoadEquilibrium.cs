@@ -212,8 +212,10 @@ namespace PrefabPrint.Converters.FEMDesignResults.LoadBalances
                     var lineLength = lineLoad.Start.LengthToPoint(lineLoad.End);
                     // Distance from Start to the centroid of the trapezoid: L/3 * (s + 2e)/(s +
                     // e). For example, L = 3, s = 1, e = 2 gives 1 * 5/3, about 1.67. If s + e is
-                    // 0 this divides by zero and gives NaN, as does a zero-length line.
-                    var lineFactor = (lineLength / 3) * (lineLoad.StartValue + (2 * lineLoad.EndValue)) /
+                    // 0 the midpoint is used; a zero-length line divides by zero and gives NaN.
+                    var lineFactor = (lineLoad.StartValue + lineLoad.EndValue) == 0
+                        ? lineLength / 2
+                        : (lineLength / 3) * (lineLoad.StartValue + (2 * lineLoad.EndValue)) /
                                     (lineLoad.StartValue + lineLoad.EndValue);
                     var lineCenter = new Point3D(
                             lineLoad.Start.X + ((lineLoad.End.X - lineLoad.Start.X) * lineFactor / lineLength),
