@@ -216,8 +216,8 @@ namespace PrefabPrint.Converters.FEMDesignResults.WriteElementFile
             using (var sw = new StreamWriter(filename))
             {
                 sw.WriteLine("Shells, Internal forces, Load comb.: " + this.unitOfWork.LoadCombinationRepository.Get(loadCombinationResult.LoadCombination).Name + " - for selected objects");
-                // The header lists moments before membrane forces, while the row below writes Nx,
-                // Ny, Nxy before Mx, My, Mxy.
+                // The header lists moments before membrane forces, and the row below writes Mx,
+                // My, Mxy before Nx, Ny, Nxy.
                 sw.WriteLine("ID\tElem\tNode\tMx'\tMy'\tMx'y'\tNx'\tNy'\tNx'y'\tTx'z'\tTy'z'");
                 sw.WriteLine("[-]\t[-]\t[-]\t[kNm/m]\t[kNm/m]\t[kNm/m]\t[kN/m]\t[kN/m]\t[kN/m]\t[kN/m]\t[kN/m]");
 
@@ -239,11 +239,11 @@ namespace PrefabPrint.Converters.FEMDesignResults.WriteElementFile
                     }
                 }
 
-                // This pass selects line-connection pieces whose slab mark is Roof, yet the rows
-                // below read ShearForcesShell from them as for shells.
+                // This pass selects shell pieces whose slab mark is Roof, and the rows below read
+                // ShearForcesShell from them.
                 foreach (var elementResult in loadCombinationResult.ElementResults)
                 {
-                    if (elementResult.Element.ElementType == FEMDesignResults.AnalysisResults.Enums.ElementType.LineConnection)
+                    if (elementResult.Element.IsElementOfType(FEMDesignResults.AnalysisResults.Enums.ElementType.Shell))
                     {
                         var element = this.unitOfWork.ElementRepository.Get(elementResult.Element.ShellBarId);
                         var mark = this.unitOfWork.SlabRepository.Get(element.MarkGuid);
@@ -264,12 +264,12 @@ namespace PrefabPrint.Converters.FEMDesignResults.WriteElementFile
                     sw.WriteLine($"{elementName}\t" +
                                  $"{elementResult.Element.Id}\t" +
                                  $"{elementResult.Element.SerialNumberOfNodeList[0]}\t" +
-                                 $"{elementResult.ShearForcesShell[0].Nx:F3}\t" +
-                                 $"{elementResult.ShearForcesShell[0].Ny:F3}\t" +
-                                 $"{elementResult.ShearForcesShell[0].Nxy:F3}\t" +
                                  $"{elementResult.ShearForcesShell[0].Mx:F3}\t" +
                                  $"{elementResult.ShearForcesShell[0].My:F3}\t" +
                                  $"{elementResult.ShearForcesShell[0].Mxy:F3}\t" +
+                                 $"{elementResult.ShearForcesShell[0].Nx:F3}\t" +
+                                 $"{elementResult.ShearForcesShell[0].Ny:F3}\t" +
+                                 $"{elementResult.ShearForcesShell[0].Nxy:F3}\t" +
                                  $"{elementResult.ShearForcesShell[0].Vx:F3}\t" +
                                  $"{elementResult.ShearForcesShell[0].Vy:F3}");
                 }
