@@ -63,10 +63,9 @@ namespace PrefabPrint.Excel.Types
 
         private void SetHeader()
         {
-            // The header columns come from LoadCombinationRepository.GetAllToPrint, while the body
-            // columns come from GetAllCalculatedToPrint. The columns line up only if both return
-            // the same combinations in the same order.
-            var loadCombinations = unitOfWork.LoadCombinationRepository.GetAllToPrint().ToList();
+            // The header columns and the body columns both come from GetAllCalculatedToPrint. The
+            // columns line up as long as it returns the same combinations in the same order.
+            var loadCombinations = loadCombinationService.GetAllCalculatedToPrint().ToList();
             // This is the last column of the bold range. For example, starting at column 1 with 3
             // combinations gives 1 + 4 + 3 = 8: Guid, Name, three combinations, max compression
             // and max tension sit in columns 1 to 7, so the range reaches one column past the
