@@ -60,6 +60,7 @@ namespace PrefabPrint.FileWatch
                     return Watch();
 
                 Directory.CreateDirectory(this.fileLocations.TempDirectory);
+                condition = true;
             }
 
             return null;
@@ -88,9 +89,8 @@ namespace PrefabPrint.FileWatch
         {
             var finishFile = fileLocations.TempDirectory + "\\" + "Finished.txt";
 
-            // watch only runs after an import, so before any import this check depends on
-            // firstRead alone.
-            if (!firstRead && watch.ElapsedMilliseconds < 500)
+            // watch only runs after an import, so before any import no event is ignored here.
+            if (!firstRead && watch.IsRunning && watch.ElapsedMilliseconds < 500)
                 return;
 
             firstRead = false;
