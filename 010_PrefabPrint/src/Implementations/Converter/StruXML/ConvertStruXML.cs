@@ -130,7 +130,7 @@ namespace PrefabPrint.Implementations.Converter.StruXML
 			// have been converted, and appended to the library ones; because Concat is lazy, this
 			// sequence must be enumerated before the next CleanEdgeConnections call or it may not
 			// hold what was gathered.
-			edgeConnections = edgeConnections.Concat(this.edgeTypeConverter.GetEdgeConnections());
+			edgeConnections = edgeConnections.Concat(this.edgeTypeConverter.GetEdgeConnections()).ToList();
 
 			StringBuilder stringBuilder = new StringBuilder();
 			// Only one edge message is kept: when the edge type converter reports an error, the
