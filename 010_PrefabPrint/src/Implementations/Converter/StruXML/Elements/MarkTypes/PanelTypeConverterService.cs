@@ -79,8 +79,8 @@ namespace PrefabPrint.Implementations.Converter.StruXML.Elements.MarkTypes
             // are offset by the same amount as the panel itself.
             var minimumSize = new Geometry()
             {
-                OuterGeometry = new Contour() { Edges = edgeTypeConverter.CreateListOfEdges(panel.Region.Contour[0].Edge, quaternion) },
-                Holes = edgeTypeConverter.CreateListOfContours(panel.Region.Contour, quaternion)
+                OuterGeometry = new Contour() { Edges = edgeTypeConverter.CreateListOfEdges(GetGeometry(panel)[0].Edge, quaternion) },
+                Holes = edgeTypeConverter.CreateListOfContours(GetGeometry(panel), quaternion)
             }.OuterGeometry.GetMinimumSizesXY();
 
             return orgGeometry.Subtract(minimumSize);
