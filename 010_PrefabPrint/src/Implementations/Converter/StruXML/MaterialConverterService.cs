@@ -256,7 +256,7 @@ namespace PrefabPrint.Implementations.Converter.StruXML
                 CharacteristicElasticityModulus = 210000,
                 PoissonRatio = 0.3,
                 Density = 7.85,
-                Alpha = 0.00012
+                Alpha = 0.000012
             };
         }
     }
