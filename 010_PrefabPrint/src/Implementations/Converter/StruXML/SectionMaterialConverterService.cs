@@ -25,6 +25,8 @@ public class SectionMaterialConverterService : ISectionMaterialConverterService
   {
     // Rebuilt on every call, so combinations found by an earlier conversion are never reused.
     SectionMaterials = new List<SectionMaterial>();
+    var convertedComposites = new Dictionary<string, string>();
+    var convertedComplexSections = new HashSet<string>();
 
     foreach (var item in databaseStruXML.GetBars())
     {
@@ -32,6 +34,12 @@ public class SectionMaterialConverterService : ISectionMaterialConverterService
       {
         if (bar.Complex_composite != null)
         {
+          if (convertedComposites.TryGetValue(bar.Complex_composite, out var convertedCompositeGuid))
+          {
+            bar.Complex_composite = convertedCompositeGuid;
+            continue;
+          }
+
           var composite = databaseStruXML.GetComplexComposites();
           // First throws if the bar points at a complex composite that is not in the database.
           var complexComposite = composite.First(x => x.Guid == bar.Complex_composite);
@@ -66,6 +74,7 @@ public class SectionMaterialConverterService : ISectionMaterialConverterService
           complexComposite.Composite_section.Clear();
           complexComposite.Composite_section.AddRange(newComplexComposite.Composite_section);
           complexComposite.Guid = newComplexComposite.Guid;
+          convertedComposites[bar.Complex_composite] = newComplexComposite.Guid;
           bar.Complex_composite = newComplexComposite.Guid;
         }
         else if (bar.Complex_material == null)
@@ -102,6 +111,11 @@ public class SectionMaterialConverterService : ISectionMaterialConverterService
 
             var sectionMaterialGuid = CreateSection(combinedSectionGuid, material);
             bar.Complex_section = sectionMaterialGuid.ToString();
+            continue;
+          }
+
+          if (!convertedComplexSections.Add(complexSection.Guid))
+          {
             continue;
           }
 
