@@ -105,7 +105,7 @@ namespace PrefabPrint.Implementations.Converter.StruXML.Supports
                     {
                         // A reference is looked up in the line support library first, then among
                         // the registered connections.
-                        if (databaseStruXML.GetLineSupportLibrary().Select(x => x.Guid).Contains(((Reference_type)library).Guid))
+                        if (library is Reference_type && databaseStruXML.GetLineSupportLibrary().Select(x => x.Guid).Contains(((Reference_type)library).Guid))
                         {
                             library = databaseStruXML.GetLineSupportLibrary().First(x => x.Guid == ((Reference_type)library).Guid);
                             edgeConnection = edgeTypeConverter.ConvertEdgeConnection((Rigidity_datalib_type2)library);
@@ -121,10 +121,10 @@ namespace PrefabPrint.Implementations.Converter.StruXML.Supports
                     var supportLineDirection = new Point3D(p0, p1).ConvertToUnitVector();
                     edgeConnection = SingleSupportEdgeConnection(lineSupport, supportLineDirection);
                     var localY = struXMLGeometryConverter.Point3D(directedStiffness.Direction).ConvertToUnitVector();
-                    // When the spring direction equals the line direction, the cross product would
+                    // When the spring direction is parallel to the line direction, the cross product would
                     // be zero, so a global axis replaces it. The choice is the same as for point
                     // supports.
-                    if (supportLineDirection.Equals(localY))
+                    if (supportLineDirection.IsParallel(localY, 6))
                         localY = Math.Abs(Math.Abs(localY.Z) - 1) < 0.1 ? new Point3D(1, 0, 0) : new Point3D(0, 0, 1);
                     lineSupportReturn.Rotation = new Matrix3X3(supportLineDirection, localY.CrossProduct(supportLineDirection))
                         .ConvertTransformationMatrixToQuaternion();
