@@ -115,7 +115,7 @@ namespace PrefabPrint.Implementations.Domain.UnitOfWork.Repositories
         }
 
         /// <summary>
-        /// Builds one synthetic result per load combination known to the dictionary, including
+        /// Builds one synthetic result per load combination known to the dictionary, skipping
         /// combinations with no result on this element.
         /// </summary>
         public IEnumerable<IFEMResult> GetBarReactionsAlongAxis(Guid elementGuid)
@@ -125,8 +125,13 @@ namespace PrefabPrint.Implementations.Domain.UnitOfWork.Repositories
             foreach (var loadCombination in performanceDictionary.LoadCombinationGuidResults.Keys)
             {
                 // The three-argument overload returns null when this element has no result in the
-                // combination, so ToList would throw here.
-                var results = GetBarReactionsAlongAxis(loadCombination, elementGuid).ToList();
+                // combination, so that combination is skipped.
+                var results = GetBarReactionsAlongAxis(loadCombination, elementGuid)?.ToList();
+
+                if (results == null)
+                {
+                    continue;
+                }
 
                 var femResult = new global::Domain.Models.Dimension.FEMResult.FEMResult
                 {
