@@ -26,7 +26,9 @@ namespace PrefabPrint.Implementations.Domain.UnitOfWork.Repositories
 
         public IEnumerable<ILoadCombinationLoadCase> GetAllLoadCasesInLoadCombination(Guid loadCombinationGuid)
         {
-            return performanceDictionary.LoadCombinationGuidResults[loadCombinationGuid];
+            if (performanceDictionary.LoadCombinationGuidResults.TryGetValue(loadCombinationGuid, out var loadCases))
+                return loadCases;
+            return Array.Empty<ILoadCombinationLoadCase>();
         }
     }
 }
