@@ -105,9 +105,9 @@ namespace PrefabPrint.Implementations.Domain.UnitOfWork.Repositories
 
         public IPrintSettings GetAllPrintSettings()
         {
-            // The floor plan sub-options, line load style and paper orientation are not copied.
-            // They keep whatever a new PrintSettings starts with, so a round trip through
-            // SetAllPrintSettings does not keep them.
+            // Paper orientation is not copied.
+            // It keeps whatever a new PrintSettings starts with, so a round trip through
+            // SetAllPrintSettings does not keep it.
             return new PrintSettings
             {
                 PrintFormat = PrintFormat,
@@ -126,6 +126,11 @@ namespace PrefabPrint.Implementations.Domain.UnitOfWork.Repositories
                 PrintMaximumElevations = PrintMaximumElevations,
 
                 IsAllStoreysPrintedInSinglePage = IsAllStoreysPrintedInSinglePage,
+
+                PrintFloorPlanMaximumLoadCombinationType = FloorPlanMaximumLoadCombinationType,
+                PrintFloorPlanLoadCombinationPerPage = FloorPlanOneLoadCombinationPerPage,
+                PrintFloorPlanAllLoadCombinationsInOne = FloorPlanAllLoadCombinationsInOne,
+                FloorPlanLineLoadStyle = FloorPlanLineLoadStyle,
 
                 PrintBeams = PrintBeams,
                 PrintColumns = PrintColumns,
