@@ -20,7 +20,7 @@ namespace PrefabPrint.Implementations.Domain.UnitOfWork.Repositories.Supports
         public IEnumerable<IPointSupport> GetAllOnPlane(Plane plane)
         {
             // The test passes 5 as the tolerance argument of IsPointOnPlane.
-            return GetAll().Where(x => plane.IsPointOnPlane(plane.Point, 5));
+            return GetAll().Where(x => plane.IsPointOnPlane(x.Position, 5));
         }
     }
 }
