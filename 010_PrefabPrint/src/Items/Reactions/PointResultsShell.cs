@@ -123,8 +123,10 @@ namespace PrefabPrint.Items.Reactions
                 momentVector.Add(pointResultsShell1.Moment.GetResultantVector());
                 pointResultsShell.Bars.AddRange(pointResultsShell1.Bars);
             }
-            // Force and Moment are new PointLoads, so their placement is not copied from the
-            // inputs.
+            // Force and Moment are new PointLoads, so their placement is copied from the first
+            // input.
+            pointResultsShell.Force.Placement = first.Force.Placement;
+            pointResultsShell.Moment.Placement = first.Moment.Placement;
             pointResultsShell.Force.SetForce(forceVector);
             pointResultsShell.Moment.SetForce(momentVector);
             return pointResultsShell;
