@@ -47,7 +47,7 @@ namespace PrefabPrint.PlasticOptimization.Elements
 			this.lineSupports = lineSupports;
 			this.pointSupports = pointSupports;
 			// Shell elements are deduplicated by element Guid, so a shell that appears twice is
-			// joined and constrained only once. The raw list, not this one, is handed to the node
+			// joined and constrained only once. This deduplicated list is also handed to the node
 			// builder below.
 			this.shellElements = shellElements.DistinctBy(x => x.GetElementGuid())
 				.ToList();
@@ -57,7 +57,7 @@ namespace PrefabPrint.PlasticOptimization.Elements
 			JoinPlasticEdges();
 			JoinShellWithTrusses();
 
-			nodes = new PlasticNodeBuilder().GetNodes(solver, trusses, pointSupports, shellElements, plasticPointConnections);
+			nodes = new PlasticNodeBuilder().GetNodes(solver, trusses, pointSupports, this.shellElements, plasticPointConnections);
 		}
 
 		public IList<PlasticShellElement> GetShellElements()
