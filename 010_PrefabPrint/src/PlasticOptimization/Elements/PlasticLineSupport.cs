@@ -149,11 +149,11 @@ namespace PrefabPrint.PlasticOptimization.Elements
             var otherStiffnesses = ConnectedTo.Select(x => x.GetGlobalStiffnesses().Inverse()).ToList();
             var edgeStiffness = EdgeConnection.Stiffnesses.TransformToGlobal(GetQuaternion());
 
-            // With no connected edges, the edge connection's own stiffnesses are returned in
-            // global orientation, not transformed back to local as the combined result is.
+            // With no connected edges, the edge connection's own stiffnesses are returned,
+            // transformed back to local orientation as the combined result is.
             if (otherStiffnesses.Count == 0)
             {
-                return edgeStiffness;
+                return edgeStiffness.TransformToLocal(GetQuaternion());
             }
 
             // For every axis and sign, the largest value among the connected edges is capped by
@@ -186,7 +186,7 @@ namespace PrefabPrint.PlasticOptimization.Elements
 
             if (otherStiffnesses.Count == 0)
             {
-                return edgeStiffness;
+                return edgeStiffness.TransformToLocal(GetQuaternion());
             }
 
             // Per axis and sign, the capacity is min(max over connected edges, own value). For
