@@ -529,10 +529,9 @@ namespace PrefabPrint.PlasticOptimization.Elements
                 // The moment arm runs from momentAround to the edge centre.
                 var momentArm = new Point3D(momentAround, plasticEdge.GetCenter());
                 resultant.Add(momentArm.CrossProduct(plasticEdge.Resultant.GetGlobalResultant()));
-                // The resultant of the first edge in the list converts the ForceY moment to global
-                // coordinates for every fake edge. There must be at least one edge, or First
-                // throws.
-                resultant.Add(edges.First().Resultant.ConvertToGlobalForce(new Point3D(0, 0, plasticEdge.Resultant.ForceY.GetMoment())));
+                // Each fake edge's own resultant converts its ForceY moment to global
+                // coordinates.
+                resultant.Add(plasticEdge.Resultant.ConvertToGlobalForce(new Point3D(0, 0, plasticEdge.Resultant.ForceY.GetMoment())));
             }
 
             return resultant;
