@@ -69,7 +69,8 @@ namespace PrefabPrint.PlasticOptimization.Services.Builder.Nodes {
                 // when a support or shell point stands alone.
                 var truss = plasticTrusses.FirstOrDefault(x => x.Get3DLineSegment().Point1.Equals(nodeLocation) || x.Get3DLineSegment().Point2.Equals(nodeLocation));
 
-                mlb.MessageStringBuilder.AppendLine(truss.GetAnchorage().Element.Name ?? "");
+                if(truss != null)
+                   mlb.MessageStringBuilder.AppendLine(truss.GetAnchorage().Element.Name ?? "");
              }
 
              IoC.UI.ShowMessageLogThreadSafe(mlb);
