@@ -76,7 +76,7 @@ namespace PrefabPrint.PlasticOptimization.Utilization.Detach
             foreach (PlasticEdge detachEdge in onlyConnectedToSupports)
             {
                 double edgeOptimizeValue =
-                    detachEdge.PlasticEdgeLimits.GetShearLimit(loadCombination, detachEdge.Resultant.ForceY.GetForce()) *
+                    detachEdge.PlasticEdgeLimits.GetDetachSupportEdgeShearLimit(loadCombination) *
                     optimizeValue;
                 detachEdge.Resultant.SetForceX(edgeOptimizeValue);
                 
