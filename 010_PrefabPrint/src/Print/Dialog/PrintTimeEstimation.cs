@@ -33,6 +33,7 @@ namespace PrefabPrint.Print.Dialog
         private readonly DefaultLanguage defaultLanguage = new DefaultLanguage();
         private string progressName;
         private DialogProgressBoxViewModel dialogProgressBoxViewModel;
+        private readonly object estimationLock = new object();
 
         public PrintTimeEstimation(IUnitOfWork unitOfWork, ILoadCombinationService loadCombinationService,
             IElementService elementService)
@@ -54,15 +55,18 @@ namespace PrefabPrint.Print.Dialog
 
         private void Dialog()
         {
-            dialogProgressBoxViewModel = new DialogProgressBoxViewModel
+            lock (estimationLock)
             {
-                Title = printingLanguage.Printing,
-                CancelText = defaultLanguage.Cancel,
-                DialogWindowName = "PrintFile"
-            };
-            // Estimates are added before the dialog is shown, so it opens with the full list of
-            // sections.
-            TimeGuess();
+                dialogProgressBoxViewModel = new DialogProgressBoxViewModel
+                {
+                    Title = printingLanguage.Printing,
+                    CancelText = defaultLanguage.Cancel,
+                    DialogWindowName = "PrintFile"
+                };
+                // Estimates are added before the dialog is shown, so it opens with the full list of
+                // sections.
+                TimeGuess();
+            }
             IoC.Get<IUIManager>().ShowProgressDialogThreadSafe(dialogProgressBoxViewModel);
         }
 
@@ -334,14 +338,17 @@ namespace PrefabPrint.Print.Dialog
         /// </summary>
         public void StartIteration()
         {
+            // The name is read before SetViewModel, which may wait while TimeGuess sets it.
+            var name = progressName;
             SetViewModel();
-            dialogProgressBoxViewModel.TimeEstimation.StartIteration(progressName);
+            dialogProgressBoxViewModel.TimeEstimation.StartIteration(name);
         }
 
         public void Finish()
         {
+            var name = progressName;
             SetViewModel();
-            dialogProgressBoxViewModel.TimeEstimation.FinishTimeEstimation(progressName);
+            dialogProgressBoxViewModel.TimeEstimation.FinishTimeEstimation(name);
         }
 
         /// <summary>
@@ -351,7 +358,10 @@ namespace PrefabPrint.Print.Dialog
         /// </summary>
         private void SetViewModel()
         {
-            if (dialogProgressBoxViewModel != null) return;
+            lock (estimationLock)
+            {
+                if (dialogProgressBoxViewModel != null) return;
+            }
             dialogProgressBoxViewModel = IoC.UI.GetProgressDialogViewModel("PrintFile", 1000);
             while (dialogProgressBoxViewModel == null)
             {
