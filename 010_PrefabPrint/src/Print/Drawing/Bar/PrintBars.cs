@@ -22,6 +22,7 @@ namespace PrefabPrint.Print.Drawing.Bar
         private readonly IPdfBuilder pdfBuilder;
         private readonly IElementJoinedMarkService elementJoinedMarkService;
         private string filePath;
+        private bool isPathGiven;
         private readonly PrintBarDesignReport printBarDesignReport;
 
         public PrintBars(IElementJoinedMarkService elementJoinedMarkService, IFileLocations fileLocations, IPdfBuilder pdfBuilder, PrintBarDesignReport printBarDesignReport)
@@ -41,11 +42,19 @@ namespace PrefabPrint.Print.Drawing.Bar
         {
             filePath = inputFilePath;
             pdfBuilder.Path(filePath);
+            isPathGiven = true;
             return this;
         }
 
         public void PrintBarDesignReport(IEnumerable<Guid> elementGuids)
         {
+            // Without SetPath the default temporary path is handed to the builder only now, so
+            // building this class does not open a file on the shared builder.
+            if (!isPathGiven)
+            {
+                pdfBuilder.Path(filePath);
+            }
+
             // The join keeps only elements whose Guid is in the input; a Guid that appears twice
             // yields that element twice, and unknown Guids are ignored.
             var elementDefBarBeams = elementJoinedMarkService.GetBeamColumnElements().Join(elementGuids, element => element.Element.Guid, guid => guid, (elementDefinition, mark) => elementDefinition).ToList();
