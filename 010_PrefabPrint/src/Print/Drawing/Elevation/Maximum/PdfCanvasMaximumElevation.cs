@@ -168,6 +168,8 @@ namespace PrefabPrint.Print.Drawing.Elevation.Maximum
             Shells();
             GridLines();
             Storeys();
+            DimensionLines();
+            CoordinateSystem();
             
             // Force-value layers come before the rebar and line results that add to them.
             layerForceValuesCanvasBuilder.Build();
