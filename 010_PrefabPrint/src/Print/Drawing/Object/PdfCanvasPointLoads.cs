@@ -33,7 +33,7 @@ namespace PrefabPrint.Print.Drawing.Object
 
         /// <summary>
         /// Unlike PdfCanvasLineLoads, this constructor does not call Clear, so both button flags
-        /// start false. Only AllLoadCombinations, which calls Clear, ever adds the buttons.
+        /// start false. Create and AllLoadCombinations both call Clear before adding the buttons.
         /// </summary>
         public PdfCanvasPointLoads(ILoadCombinationService loadCombinationService, IPdfBuilder pdfBuilder, IBuildingSelector buildingSelector, PdfCanvasPointLoad pdfCanvasPointLoad)
         {
@@ -44,12 +44,13 @@ namespace PrefabPrint.Print.Drawing.Object
         }
 
         /// <summary>
-        /// This does not reset this class's own state, so a combination id left over from an
-        /// earlier AllLoadCombinations call still prefixes the layer names.
+        /// This also resets this class's own state, so no combination id left over from an
+        /// earlier AllLoadCombinations call prefixes the layer names.
         /// </summary>
         public void Create()
         {
             pdfCanvasPointLoad.Clear();
+            Clear();
             CreatePointLoads();
             CreateMomentLoads();
         }
