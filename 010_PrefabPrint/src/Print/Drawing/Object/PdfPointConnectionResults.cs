@@ -85,8 +85,8 @@ namespace PrefabPrint.Print.Drawing.Object
 			{
 				StringBuilder stringBuilder = new StringBuilder();
 				stringBuilder.Append(printElementsLanguage.From).AppendLine(":").Append(string.Join(", ", result.GetConnectedBarNames()));
-				pdfCanvasPointLoad.Create(result.Force, "");
-				pdfCanvasPointLoad.Create(result.Moment, "");
+				pdfCanvasPointLoad.Create(result.Force, "", loadCombinationText: stringBuilder.ToString());
+				pdfCanvasPointLoad.Create(result.Moment, "", loadCombinationText: stringBuilder.ToString());
 			}
 		}
 	}
