@@ -26,8 +26,8 @@ namespace PrefabPrint.Print.Drawing.PaperSize.DrawingPaperSize
         public void AddPage(Point2D contentSize)
         {
             var paperOrientation = unitOfWork.PrintSettingsRepository.GetPaperOrientationOptimization();
-            // Throws unless the stored option is Landscape or Portrait.
-            if (paperOrientation != PaperOrientation.Landscape && paperOrientation != PaperOrientation.Portrait)
+            // Throws unless the stored option is Landscape, Portrait or PaperOrientationBestFitted.
+            if (paperOrientation != PaperOrientation.Landscape && paperOrientation != PaperOrientation.Portrait && paperOrientation != PaperOrientation.PaperOrientationBestFitted)
             {
                 throw new Exception("Not valid format");
             }

@@ -36,7 +36,7 @@ namespace PrefabPrint.Print.Drawing.PaperSize.DrawingPaperSize
                     bestFittedPage.AddPage(contentSize);
                     break;
                 // Configured paper size with orientation chosen for the content; that class throws
-                // unless the stored option is Landscape or Portrait.
+                // unless the stored option is Landscape, Portrait or PaperOrientationBestFitted.
                 case PaperOrientation.PaperOrientationBestFitted:
                     bestFittedOrientationPage.AddPage(contentSize);
                     break;
