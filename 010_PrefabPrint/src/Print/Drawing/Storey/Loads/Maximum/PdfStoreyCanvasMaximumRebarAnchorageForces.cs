@@ -145,9 +145,9 @@ namespace PrefabPrint.Print.Drawing.Storey.Loads.Maximum
 
 		private void AddValue(GuidValue value, Point2D placement)
 		{
-			// Only values that round above 1 are drawn, so 1.4 rounds to 1 and is skipped, and
-			// every negative force is skipped as well.
-			if (!(1.0 < value.Value.Round(0)))
+			// Only values whose rounded magnitude is above 1 are drawn, so 1.4 rounds to 1 and is
+			// skipped, and -1.4 likewise.
+			if (!(1.0 < Math.Abs(value.Value.Round(0))))
 			{
 				return;
 			}
