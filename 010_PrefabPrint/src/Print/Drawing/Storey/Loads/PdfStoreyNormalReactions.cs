@@ -182,11 +182,13 @@ namespace PrefabPrint.Print.Drawing.Storey.Loads
                 var shellCorner = elementDefinition.Element.GetShellCorner(elementDefinition.Mark.GetOffsetToShellCorner());
 
                 // The offset is the distance from placement to the shell corner. It is positive
-                // only when that vector equals the counter-clockwise perpendicular of the
+                // only when that vector points along the counter-clockwise perpendicular of the
                 // diagonal, and negative otherwise.
                 var vector2D = new Point2D(elementDefinition.Element.Placement, shellCorner);
 
-                var value = vector2D.Equals(lineSegment2D.GetDirectionPerpendicularCounterClockwise()) ? vector2D.GetLength() : -vector2D.GetLength();
+                var perpendicular = lineSegment2D.GetDirectionPerpendicularCounterClockwise();
+
+                var value = 0 < vector2D.X * perpendicular.X + vector2D.Y * perpendicular.Y ? vector2D.GetLength() : -vector2D.GetLength();
 
                 var pdfLoad = new PdfStoreyNormalReaction(pdfLineLoadToolTip, Canvas, lineLoad, elementDefinition.Mark.Thickness, lineSegment2D, value, tensionLayerName, compressionLayerName, max, min);
 
