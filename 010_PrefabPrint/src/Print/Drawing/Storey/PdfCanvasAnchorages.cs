@@ -152,18 +152,18 @@ namespace PrefabPrint.Print.Drawing.Storey
             var materialList = unitOfWork.SectionMaterialRepository.GetAllSectionPartsInSection(elementDefinition.Mark.StartSection);
             var geometry = unitOfWork.SectionRepository.Get(materialList.First()).Geometry;
 
-            // The angle between the element's up vector and global X comes from atan2(|u×X|, u·X).
-            // It is always in [0, π], so the turn direction is lost. For example, an up vector of
+            // The angle between the element's up vector and global X comes from atan2((X×u).Z, u·X).
+            // It is signed in (-π, π], so the turn direction is kept. For example, an up vector of
             // (0,1,0) gives atan2(1, 0) = π/2.
-            var rotated = elementDefinition.Element.Quaternion.GetUpVector()
-                .CrossProduct(new Point3D(1.0, 0.0, 0.0)).GetLength();
+            var rotated = new Point3D(1.0, 0.0, 0.0)
+                .CrossProduct(elementDefinition.Element.Quaternion.GetUpVector()).Z;
             var rotation = elementDefinition.Element.Quaternion.GetUpVector().DotProduct(new Point3D(1.0, 0.0, 0.0));
             var angle = Math.Atan2(rotated, rotation);
 
             var rotatedGeometry = ((IGeometry)geometry.DeepCopy()).Rotate(angle);
             // The placement and geometry are deep-copied so that Add, Rotate and the later Scale
             // do not change the element's own model data.
-            var adjustedPlacement = ((Point2D)elementDefinition.Element.Placement.DeepCopy()).Add(alignmentPoint.Rotate(angle));
+            var adjustedPlacement = ((Point2D)elementDefinition.Element.Placement.DeepCopy()).Add(((Point2D)alignmentPoint.DeepCopy()).Rotate(angle));
             var shape = canvas.AddShape();
             PdfCanvasGeometry.Geometry(shape, ((IGeometry)rotatedGeometry.DeepCopy()).Add(adjustedPlacement), Color.Black);
             var layerToLink = isBottomAnchorage ? bottomLayerName : topLayerName;
