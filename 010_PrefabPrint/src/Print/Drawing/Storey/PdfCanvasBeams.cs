@@ -114,7 +114,9 @@ namespace PrefabPrint.Print.Drawing.Storey
                 var contour = contourWithMaterial.GetContour().Scale(10);
                 PdfCanvasGeometry.CreateContour(barPath, contour);
 
-                var layerLabel = elementTypesLanguage.Beams.UppercaseFirst();
+                var layerNameToUse = IsolateStabilizingElements && !bar.Element.IsStabilizingElement
+                    ? layerName + "NonStabilizingElement"
+                    : layerName;
 
                 // All contours of one bar share a group named after the element, so the single
                 // tooltip added below covers every piece.
@@ -130,12 +132,12 @@ namespace PrefabPrint.Print.Drawing.Storey
                         .Add(contour.Edges.ToList()[2].GetEndPoint2D().DeepCopy()).Scale(0.5);
                     barCanvas.AddText().RelativeToCanvas(pointOnContour.X, pointOnContour.Y).Append(bar.Element.Name)
                         .FontSize(8)
-                        .AddToLayer(layerLabel).Build();
+                        .AddToLayer("T" + layerNameToUse).Build();
                     areaLabelWasAdded = true;
                 }
 
                 barPath.Set().Fill(color).Stroke(Color.White)
-                    .AddToLayer(layerLabel).Build();
+                    .AddToLayer(layerNameToUse).Build();
             }
 
             barCanvas.GetGroup(bar.Element.Name).Action.ToolTip()
