@@ -92,9 +92,9 @@ namespace PrefabPrint.Print.Drawing.Storey
         {
             var alignmentPoint = elementDefinition.Mark.PhysicalAlignment.First();
 
-            // Uses the same atan2(|u×X|, u·X) angle as for anchorages, which always lies in [0,
-            // π].
-            var rotated = elementDefinition.Element.Quaternion.GetUpVector().CrossProduct(new Point3D(1.0, 0.0, 0.0)).GetLength();
+            // Uses the signed angle atan2(-(u×X).Z, u·X) of the up vector about the vertical axis,
+            // which lies in [-π, π].
+            var rotated = -elementDefinition.Element.Quaternion.GetUpVector().CrossProduct(new Point3D(1.0, 0.0, 0.0)).Z;
             var rotation = elementDefinition.Element.Quaternion.GetUpVector().DotProduct(new Point3D(1.0, 0.0, 0.0));
             var angle = Math.Atan2(rotated, rotation);
             
@@ -151,7 +151,7 @@ namespace PrefabPrint.Print.Drawing.Storey
         {
             var geometry = elementDefinition.Mark.ConvertPropertiesToSection().Geometry;
             
-            var rotated = elementDefinition.Element.Quaternion.GetUpVector().CrossProduct(new Point3D(1.0, 0.0, 0.0)).GetLength();
+            var rotated = -elementDefinition.Element.Quaternion.GetUpVector().CrossProduct(new Point3D(1.0, 0.0, 0.0)).Z;
             var rotation = elementDefinition.Element.Quaternion.GetUpVector().DotProduct(new Point3D(1.0, 0.0, 0.0));
             var angle = Math.Atan2(rotated, rotation);
             
