@@ -111,7 +111,8 @@ namespace PrefabPrint.Print.Drawing.Storey
             // The line is moved from the placement side to the shell corner. The sign depends on
             // whether the corner lies counter-clockwise of the line direction; a further half
             // thickness then centres the stroke on the wall.
-            double offsetValue = placementToCornerLine2D.Equals(lineSegment2D.GetDirectionPerpendicularCounterClockwise()) ? placementToCornerLine2D.GetLength() : -placementToCornerLine2D.GetLength();
+            var perpendicularCounterClockwise = lineSegment2D.GetDirectionPerpendicularCounterClockwise();
+            double offsetValue = placementToCornerLine2D.X * perpendicularCounterClockwise.X + placementToCornerLine2D.Y * perpendicularCounterClockwise.Y > 0 ? placementToCornerLine2D.GetLength() : -placementToCornerLine2D.GetLength();
             LineSegment2D offsetedLine = lineSegment2D.Offset(offsetValue).Offset(elementDefinition.Mark.Thickness / 2);
             // Dimension points are taken before scaling, so they stay in plan units.
             PdfCanvasDimensionLines.AddLineSegment2D(offsetedLine);
