@@ -246,9 +246,9 @@ namespace PrefabPrint.Print.Tables.Bars
         {
             var printFormat = unitOfWork.PrintSettingsRepository.GetPrintFormat();
             // OrderBy is stable, so the earlier Y then X sort still decides the order within equal
-            // Z and name. The results of one element must stay adjacent here, because each bar
+            // Z, name and element. The results of one element must stay adjacent here, because each bar
             // name cell spans all of that element's rows.
-            barReactions2D = barReactions2D.OrderBy(x => x.GetElement().Placement.Z).ThenBy(x => x.GetBarName()).ToList();
+            barReactions2D = barReactions2D.OrderBy(x => x.GetElement().Placement.Z).ThenBy(x => x.GetBarName()).ThenBy(x => x.GetElement().Guid).ToList();
 
             switch (printFormat)
             {
