@@ -148,7 +148,12 @@ namespace PrefabPrint.Print.Tables.EdgeConnections
                 if (shearForce != null &&
                     !lineSegment2DSegmentToFindLoadOn.IsInsideBox(shearForce.GetLineSegment()))
                 {
-                    shearForces.Add(shearForce);
+                    if (!shearForces.Contains(shearForce))
+                    {
+                        shearForces.Add(shearForce);
+                    }
+
+                    combinedForces.Add(new ReactionSegment2D(normalForce));
                     continue;
                 }
 
