@@ -131,10 +131,12 @@ namespace PrefabPrint.Print.Tables.Loads.LineLoads
                     continue;
                 }
 
-                // The storey name cell spans only the rows that still fit on the current page; if
-                // the page is already full this is zero or negative and no name cell is added
-                // here.
-                int skipRowsFromLastPage = Math.Min(storeyLines.Count, maxRowsOnPage - rowsOnPage);
+                // In the paged format the storey name cell spans only the rows that still fit on
+                // the current page, otherwise all rows of the storey; if the page is already full
+                // this is zero or negative and no name cell is added here.
+                int skipRowsFromLastPage = printFormat == PrintFormat.A4Format
+                    ? Math.Min(storeyLines.Count, maxRowsOnPage - rowsOnPage)
+                    : storeyLines.Count;
 
                 if (isFirstStorey)
                 {
