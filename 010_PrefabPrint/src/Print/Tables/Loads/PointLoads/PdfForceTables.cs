@@ -90,7 +90,9 @@ namespace PrefabPrint.Print.Tables.Loads.PointLoads
 
                 // isSpaceLeft carries the rows already written on this page by earlier storeys.
                 // Without it, the storey cell could span past the page break.
-                var shownLines = Math.Min(remainingLines, availableLinesAtCurrentPage - isSpaceLeft);
+                var shownLines = printFormat == PrintFormat.FullSizeFormat
+                    ? remainingLines
+                    : Math.Min(remainingLines, availableLinesAtCurrentPage - isSpaceLeft);
 
 
                 if (shownLines > 0)
@@ -107,7 +109,7 @@ namespace PrefabPrint.Print.Tables.Loads.PointLoads
                         // Page breaks are only inserted in horizontal format. The check runs
                         // before each row is written, so a new page starts exactly when the page
                         // is full.
-                        if (isSpaceLeft == availableLinesAtCurrentPage)
+                        if (isSpaceLeft + (SetLocalForceValue(force.Force).IsOneDirection(6) ? 1 : 2) > availableLinesAtCurrentPage)
                         {
                             tableBuilder.AddBottomLine().HorizontalAlignment(HorizontalAlignment.Center).AddToDocumentHere();
                             pdfBuilder.Add.Page().NewPage(PaperSize.A4).IsPortrait();
@@ -169,8 +171,8 @@ namespace PrefabPrint.Print.Tables.Loads.PointLoads
 
                     // skippedLines counts rows written for this storey. It is used to size the
                     // storey cell after a page break.
-                    skippedLines++;
-                    isSpaceLeft++;
+                    skippedLines += RowSpan();
+                    isSpaceLeft += RowSpan();
                 }
 
 
