@@ -310,7 +310,7 @@ namespace PrefabPrint.Print.Tables
         private int ForceColumnCellSpan()
         {
             var normalForcCellSpan = 2;
-            if (IsForceConstant())
+            if (IsForceConstant() || (!hasNormalForce && hasShearForce))
             {
                 normalForcCellSpan = 1;
             }
