@@ -127,10 +127,10 @@ namespace PrefabPrint.Print.Tables.ShellInformation {
                 // (200 - 12.7) / 6.93 = 27.0, floored to 27, minus 3 = 24.
                 var maxStoreyRowCount = (int)(System.Math.Floor((this.pdfBuilder.Get.YCursorPositionPage() - bottomMargin) / 6.93)) - 3;
                 
-                // count holds rows already placed on this page by earlier storeys. The storey cell
-                // therefore spans only the rows left on the page, and it is skipped when none are
-                // left.
-                var rowSpanCount = System.Math.Min(marksOfStorey.Count, maxStoreyRowCount - count);
+                // count holds rows already placed on this page by earlier storeys. In the
+                // single-page A4 format the storey cell therefore spans only the rows left on the
+                // page, and it is skipped when none are left.
+                var rowSpanCount = printFormat == PrintFormat.A4Format ? System.Math.Min(marksOfStorey.Count, maxStoreyRowCount - count) : marksOfStorey.Count;
                 if (rowSpanCount > 0)
                     this.table.AddCell(storey.Name).MaxWidth(40).RowSpan(rowSpanCount).VerticalAlignment(VerticalAlignment.Middle).Build();
 
