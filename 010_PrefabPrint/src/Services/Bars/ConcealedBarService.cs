@@ -138,7 +138,7 @@ public class ConcealedBarService(IUnitOfWork unitOfWork) : IConcealedBarService
                     var p2 = point2;
 
                     var p3 = line.Point2;
-                    var p4 = new Point2D(p1.X, p3.Y);
+                    var p4 = new Point2D(p1.X + p3.X - p2.X, p1.Y + p3.Y - p2.Y);
 
                     contour = CreateContour(p1, p2, p3, p4);
                 }
