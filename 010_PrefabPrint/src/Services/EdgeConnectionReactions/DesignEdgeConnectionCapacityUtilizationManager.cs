@@ -51,15 +51,15 @@ namespace PrefabPrint.Services.EdgeConnectionReactions
         {
             var elements = elementJoinedMarkService.GetFEMShellElements().Select(x => x.Element.Guid).ToList();
 
-            // Compression picks its governing element for this load combination; tension and shear
-            // below pick theirs without it.
+            // Compression, tension and shear each pick their governing element for this load
+            // combination.
             var compressionGuid = GetCompression().GetElementMaximumUtilization(elements, loadCombinationGuid);
             var compressionLargest = GetCompression().GetMaximumUtilization(compressionGuid, loadCombinationGuid);
 
-            var tensionGuid = GetTension().GetElementMaximumUtilization(elements);
+            var tensionGuid = GetTension().GetElementMaximumUtilization(elements, loadCombinationGuid);
             var tensionLargest = GetTension().GetMaximumUtilization(tensionGuid, loadCombinationGuid);
 
-            var shearGuid = GetShear().GetElementMaximumUtilization(elements);
+            var shearGuid = GetShear().GetElementMaximumUtilization(elements, loadCombinationGuid);
             var shearLargest = GetShear().GetMaximumUtilization(shearGuid, loadCombinationGuid);
 
             return Math.Max(compressionLargest, Math.Max(tensionLargest, shearLargest));

@@ -48,7 +48,7 @@ namespace PrefabPrint.Services.EdgeConnectionReactions.ForceTypes {
     }
     public Guid GetElementMaximumUtilization(IEnumerable<Guid> elementGuids, Guid loadCombinationGuid) {
       List<Guid> guids = elementGuids.ToList();
-      return GetMaximumUtilizationElementGuid(guids, true);
+      return GetMaximumUtilizationElementGuid(guids, true, loadCombinationGuid);
     }
     public Guid GetElementMaximumDetachUtilization(IEnumerable<Guid> elementGuids, Guid loadCombinationGuid) {
       List<Guid> guids = elementGuids.ToList();
@@ -305,7 +305,7 @@ namespace PrefabPrint.Services.EdgeConnectionReactions.ForceTypes {
       return DimensionResultMaximumDetach(result, edgeConnection);
     }
 
-    private Guid GetMaximumUtilizationElementGuid(IList<Guid> elementGuids, bool addDetachBelowUtilization) {  
+    private Guid GetMaximumUtilizationElementGuid(IList<Guid> elementGuids, bool addDetachBelowUtilization, Guid? loadCombinationGuid = null) {  
       // Elements are ordered by Guid, so when utilizations tie, the first Guid in order wins,
       // because only a strictly greater value replaces the current one.
       var femElements = this.elementJoinedMarkService.GetFEMShellElements(elementGuids).OrderBy(x=>x.Element.Guid).ToList();
@@ -316,7 +316,8 @@ namespace PrefabPrint.Services.EdgeConnectionReactions.ForceTypes {
       // The maximum starts at -1 so that an element whose utilization is 0 can still be selected.
       double maxUtil = -1;
       foreach(var shellElement in femElements) {
-        var results = this.unitOfWork.DimensionResultRepository.GetDimensionResults(shellElement.Element.Guid);
+        var results = this.unitOfWork.DimensionResultRepository.GetDimensionResults(shellElement.Element.Guid)
+                          .Where(x => loadCombinationGuid == null || x.LoadCombinationGuid == loadCombinationGuid);
         foreach(var dimensionResult in results) {
           var edge = shellElement.Mark?.Geometry.GetEdge(dimensionResult.LineIndex);
           // An element with a missing edge, edge connection or X force distribution is returned at
