@@ -245,9 +245,9 @@ namespace PrefabPrint.Services.EdgeConnectionReactions.ForceTypes {
       return GetMaximumUtilizationNoDetach(elementGuid);
     }
     public double GetMaximumUtilizationDetach(IEnumerable<Guid> elementGuids) {
-      // The element is chosen by shear utilization without friction, then its friction utilization
+      // The element is chosen by friction utilization, then its friction utilization
       // is reported.
-      var elementGuid = GetElementMaximumUtilizationNoDetach(elementGuids);
+      var elementGuid = GetElementMaximumDetachUtilization(elementGuids);
       return GetMaximumUtilizationDetach(elementGuid);
     }
     public double GetMaximumUtilizationNoDetach(Guid elementGuid) {
