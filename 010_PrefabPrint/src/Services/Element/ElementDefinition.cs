@@ -464,12 +464,14 @@ namespace PrefabPrint.Services.Element
         }
 
         /// <summary>
-        /// Rotates in place and returns this instance. The cached boxes and weight are not cleared,
-        /// so they still hold the unrotated values.
+        /// Rotates in place and returns this instance. The cached boxes are cleared so they are
+        /// rebuilt for the new rotation. The cached weight is kept, since rotation does not change it.
         /// </summary>
         public IElementDefinition<TMark> Rotate(Quaternion quaternion)
         {
             Element.Rotate(quaternion);
+            boundingBox2D = null;
+            boundingBox3D = null;
             return this;
         }
         internal double GetDensity(Guid materialGuid)
