@@ -252,7 +252,8 @@ namespace PrefabPrint.Services.Loads.Assign
     {
       var barLocations = new List<IElementDefinition<IBarLocationMark>>();
 
-      foreach (var planeIndex in GetPlaneIndexesLineLoadIsOn(lineLoad3D))
+      // Every plane index holds the same full bar list, so one index is enough.
+      foreach (var planeIndex in GetPlaneIndexesLineLoadIsOn(lineLoad3D).Take(1))
       {
         foreach (var bar in bars[planeIndex])
         {
