@@ -135,11 +135,10 @@ namespace PrefabPrint.Services.Loads.Join
           var sameGuidLoads = loads.Where(x => x.AssignedToElementGuid == guid).ToList();
           var joinedLoad = JoinSpecificLoads(sameGuidLoads);
 
-          // If any element's loads cancel out, the whole placement returns empty, which also
-          // discards the non-zero sums already made for other elements.
+          // If an element's loads cancel out, only that element's sum is dropped.
           if (joinedLoad == null)
           {
-            return new List<IPointLoad>();
+            continue;
           }
 
           joinedLoads.Add(joinedLoad);
@@ -168,9 +167,8 @@ namespace PrefabPrint.Services.Loads.Join
       foreach (var sameGuidLoad in loads)
       {
         var directionMultiplier = 1;
-        // Exact equality is used here; loads that are parallel only within tolerance but not
-        // exactly equal count as opposite and are subtracted.
-        if (!joinedLoad.Direction.Equals(sameGuidLoad.Direction))
+        // The sign of the dot product decides; only loads pointing the opposite way are subtracted.
+        if (!PointsSameWay(joinedLoad.Direction, sameGuidLoad.Direction))
         {
           directionMultiplier *= -1;
         }
@@ -184,6 +182,11 @@ namespace PrefabPrint.Services.Loads.Join
       }
 
       return null;
+    }
+
+    private static bool PointsSameWay(Point3D a, Point3D b)
+    {
+      return a.X * b.X + a.Y * b.Y + a.Z * b.Z >= 0;
     }
   }
 }
