@@ -63,16 +63,18 @@ namespace PrefabPrint.Services.Location
         {
             if (buildingSelector.LocationObject.StoreyGuid != storeyGuidInput)
             {
-                // An empty guid does not store anything. It only forces a full rebuild from the
-                // plane, so no storey filter is applied on the next SetLocation.
+                // An empty guid is stored and forces a full rebuild from the plane, so no storey
+                // filter is applied on the next SetLocation.
                 if (storeyGuidInput == Guid.Empty)
                 {
+                    buildingSelector.LocationObject.StoreyGuid = storeyGuidInput;
                     planeChanged = true;
                     return this;
                 }
 
                 // A real storey change is recorded here. SelectStorey clears the flag after it
                 // filters.
+                planeChanged = true;
                 storeyChanged = true;
             }
 
@@ -355,6 +357,7 @@ namespace PrefabPrint.Services.Location
         {
             if (!planeChanged) return;
             planeChanged = false;
+            storeyChanged = buildingSelector.LocationObject.StoreyGuid != Guid.Empty;
 
             buildingSelector.ElementsObject.Covers = buildingSelector.ElementJoinedMarkService.GetCoverElements().ToList();
 
