@@ -139,7 +139,7 @@ namespace PrefabPrint.Services.Location.Storey
                 .GetElementsLoads(buildingSelector
                     .Shells().GetFEMMarks());
             buildingSelector.ReactionInformationObject.LoadsOnPlane = allResultsOnStorey
-                .Where(x => Math.Abs(Math.Abs(x.GetGlobalY().Z) - -1) < Math.Pow(10, -5)).ToList();
+                .Where(x => Math.Abs(x.GetGlobalY().Z - -1) < Math.Pow(10, -5)).ToList();
         }
 
         private void SelectLoads()
