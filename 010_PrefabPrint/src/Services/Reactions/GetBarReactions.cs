@@ -57,6 +57,11 @@ namespace PrefabPrint.Services.Reactions
             // the results being read.
             IEnumerable<IPointLoad> pointLoadsOnBar = joinLoads.PointLoads(loads, loadCombinationGuid);
 
+            if (reactionsAlongAxis == null)
+            {
+                return null;
+            }
+
             foreach (ILineResult reaction in reactionsAlongAxis)
             {
                 // Only the result whose axial placement equals the distance from the bar start to
@@ -111,6 +116,11 @@ namespace PrefabPrint.Services.Reactions
             IEnumerable<IPointLoad> loads = unitOfWork.PointLoadRepository.GetLoadsAssignedToElement(bar.Element.Guid);
             // Materialised once because it is enumerated again for every station.
             var pointLoadsOnBar = joinLoads.PointLoads(loads, loadCombinationGuid).ToList();
+
+            if (reactionsAlongAxis == null)
+            {
+                return reactions;
+            }
 
             foreach (ILineResult reaction in reactionsAlongAxis)
             {
