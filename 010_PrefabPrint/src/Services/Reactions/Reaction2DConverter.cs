@@ -127,9 +127,9 @@ namespace PrefabPrint.Services.Reactions
                 // Results of length 0.0001 or less are skipped so degenerate pieces add no support
                 // load.
                 var otherLoadsOnSegment = new List<DimensionResult3D>(loadsOtherPlanesForSegment.Where(x => 0.0001 < x.GetLength()));
-                // Non-PDF results on this plane are passed as support loads together with the
-                // other-plane results.
-                otherLoadsOnSegment.AddRange(loadsOnSegment.Where(x => !x.IsPdfReaction()).Where(x => 0.0001 < x.GetLength()));
+                // Non-PDF results on this plane, other than the carrier, are passed as support
+                // loads together with the other-plane results.
+                otherLoadsOnSegment.AddRange(loadsOnSegment.Where(x => !x.IsPdfReaction() && !ReferenceEquals(x, dimensionResultPdfElement)).Where(x => 0.0001 < x.GetLength()));
                 if (0 != otherLoadsOnSegment.Count)
                 {
                     otherPlaneReactions.AddRange(dimensionResultPdfElement.GetSupportLoad(otherLoadsOnSegment, loadCombinationGuid, segment));
@@ -157,7 +157,7 @@ namespace PrefabPrint.Services.Reactions
                     // example, minima of -3 and 2 give minNormal -3.
                     double minNormal = 0;
                     double maxNormal = 0;
-                    foreach (var dimensionResult in loadsOnSegment.Where(x => !x.IsPdfReaction()))
+                    foreach (var dimensionResult in loadsOnSegment.Where(x => !x.IsPdfReaction() && !ReferenceEquals(x, dimensionResultPdfElement)))
                     {
                         reaction.AddReaction(new ElementEdgeSelector(unitOfWork, dimensionResult.GetElementGuid(), dimensionResult.GetEdge().EdgeConnectionType, dimensionResult.GetLineIndex()));
                         var forceOtherPlane = dimensionResult.GetForceY(loadCombinationGuid);
@@ -199,7 +199,7 @@ namespace PrefabPrint.Services.Reactions
                     {
                         reaction.LoadSegment.SwitchDirection();
                     }
-                    foreach (var dimensionResult in loadsOnSegment.Where(x => !x.IsPdfReaction()))
+                    foreach (var dimensionResult in loadsOnSegment.Where(x => !x.IsPdfReaction() && !ReferenceEquals(x, dimensionResultPdfElement)))
                     {
                         reaction.AddReaction(new ElementEdgeSelector(unitOfWork, dimensionResult.GetElementGuid(), dimensionResult.GetEdge().EdgeConnectionType, dimensionResult.GetLineIndex()));
                     }
