@@ -70,6 +70,12 @@ namespace PrefabPrint.Services.Reference
             {
                 Line3D yLine = Line3D.NewLine().StartPoint(0, 0, 0).EndPoint(0, 1, 0);
                 Point3D yAxisIntersectionPoint = plane.GetIntersectionPoint(yLine, 6);
+                if (yAxisIntersectionPoint == null)
+                {
+                    Line3D zLine = Line3D.NewLine().StartPoint(0, 0, 0).EndPoint(0, 0, 1);
+                    Point3D zAxisIntersectionPoint = plane.GetIntersectionPoint(zLine, 6);
+                    return $"Z{zAxisIntersectionPoint.Z}V{plane.NormalVector3D.X.Round(5)},{plane.NormalVector3D.Y.Round(5)},{plane.NormalVector3D.Z.Round(5)}";
+                }
                 return $"Y{yAxisIntersectionPoint.Y}V{plane.NormalVector3D.X.Round(5)},{plane.NormalVector3D.Y.Round(5)},{plane.NormalVector3D.Z.Round(5)}";
             }
 
