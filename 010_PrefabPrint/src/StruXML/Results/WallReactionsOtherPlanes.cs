@@ -89,11 +89,11 @@ namespace PrefabPrint.StruXML.Results
             var allLineLoads = new List<ILineLoad3D>();
             foreach (var guid in loadCombinationService.GetAllCalculated().Select(x => x.Guid))
             {
+                if (!loadCasesLoadCombination.ContainsKey(guid)) continue;
                 foreach (var loadResult in dimensionResult3D.GetAllForce(guid))
                 {
-                    // This mutates the returned load objects. The indexer throws when a calculated
-                    // combination has no entry in the map, because there is no ContainsKey check
-                    // here.
+                    // This mutates the returned load objects. Calculated combinations with no
+                    // entry in the map are skipped above.
                     loadResult.LoadCaseGuid = loadCasesLoadCombination[guid];
                     loadResult.AssignedToElementGuid = this.wall.Element.Guid;
                     allLineLoads.Add(loadResult);
@@ -126,6 +126,7 @@ namespace PrefabPrint.StruXML.Results
                         intersectedCoverParts.RemoveAt(index);
                         index--;
                         intersectedCoverParts.AddRange(removedPartOfIntersectedCoverParts);
+                        break;
                     }
                 }
             }
