@@ -31,6 +31,7 @@ namespace PrefabPrint.ViewModels.MainWindow
         private BackgroundWorker backgroundWorker;
         private readonly IUnitOfWork unitOfWork;
         private bool isVisibleImportFEMDesign;
+        private FileSystemWatcher finishFileWatcher;
         #endregion
 
         #region Constructor
@@ -53,7 +54,7 @@ namespace PrefabPrint.ViewModels.MainWindow
             }
             // The watcher is started before the poll loop so the project guid can already be
             // captured when the first check runs.
-            Watch();
+            finishFileWatcher = Watch();
             SetupBackGroundWorker();
         }
         #endregion
@@ -187,23 +188,30 @@ namespace PrefabPrint.ViewModels.MainWindow
             };
             watcher.Changed += FinishFileChanged;
             watcher.EnableRaisingEvents = true;
-            // The returned watcher is not kept by the caller.
+            // The returned watcher is kept by the caller so it stays alive.
             return watcher;
         }
         
         private void FinishFileChanged(object source, FileSystemEventArgs e)
         {
             string line;
-            using (var reader = new StreamReader(finishFilePath))
+            try
             {
-                line = reader.ReadLine();
+                using (var reader = new StreamReader(finishFilePath))
+                {
+                    line = reader.ReadLine();
+                }
+            }
+            catch (IOException)
+            {
+                return;
             }
 
-            // An empty first line leaves the previous guid in place; a line that is not a guid
-            // makes the constructor throw.
+            // An empty first line, or one that is not a guid, leaves the previous guid in place.
             if (string.IsNullOrEmpty(line))
                 return;
-            femDesignGuid = new Guid(line);
+            if (Guid.TryParse(line, out var parsedGuid))
+                femDesignGuid = parsedGuid;
         }
         #endregion
     }
