@@ -257,6 +257,7 @@ namespace PribeDex.Eyeshot_src
 
             ClearSelection();
             hiddenEntities.Clear();
+            tempHiddenEntities.Clear();
             allEntities.Clear();
             levelLayers.Clear();
             floorEntities.Clear();
@@ -377,6 +378,7 @@ namespace PribeDex.Eyeshot_src
             // hiddenEntities is rebuilt from scratch: every entity whose Id is not in the
             // collection is hidden and the rest restored. Duplicate ids in the collection change
             // nothing.
+            tempShowHidden = false;
             hiddenEntities.Clear();
             var idList = new List<int>(collection);
             foreach (var entity in allEntities)
@@ -496,6 +498,9 @@ namespace PribeDex.Eyeshot_src
         {
             foreach (var entity in ImpactEntities)
             {
+                if (entity.Tags == null)
+                    continue;
+
                 entity.Tags.UnselectedColor = Colors.Black;
                 foreach (var text in entity.Tags.GetTags())
                     text.Color = Colors.Black;
