@@ -30,6 +30,8 @@ namespace PribeDex.Eyeshot_src.Selection
             var localElement = dic ?? new Dictionary<int, ElementDataVM>();
             allElements = localElement.ToDictionary(x => x.Key, x => x.Value.IsSelected);
             allElementsData = localElement;
+            selectionOrder.Clear();
+            selectionOrder.AddRange(allElements.Where(x => x.Value).Select(x => x.Key));
             foreach (var element in localElement.Values)
             {
                 element.PropertyChanged += (sender, e) => Select(localElement.Where(x => x.Value.IsSelected).Select(x => x.Key).ToList());
@@ -144,12 +146,13 @@ namespace PribeDex.Eyeshot_src.Selection
         }
 
         /// <summary>
-        /// Clearing the order first means that afterwards selectionOrder follows dictionary order,
-        /// not the earlier click order.
+        /// Clearing the order first means that afterwards selectionOrder lists the already selected
+        /// ids and then the rest, each in dictionary order, not the earlier click order.
         /// </summary>
         public void SelectAll()
         {
             selectionOrder.Clear();
+            selectionOrder.AddRange(allElements.Where(x => x.Value).Select(x => x.Key));
 
             var list = allElements.Select(element => element.Key);
 
