@@ -669,10 +669,13 @@ namespace PribeDex.Eyeshot_src.ViewModels.Properties
             // all). Shorter lists show unchanged.
             MaterialNames = MaterialNamesToolTip.Substring(0, 18 < MaterialNamesToolTip.Length ? Math.Min(MaterialNamesToolTip.Length, 19) : MaterialNamesToolTip.Length) + (18 < MaterialNamesToolTip.Length ? "..." : "");
 
-            // If the selection mixes material types, only the names are shown and the panel stays
-            // visible with its earlier state, because no single property set applies.
+            // If the selection mixes material types, only the names are shown, because no single
+            // property set applies.
             if (materialTypeCount != 1)
+            {
+                MaterialIsVisible = !string.IsNullOrEmpty(MaterialNames);
                 return;
+            }
 
             var materialType = materials.First().MaterialType;
             var materialsPropertyGuids7 = materials.Select(x => x.MaterialPropertyGuid);
