@@ -16,7 +16,7 @@ namespace PribeDex.Eyeshot_src.ViewPort
 
     public void Add(Text text)
     {
-      text.ColorMethod = colorMethodType.byLayer;
+      text.ColorMethod = colorMethodType.byEntity;
       tagList.Add(text);
     }
 
