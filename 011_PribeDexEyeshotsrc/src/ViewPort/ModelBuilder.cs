@@ -587,7 +587,7 @@ namespace PribeDex.Eyeshot_src.ViewPort
                 // An element without a known material gets a null material and the default colour.
                 // An element whose geometry failed had its material name cleared earlier and also
                 // ends up here.
-                if (data.Materials.TryGetValue(element.MaterialName, out var structureMaterialTriplate))
+                if (data.Materials.TryGetValue(element.MaterialName ?? string.Empty, out var structureMaterialTriplate))
                 {
                     blockReference.OriginalMaterial = structureMaterialTriplate.Name;
                     blockReference.OriginalColor = structureMaterialTriplate.ToColor();
