@@ -947,6 +947,10 @@ namespace PribeDex.Eyeshot_src.ViewPort
             {
                 solids.Add(solid);
             }
+            else
+            {
+                return null;
+            }
 
             // For columns, Width, Length and Height are passed as the recess width, height and
             // depth, so top and bottom recesses refer to the column length.
@@ -1518,13 +1522,13 @@ namespace PribeDex.Eyeshot_src.ViewPort
                     hOffset2 = h - Math.Tan(a1) * (l1 + l2 + l3 + l4);
                     hOffset3 = h - Math.Tan(a1) * (l1 + l2 + l3);
                     hOffset4 = h - Math.Tan(a1) * (l1 + l2);
-                    // hOffset5 is lowered with a2 while the other left-side offsets use a1.
-                    hOffset5 = h - Math.Tan(a2) * l1;
+                    // hOffset5 is lowered with a1 like the other left-side offsets.
+                    hOffset5 = h - Math.Tan(a1) * l1;
                     hOffset6 = h;
-                    hOffset7 = h - Math.Tan(a1) * l1;
-                    hOffset8 = h - Math.Tan(a1) * (l1 + l2);
-                    hOffset9 = h - Math.Tan(a1) * (l1 + l2 + l3);
-                    hOffset10 = h - Math.Tan(a1) * (l1 + l2 + l3 + l4);
+                    hOffset7 = h - Math.Tan(a2) * l1;
+                    hOffset8 = h - Math.Tan(a2) * (l1 + l2);
+                    hOffset9 = h - Math.Tan(a2) * (l1 + l2 + l3);
+                    hOffset10 = h - Math.Tan(a2) * (l1 + l2 + l3 + l4);
                     if (l1 + l2 + l3 + l4 < element.Length - element.RidgeDistance)
                     {
                         hOffset11 = h - Math.Tan(a2) * (element.Length - element.RidgeDistance);
