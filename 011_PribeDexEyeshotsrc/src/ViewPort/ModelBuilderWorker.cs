@@ -81,7 +81,10 @@ namespace PribeDex.Eyeshot_src.ViewPort
 
 				// Manual elements get their grid positions here, before filtering and model
 				// generation, because both of those read PositionX and PositionY.
-				UpdateManualPositions(data);
+				if (data != null)
+				{
+					UpdateManualPositions(data);
+				}
 
 				if (data != null)
 				{
@@ -300,6 +303,7 @@ namespace PribeDex.Eyeshot_src.ViewPort
 
 			var buildingsAndFloors = GetBuildingsAndFloors(data);
 			var isFirstBuilding = true;
+			var previousBuildingEndX = 0.0;
 			foreach (var building in buildingsAndFloors)
 			{
 				maxElementWidth = MaxBuildingElementWidth(building.Key, data);
@@ -308,17 +312,17 @@ namespace PribeDex.Eyeshot_src.ViewPort
 				if (isFirstBuilding)
 				{
 					// The first building starts 15000 to the right of the start point. Each later
-					// building moves by its own maxElementWidth times its column count, plus
-					// 15000. For example, a width of 6000 with 3 columns gives 18000 + 15000 =
-					// 33000.
+					// building starts 15000 to the right of the farthest column edge reached by
+					// the previous building.
 					currentPoint.X = currentPoint.X + 15000;
 				}
 				else
 				{
-					currentPoint.X = currentPoint.X + (maxElementWidth * maxColumnsFirstFloor) + 15000;
+					currentPoint.X = previousBuildingEndX + 15000;
 				}
 
 				var xPos = currentPoint.X;
+				previousBuildingEndX = xPos + maxElementWidth;
 				foreach (var floorId in building.Value)
 				{
 					var rowNumber = 0;
@@ -335,6 +339,7 @@ namespace PribeDex.Eyeshot_src.ViewPort
 					UpdateHollowCorePositions(building.Key, floorId, ref currentPoint, ref rowNumber, ref data);
 					UpdateSlabPositions(building.Key, floorId, ref currentPoint, ref rowNumber, ref data);
 					UpdateWallPositions(building.Key, floorId, ref currentPoint, ref rowNumber, ref data);
+					previousBuildingEndX = Math.Max(previousBuildingEndX, currentPoint.X + maxElementWidth);
 				}
 
 				isFirstBuilding = false;
