@@ -160,7 +160,9 @@ namespace Domain.Rotation2D.Loads.Line
 
         public NormalLineLoad2D DeepCopy()
         {
-            return new NormalLineLoad2D(decimalSettings, Location, LoadSegment, assignedToElementGuid);
+            var copy = new NormalLineLoad2D(decimalSettings, Location, LoadSegment, assignedToElementGuid);
+            copy.isValid = isValid;
+            return copy;
         }
 
         public NormalLineLoad2D ShallowCopy() => (NormalLineLoad2D)MemberwiseClone();
