@@ -108,6 +108,35 @@ namespace PrefabPrint.Tests
             Assert.Equal(1e6, unlimited.ShearLimit());
         }
 
+        [Fact]
+        public void AnUnlimitedSideStaysUnlimitedAndLeavesTheOtherAxesAsGivenWhenTheLimitsTurnToAWallsAxes()
+        {
+            var stiff = new Stiffnesses
+            {
+                MovingLocalX = new Stiffness(1e7, 1e7),
+                MovingLocalY = new Stiffness(1e7, 1e7),
+                MovingLocalZ = new Stiffness(1e7, 1e7)
+            };
+            // Local y has no positive limit: it is unlimited.
+            var limits = new PlasticLimits
+            {
+                MovingLocalX = new PlasticLimit(300, 500),
+                MovingLocalY = new PlasticLimit(800, null),
+                MovingLocalZ = new PlasticLimit(400, 400)
+            };
+
+            // A wall in the global xz plane, as the plastic optimisation turns an edge's limits.
+            var global = limits.GetLimit(stiff).TransformToGlobal(
+                new Common.Geometry.Quaternion(new Common.Geometry.Point3D(1, 0, 0), new Common.Geometry.Point3D(0, 0, 1)));
+
+            Assert.Equal(300, global.MovingLocalX.Negative);
+            Assert.Equal(500, global.MovingLocalX.Positive);
+            Assert.Equal(400, global.MovingLocalY.Negative);
+            Assert.Equal(400, global.MovingLocalY.Positive);
+            Assert.Equal(800, global.MovingLocalZ.Negative);
+            Assert.Equal(double.PositiveInfinity, global.MovingLocalZ.Positive);
+        }
+
         /// <summary>
         /// W1's and W2's top edges in the example model, their only connected lines (line 0),
         /// through the edge connection manager as the kernel joins it. W2's connection has no plastic limits, so its concrete
