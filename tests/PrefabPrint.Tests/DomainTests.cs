@@ -137,6 +137,28 @@ namespace PrefabPrint.Tests
             Assert.Equal(double.PositiveInfinity, global.MovingLocalZ.Positive);
         }
 
+        [Fact]
+        public void AnArcEdgeHoldsThePointsOnItsCurveAndItsCentreLiesOnIt()
+        {
+            // A quarter arc of radius 2 about (5, 5), from angle 0 to 90 degrees.
+            var arc = new Domain.Models.Dimension.GeometryParts.Edge
+            {
+                EdgeType = Domain.DataTransferObject.Enums.EdgeType.Arc,
+                Points = new System.Collections.Generic.List<Common.Geometry.Point2D> { new Common.Geometry.Point2D(5, 5) },
+                Radius = 2,
+                StartAngle = 0,
+                EndAngle = Math.PI / 2
+            };
+            var onArc = new Common.Geometry.Point2D(5 + Math.Sqrt(2), 5 + Math.Sqrt(2));
+
+            Assert.True(arc.IsPointOnEdge(onArc));
+            Assert.True(arc.IsPointOnEdge(onArc, 1e-3));
+            Assert.True(arc.IsPointOnEdge(new Common.Geometry.Point2D(5, 7)));
+            // On the circle but outside the arc's angles.
+            Assert.False(arc.IsPointOnEdge(new Common.Geometry.Point2D(5 - Math.Sqrt(2), 5 - Math.Sqrt(2))));
+            Assert.True(arc.GetCenter().Equals(onArc, 1e-9), arc.GetCenter().ToString());
+        }
+
         /// <summary>
         /// W1's and W2's top edges in the example model, their only connected lines (line 0),
         /// through the edge connection manager as the kernel joins it. W2's connection has no plastic limits, so its concrete
