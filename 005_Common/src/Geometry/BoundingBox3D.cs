@@ -80,6 +80,11 @@ namespace Common.Geometry
 		        }
 		    }
 
+		    if (!boundingPoints3Ds.Any())
+		    {
+		        return;
+		    }
+
 		    MinimumPoint = new Point3D(boundingPoints3Ds.Min(item => item.MinimumPoint.X),
 			boundingPoints3Ds.Min(item => item.MinimumPoint.Y),
 			boundingPoints3Ds.Min(item => item.MinimumPoint.Z));
