@@ -163,5 +163,40 @@ namespace PrefabPrint.Tests
             });
             Assert.Equal(2, unique.Count());
         }
+
+        [Fact]
+        public void CollinearSegmentsConnectAlongAFallingLine()
+        {
+            // On a line falling to the right, the start is the end with the smaller X, however
+            // high its Y.
+            var first = LineSegment2D.NewLineSegment().Point1(0, 4).Point2(2, 2);
+            var second = LineSegment2D.NewLineSegment().Point1(2, 2).Point2(4, 0);
+            var fromFirst = first.ConnectLineSegments(new[] { first, second }, 6);
+            AssertPoint(0, 4, fromFirst.Point1);
+            AssertPoint(4, 0, fromFirst.Point2);
+
+            first = LineSegment2D.NewLineSegment().Point1(0, 4).Point2(2, 2);
+            var fromSecond = second.ConnectLineSegments(new[] { first, second }, 6);
+            AssertPoint(0, 4, fromSecond.Point1);
+            AssertPoint(4, 0, fromSecond.Point2);
+        }
+
+        [Fact]
+        public void CuttersShortenASegmentFromBothEndsAndKeepTheOtherPiece()
+        {
+            // The first cut splits the segment in two; the next two trim the left piece from each
+            // end, and the right piece stays.
+            var pieces = LineSegment2D.NewLineSegment().Point1(0, 0).Point2(10, 0).RemovePartOfLineSegment(new[]
+            {
+                LineSegment2D.NewLineSegment().Point1(4, 0).Point2(6, 0),
+                LineSegment2D.NewLineSegment().Point1(0, 0).Point2(1, 0),
+                LineSegment2D.NewLineSegment().Point1(3, 0).Point2(4, 0)
+            }, 6).ToList();
+            Assert.Equal(2, pieces.Count);
+            AssertPoint(1, 0, pieces[0].Point1);
+            AssertPoint(3, 0, pieces[0].Point2);
+            AssertPoint(6, 0, pieces[1].Point1);
+            AssertPoint(10, 0, pieces[1].Point2);
+        }
     }
 }
