@@ -51,6 +51,34 @@ namespace PrefabPrint.Tests
             Assert.Equal(new Guid("a1c3e5f7-0000-4000-8000-000000000001"), unitOfWork.OtherProjectInformationRepository.GetGuid());
         }
 
+        [Fact]
+        public void TwoBarsSharingOneComplexSectionAreBothImportedWithThatSection()
+        {
+            // C1 and a second column C2 both take one complex section, the 300 x 300 section at
+            // either end.
+            const string complexSection = "e0000000-0000-4000-8000-000000000002";
+            IUnitOfWork unitOfWork = AppKernel.ImportModel(model => model
+                .Replace("complex_section=\"e0000000-0000-4000-8000-000000000001\"", $"complex_section=\"{complexSection}\"")
+                .Replace("    </bar>\n", "    </bar>\n" +
+                    "    <bar guid=\"b0000000-0000-4000-8000-000000000003\" last_change=\"2024-01-01T00:00:00\" action=\"create\" name=\"C2\" type=\"column\">\n" +
+                    $"      <bar_part guid=\"b0000000-0000-4000-8000-000000000004\" last_change=\"2024-01-01T00:00:00\" action=\"create\" name=\"C2.1\" complex_material=\"f0000000-0000-4000-8000-000000000001\" complex_section=\"{complexSection}\">\n" +
+                    "        <curve type=\"line\"><point x=\"3\" y=\"4\" z=\"0\" /><point x=\"3\" y=\"4\" z=\"3\" /></curve>\n" +
+                    "        <local-y x=\"0\" y=\"1\" z=\"0\" />\n" +
+                    "      </bar_part>\n" +
+                    "    </bar>\n")
+                .Replace("  </sections>", $"    <complex_section guid=\"{complexSection}\" last_change=\"2024-01-01T00:00:00\" action=\"create\">\n" +
+                    "      <section pos=\"0\" guid=\"e0000000-0000-4000-8000-000000000001\" />\n" +
+                    "      <section pos=\"1\" guid=\"e0000000-0000-4000-8000-000000000001\" />\n" +
+                    "    </complex_section>\n" +
+                    "  </sections>"));
+
+            var columns = unitOfWork.BarRepository.GetAll().OrderBy(x => x.Name).ToList();
+            Assert.Equal(new[] { "C1", "C2" }, columns.Select(x => x.Name));
+            Assert.NotEqual(Guid.Empty, columns[0].StartSection);
+            Assert.Equal(columns[0].StartSection, columns[1].StartSection);
+            Assert.Equal(columns[0].EndSection, columns[1].EndSection);
+        }
+
         /// <summary>
         /// The main window's Save writes the open project (here a .pfp, as after Save As) through
         /// IExport; opening it again goes through IImport, as from the command line.
