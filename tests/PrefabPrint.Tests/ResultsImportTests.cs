@@ -117,6 +117,34 @@ namespace PrefabPrint.Tests
         }
 
         /// <summary>
+        /// A cover line load that FEMResults hands to SimplifyCoverLineLoads keeps its values:
+        /// here one running diagonally over the slab, whose end lies nearer the slab's origin than
+        /// its start.
+        /// </summary>
+        [Fact]
+        public void ADiagonalCoverLineLoadKeepsItsStartAndEndValues()
+        {
+            IUnitOfWork unitOfWork = AppKernel.ImportModel(AppKernel.Model);
+            var slab = unitOfWork.ElementRepository.GetAll().Single(x => x.Name == "S1");
+            var load = new Domain.Models.Dimension.Loads.LineLoad.LineLoad3D
+            {
+                Start = new Common.Geometry.Point2D(0, 4).TransformLocalToGlobal(slab.Quaternion, slab.Placement),
+                End = new Common.Geometry.Point2D(3, 0.5).TransformLocalToGlobal(slab.Quaternion, slab.Placement),
+                StartValue = 1,
+                EndValue = 3,
+                Direction = new Common.Geometry.Point3D(0, 0, -1),
+                LoadType = LoadType.Force,
+                AssignedToElementGuid = slab.Guid
+            };
+
+            var merged = IoC.Get<PrefabPrint.Converters.FEMDesignResults.ConvertToFEMResults.SimplifyCoverLineLoads>()
+                .MergeCoverLineLoads(new[] { load }).Single();
+
+            Assert.Equal(1, merged.StartValue, 6);
+            Assert.Equal(3, merged.EndValue, 6);
+        }
+
+        /// <summary>
         /// FEMResults shows this message through WPF's dispatcher, which Mono lacks, so the test
         /// starts one step further in, at the reader it calls.
         /// </summary>
