@@ -149,8 +149,8 @@ namespace PrefabPrint.Converters.FEMDesignResults.ConvertToFEMResults
                 return false;
             }
 
-            // Distances are measured from whichever end lies nearer the local origin.
-            var start = first.Start.GetLength() < first.End.GetLength() ? first.Start : first.End;
+            // Distances are measured from the first load's start.
+            var start = first.Start;
 
             var firstStartPoint = new Point2D(new Point3D(start, first.Start).GetLength(), first.StartValue);
             var firstEndPoint = new Point2D(new Point3D(start, first.End).GetLength(), first.EndValue);
