@@ -121,14 +121,13 @@ public class ConcealedBarService(IUnitOfWork unitOfWork) : IConcealedBarService
                 }
                 else if (point1 != null)
                 {
-                    // Only the first side reaches this edge; the fourth corner is built with this
-                    // edge's first point's X and the current edge's start Y, which squares the
-                    // strip only when the edges are axis-aligned.
+                    // Only the first side reaches this edge; the fourth corner completes the
+                    // parallelogram p1, p2, p3, so it holds for edges of any direction.
                     var p1 = currentLine.Point1;
                     var p2 = point1;
 
                     var p3 = line.Point1;
-                    var p4 = new Point2D(p3.X, p1.Y);
+                    var p4 = new Point2D(p1.X + p3.X - p2.X, p1.Y + p3.Y - p2.Y);
 
                     contour = CreateContour(p1, p2, p3, p4);
                 }
