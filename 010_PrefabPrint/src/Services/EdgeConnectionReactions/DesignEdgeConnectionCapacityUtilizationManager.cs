@@ -114,10 +114,10 @@ namespace PrefabPrint.Services.EdgeConnectionReactions
             var compressionGuid = GetCompression().GetElementMaximumUtilization(elements, loadCombinationGuid);
             var compressionLargest = GetCompression().GetMaximumUtilization(compressionGuid, loadCombinationGuid);
 
-            var tensionGuid = GetTension().GetElementMaximumUtilization(elements);
+            var tensionGuid = GetTension().GetElementMaximumUtilization(elements, loadCombinationGuid);
             var tensionLargest = GetTension().GetMaximumUtilization(tensionGuid, loadCombinationGuid);
 
-            var shearGuid = GetShear().GetElementMaximumUtilizationNoDetach(elements);
+            var shearGuid = GetShear().GetElementMaximumUtilizationNoDetach(elements, loadCombinationGuid);
             var shearLargest = GetShear().GetMaximumUtilizationNoDetach(shearGuid, loadCombinationGuid);
 
             return Math.Max(compressionLargest, Math.Max(tensionLargest, shearLargest));
@@ -134,10 +134,10 @@ namespace PrefabPrint.Services.EdgeConnectionReactions
             var compressionGuid = GetCompression().GetElementMaximumUtilization(elements, loadCombinationGuid);
             var compressionLargest = GetCompression().GetMaximumUtilization(compressionGuid, loadCombinationGuid);
 
-            var tensionGuid = GetTension().GetElementMaximumUtilization(elements);
+            var tensionGuid = GetTension().GetElementMaximumUtilization(elements, loadCombinationGuid);
             var tensionLargest = GetTension().GetMaximumUtilization(tensionGuid, loadCombinationGuid);
 
-            var shearGuid = GetShear().GetElementMaximumUtilizationNoDetach(elements);
+            var shearGuid = GetShear().GetElementMaximumUtilizationNoDetach(elements, loadCombinationGuid);
             var shearLargest = GetShear().GetMaximumUtilizationNoDetach(shearGuid, loadCombinationGuid);
 
             return Math.Max(compressionLargest, Math.Max(tensionLargest, shearLargest));

@@ -214,7 +214,7 @@ namespace PrefabPrint.Services.EdgeConnectionReactions.ForceTypes {
     }
     public Guid GetElementMaximumUtilizationNoDetach(IEnumerable<Guid> elementGuids, Guid loadCombinationGuid) {
       List<Guid> guids = elementGuids.ToList();
-      return GetMaximumUtilizationElementGuid(guids, false);
+      return GetMaximumUtilizationElementGuid(guids, false, loadCombinationGuid);
     }
     public Guid GetMaximumUtilizationLoadCombinationNoDetach(Guid elementGuid) {
       double maxUtilization = 0;
