@@ -149,7 +149,7 @@ namespace PrefabPrint.Services.Loads.Join
                 }
 
                 var direction = 1;
-                if (!newLoad.Direction.Equals(loadOnLine.Direction, DecimalTolerance))
+                if (newLoad.Direction.DotProduct(loadOnLine.Direction) < 0)
                 {
                     direction *= -1;
                 }
