@@ -19,6 +19,26 @@ namespace PrefabPrint.Tests
     public class ImportTests
     {
         [Fact]
+        public void PointLoadsPointingTheSameWayAreAddedWhateverTheLengthOfTheirDirection()
+        {
+            AppKernel.SetUp();
+            // Directions are read from the file as given, so one load may point down with
+            // (0, 0, -1) and another with (0, 0, -2): both push down, 5 + 3 = 8.
+            var element = Guid.NewGuid();
+            var loads = new[]
+            {
+                new Domain.Models.Dimension.Loads.PointLoad.PointLoad { LoadType = LoadType.Force, AssignedToElementGuid = element,
+                    Placement = new Common.Geometry.Point3D(1, 2, 0), Direction = new Common.Geometry.Point3D(0, 0, -1), Value = 5 },
+                new Domain.Models.Dimension.Loads.PointLoad.PointLoad { LoadType = LoadType.Force, AssignedToElementGuid = element,
+                    Placement = new Common.Geometry.Point3D(1, 2, 0), Direction = new Common.Geometry.Point3D(0, 0, -2), Value = 3 }
+            };
+
+            var joined = IoC.Get<PrefabPrint.Services.Loads.Join.JoinPointLoads>().Join(loads).Single();
+
+            Assert.Equal(8, joined.Value, 6);
+        }
+
+        [Fact]
         public void AStruXmlModelBecomesTheUnitOfWork()
         {
             IUnitOfWork unitOfWork = AppKernel.ReadModel(AppKernel.Model);
