@@ -48,6 +48,7 @@ namespace PrefabPrint.Print.Drawing.Shell
         private readonly CompanyInformation companyInformation;
 
         private string filePath;
+        private bool isPathGiven;
         private readonly PrintShellEdgeConnections printShellEdgeConnections;
         private readonly PrintShellDesignReport printShellDesignReport;
         private DialogProgressBoxViewModel dialogProgressBoxViewModel;
@@ -73,7 +74,7 @@ namespace PrefabPrint.Print.Drawing.Shell
             this.pdfIcons = pdfIcons;
             this.companyInformation = companyInformation;
             // Default target is a fresh temp file, so runs that never call SetPath do not
-            // overwrite each other; the path is not handed to the builder here.
+            // overwrite each other; the path is handed to the builder only when a report starts.
             filePath = $@"{fileLocations.TempDirectory}\{Guid.NewGuid()}.pdf";
         }
 
@@ -84,11 +85,13 @@ namespace PrefabPrint.Print.Drawing.Shell
         {
             filePath = inputFilePath;
             pdfBuilder.Path(filePath);
+            isPathGiven = true;
             return this;
         }
 
         public void PrintShellsEdgeConnections(IEnumerable<Guid> elementGuids)
         {
+            GiveDefaultPath();
             companyInformation.AddToDocument();
             // Materialised once so the two joins below do not enumerate the caller's sequence
             // twice.
@@ -142,6 +145,7 @@ namespace PrefabPrint.Print.Drawing.Shell
             // Listed once so the dialog count and the printed selection come from the same
             // elements.
             var elements = elementJoinedMarkService.GetSlabElements(elementGuids).ToList();
+            GiveDefaultPath();
             Dialog(elements);
 
             // Printing runs on a separate thread so the progress dialog stays responsive; this
@@ -151,6 +155,14 @@ namespace PrefabPrint.Print.Drawing.Shell
                 Print(elements);
             });
             thread.Start();
+        }
+
+        private void GiveDefaultPath()
+        {
+            if (!isPathGiven)
+            {
+                pdfBuilder.Path(filePath);
+            }
         }
 
         private void Print(IEnumerable<IElementDefinition<ICoverMark>> elements)
