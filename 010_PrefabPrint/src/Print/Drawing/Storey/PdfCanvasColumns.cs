@@ -98,7 +98,7 @@ namespace PrefabPrint.Print.Drawing.Storey
             var rotation = elementDefinition.Element.Quaternion.GetUpVector().DotProduct(new Point3D(1.0, 0.0, 0.0));
             var angle = Math.Atan2(rotated, rotation);
             
-            var adjustedPlacement = ((Point2D)elementDefinition.Element.Placement.DeepCopy()).Add(alignmentPoint.Rotate(angle));
+            var adjustedPlacement = ((Point2D)elementDefinition.Element.Placement.DeepCopy()).Add(((Point2D)alignmentPoint.DeepCopy()).Rotate(angle));
 
             var isolatedLayerToLink = IsolateStabilizingElements && !elementDefinition.Element.IsStabilizingElement
                 ? layerName + "NonStabilizingElement"
