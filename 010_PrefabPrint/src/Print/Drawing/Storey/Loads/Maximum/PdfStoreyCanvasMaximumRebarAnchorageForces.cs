@@ -171,14 +171,14 @@ namespace PrefabPrint.Print.Drawing.Storey.Loads.Maximum
 		{
 			IElementDefinition<IBarMark> truss = rebar.Truss;
 			Point2D point = ((IPhysicalAlignment)truss.Mark).PhysicalAlignment.First();
-			// Despite the names, these are the sine and cosine of the angle between the up vector
-			// and global X, so Atan2 gives an angle from 0 to pi with no sign.
-			double dotProduct = truss.Element.Quaternion.GetUpVector().CrossProduct(new Point3D(1.0, 0.0, 0.0)).GetLength();
+			// Despite the names, these are the sine and cosine of the signed angle of the up vector
+			// from global X about the vertical axis, so Atan2 gives an angle from -pi to pi.
+			double dotProduct = new Point3D(1.0, 0.0, 0.0).CrossProduct(truss.Element.Quaternion.GetUpVector()).Z;
 			double dotProduct2 = truss.Element.Quaternion.GetUpVector().DotProduct(new Point3D(1.0, 0.0, 0.0));
 			double angle = Math.Atan2(dotProduct, dotProduct2);
-			// The placement is copied before Add so that the element's own placement is not
-			// shifted; the sum is then scaled by 10 to page units.
-			return ((Point2D)truss.Element.Placement.DeepCopy()).Add(point.Rotate(angle)).Scale(10.0);
+			// The placement and the alignment point are copied so that the element's own data is
+			// not changed; the sum is then scaled by 10 to page units.
+			return ((Point2D)truss.Element.Placement.DeepCopy()).Add(((Point2D)point.DeepCopy()).Rotate(angle)).Scale(10.0);
 		}
 
 		private void RebarDirections()
