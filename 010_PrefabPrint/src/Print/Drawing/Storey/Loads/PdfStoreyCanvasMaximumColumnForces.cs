@@ -368,18 +368,17 @@ namespace PrefabPrint.Print.Drawing.Storey.Loads
                 halfHeight = physicalAlignedBar.PhysicalAlignment.First();
             }
 
-            double crossProduct = verticalBar.Element.Quaternion.GetUpVector().CrossProduct(new Point3D(1, 0, 0)).GetLength();
+            double crossProduct = new Point3D(1, 0, 0).CrossProduct(verticalBar.Element.Quaternion.GetUpVector()).Z;
             double dotProduct = verticalBar.Element.Quaternion.GetUpVector().DotProduct(new Point3D(1, 0, 0));
-            // Atan2 of the cross product length and the dot product gives the unsigned angle, from
-            // 0 to π, between the up vector and the X axis. The direction of the rotation is
-            // therefore lost.
+            // Atan2 of the vertical part of X×u and the dot product gives the signed angle, from
+            // -π to π, of the up vector from the X axis, so the direction of the rotation is kept.
             double angle = Math.Atan2(crossProduct, dotProduct);
 
             var scale = 10;
             // The placement plus the rotated physical alignment offset is multiplied by 10 to
             // reach drawing units. The same scale must be kept for every column so that labels
             // stay aligned with the plan.
-            return ((Point2D) verticalBar.Element.Placement.DeepCopy()).Add(halfHeight.Rotate(angle)).Scale(scale);
+            return ((Point2D) verticalBar.Element.Placement.DeepCopy()).Add(((Point2D) halfHeight.DeepCopy()).Rotate(angle)).Scale(scale);
 
         }
 
