@@ -151,9 +151,10 @@ namespace PrefabPrint.Print.Drawing.Storey.Loads.Maximum
                 var lineSegment2D = LineSegment2D.NewLineSegment().Point1(lineSegment3D.Point1).Point2(lineSegment3D.Point2);
                 var centrumNarrow = elementMark.Element.GetShellCorner(elementMark.Mark.GetOffsetToShellCorner());
                 var newDirection = new Point2D(elementMark.Element.Placement, centrumNarrow);
-                // The line moves by the length to the corner, positive when that direction is the
-                // counter-clockwise perpendicular and negative otherwise.
-                var isPartial = newDirection.Equals(lineSegment2D.GetDirectionPerpendicularCounterClockwise()) ? newDirection.GetLength() : -newDirection.GetLength();
+                // The line moves by the length to the corner, positive when that direction points
+                // along the counter-clockwise perpendicular and negative otherwise.
+                var perpendicular = lineSegment2D.GetDirectionPerpendicularCounterClockwise();
+                var isPartial = 0 < newDirection.X * perpendicular.X + newDirection.Y * perpendicular.Y ? newDirection.GetLength() : -newDirection.GetLength();
                 var newLineSegment2D = lineSegment2D.Offset(isPartial).Offset(elementMark.Mark.Thickness / 2).Scale(10);
 
                 // Bottom is drawn before top. IsTop decides which collection Results reads from.
