@@ -212,8 +212,8 @@ namespace PrefabPrint.Print.Summary
                     .Images()
                     .ImageFromStream()
                     .ReadCanvas(referenceFile)
-                    .Height(100)
-                    .Width(100)
+                    .Height(size.GetY())
+                    .Width(size.GetX())
                     .AddToDocumentHere();
             }
             else
