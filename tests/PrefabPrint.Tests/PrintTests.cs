@@ -117,6 +117,25 @@ namespace PrefabPrint.Tests
         }
 
         [Fact]
+        public void ElevationsInThePagedFormatPrintWithTheBestFittedPaperOrientation()
+        {
+            IUnitOfWork unitOfWork = ImportModel();
+            var settings = unitOfWork.PrintSettingsRepository;
+            var before = settings.GetAllPrintSettings();
+            var orientation = settings.GetPaperOrientationOptimization();
+
+            // The print page's paper orientation choice "best fitted orientation".
+            settings.SetPrintFormat(PrintFormat.A4Format);
+            settings.SetPrintElevations(true);
+            settings.SetPaperOrientationOptimization(PaperOrientation.PaperOrientationBestFitted);
+            string report = Print(NewPrintFolder());
+
+            settings.SetPaperOrientationOptimization(orientation);
+            settings.SetAllPrintSettings(before, false);
+            Assert.Contains("Elevations", report);
+        }
+
+        [Fact]
         public void FloorPlansWithOneLoadCombinationPerPageChosenOnThePagePrintAndSaveAsDefault()
         {
             IUnitOfWork unitOfWork = ImportModel();
