@@ -391,15 +391,15 @@ namespace FluentPDF.Table.Cell
 
         private void SetVerticalAlignment()
         {
-            // Top is treated like Left above: only a cell spanning several rows changes it, and it
-            // becomes Middle. A single-row cell set to Top gets no vertical alignment set at all.
+            // A cell spanning several rows set to Top is aligned to the top. A single-row cell set
+            // to Top gets no vertical alignment set at all.
             if (verticalAlignment != Enum.VerticalAlignment.Top)
             {
                 cell.SetVerticalAlignment(Common.Conversion.VerticalAlignment(verticalAlignment));
             }
             else if (1 < rowSpan)
             {
-                cell.SetVerticalAlignment(iText.Layout.Properties.VerticalAlignment.MIDDLE);
+                cell.SetVerticalAlignment(iText.Layout.Properties.VerticalAlignment.TOP);
             }
         }
 
