@@ -96,7 +96,7 @@ namespace FluentPDF.Images
             Image image = Exist(nameReference);
             if (image != null)
             {
-                return image;
+                return CopyImage(image);
             }
 
             if (stream == null)
@@ -129,7 +129,8 @@ namespace FluentPDF.Images
                 return null;
             }
 
-            return Exist(nameReference);
+            Image image = Exist(nameReference);
+            return image == null ? null : CopyImage(image);
         }
 
         /// <summary>
