@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Text;
+using System.Text.RegularExpressions;
 using FluentPDF.Enum;
 using FluentPDF.File;
 using FluentPDF.Settings;
@@ -110,6 +112,32 @@ namespace PrefabPrint.Tests
             Assert.Equal(420 * 72 / 25.4, pageSize.GetX(), 1);
             Assert.Equal(297 * 72 / 25.4, pageSize.GetY(), 1);
             Assert.Equal(420 * 72 / 25.4, reader.GetPageSize(3).Width, 1);
+        }
+
+        [Fact]
+        public void ATableInALayerWithAnAutoWidthColumnEndsItsLayer()
+        {
+            var pdf = NewA4("layered-table.pdf");
+            var canvas = pdf.Add.Canvas().RelativeToPage(20, 150).LeftBottom();
+            canvas.Layer.Name("Loads").Build();
+            canvas.AddShape().MoveTo(0, 0).LineTo(50, 0).Set().Stroke(Color.Black).AddToLayer("Loads").Build();
+            canvas.Build();
+            // A column of width -1 takes the width of its content.
+            pdf.Add.Table().AddToLayer("Loads").AddColumn().Width(-1).AddColumn().Width(40).Build()
+                .AddCell("Load").Build().AddCell(2.5).Build()
+                .AddToDocumentHere();
+            pdf.Add.Text("After the table").AddToDocumentHere();
+            pdf.Close();
+
+            // Each layer begun on the page (BDC) is ended (EMC) in the same stream.
+            var reader = new PdfReader(Path.Combine(folder, "layered-table.pdf"));
+            var resources = (PdfDictionary)PdfReader.GetPdfObject(reader.GetPageN(1).Get(PdfName.Resources));
+            var forms = (PdfDictionary)PdfReader.GetPdfObject(resources.Get(PdfName.Xobject));
+            foreach (var name in forms.Keys)
+            {
+                var operators = Regex.Matches(Encoding.ASCII.GetString(PdfReader.GetStreamBytes((PrStream)PdfReader.GetPdfObject(forms.Get(name)))), @"\b(BDC|EMC)\b");
+                Assert.Equal(operators.Cast<Match>().Count(m => m.Value == "BDC"), operators.Cast<Match>().Count(m => m.Value == "EMC"));
+            }
         }
 
         [Fact]
