@@ -115,6 +115,16 @@ namespace PrefabPrint.Tests
         }
 
         [Fact]
+        public void PaperSizeFromSizesTakesTheSmallestPaperThatHoldsBothSides()
+        {
+            var pdf = NewA4("paper.pdf");
+            // Sides in millimetres, in either order.
+            Assert.Equal(PaperSize.A4, pdf.Get.PaperSizeFromSizes(297, 210));
+            Assert.Equal(PaperSize.A3, pdf.Get.PaperSizeFromSizes(250, 300));
+            pdf.Close();
+        }
+
+        [Fact]
         public void ATableInALayerWithAnAutoWidthColumnEndsItsLayer()
         {
             var pdf = NewA4("layered-table.pdf");
