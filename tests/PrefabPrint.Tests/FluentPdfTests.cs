@@ -196,6 +196,28 @@ namespace PrefabPrint.Tests
             Assert.Equal(labelWidth, label.RightTopCorner().GetX() - label.LeftLowerCorner().GetX(), 3);
         }
 
+        [Fact]
+        public void LineMomentAndItsLeaderAreDrawnWhereTheCanvasPutsTheirPoints()
+        {
+            var pdf = NewA4("moment.pdf");
+            // The drawing starts at (100, 50) on the canvas, which the canvas puts at (20, 100) mm
+            // on the page: a canvas offset that every object takes off its points when drawn.
+            var canvas = pdf.Add.Canvas().RelativeToPage(20, 100).LeftBottom();
+            canvas.AddText().RelativeToCanvas(125, 50).Append("Mid").FontSize(10).Build();
+            canvas.AddStructure.Forces.LineMoment().StartPoint(100, 50).EndPoint(150, 50).StartValue(5).EndValue(5)
+                .AddMultiLeader().Append("M = 5 kNm").Build().Build();
+            canvas.Build();
+            pdf.Close();
+
+            var texts = PdfText.Texts(new PdfReader(Path.Combine(folder, "moment.pdf")), 1);
+            var mid = texts.Single(t => t.Text == "Mid");
+            var leader = texts.Single(t => t.Text == "M = 5 kNm");
+            // The leader starts at the moment's midpoint, where the text "Mid" stands, and rises
+            // 3 mm from it.
+            Assert.InRange(leader.X - mid.X, -5, 10);
+            Assert.InRange(leader.Y - mid.Y, 0, 20);
+        }
+
         private static IEnumerable<PdfDictionary> Annotations(PdfReader reader, int pageNumber)
         {
             var annotations = (PdfArray)PdfReader.GetPdfObject(reader.GetPageN(pageNumber).Get(PdfName.Annots));
