@@ -89,11 +89,11 @@ namespace FluentPDF.Canvas.Shape.Structure.Force.PointForce
         if (IsCompression)
         {
           // Two-way arrows span twice the length, matching the doubled extent set in ScaleForces.
-          Arrow.TwoWayCompression(pdfCanvas, arrowHeadPoint, length * 2, Rotation, Color);
+          Arrow.TwoWayCompression(pdfCanvas, arrowHeadPoint, length * 2 * scaling, Rotation, Color);
         }
         else
         {
-          Arrow.TwoWay(pdfCanvas, arrowHeadPoint, length * 2, Rotation, Color);
+          Arrow.TwoWay(pdfCanvas, arrowHeadPoint, length * 2 * scaling, Rotation, Color);
         }
       }
       else
