@@ -218,6 +218,22 @@ namespace PrefabPrint.Tests
             Assert.InRange(leader.Y - mid.Y, 0, 20);
         }
 
+        [Fact]
+        public void CanvasContentWithATextToolTipShowsTheToolTip()
+        {
+            var pdf = NewA4("tooltip.pdf");
+            var canvas = pdf.Add.Canvas().RelativeToPage(20, 100).LeftBottom();
+            canvas.AddShape().MoveTo(0, 0).LineTo(50, 0).Set().Stroke(Color.Black).Build();
+            // As the program's tables build an approval icon with a text tooltip.
+            var icon = pdf.Add.Images().InformationImageType(InfoType.Approved)
+                .Action.ToolTip("Capacity is enough", FluentPDF.Common.Fonts.Regular).Build();
+            canvas.AddContent().RelativeToCanvas(10, 10).Add(icon).Build();
+            canvas.Build();
+            pdf.Close();
+
+            Assert.Contains("Capacity is enough", PdfText.Page(new PdfReader(Path.Combine(folder, "tooltip.pdf")), 1));
+        }
+
         private static IEnumerable<PdfDictionary> Annotations(PdfReader reader, int pageNumber)
         {
             var annotations = (PdfArray)PdfReader.GetPdfObject(reader.GetPageN(pageNumber).Get(PdfName.Annots));
