@@ -64,7 +64,7 @@ namespace PrefabPrint.Print.Drawing.Storey.Loads.Maximum
         public void DrawMaximumForces()
         {
             results = edgeConnectionResultSelector.GetElementsLoads(buildingSelector.Shells().GetFEMMarks())
-                .Where(x => Math.Abs(x.GetGlobalY().Z) - 1 < Math.Pow(10, -5)).ToList();
+                .Where(x => Math.Abs(Math.Abs(x.GetGlobalY().Z) - 1) < Math.Pow(10, -5)).ToList();
             Canvas = pdfBuilder.ContinueCanvas();
             floorLoadPlanMembershipLayerBuilder.AdditionalLayers = new List<string> { mechanicsLanguage.LineLoads };
             floorLoadPlanMembershipLayerBuilder.ElementType = ElementType.Shell;
