@@ -38,24 +38,24 @@ namespace Domain.Models.Dimension.GeometryParts
             List<Common.Geometry.Point2D> points2 = new List<Common.Geometry.Point2D>() {p1.DeepCopy(), p2.DeepCopy()};
             List<Common.Geometry.Point2D> points3 = new List<Common.Geometry.Point2D>() {p2.DeepCopy(), p3.DeepCopy()};
             List<Common.Geometry.Point2D> points4 = new List<Common.Geometry.Point2D>() {p3.DeepCopy(), p0.DeepCopy()};
-            Edge egde1 = new Edge
+            Edge edge1 = new Edge
             {
                 Points = points1, EdgeType = EdgeType.Line
             };
-            Edge egde2 = new Edge
+            Edge edge2 = new Edge
             {
                 Points = points2, EdgeType = EdgeType.Line
             };
-            Edge egde3 = new Edge
+            Edge edge3 = new Edge
             {
                 Points = points3, EdgeType = EdgeType.Line
             };
-            Edge egde4 = new Edge
+            Edge edge4 = new Edge
             {
                 Points = points4, EdgeType = EdgeType.Line
             };
 
-            List<Edge> edges = new List<Edge>() {egde1, egde2, egde3, egde4};
+            List<Edge> edges = new List<Edge>() {edge1, edge2, edge3, edge4};
 
             Contour contour = new Contour()
             {
