@@ -85,8 +85,8 @@ namespace Domain.Models.Dimension.GeometryParts
         {
             // A decimal precision is turned into an absolute tolerance, for example 3 gives 10^-3
             // = 0.001.
-            var faktor = Math.Pow(10, -decimalTolerance);
-            return this.IsPointInside(point, faktor);
+            var tolerance = Math.Pow(10, -decimalTolerance);
+            return this.IsPointInside(point, tolerance);
         }
 
         /// <summary>
@@ -639,8 +639,8 @@ namespace Domain.Models.Dimension.GeometryParts
                 {
                     // The difference between the two overlap points is built as a vector, so its
                     // length is the length of the overlap.
-                    var lineSegmente = new Point2D(intersections.First(), intersections.Last());
-                    var distance = lineSegmente.GetLength();
+                    var overlap = new Point2D(intersections.First(), intersections.Last());
+                    var distance = overlap.GetLength();
                     if (Math.Pow(10, -5) < distance)
                     {
                         lineSegment = edge;
