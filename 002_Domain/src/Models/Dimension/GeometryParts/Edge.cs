@@ -1179,24 +1179,24 @@ namespace Domain.Models.Dimension.GeometryParts
         public Quaternion GetQuaternion(
             IElementDefinition<IElementMark> element, bool isClockwise)
         {
-            var pta = GetLineSegment3D(element);
+            var lineSegment3D = GetLineSegment3D(element);
 
-            var distance = new Point2D(GetStartPoint2D(), GetEndPoint2D()).ConvertToUnitVector();
+            var direction = new Point2D(GetStartPoint2D(), GetEndPoint2D()).ConvertToUnitVector();
 
             // The perpendicular side flips with the winding so it stays on the same side of the
             // contour in both directions.
-            var ptD = isClockwise
-                ? distance.GetPerpendicularCounterClockwise()
-                : distance.GetPerpendicularClockwise();
+            var perpendicular = isClockwise
+                ? direction.GetPerpendicularCounterClockwise()
+                : direction.GetPerpendicularClockwise();
 
-            var x = new Point3D(pta.Point1, pta.Point2).ConvertToUnitVector();
+            var x = new Point3D(lineSegment3D.Point1, lineSegment3D.Point2).ConvertToUnitVector();
             // The perpendicular is only rotated, with a zero placement, because it is a direction
             // and not a position.
-            var y = new Point3D(ptD.TransformLocalToGlobal(element.Element.Quaternion,
+            var y = new Point3D(perpendicular.TransformLocalToGlobal(element.Element.Quaternion,
                 new Point3D()));
             var m1 = new Matrix3X3(x, y);
-            var n = m1.ConvertTransformationMatrixToQuaternion();
-            return n;
+            var quaternion = m1.ConvertTransformationMatrixToQuaternion();
+            return quaternion;
         }
 
         /// <summary>
