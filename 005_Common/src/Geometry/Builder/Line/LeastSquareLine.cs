@@ -23,10 +23,10 @@ namespace Common.Geometry.Builder.Line
             Point2D mean = GetMean(p);
             var slope = Slope(p,mean) ;
             var b = mean.Y-slope*mean.X;
-            var bP = new Point2D(0, b);
-            var bP2 = bP.DeepCopy().Add(1, slope);
+            var pointAtZero = new Point2D(0, b);
+            var pointAtOne = pointAtZero.DeepCopy().Add(1, slope);
 
-            return new Line2D(bP, bP2);
+            return new Line2D(pointAtZero, pointAtOne);
         }
 
         /// <summary>
@@ -34,15 +34,15 @@ namespace Common.Geometry.Builder.Line
         /// </summary>
         private static double Slope(IEnumerable<Point2D> points, Point2D mean)
         {
-            double count = 0;
-            double count2 = 0;
+            double sumOfProducts = 0;
+            double sumOfSquares = 0;
             foreach (var point in points)
             {
-                count += (point.X - mean.X) * (point.Y - mean.Y);
-                count2 += System.Math.Pow((point.X - mean.X), 2);
+                sumOfProducts += (point.X - mean.X) * (point.Y - mean.Y);
+                sumOfSquares += System.Math.Pow((point.X - mean.X), 2);
             }
 
-            return count / count2;
+            return sumOfProducts / sumOfSquares;
 
         }
 
