@@ -36,14 +36,14 @@ namespace Common.Geometry.Intersection
 
         private IEnumerable<Point2D> GetIntersections(double tolerance)
         {
-            HashSet<Point2D> temp = new HashSet<Point2D>(new Point2DComparer(tolerance));
+            HashSet<Point2D> intersections = new HashSet<Point2D>(new Point2DComparer(tolerance));
 
             // When neither bounding-box test passes, the circles cannot meet, and the empty set is
             // returned before any division by the distance.
             if (circle1.IsInsideBox(circle2, tolerance) == false &&
                 circle1.IsBoxIntersecting(circle2, tolerance) == false)
             {
-                return temp;
+                return intersections;
             }
 
             double r0 = circle1.Radius;
@@ -56,37 +56,37 @@ namespace Common.Geometry.Intersection
             double t0 = r02 - r12;
             double t2 = r02 + r12;
 
-            Point2D midPoint2 = CenterDistance();
+            Point2D midPoint = MidpointBetweenCenters();
 
             // The offset along the centre line from the midpoint is (r0²−r1²)/(2d²) times the
             // centre vector. For r0=5, r1=3, d=4 this gives 16/32 = 0.5, so the foot point is 2
             // units from the midpoint.
             double partOfVector = t0 / (2 * d2);
-            Point2D vektorMedAfstand = VectorBetweenCenters().Scale(partOfVector);
+            Point2D offsetAlongCenterLine = VectorBetweenCenters().Scale(partOfVector);
 
             // The half-chord vector is perpendicular to the centre line. When the circles do not
             // meet, the square root's argument is negative and gives NaN, and those points are
             // dropped below.
-            Point2D hPunkt =
+            Point2D halfChord =
                 VectorBetweenCenters().SwapXY().Scale(0.5).Scale(Math.Sqrt(2 * t2 / d2 - Math.Pow(t0, 2) / Math.Pow(d2, 2) - 1));
 
-            Point2D iSector1 = midPoint2.DeepCopy().Add(vektorMedAfstand).Add(hPunkt);
-            Point2D iSector2 = midPoint2.DeepCopy().Add(vektorMedAfstand).Subtract(hPunkt);
+            Point2D intersection1 = midPoint.DeepCopy().Add(offsetAlongCenterLine).Add(halfChord);
+            Point2D intersection2 = midPoint.DeepCopy().Add(offsetAlongCenterLine).Subtract(halfChord);
 
             // The first point is added only when it differs from the second, so a tangent contact
             // yields a single point.
-            if (double.IsNaN(iSector1.X) == false && double.IsNaN(iSector1.Y) == false &&
-                iSector1.Equals(iSector2, tolerance) == false)
+            if (double.IsNaN(intersection1.X) == false && double.IsNaN(intersection1.Y) == false &&
+                intersection1.Equals(intersection2, tolerance) == false)
             {
-                temp.Add(iSector1);
+                intersections.Add(intersection1);
             }
 
-            if (double.IsNaN(iSector2.X) == false && double.IsNaN(iSector2.Y) == false)
+            if (double.IsNaN(intersection2.X) == false && double.IsNaN(intersection2.Y) == false)
             {
-                temp.Add(iSector2);
+                intersections.Add(intersection2);
             }
 
-            return temp;
+            return intersections;
         }
 
         private double DistanceBetweenCenters()
@@ -94,7 +94,7 @@ namespace Common.Geometry.Intersection
             return VectorBetweenCenters().GetLength();
         }
 
-        private Point2D CenterDistance()
+        private Point2D MidpointBetweenCenters()
         {
             return circle1.Center.DeepCopy().Add(circle2.Center).Scale(0.5);
         }
