@@ -67,8 +67,7 @@ namespace Domain.Models.Dimension.FEMResult
         /// </summary>
         public double AbsMax(ForceType forceType, bool isTensionAllowed, bool isCompressionAllowed)
         {
-            const double Value = 0;
-            var absMax = Value;
+            var absMax = 0d;
             var lineResults = GetForceType(forceType);
             foreach (var lineResult in lineResults) absMax = GetAbsMax(isTensionAllowed, isCompressionAllowed, lineResult, absMax);
             return absMax;
