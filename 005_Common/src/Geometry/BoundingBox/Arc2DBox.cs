@@ -39,8 +39,8 @@ namespace Common.Geometry.BoundingBox
             // These are the indices of the multiples of π/2 that lie strictly inside the span. For
             // example, 0.3 to 2 gives only index 1, at π/2. This assumes the arc runs between its
             // two angles without wrapping.
-            int start = (int)(Math.Floor(Math.Min(arc2D.StartAngle,arc2D.EndAngle) / (Math.PI / 2))) + 1;
-            int end = (int)(Math.Floor(Math.Max(arc2D.StartAngle, arc2D.EndAngle) / (Math.PI / 2)));
+            int start = (int)(Math.Floor(Math.Min(arc2D.StartAngle,arc2D.EndAngle) / Constants.HalfPI)) + 1;
+            int end = (int)(Math.Floor(Math.Max(arc2D.StartAngle, arc2D.EndAngle) / Constants.HalfPI));
 
 
             List<Point2D> points = new List<Point2D>{ArcPoint(arc2D.StartAngle), ArcPoint(arc2D.EndAngle) };

@@ -635,11 +635,11 @@ namespace Domain.Models.Dimension.GeometryParts
             // The arc's bounds are its two endpoints plus every axis extreme (multiples of pi/2)
             // strictly inside its angle range. Example: start 0.3, end 2.0 gives min = 0+1 = 1 and
             // max = 1, so only the point at pi/2 (top of the circle) is added.
-            var min = (int)Math.Floor(Math.Min(startAngle, endAngle) / (Math.PI / 2)) +
+            var min = (int)Math.Floor(Math.Min(startAngle, endAngle) / Common.Constants.HalfPI) +
                       1;
             // Floor rounds down, so negative angles are handled like positive ones; the loop
             // stays empty when min exceeds max, and the endpoints alone then bound the arc.
-            var max = (int)Math.Floor(Math.Max(startAngle, endAngle) / (Math.PI / 2));
+            var max = (int)Math.Floor(Math.Max(startAngle, endAngle) / Common.Constants.HalfPI);
 
             // These corner points are relative to the center; the callers add Points[0] to get
             // absolute coordinates.
