@@ -134,8 +134,6 @@ namespace Fluent.StruXML
 
         private string GetFEMDesignPath()
         {
-            string pathOut;
-
             // Probes version keys from 100 down to 11 and takes the first hit, so the highest
             // installed version wins. Versions 10 and below are never checked.
             for (var i = 100; i > 10; i--)
@@ -151,8 +149,7 @@ namespace Fluent.StruXML
                         {
                             // Throws InvalidCastException if the value is not a string. The catch
                             // below swallows it and the search continues.
-                            pathOut = (string) value;
-                            return pathOut;
+                            return (string) value;
                         }
                     }
                 }
