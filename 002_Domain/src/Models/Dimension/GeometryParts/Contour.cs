@@ -185,19 +185,19 @@ namespace Domain.Models.Dimension.GeometryParts
         /// </summary>
         public IEnumerable<LineSegment2D> GetLineSegmentOnContour(LineSegment2D lineSegment2DSegment, bool includeParallelLineSegmentIntersections)
         {
-            Line2D deduceLine2d = lineSegment2DSegment.GetLine();
+            Line2D line = lineSegment2DSegment.GetLine();
             
             // Parameters equal to 6 decimals count as one, so a crossing at an endpoint or at a
             // shared vertex does not produce a zero-length piece.
             HashSet<double> lambdas = new HashSet<double>(new DoubleComparer(6));
             if (IsPointInside(lineSegment2DSegment.Point1))
             {
-                lambdas.Add(deduceLine2d.GetLambdaToNearestPoint(lineSegment2DSegment.Point1));
+                lambdas.Add(line.GetLambdaToNearestPoint(lineSegment2DSegment.Point1));
             }
 
             if (IsPointInside(lineSegment2DSegment.Point2))
             {
-                lambdas.Add(deduceLine2d.GetLambdaToNearestPoint(lineSegment2DSegment.Point2));
+                lambdas.Add(line.GetLambdaToNearestPoint(lineSegment2DSegment.Point2));
             }
 
             // Only straight edges are intersected here, so arc and circle crossings add no split
@@ -205,7 +205,7 @@ namespace Domain.Models.Dimension.GeometryParts
             IEnumerable<Point2D> intersections = Edges.Where(x => x.EdgeType == EdgeType.Line).Select(edge => edge.GetLineSegment().GetIntersection(lineSegment2DSegment).ToleranceDefault()).Where(lineSegmentIntersection => lineSegmentIntersection != null);
             foreach (Point2D intersection in intersections)
             {
-                lambdas.Add(deduceLine2d.GetLambdaToNearestPoint(intersection));
+                lambdas.Add(line.GetLambdaToNearestPoint(intersection));
             }
 
 
@@ -220,7 +220,7 @@ namespace Domain.Models.Dimension.GeometryParts
                     {
                         foreach (Point2D parallelIntersection in parallelIntersections)
                         {
-                            lambdas.Add(deduceLine2d.GetLambdaToNearestPoint(parallelIntersection));
+                            lambdas.Add(line.GetLambdaToNearestPoint(parallelIntersection));
                         }
                     }
                 }
@@ -232,8 +232,8 @@ namespace Domain.Models.Dimension.GeometryParts
 
             for (int i = 0; i < orderedLambdas.Count - 1; i++)
             {
-                Point2D point1 = deduceLine2d.GetPointOnLine(orderedLambdas[i]);
-                Point2D point2 = deduceLine2d.GetPointOnLine(orderedLambdas[i + 1]);
+                Point2D point1 = line.GetPointOnLine(orderedLambdas[i]);
+                Point2D point2 = line.GetPointOnLine(orderedLambdas[i + 1]);
                 linesegments.Add(LineSegment2D.NewLineSegment().Point1(point1).Point2(point2));
             }
 
