@@ -83,18 +83,18 @@ namespace Common.Geometry
         {
             // The cross product of the two directions has near-zero length when the lines are
             // parallel or identical, and then no single intersection point is returned.
-            Point3D div_a_b = Direction.DeepCopy().CrossProduct(otherLine.Direction);
-            if (Math.Abs(div_a_b.GetLength()) < tolerance) return null;
+            Point3D directionsCrossProduct = Direction.DeepCopy().CrossProduct(otherLine.Direction);
+            if (Math.Abs(directionsCrossProduct.GetLength()) < tolerance) return null;
 
             // The lines can only meet if the cross product of the offset with the other direction
             // is parallel to the directions' cross product, which means they lie in one plane.
-            Point3D div_c_a = new Point3D(Point, otherLine.Point).CrossProduct(otherLine.Direction);
-            if (!div_a_b.IsZero() && div_c_a.IsParallel(div_a_b, tolerance))
+            Point3D offsetCrossProduct = new Point3D(Point, otherLine.Point).CrossProduct(otherLine.Direction);
+            if (!directionsCrossProduct.IsZero() && offsetCrossProduct.IsParallel(directionsCrossProduct, tolerance))
             {
                 // The ratio of the cross-product lengths gives the distance along this line's unit
                 // direction to the candidate point; it is negative when the two cross products
                 // point opposite ways, i.e. when the point lies behind this line's point.
-                double alpha = Math.Sign(div_c_a.DotProduct(div_a_b)) * div_c_a.GetLength() / div_a_b.GetLength();
+                double alpha = Math.Sign(offsetCrossProduct.DotProduct(directionsCrossProduct)) * offsetCrossProduct.GetLength() / directionsCrossProduct.GetLength();
                 Point3D intersectionPoint = GetPointOnLine(alpha);
 
                 // The candidate is accepted only if it also lies on the other line within the
