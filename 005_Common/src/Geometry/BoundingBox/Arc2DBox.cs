@@ -24,14 +24,14 @@ namespace Common.Geometry.BoundingBox
             // afterwards.
             List<Point2D> arcCorners = GetArcCorners();
 
-            Point2D lowerL = new Point2D(arcCorners.Min(x => x.X), arcCorners.Min(x => x.Y));
-            lowerL = lowerL.Add(arc2D.Center);
+            Point2D lowerLeft = new Point2D(arcCorners.Min(x => x.X), arcCorners.Min(x => x.Y));
+            lowerLeft = lowerLeft.Add(arc2D.Center);
 
-            Point2D upperR = new Point2D(arcCorners.Max(x => x.X), arcCorners.Max(x => x.Y));
-            upperR = upperR.Add(arc2D.Center);
+            Point2D upperRight = new Point2D(arcCorners.Max(x => x.X), arcCorners.Max(x => x.Y));
+            upperRight = upperRight.Add(arc2D.Center);
 
 
-            return new BoundingBox2D(lowerL, upperR);
+            return new BoundingBox2D(lowerLeft, upperRight);
         }
 
         private List<Point2D> GetArcCorners()
