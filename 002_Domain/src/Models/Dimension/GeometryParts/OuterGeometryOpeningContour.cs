@@ -288,46 +288,46 @@ namespace Domain.Models.Dimension.GeometryParts
 
                 var unevenStart = edge.StartAngle;
                 // round arc start to next 90 degree
-                var i2 = Math.Ceiling(unevenStart / Constants.HalfPI) * Math.PI / 2;
+                var splitAngle = Math.Ceiling(unevenStart / Constants.HalfPI) * Math.PI / 2;
 
                 var start90 = true;
                 // Each piece runs from the previous split angle to the next multiple of π/2. For
                 // example, start 0.3 and end 3.5 give pieces 0.3 to π/2 and π/2 to π.
-                for (; i2 < edge.EndAngle; i2 += Constants.HalfPI)
+                for (; splitAngle < edge.EndAngle; splitAngle += Constants.HalfPI)
                 {
                     start90 = false;
-                    var arcTempPie = edge.DeepCopy();
-                    if (Math.Abs(unevenStart - i2) < Math.Pow(10, -6))
+                    var arcPiece = edge.DeepCopy();
+                    if (Math.Abs(unevenStart - splitAngle) < Math.Pow(10, -6))
                     {
                         continue;
                     }
 
-                    arcTempPie.StartAngle = unevenStart;
-                    arcTempPie.EndAngle = i2;
+                    arcPiece.StartAngle = unevenStart;
+                    arcPiece.EndAngle = splitAngle;
 
                     // filter small edges that are created because of point precision errors.
                     // all the imaginary edges on the recess are removed in the constructor, because this would increase complexity
-                    if (Math.Pow(10, -6) < arcTempPie.GetLength())
+                    if (Math.Pow(10, -6) < arcPiece.GetLength())
                     {
-                        contourArcsSplit.Add(arcTempPie);
+                        contourArcsSplit.Add(arcPiece);
                     }
-                    unevenStart = i2;
+                    unevenStart = splitAngle;
                 }
 
                 // close uneven from beginning or end
-                if (start90 || Math.Abs(edge.EndAngle - (i2 - Constants.HalfPI)) > Math.Pow(10, -6))
+                if (start90 || Math.Abs(edge.EndAngle - (splitAngle - Constants.HalfPI)) > Math.Pow(10, -6))
                 {
-                    IEdge arcTempPie = edge.DeepCopy();
+                    IEdge arcPiece = edge.DeepCopy();
                     if (!start90)
                     {
-                        arcTempPie.StartAngle = i2 - Constants.HalfPI;
+                        arcPiece.StartAngle = splitAngle - Constants.HalfPI;
                     }
 
                     // filter small edges that are created because of point precision errors.
                     // all the imaginary edges on the recess are removed in the constructor, because this would increase complexity
-                    if (Math.Pow(10, -6) < arcTempPie.GetLength())
+                    if (Math.Pow(10, -6) < arcPiece.GetLength())
                     {
-                        contourArcsSplit.Add(arcTempPie);
+                        contourArcsSplit.Add(arcPiece);
                     }
                 }
             }
