@@ -435,7 +435,7 @@ namespace FluentPDF.Chart.Axis
         {
             // A Y axis needs one text height per tick. An X axis needs the widest number, set
             // below.
-            double samplingLength = (double)FontSize / Conversion.PointToMillimeter;
+            double samplingLength = FontSize / Conversion.PointToMillimeter;
 
             if (Direction == AxisDirection.X)
             {

@@ -769,9 +769,9 @@ namespace FluentPDF.Chart.Graph
                     .LineTo(labelPoint.GetX() + xySizeString.GetX() * xdir, labelPoint.GetY()).Close().Set()
                     .Fill(Color.White).Opacity(0.6).AddToLayer(layerId).Build();
 
-                ((IAppendText<IMultiLeaderBuilder>) pdfBuilder.ContinueCanvas().AddMultiLeader()
+                pdfBuilder.ContinueCanvas().AddMultiLeader()
                     .ArrowHeadLocation(newPoint.GetX(), newPoint.GetY())
-                    .TextLandingPosition(textPoint.GetX(), textPoint.GetY()).Color(leaderColor))
+                    .TextLandingPosition(textPoint.GetX(), textPoint.GetY()).Color(leaderColor)
                     .Append(labelText)
                     .FontSize(6).AddToLayer(layerId).Build();
 
@@ -813,9 +813,9 @@ namespace FluentPDF.Chart.Graph
                     .LineTo(labelPoint.GetX() + xySizeString.GetX() * xdir, labelPoint.GetY()).Close().Set()
                     .Fill(Color.White).Opacity(0.6).AddToLayer(layerId).Build();
 
-                ((IAppendText<IMultiLeaderBuilder>) pdfBuilder.ContinueCanvas().AddMultiLeader()
+                pdfBuilder.ContinueCanvas().AddMultiLeader()
                     .ArrowHeadLocation(newPoint.GetX(), newPoint.GetY())
-                    .TextLandingPosition(textPoint.GetX(), textPoint.GetY()).Color(leaderColor))
+                    .TextLandingPosition(textPoint.GetX(), textPoint.GetY()).Color(leaderColor)
                     .Append(labelText)
                     .FontSize(6).AddToLayer(layerId).Build();
             }

@@ -105,11 +105,9 @@ internal class NoOverLapGroup
                 {
                     List<BoolVar> orEnforcers = [];
                     orEnforcers.AddRange(overLapLocationVariableMultiLeaders[i]
-                        .SetConstraintBetweenRectangles(overLapLocationVariableMultiLeaders[j] as
-                            OverLapLocationVariableTwoDirection));
+                        .SetConstraintBetweenRectangles(overLapLocationVariableMultiLeaders[j]));
                     orEnforcers.AddRange(overLapLocationVariableMultiLeaders[j]
-                        .SetConstraintBetweenRectangles(overLapLocationVariableMultiLeaders[i] as
-                            OverLapLocationVariableTwoDirection));
+                        .SetConstraintBetweenRectangles(overLapLocationVariableMultiLeaders[i]));
                     model.AddBoolOr(new List<ILiteral>(orEnforcers));
                 }
             }
@@ -124,8 +122,7 @@ internal class NoOverLapGroup
                     orEnforcers.AddRange(overLapLocationVariableMultiLeaders[i]
                         .SetConstraintBetweenRectangles(overlapTwoDirectionObject));
                     orEnforcers.AddRange(overlapTwoDirectionObject
-                        .SetConstraintBetweenRectangles(overLapLocationVariableMultiLeaders[i] as
-                            OverLapLocationVariableTwoDirection));
+                        .SetConstraintBetweenRectangles(overLapLocationVariableMultiLeaders[i]));
                     model.AddBoolOr(new List<ILiteral>(orEnforcers));
                 }
             }
@@ -137,8 +134,7 @@ internal class NoOverLapGroup
                 orEnforcers.AddRange(overLapLocationVariableMultiLeaders[i]
                     .SetConstraintBetweenRectangles(overlapOneDirectionObject));
                 orEnforcers.AddRange(overlapOneDirectionObject
-                    .SetConstraintBetweenRectangles(overLapLocationVariableMultiLeaders[i] as
-                        OverLapLocationVariableTwoDirection));
+                    .SetConstraintBetweenRectangles(overLapLocationVariableMultiLeaders[i]));
                 model.AddBoolOr(new List<ILiteral>(orEnforcers));
             }
         }
@@ -175,10 +171,9 @@ internal class NoOverLapGroup
                 List<BoolVar> orEnforcers = new();
                 orEnforcers.AddRange(overLapLocationVariableMultiLeaders[i]
                     .SetConstraintBetweenRectangles(
-                        overLapLocationVariableMultiLeaders[j] as OverLapLocationVariableTwoDirection));
+                        overLapLocationVariableMultiLeaders[j]));
                 orEnforcers.AddRange(overLapLocationVariableMultiLeaders[j]
-                    .SetConstraintBetweenRectangles(overLapLocationVariableMultiLeaders[i] as
-                        OverLapLocationVariableTwoDirection));
+                    .SetConstraintBetweenRectangles(overLapLocationVariableMultiLeaders[i]));
                 model.AddBoolOr(new List<ILiteral>(orEnforcers));
             }
         }

@@ -232,7 +232,7 @@ namespace FluentPDF.Canvas.Shape.Structure.Dimensioning
 
             // The whole path, ticks included, is stroked once here; every line width set in
             // DimensionLineEnding is overwritten by the last one, 0.1.
-            pdfCanvas.SetStrokeColor((DeviceRgb) Conversion.Color(FluentPDF.Enum.Color.Black));
+            pdfCanvas.SetStrokeColor(Conversion.Color(FluentPDF.Enum.Color.Black));
             pdfCanvas.Stroke();
             canvasObject.GetLayerService().EndLayer();
         }

@@ -135,13 +135,13 @@ namespace FluentPDF.Canvas.Shape.Structure.Force.LineLoad
 
         public IForceMultiLeaderBuilder<ILineLoadBuilder> AddMultiLeader()
         {
-            multiLeader = new ForceMultiLeaderBuilder<ILineLoadBuilder>(canvasObject, (ILineLoadBuilder)this);
+            multiLeader = new ForceMultiLeaderBuilder<ILineLoadBuilder>(canvasObject, this);
             return this.multiLeader;
         }
 
         public IForceMultiLeaderBuilder<ILineLoadBuilder> AddMultiLeader(string groupName)
         {
-            multiLeader = new ForceMultiLeaderBuilder<ILineLoadBuilder>(canvasObject, (ILineLoadBuilder)this, groupName);
+            multiLeader = new ForceMultiLeaderBuilder<ILineLoadBuilder>(canvasObject, this, groupName);
             return this.multiLeader;
         }
 

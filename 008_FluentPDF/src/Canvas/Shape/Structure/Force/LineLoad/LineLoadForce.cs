@@ -222,7 +222,7 @@ namespace FluentPDF.Canvas.Shape.Structure.Force.LineLoad
                 .LineTo(EndPoint.GetX(), EndPoint.GetY())
                 .LineTo(endForcePoint.GetX(), endForcePoint.GetY())
                 .LineTo(startForcePoint.GetX(), startForcePoint.GetY())
-                .SetStrokeColor((DeviceRgb) Conversion.Color(Color))
+                .SetStrokeColor(Conversion.Color(Color))
                 .SetLineWidth((float) 0.5)
                 .ClosePathStroke();
             // Tension arrowheads sit on the load end pointing away from the member; compression
@@ -309,7 +309,7 @@ namespace FluentPDF.Canvas.Shape.Structure.Force.LineLoad
                 .MoveTo(startPoint.GetX(), startPoint.GetY())
                 .LineTo(intersection.GetX(), intersection.GetY())
                 .LineTo(startForcePoint.GetX(), startForcePoint.GetY())
-                .SetStrokeColor((DeviceRgb) Conversion.Color(startColor))
+                .SetStrokeColor(Conversion.Color(startColor))
                 .SetLineWidth((float) 0.5)
                 .ClosePathStroke();
             if (IsStartValueTension)
@@ -327,7 +327,7 @@ namespace FluentPDF.Canvas.Shape.Structure.Force.LineLoad
                 .MoveTo(EndPoint.GetX(), EndPoint.GetY())
                 .LineTo(intersection.GetX(), intersection.GetY())
                 .LineTo(endForcePoint.GetX(), endForcePoint.GetY())
-                .SetStrokeColor((DeviceRgb) Conversion.Color(endColor))
+                .SetStrokeColor(Conversion.Color(endColor))
                 .SetLineWidth((float) 0.5)
                 .ClosePathStroke();
             if (IsEndValueTension)
@@ -390,7 +390,7 @@ namespace FluentPDF.Canvas.Shape.Structure.Force.LineLoad
                 .BeginText()
                 .SetTextRenderingMode(4)
                 .SetFontAndSize(Fonts.FontAwesomeSolid, 8)
-                .SetColor((DeviceRgb) Conversion.Color(color), true)
+                .SetColor(Conversion.Color(color), true)
                 .MoveText(iconLocation.GetX(), iconLocation.GetY());
 
             double cos = Math.Cos(iconAngle);

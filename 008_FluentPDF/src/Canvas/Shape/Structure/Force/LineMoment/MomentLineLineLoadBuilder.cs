@@ -142,13 +142,13 @@ namespace FluentPDF.Canvas.Shape.Structure.Force.LineMoment
 
         public IForceMultiLeaderBuilder<IMomentLineLoadBuilder> AddMultiLeader()
         {
-            multiLeader = new ForceMultiLeaderBuilder<IMomentLineLoadBuilder>(canvasObject, (IMomentLineLoadBuilder)this);
+            multiLeader = new ForceMultiLeaderBuilder<IMomentLineLoadBuilder>(canvasObject, this);
             return this.multiLeader;
         }
 
         public IForceMultiLeaderBuilder<IMomentLineLoadBuilder> AddMultiLeader(string groupName)
         {
-            multiLeader = new ForceMultiLeaderBuilder<IMomentLineLoadBuilder>(canvasObject, (IMomentLineLoadBuilder)this, groupName);
+            multiLeader = new ForceMultiLeaderBuilder<IMomentLineLoadBuilder>(canvasObject, this, groupName);
             return this.multiLeader;
         }
 

@@ -100,7 +100,7 @@ namespace FluentPDF.Canvas.Shape.Structure.Force.Moment
             layerService.BeginLayer(LayerName);
             pdfCanvas.SaveState();
             pdfCanvas.SetLineWidth(0.5f);
-            pdfCanvas.SetStrokeColor((iText.Kernel.Colors.Color) Conversion.Color(Color));
+            pdfCanvas.SetStrokeColor(Conversion.Color(Color));
             if (IsClockWise)
             {
                 ClockWise(pdfCanvas, offset);
