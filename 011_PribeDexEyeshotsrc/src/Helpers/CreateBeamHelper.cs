@@ -34,7 +34,7 @@ namespace PribeDex.Eyeshot_src.Helpers
             ISection section)
         {
             var offsetToShellCorner = bar.Mark.GetOffsetToShellCorner(section.Geometry.OuterGeometry);
-            var sectionCenter = ((IBox2DExtension)section.Geometry).GetBoundingBox2D().GetCenter();
+            var sectionCenter = section.Geometry.GetBoundingBox2D().GetCenter();
             // The section centre is taken in the section's local plane and placed on the element's
             // local Y/Z axes, then rotated by the element's quaternion so the offset follows the
             // bar's orientation.

@@ -197,7 +197,7 @@ namespace PribeDex.Eyeshot_src.Helpers
                 {
                     // The minimum and maximum corners of every section part are collected here,
                     // but the list is not used later in this method.
-                    var boundingBox = (unitOfWork.SectionRepository.Get(position).Geometry as IBox2DExtension).GetBoundingBox2D();
+                    var boundingBox = unitOfWork.SectionRepository.Get(position).Geometry.GetBoundingBox2D();
                     points.Add(boundingBox.MinimumPoint);
                     points.Add(boundingBox.MaximumPoint);
                 }

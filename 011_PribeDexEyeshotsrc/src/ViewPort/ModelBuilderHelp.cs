@@ -35,8 +35,8 @@ namespace PribeDex.Eyeshot_src.ViewPort
             // ceil(n/3) and ceil(2n/3). For n = 3 these are 0, 1 and 2. For n = 4 they are 0, 2
             // and 3, since ceil(8/3) = 3. Both indices stay below n for every n >= 3, which is why
             // fewer than three points return null above.
-            var firstIndex = Convert.ToInt32(Math.Ceiling((decimal)numberOfPoints / (decimal)3));
-            var secondIndex = Convert.ToInt32(Math.Ceiling((decimal)numberOfPoints * 2 / (decimal)3));
+            var firstIndex = Convert.ToInt32(Math.Ceiling((decimal)numberOfPoints / 3));
+            var secondIndex = Convert.ToInt32(Math.Ceiling((decimal)numberOfPoints * 2 / 3));
             // Orientation comes from three sampled vertices only, not the whole polygon. For a
             // concave outline the three samples decide which way the winding is read.
             var clockwise = Clockwise(element.Points[0], element.Points[firstIndex], element.Points[secondIndex]);
