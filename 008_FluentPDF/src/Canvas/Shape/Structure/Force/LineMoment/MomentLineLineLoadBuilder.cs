@@ -312,8 +312,6 @@ namespace FluentPDF.Canvas.Shape.Structure.Force.LineMoment
             // -(start - end) / deltaLen, and n = start / m is the distance
             // from start to the zero point. For example, with start 10, end -10 and deltaLen -4, m
             // = 5 and n = 2.
-            var len1 = startPoint.VectorLength();
-            var len2 = endPoint.VectorLength();
             var deltaLen = -new PdfPoint(startPoint, endPoint).VectorLength();
             var m = -(startValue - endValue) / deltaLen;
             var n = (startValue) / m;
