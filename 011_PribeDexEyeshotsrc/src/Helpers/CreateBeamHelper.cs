@@ -85,7 +85,7 @@ namespace PribeDex.Eyeshot_src.Helpers
             section.MaterialName = material;
             section.Recesses = new List<Recess>();
             section.RidgeDistance = 0;
-            section.RidgeType = 0;
+            section.RidgeType = SectionGeometry.RIDGE_ZERO;
             section.SectionHeight = maxSize.Y;
             section.SectionPoints = new List<GeometryPoint>();
             section.SectionWidth = maxSize.X;
