@@ -23,7 +23,7 @@ namespace FluentPDF
         private PdfPoint blockElementSize;
         private PdfPoint cursorPosition;
 
-        public DocumentActionAdd(PdfDocument pdfDoc, PageSize pageSie) : base(pdfDoc, pageSie)
+        public DocumentActionAdd(PdfDocument pdfDoc, PageSize pageSize) : base(pdfDoc, pageSize)
         {
         }
 

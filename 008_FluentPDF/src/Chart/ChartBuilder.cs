@@ -451,11 +451,11 @@ namespace FluentPDF.Chart
             // kept and the larger magnitude of the max peak is taken, at the max peak's X.
             if (visibleBuilders.Any(x => x.GraphType == GraphTypeEnum.MaxMinGraph) && AxisSelectorBuilder.YAxis.MirrorAxis)
             {
-                var maxpeakPoint = visibleBuilders.Select(x => x.MaxPeakPoint)
+                var maxPeakPoint = visibleBuilders.Select(x => x.MaxPeakPoint)
                     .OrderByDescending(x => x.GetY()).First();
-                if (Math.Abs(maxpeakPoint.GetY()) > Math.Abs(smallestYMinValue.GetY()))
+                if (Math.Abs(maxPeakPoint.GetY()) > Math.Abs(smallestYMinValue.GetY()))
                 {
-                    smallestYMinValue = new PdfPoint(maxpeakPoint.GetX(), smallestYMinValue.GetY()/Math.Abs(smallestYMinValue.GetY())*Math.Abs(maxpeakPoint.GetY()));
+                    smallestYMinValue = new PdfPoint(maxPeakPoint.GetX(), smallestYMinValue.GetY()/Math.Abs(smallestYMinValue.GetY())*Math.Abs(maxPeakPoint.GetY()));
                 }
             }
 

@@ -102,22 +102,22 @@ namespace FluentPDF.Chart.Layout
             this.canvas = pdfBuilder.ContinueCanvas();
             // Runs before the axis margin and lengths are read below.
             chartBuilder.SetChartArea();
-            var visisbleGraphs = chartBuilder.Graphs.GraphBuilders
+            var visibleGraphs = chartBuilder.Graphs.GraphBuilders
                .Where(x => x.Name.GetText() != "").ToList();
             // Four extra rows of height are reserved for max/min charts, although three buttons
             // are drawn.
-            var extraLine = visisbleGraphs.Any(x => x.GraphType == GraphTypeEnum.MaxMinGraph) ? 4 : 0;
+            var extraLine = visibleGraphs.Any(x => x.GraphType == GraphTypeEnum.MaxMinGraph) ? 4 : 0;
 
 
-            if (!visisbleGraphs.Any())
+            if (!visibleGraphs.Any())
                 return;
 
             var axesStart = chartBuilder.AxisSelectorBuilder.XAxis.AxisMargin;
             var fullXLength = chartBuilder.AxisSelectorBuilder.XAxis.AxisLength;
             var fullYLength = chartBuilder.AxisSelectorBuilder.YAxis.AxisLength;
 
-            var legendValues = visisbleGraphs.Select(x => x.Name.GetText()).ToList();
-            if (visisbleGraphs.Any(x => x.GraphType == GraphTypeEnum.MaxMinGraph))
+            var legendValues = visibleGraphs.Select(x => x.Name.GetText()).ToList();
+            if (visibleGraphs.Any(x => x.GraphType == GraphTypeEnum.MaxMinGraph))
                 legendValues.Add("Absolute max");
 
             var legendSizes = legendValues
@@ -134,8 +134,8 @@ namespace FluentPDF.Chart.Layout
             // Rows are one text height each, with 0.4 of a text height of gap between neighbouring
             // rows.
             Height = 2 * Margin
-                     + (visisbleGraphs.Count + extraLine) * maxTextSize.GetY()
-                     + (visisbleGraphs.Count + extraLine - 1) * maxTextSize.GetY() * (LineSpace - 1);
+                     + (visibleGraphs.Count + extraLine) * maxTextSize.GetY()
+                     + (visibleGraphs.Count + extraLine - 1) * maxTextSize.GetY() * (LineSpace - 1);
 
             var margin = 0d;
             if (IsInsideGraphBoundary)
@@ -202,7 +202,7 @@ namespace FluentPDF.Chart.Layout
             // From here on, p1 is the centre line of the current row, starting one margin in from
             // the top-left corner.
             this.p1 = new PdfPoint(p1.GetX() + Margin, p1.GetY() + Height - Margin - maxTextSize.GetY() / 2);
-            foreach (var graphBuilder in visisbleGraphs)
+            foreach (var graphBuilder in visibleGraphs)
             {
                 var legendData = graphBuilder.LegendData;
 
@@ -292,7 +292,7 @@ namespace FluentPDF.Chart.Layout
 
 
             // add max - min:
-            if (visisbleGraphs.Any(x => x.GraphType == GraphTypeEnum.MaxMinGraph))
+            if (visibleGraphs.Any(x => x.GraphType == GraphTypeEnum.MaxMinGraph))
             {
                 // Max, Min and Absolute max act as radio buttons: turning one on switches the
                 // other two off.

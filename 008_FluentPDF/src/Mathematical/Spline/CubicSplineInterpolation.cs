@@ -153,7 +153,7 @@ namespace FluentPDF.Mathematical.Spline
                     QuadraticSpline();
                     break;
                 case SplineCondition.NotAKnot:
-                    NotAKnowBoundary();
+                    NotAKnotBoundary();
                     break;
                 case SplineCondition.Periodic:
                     PeriodicBoundary();
@@ -170,7 +170,7 @@ namespace FluentPDF.Mathematical.Spline
             array[rowIndex++][solutionSize - 4] = 1;
         }
 
-        private void NotAKnowBoundary()
+        private void NotAKnotBoundary()
         {
             array[rowIndex][0] = 1;
             array[rowIndex++][4] = -1;

@@ -30,12 +30,12 @@ namespace FluentPDF.Mathematical.Spline
         public double AbsolutePercentDifferenceDerivativeAtEndPoints(Func<double, double> function)
         {
             var derivativeMax = 0.0;
-            var deriviativeExactMin = FunctionCalculator.FirstDerivative(function, XMin);
-            var deriviativeExactMax = FunctionCalculator.FirstDerivative(function, XMax);
+            var derivativeExactMin = FunctionCalculator.FirstDerivative(function, XMin);
+            var derivativeExactMax = FunctionCalculator.FirstDerivative(function, XMax);
 
-            derivativeMax = Math.Max(Math.Abs((deriviativeExactMin - FirstDerivativeMin()) / deriviativeExactMin * 100),
+            derivativeMax = Math.Max(Math.Abs((derivativeExactMin - FirstDerivativeMin()) / derivativeExactMin * 100),
                 derivativeMax);
-            derivativeMax = Math.Max(Math.Abs((deriviativeExactMax - FirstDerivativeMax()) / deriviativeExactMax * 100),
+            derivativeMax = Math.Max(Math.Abs((derivativeExactMax - FirstDerivativeMax()) / derivativeExactMax * 100),
                 derivativeMax);
             return derivativeMax;
         }
