@@ -637,13 +637,13 @@ namespace PribeDex.Eyeshot_src.ViewModels.Properties
                 .Select(x => x.CastMark<IBarMark>())
                 .SelectMany(x => unitOfWork.SectionMaterialRepository.GetAllMaterialsInSection(x.StartSection));
 
-            var materialsPropertyGuids = new List<Guid>();
-            materialsPropertyGuids.AddRange(plateMaterials);
-            materialsPropertyGuids.AddRange(beamMaterials);
+            var materialGuids = new List<Guid>();
+            materialGuids.AddRange(plateMaterials);
+            materialGuids.AddRange(beamMaterials);
 
             // The material type is counted after loading, so duplicates of one type still count as
             // a single type.
-            var materials = unitOfWork.MaterialRepository.Get(materialsPropertyGuids).ToList();
+            var materials = unitOfWork.MaterialRepository.Get(materialGuids).ToList();
             int materialTypeCount = materials
                 .Select(x => x.MaterialType)
                 .Distinct()
@@ -678,22 +678,22 @@ namespace PribeDex.Eyeshot_src.ViewModels.Properties
             }
 
             var materialType = materials.First().MaterialType;
-            var materialsPropertyGuids7 = materials.Select(x => x.MaterialPropertyGuid);
+            var materialsPropertyGuids = materials.Select(x => x.MaterialPropertyGuid);
             switch (materialType)
             {
                 case Domain.DataTransferObject.Enums.MaterialType.Steel:
                 case Domain.DataTransferObject.Enums.MaterialType.SteelRolled:
                 case Domain.DataTransferObject.Enums.MaterialType.SteelColdWorked:
                 case Domain.DataTransferObject.Enums.MaterialType.SteelWelded:
-                    SetSteel(materialsPropertyGuids7, elementSelection, rebars);
+                    SetSteel(materialsPropertyGuids, elementSelection, rebars);
                     break;
 
                 case Domain.DataTransferObject.Enums.MaterialType.Concrete:
-                    SetConcrete(materialsPropertyGuids7);
+                    SetConcrete(materialsPropertyGuids);
                     break;
 
                 case Domain.DataTransferObject.Enums.MaterialType.Timber:
-                    SetTimber(materialsPropertyGuids7);
+                    SetTimber(materialsPropertyGuids);
                     break;
 
                 case Domain.DataTransferObject.Enums.MaterialType.Unknown:
