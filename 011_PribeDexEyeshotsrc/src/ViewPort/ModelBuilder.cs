@@ -240,9 +240,9 @@ namespace PribeDex.Eyeshot_src.ViewPort
 
                 // A null material name is looked up as an empty string, and a solid with no
                 // matching material gets the default colour.
-                if (data.Materials.TryGetValue(solid.MaterialName ?? string.Empty, out var structureMaterialTriplate))
+                if (data.Materials.TryGetValue(solid.MaterialName ?? string.Empty, out var material))
                 {
-                    solid.Color = structureMaterialTriplate.ToColor();
+                    solid.Color = material.ToColor();
                 }
                 else
                 {
@@ -576,9 +576,9 @@ namespace PribeDex.Eyeshot_src.ViewPort
 
                 var id = metaData.Id;
 
-                var eSeq = metaData.ErectionSequenceNo;
+                var erectionSequenceNo = metaData.ErectionSequenceNo;
 
-                mark = new Text(Plane.XY, location, $"Id: {id}   Es: {eSeq}", 200, alignment);
+                mark = new Text(Plane.XY, location, $"Id: {id}   Es: {erectionSequenceNo}", 200, alignment);
                 mark.Rotate(directionAngleInXY, Vector3D.AxisZ, location);
                 blockReference.Tags.Add(mark);
 
@@ -587,10 +587,10 @@ namespace PribeDex.Eyeshot_src.ViewPort
                 // An element without a known material gets a null material and the default colour.
                 // An element whose geometry failed had its material name cleared earlier and also
                 // ends up here.
-                if (data.Materials.TryGetValue(element.MaterialName ?? string.Empty, out var structureMaterialTriplate))
+                if (data.Materials.TryGetValue(element.MaterialName ?? string.Empty, out var material))
                 {
-                    blockReference.OriginalMaterial = structureMaterialTriplate.Name;
-                    blockReference.OriginalColor = structureMaterialTriplate.ToColor();
+                    blockReference.OriginalMaterial = material.Name;
+                    blockReference.OriginalColor = material.ToColor();
                 }
                 else
                 {
