@@ -223,15 +223,15 @@ namespace PribeDex.Eyeshot_src.ViewModels
         {
             // Starts false. Each toggle of hidden elements flips it, and the new value is passed
             // to the viewport.
-            get => isVisble;
+            get => isVisible;
             set
             {
-                if (isVisble == value)
+                if (isVisible == value)
                 {
                     return;
                 }
 
-                isVisble = value;
+                isVisible = value;
                 OnPropertyChanged(nameof(IsVisible));
             }
         }
@@ -485,9 +485,9 @@ namespace PribeDex.Eyeshot_src.ViewModels
 
             // Empty and unknown grid lines return before the location filter is changed, so the
             // selector state stays as it was.
-            var grigLine = unitOfWork.GridLineRepository.Get(gridLineGuid);
+            var gridLine = unitOfWork.GridLineRepository.Get(gridLineGuid);
 
-            if (grigLine == null)
+            if (gridLine == null)
             {
                 return;
             }
@@ -658,7 +658,7 @@ namespace PribeDex.Eyeshot_src.ViewModels
 
         private ProjectRootVM projectRoot;
         private int opacityValue = 255;
-        private bool isVisble = false;
+        private bool isVisible = false;
 
         #endregion
 

@@ -747,9 +747,9 @@ namespace PribeDex.Eyeshot_src.ViewModels.Properties
             var density = steelMaterials.Select(x => x.Density).Distinct();
             SetDensity(density);
 
-            var modulusOfElasticies = steelMaterials.Select(x => x.CharacteristicElasticityModulus).Distinct().ToList();
-            if (modulusOfElasticies.Count == 1)
-                ModulusOfElasticity = new MathTextBuilder().Append(Math.Round(modulusOfElasticies.First(), 0)).AppendUnit(" MPa").Build();
+            var moduliOfElasticity = steelMaterials.Select(x => x.CharacteristicElasticityModulus).Distinct().ToList();
+            if (moduliOfElasticity.Count == 1)
+                ModulusOfElasticity = new MathTextBuilder().Append(Math.Round(moduliOfElasticity.First(), 0)).AppendUnit(" MPa").Build();
 
             var rebarSelection = rebars.Where(x => elements.Select(element => element.Element.Guid).Contains(x.Truss.Element.Guid)).ToList();
             // Rebar data is shown only when every selected element has a matched anchorage,
