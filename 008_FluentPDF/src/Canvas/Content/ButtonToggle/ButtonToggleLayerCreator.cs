@@ -245,8 +245,7 @@ namespace FluentPDF.Canvas.Content.ButtonToggle
         /// </summary>
         private float GetMaxFontSize()
         {
-            var fontSize2 = HiddenStyleObject.Size;
-            return Math.Max(VisibleStyleObject.Size, fontSize2);
+            return Math.Max(VisibleStyleObject.Size, HiddenStyleObject.Size);
         }
     }
 }
