@@ -316,16 +316,16 @@ namespace FluentPDF.Canvas.Shape.Structure.Force.ShearLineLoad
 
       // First arrow tip sits one spacing in from start; loop arrows follow each slot, and a final
       // arrow always sits at end.
-      var tmp = new PdfPoint(spaceBetweenArrows, 0).Rotate(angle);
-      var tempPoint = start.DeepCopy().Translate(tmp);
-      Arrow.Default(pdfCanvas, tempPoint,
+      var firstTipOffset = new PdfPoint(spaceBetweenArrows, 0).Rotate(angle);
+      var arrowTip = start.DeepCopy().Translate(firstTipOffset);
+      Arrow.Default(pdfCanvas, arrowTip,
         spaceBetweenArrows, angle, this.color);
 
       for (int i = 0; i < numberOfArrow - 1; i++)
       {
-        var tmp2 = new PdfPoint(spaceBetweenArrows + arrowBodyLength, 0).Rotate(angle);
-        tempPoint.Translate(tmp2);
-        Arrow.Default(pdfCanvas, tempPoint,
+        var tipStep = new PdfPoint(spaceBetweenArrows + arrowBodyLength, 0).Rotate(angle);
+        arrowTip.Translate(tipStep);
+        Arrow.Default(pdfCanvas, arrowTip,
           spaceBetweenArrows, angle, this.color);
       }
 
