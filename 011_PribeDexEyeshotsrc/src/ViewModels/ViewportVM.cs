@@ -647,12 +647,12 @@ namespace PribeDex.Eyeshot_src.ViewModels
 
         private readonly ElementHandler elementHandler;
         /// <summary>
-        /// The WinFoms control that hosts our ImpactViewport.
+        /// The WinForms control that hosts our ImpactViewport.
         /// </summary>
         private readonly ImpactViewportControlWrapper viewportWrapper;
         private bool femDesignCalculation;
         private bool isContextMenuOpen;
-        #region Eyereshot Viewport Properties
+        #region Eyeshot Viewport Properties
 
 
 
