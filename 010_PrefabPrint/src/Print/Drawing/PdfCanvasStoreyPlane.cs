@@ -85,9 +85,9 @@ namespace PrefabPrint.Print.Drawing
     {
       // The left offset is the larger of the maximum line load size and point force size, so load
       // symbols drawn at the edge stay on the page.
-      double num1 = Math.Max(this.pdfBuilder.Settings.Sizes.GetMaximumLineLoadSize(), this.pdfBuilder.Settings.Sizes.GetMaximumPointForceSize());
+      double leftOffset = Math.Max(this.pdfBuilder.Settings.Sizes.GetMaximumLineLoadSize(), this.pdfBuilder.Settings.Sizes.GetMaximumPointForceSize());
       double num2 = 0.0;
-      double x = num2 + num1;
+      double x = num2 + leftOffset;
       // offsetCanvas is not read; the offset is always applied.
       return this.pdfBuilder.Add.Canvas().HereAt(x).LeftTop();
     }
@@ -102,17 +102,17 @@ namespace PrefabPrint.Print.Drawing
       this.ShowStoreyObjects = showStoreyObjects;
       this.Canvas = this.pdfBuilder.ContinueCanvas();
       PdfPoint pageSize = this.pdfBuilder.Get.GetPageSize();
-      PdfPoint num1 = this.Canvas.LeftLowerCorner();
+      PdfPoint canvasLeftLowerCorner = this.Canvas.LeftLowerCorner();
       // Width left to the right of the canvas corner, less a 60 margin, used to cap the panel's x.
-      double num2 = pageSize.GetX() - num1.GetX() - 60.0;
-      Point2D point2D1 = this.buildingSelector.Location.Get.BoundingBox2D().MaximumPoint.Scale(10.0).Add(50.0, 0.0);
+      double maximumPanelX = pageSize.GetX() - canvasLeftLowerCorner.GetX() - 60.0;
+      Point2D layersTitlePosition = this.buildingSelector.Location.Get.BoundingBox2D().MaximumPoint.Scale(10.0).Add(50.0, 0.0);
       // Caps only X at the page width; double.MinValue leaves Y as it is.
-      point2D1.MaximumSize(new Point2D(num2, double.MinValue));
-      this.pdfBuilder.ContinueCanvas().AddText().RelativeToCanvas(point2D1.X, point2D1.Y).Append(this.printingLanguage.Layers).FontSize(16.0).SetBuildReference("LeftSidePanel").Build();
+      layersTitlePosition.MaximumSize(new Point2D(maximumPanelX, double.MinValue));
+      this.pdfBuilder.ContinueCanvas().AddText().RelativeToCanvas(layersTitlePosition.X, layersTitlePosition.Y).Append(this.printingLanguage.Layers).FontSize(16.0).SetBuildReference("LeftSidePanel").Build();
       // The load overlay's anchor is 60 further right than the layer panel title.
-      Point2D point2D2 = this.buildingSelector.Location.Get.BoundingBox2D().MaximumPoint.Scale(10.0).Add(110.0, 0.0);
+      Point2D rightSideButtonsLocation = this.buildingSelector.Location.Get.BoundingBox2D().MaximumPoint.Scale(10.0).Add(110.0, 0.0);
       if (storeyFloorPlanEnum != PrefabPrint.Print.StoreyFloorPlan.StoreyFloorPlanEnum.FloorPlan)
-        this.topBottomLayerButtons.AddLayerButtons(point2D2, storeyFloorPlanEnum);
+        this.topBottomLayerButtons.AddLayerButtons(rightSideButtonsLocation, storeyFloorPlanEnum);
       // Must run first: it creates the "Tags" and "DimensionLines" layers and the panel buttons
       // that later elements are added to, and it resets the line load size.
       this.AddLayer();
@@ -130,13 +130,13 @@ namespace PrefabPrint.Print.Drawing
       switch (storeyFloorPlanEnum)
       {
         case PrefabPrint.Print.StoreyFloorPlan.StoreyFloorPlanEnum.OneLoadCombinationOnPage:
-          this.pdfCanvasStoreyPlanOneLoadCombinationOnPage.Draw(point2D2);
+          this.pdfCanvasStoreyPlanOneLoadCombinationOnPage.Draw(rightSideButtonsLocation);
           break;
         case PrefabPrint.Print.StoreyFloorPlan.StoreyFloorPlanEnum.MaximumValueLoadCombinationTypesOnPage:
-          this.pdfCanvasStoreyPlaneMaximumLoads.Draw(point2D2);
+          this.pdfCanvasStoreyPlaneMaximumLoads.Draw(rightSideButtonsLocation);
           break;
         case PrefabPrint.Print.StoreyFloorPlan.StoreyFloorPlanEnum.AllLoadCombinationOnPage:
-          this.pdfCanvasStoreyPlaneAllLoadCombinationsOnePage.Draw(point2D2);
+          this.pdfCanvasStoreyPlaneAllLoadCombinationsOnePage.Draw(rightSideButtonsLocation);
           break;
         case PrefabPrint.Print.StoreyFloorPlan.StoreyFloorPlanEnum.FloorPlan:
           break;
