@@ -125,14 +125,14 @@ namespace PrefabPrint.Print.FrontPage
 
         private static void CreateImage()
         {
-            var ev = IoC.Get<PribeDex.Eyeshot_src.ViewModels.EyeshotVM>();
+            var eyeshotVM = IoC.Get<PribeDex.Eyeshot_src.ViewModels.EyeshotVM>();
 
 
             IoC.Logger.Info("Image being created");
 
             // Polls every 100 ms with no timeout, so it waits for as long as the image is not
             // built.
-            while (!ev.IsImageBuild())
+            while (!eyeshotVM.IsImageBuild())
             {
                 System.Threading.Thread.Sleep(100);
             }

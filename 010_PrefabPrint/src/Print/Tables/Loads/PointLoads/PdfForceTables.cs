@@ -58,18 +58,18 @@ namespace PrefabPrint.Print.Tables.Loads.PointLoads
 
             var tableBuilder = TableHeaderBuilder(layerName, isElementConnectionVisible);
             var boundingBox2D = buildingSelector.Location.Get.BoundingBox2DExcludingAnchorage();
-            var isSpaceLeft = 0;
+            var rowsOnPage = 0;
             foreach (var storey in unitOfWork.StoreyRepository.GetAll())
             {
                 // A force belongs to the storey found from its Y coordinate taken as elevation.
                 // Forces that match no storey are never printed.
-                var macthing = orderedForces2D
+                var forcesOnStorey = orderedForces2D
                     .Where(x => unitOfWork.StoreyRepository
                                     .FindStoreyFromElevationHeight(x.Location2D.Y) ==
                                 storey.Guid)
                     .ToList();
 
-                if (!macthing.Any()) continue;
+                if (!forcesOnStorey.Any()) continue;
 
                 // The bottom margin is in points, and this converts it to millimetres at 72 points
                 // and 25.4 mm per inch. For example, 36 pt gives 12.7 mm.
@@ -80,19 +80,19 @@ namespace PrefabPrint.Print.Tables.Loads.PointLoads
                 var availableLinesAtCurrentPage = Convert.ToInt32(Math.Floor((pdfBuilder.Get.YCursorPositionPage() - footerMargin) / 6.93)) - 2;
 
 
-                var remainingLines = macthing.Count;
+                var remainingLines = forcesOnStorey.Count;
 
                 // A force with components on both axes takes two rows, so the storey cell must
                 // span one extra row for each such force.
-                foreach (var force in macthing)
+                foreach (var force in forcesOnStorey)
                     if (SetLocalForceValue(force.Force).IsOneDirection(6) == false)
                         remainingLines++;
 
-                // isSpaceLeft carries the rows already written on this page by earlier storeys.
+                // rowsOnPage carries the rows already written on this page by earlier storeys.
                 // Without it, the storey cell could span past the page break.
                 var shownLines = printFormat == PrintFormat.FullSizeFormat
                     ? remainingLines
-                    : Math.Min(remainingLines, availableLinesAtCurrentPage - isSpaceLeft);
+                    : Math.Min(remainingLines, availableLinesAtCurrentPage - rowsOnPage);
 
 
                 if (shownLines > 0)
@@ -102,14 +102,14 @@ namespace PrefabPrint.Print.Tables.Loads.PointLoads
                 }
 
                 var skippedLines = 0;
-                foreach (var force in macthing)
+                foreach (var force in forcesOnStorey)
                 {
                     if (printFormat == PrintFormat.A4Format)
                     {
                         // Page breaks are only inserted in horizontal format. The check runs
                         // before each row is written, so a new page starts exactly when the page
                         // is full.
-                        if (isSpaceLeft + (SetLocalForceValue(force.Force).IsOneDirection(6) ? 1 : 2) > availableLinesAtCurrentPage)
+                        if (rowsOnPage + (SetLocalForceValue(force.Force).IsOneDirection(6) ? 1 : 2) > availableLinesAtCurrentPage)
                         {
                             tableBuilder.AddBottomLine().HorizontalAlignment(HorizontalAlignment.Center).AddToDocumentHere();
                             pdfBuilder.Add.Page().NewPage(PaperSize.A4).IsPortrait();
@@ -126,10 +126,10 @@ namespace PrefabPrint.Print.Tables.Loads.PointLoads
                                         .RowSpan(shownLines)
                                         .VerticalAlignment(VerticalAlignment.Middle)
                                         .TextAlignment(HorizontalAlignment.Center).Build();
-                            isSpaceLeft = 0;
+                            rowsOnPage = 0;
                         }
                     }
-                    var inFo = force.Location2D;
+                    var location = force.Location2D;
                     // RowSpan, FirstLoadValue and the arrow helpers all read localValue. It must
                     // be set here for this force before any of them is called.
                     localValue = SetLocalForceValue(force.Force);
@@ -143,10 +143,10 @@ namespace PrefabPrint.Print.Tables.Loads.PointLoads
                     // Coordinates are printed relative to the minimum corner of the bounding box,
                     // which excludes anchorage.
                     tableBuilder
-                        .AddCell(inFo.X - boundingBox2D.MinimumPoint.X)
+                        .AddCell(location.X - boundingBox2D.MinimumPoint.X)
                         .TextAlignment(HorizontalAlignment.Right)
                         .RowSpan(RowSpan())
-                        .Build().AddCell(inFo.Y - boundingBox2D.MinimumPoint.Y)
+                        .Build().AddCell(location.Y - boundingBox2D.MinimumPoint.Y)
                         .TextAlignment(HorizontalAlignment.Right)
                         .RowSpan(RowSpan())
                         .Build();
@@ -160,8 +160,8 @@ namespace PrefabPrint.Print.Tables.Loads.PointLoads
                         tableBuilder
                         .AddCell(pdfBuilder.Add.Images().FontAwesomeRegular().ArrowAltCircleRightRegular().Color(Color.Blue)
                             .Build()).AddArrow().ArrowTo(
-                                canvasLocation.X + (inFo.X - boundingBox2D.MinimumPoint.X) * 10,
-                                canvasLocation.Y + (inFo.Y - boundingBox2D.MinimumPoint.Y) * 10).ArrowLineStartLocation(
+                                canvasLocation.X + (location.X - boundingBox2D.MinimumPoint.X) * 10,
+                                canvasLocation.Y + (location.Y - boundingBox2D.MinimumPoint.Y) * 10).ArrowLineStartLocation(
                                     LocationRectangle.CenterBottom).Color(Color.Blue).Build().RowSpan(RowSpan()).Build();
 
                     // The second row holds the Y component. The first row held the X component
@@ -172,7 +172,7 @@ namespace PrefabPrint.Print.Tables.Loads.PointLoads
                     // skippedLines counts rows written for this storey. It is used to size the
                     // storey cell after a page break.
                     skippedLines += RowSpan();
-                    isSpaceLeft += RowSpan();
+                    rowsOnPage += RowSpan();
                 }
 
 
