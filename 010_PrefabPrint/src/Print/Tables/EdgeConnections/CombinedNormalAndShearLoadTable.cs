@@ -228,7 +228,7 @@ namespace PrefabPrint.Print.Tables.EdgeConnections
 			     .Build();
 
 			// Midpoint of the joint. For example, a start of (2,0) and an end of (4,0) give (3,0).
-			var magicPoint = new Point2D(endPoint).Subtract(startPoint)
+			var midPoint = new Point2D(endPoint).Subtract(startPoint)
 			                                      .Scale(0.5)
 			                                      .Add(startPoint);
 
@@ -239,7 +239,7 @@ namespace PrefabPrint.Print.Tables.EdgeConnections
 				table.AddCell(pdfBuilder.Add.Images().FontAwesomeRegular().ArrowAltCircleRightRegular().Color(FluentPDF.Enum.Color.Green)
 				                        .Build())
 				     .AddArrow()
-				     .ArrowTo(leftBottomCornerCoordinateSystem.X + magicPoint.X * 10, leftBottomCornerCoordinateSystem.Y + magicPoint.Y * 10)
+				     .ArrowTo(leftBottomCornerCoordinateSystem.X + midPoint.X * 10, leftBottomCornerCoordinateSystem.Y + midPoint.Y * 10)
 				     .ArrowLineStartLocation(FluentPDF.Enum.LocationRectangle.Center)
 				     .Color(FluentPDF.Enum.Color.Green)
 				     .Build()

@@ -134,7 +134,7 @@ namespace PrefabPrint.Print.Tables.ShellInformation {
                 if (rowSpanCount > 0)
                     this.table.AddCell(storey.Name).MaxWidth(40).RowSpan(rowSpanCount).VerticalAlignment(VerticalAlignment.Middle).Build();
 
-                int c = 0;
+                int printedMarkCount = 0;
                 foreach (IElementDefinition<ICoverMark> tempElementDefinition in marksOfStorey) {
                     // Only the single-page A4 format breaks the table across pages. In ONplusA4
                     // the rows keep flowing into one table.
@@ -145,9 +145,9 @@ namespace PrefabPrint.Print.Tables.ShellInformation {
                         this.AddNewPage();
                         maxStoreyRowCount = (int)(System.Math.Floor((this.pdfBuilder.Get.YCursorPositionPage() - bottomMargin) / 6.93)) - 3;
                         // On the new page the storey cell is repeated and spans only the marks of
-                        // this storey not yet printed (c of them are done), capped by the new page
+                        // this storey not yet printed (printedMarkCount of them are done), capped by the new page
                         // capacity.
-                        rowSpanCount = System.Math.Min((marksOfStorey.Count - c), maxStoreyRowCount);
+                        rowSpanCount = System.Math.Min((marksOfStorey.Count - printedMarkCount), maxStoreyRowCount);
                         this.table.AddCell(storey.Name).MaxWidth(40).RowSpan(rowSpanCount).VerticalAlignment(VerticalAlignment.Middle).Build();
                         // The row counter is per page, so it restarts after the break.
                         count = 0;
@@ -192,7 +192,7 @@ namespace PrefabPrint.Print.Tables.ShellInformation {
                             .ArrowLineStartLocation(FluentPDF.Enum.LocationRectangle.Center).Color(Color.Red).Build().Build();
                     }
                     
-                    ++c;
+                    ++printedMarkCount;
                     ++count;
                 }
             }

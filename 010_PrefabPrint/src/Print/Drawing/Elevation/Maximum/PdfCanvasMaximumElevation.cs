@@ -81,7 +81,7 @@ namespace PrefabPrint.Print.Drawing.Elevation.Maximum
         public ICanvasBuilderFacade CreateStoreyCanvas(bool offsetCanvas = true) {
             // Whichever symbol is larger sets the margin, e.g. line load 40 and point force 55
             // give 55, so the canvas starts at 280 when offset and at 55 when not.
-            double stuff = Math.Max(pdfBuilder.Settings.Sizes.GetMaximumLineLoadSize(),
+            double maximumLoadSymbolSize = Math.Max(pdfBuilder.Settings.Sizes.GetMaximumLineLoadSize(),
                                     pdfBuilder.Settings.Sizes.GetMaximumPointForceSize());
 
             double canvasOffsetX = 0;
@@ -89,7 +89,7 @@ namespace PrefabPrint.Print.Drawing.Elevation.Maximum
             
             return pdfBuilder.Add
                              .Canvas()
-                             .HereAt(canvasOffsetX + stuff)
+                             .HereAt(canvasOffsetX + maximumLoadSymbolSize)
                              .LeftTop();
         }
 

@@ -37,12 +37,12 @@ namespace PrefabPrint.Print.Drawing.Icons.Loads
         /// </summary>
         public void AddIconToImageLibrary()
         {
-            var test = pdfBuilder.Add.Canvas()
+            var canvas = pdfBuilder.Add.Canvas()
                 .HereAt(0);
 
             // Values from -3 to 15 cross zero, and the tension flags colour the start blue and the
             // end red.
-            test.AddStructure.Forces.LineLoad()
+            canvas.AddStructure.Forces.LineLoad()
                 .StartPoint(1, 0)
                 .EndPoint(19,0)
                 .StartValue(-3)
@@ -60,7 +60,7 @@ namespace PrefabPrint.Print.Drawing.Icons.Loads
                 .Stroke(Color.Cyan)
                 .Build();
 
-            test.StoreAsImage(GetNameReference());
+            canvas.StoreAsImage(GetNameReference());
         }
     }
 }

@@ -48,14 +48,14 @@ namespace PrefabPrint.Print.Drawing.Storey.Loads.Maximum.Layers
 		{
 			// Only the first combination's layer starts visible; every other one is hidden in
 			// view, so one combination shows at a time.
-			bool flag = true;
+			bool isFirst = true;
 			foreach (ILoadCombination item in loadCombinationService.GetAllCalculatedToPrint().ToList())
 			{
 				string name = item.Guid.ToString();
 				ILayerBuilder obj = pdfBuilder.ContinueCanvas().Layer.Name(name).HideInLayers();
-				if (flag)
+				if (isFirst)
 				{
-					flag = false;
+					isFirst = false;
 				}
 				else
 				{
