@@ -91,7 +91,7 @@ namespace PrefabPrint.Print.Summary
 
             // Legend height grows 1.2 per printed load-combination type on a base of 14; for
             // example, 5 types give 14 + 6 = 20. With no types it stays at 14.
-            var legenda = 14 + (loadCombinationService.GetAllLoadCombinationTypesToPrint()
+            var legendHeight = 14 + (loadCombinationService.GetAllLoadCombinationTypesToPrint()
                                     .Count() * 1.2);
             
             // Width is the bounding-box width plus a fixed 27 margin. For example, X from 0 to 60
@@ -101,7 +101,7 @@ namespace PrefabPrint.Print.Summary
 
             // Height is whichever is taller, the drawing or the legend, plus 12. For example,
             // drawing 30 and legend 20 give 42.
-            var y = Math.Max(size.MaximumPoint.Y - size.MinimumPoint.Y, legenda) + 12;
+            var y = Math.Max(size.MaximumPoint.Y - size.MinimumPoint.Y, legendHeight) + 12;
 
             // The builder takes sizes at ten times the model units, so 87 by 42 becomes 870 by
             // 420.

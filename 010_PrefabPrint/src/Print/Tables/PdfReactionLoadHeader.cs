@@ -81,7 +81,7 @@ namespace PrefabPrint.Print.Tables
 
             // Matches the column span given to the normal force header cell in
             // BuilderTopHeaderText.
-            var normalForcCellSpan = IsForceConstant() ? 1 : 2;
+            var normalForceCellSpan = IsForceConstant() ? 1 : 2;
             var shearForceCellSpan = ForceColumnCellSpan();
 
             table.AddTopLine();
@@ -97,7 +97,7 @@ namespace PrefabPrint.Print.Tables
             {
                 table.AddLineBetween()
                     .StartIndex(checkSpan + CoordinateCellSpan + 1)
-                    .EndIndex(checkSpan + CoordinateCellSpan + normalForcCellSpan);
+                    .EndIndex(checkSpan + CoordinateCellSpan + normalForceCellSpan);
             }
 
             if (hasShearForce)
@@ -309,18 +309,18 @@ namespace PrefabPrint.Print.Tables
         /// </summary>
         private int ForceColumnCellSpan()
         {
-            var normalForcCellSpan = 2;
+            var normalForceCellSpan = 2;
             if (IsForceConstant() || (!hasNormalForce && hasShearForce))
             {
-                normalForcCellSpan = 1;
+                normalForceCellSpan = 1;
             }
 
             if (hasNormalForce && hasShearForce)
             {
-                normalForcCellSpan++;
+                normalForceCellSpan++;
             }
 
-            return normalForcCellSpan;
+            return normalForceCellSpan;
         }
     }
 }

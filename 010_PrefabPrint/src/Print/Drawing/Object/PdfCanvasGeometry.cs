@@ -29,10 +29,10 @@ namespace PrefabPrint.Print.Drawing.Object
         public static ICanvasBuilderFacade DrawPlaneElements(ICanvasBuilderFacade canvas,
             IElementDefinition<ICoverMark> element, Color color, string layerName = null, string toolTip = null)
         {
-            var plancement2d = element.Element.GetPlacement2D();
+            var placement2D = element.Element.GetPlacement2D();
             // The mark geometry is deep-copied before it is moved to the element's placement, so
             // the shared mark stays where it was. Geometry then scales this copy in place.
-            var geometry = element.Mark.Geometry.DeepCopy().Add(plancement2d);
+            var geometry = element.Mark.Geometry.DeepCopy().Add(placement2D);
             var path = canvas.AddShape();
 
             // The tooltip is attached to the path before Geometry builds it, because it is not

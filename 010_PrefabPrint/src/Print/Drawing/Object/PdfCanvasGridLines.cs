@@ -202,11 +202,11 @@ namespace PrefabPrint.Print.Drawing.Object
 
                 // The anchor includes the combination Guid when one is selected, matching pages
                 // generated per combination.
-                var loadCombinastionGuid = this.buildingSelector.Loads.Get.LoadCombination().Guid;
+                var loadCombinationGuid = this.buildingSelector.Loads.Get.LoadCombination().Guid;
 
-                if (loadCombinastionGuid != Guid.Empty)
+                if (loadCombinationGuid != Guid.Empty)
                 {
-                    canvasCircleContentBuilder.Action.ReferenceTo($"P{gridLine.Guid}{loadCombinastionGuid}");
+                    canvasCircleContentBuilder.Action.ReferenceTo($"P{gridLine.Guid}{loadCombinationGuid}");
                 }
                 else
                 {

@@ -70,7 +70,7 @@ namespace PrefabPrint.Print.Drawing.Object
 
             foreach (var definition in buildingSelector.Shells().GetPhysicalMarks())
             {
-                var pdfPdfColor = PdfMaterial.Color(unitOfWork.MaterialRepository.Get(definition.Mark.Material).MaterialType);
+                var pdfColor = PdfMaterial.Color(unitOfWork.MaterialRepository.Get(definition.Mark.Material).MaterialType);
 
                 var layer = definition.Mark.Type == Domain.DataTransferObject.Enums.ElementType.Wall ? this.elementTypesLanguage.Walls : this.elementTypesLanguage.Plates;
                 // Only one button is made, for the first physical mark's layer, always with the
@@ -97,7 +97,7 @@ namespace PrefabPrint.Print.Drawing.Object
 
 
                 // The canvas builder returned by drawing is reused for the next shell.
-                firstLayer = PdfCanvasGeometry.DrawPlaneElements(firstLayer, definition, pdfPdfColor, layer.UppercaseFirst(), pdfShellInformationText.ShellInformationToolTip(definition));
+                firstLayer = PdfCanvasGeometry.DrawPlaneElements(firstLayer, definition, pdfColor, layer.UppercaseFirst(), pdfShellInformationText.ShellInformationToolTip(definition));
             }
 
             foreach (var definition in buildingSelector.Shells().GetFictitiousShells())

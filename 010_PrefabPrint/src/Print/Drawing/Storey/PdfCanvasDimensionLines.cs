@@ -94,7 +94,7 @@ namespace PrefabPrint.Print.Drawing.Storey
             // The list is sorted so consecutive entries give adjacent segments; the loop bound
             // uses the set count, which equals the list length.
             var list = new List<double>(uniqueHorizontalPoints.OrderBy(x => x));
-            bool break_ = false;
+            bool previousShifted = false;
             for (int i = 0; i < uniqueHorizontalPoints.Count - 1; i++)
             {
                 // The line sits below the lowest vertical point, shifted down by Offset.
@@ -106,14 +106,14 @@ namespace PrefabPrint.Print.Drawing.Storey
                     // 1.2 give a span of 1.2, so the second segment is shifted. The flag stops two
                     // neighbouring segments both being shifted, which gives an alternating
                     // pattern.
-                    if (!break_ && list[i + 1] - list[i - 1] < 1.4)
+                    if (!previousShifted && list[i + 1] - list[i - 1] < 1.4)
                     {
                         min -= 0.7;
-                        break_ = true;
+                        previousShifted = true;
                     }
                     else
                     {
-                        break_ = false;
+                        previousShifted = false;
                     }
                 }
                 // Plan units are scaled by 10 to canvas units, the same factor the shell drawing
@@ -126,7 +126,7 @@ namespace PrefabPrint.Print.Drawing.Storey
         private void DrawVerticalDimensionLines()
         {
             var list = new List<double>(uniqueVerticalPoints.OrderBy(x => x));
-            bool break_ = false;
+            bool previousShifted = false;
             for (int i = 0; i < uniqueVerticalPoints.Count - 1; i++)
             {
                 // Mirrors the horizontal chain: it is placed right of the largest horizontal point
@@ -134,14 +134,14 @@ namespace PrefabPrint.Print.Drawing.Storey
                 double max = uniqueHorizontalPoints.Max() + Offset;
                 if (0 < i)
                 {
-                    if (!break_ && list[i + 1] - list[i - 1] < 1.4)
+                    if (!previousShifted && list[i + 1] - list[i - 1] < 1.4)
                     {
                         max += 0.7;
-                        break_ = true;
+                        previousShifted = true;
                     }
                     else
                     {
-                        break_ = false;
+                        previousShifted = false;
                     }
                 }
                 double horizontal = max * 10;

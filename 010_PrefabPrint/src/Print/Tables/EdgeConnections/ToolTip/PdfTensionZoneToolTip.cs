@@ -48,9 +48,9 @@ namespace PrefabPrint.Print.Tables.EdgeConnections.ToolTip
             string capacity = tension.HasCapacity() ? " < " : " > ";
             // The weaker side governs: when both sides are given, the one with the lower plastic
             // limit supplies both printed numbers.
-            var tensionCapacit = otherTension == null ? tension : (otherTension.GetPlasticLimit() < tension.GetPlasticLimit() ? otherTension : tension);
-            return pdfBuilder.Add.Text().Append(tensionCapacit.GetLoad()).Append(" kN/m").Append(capacity)
-                .Append(tensionCapacit.GetPlasticLimit()).Append(" kN/m")
+            var weakerTension = otherTension == null ? tension : (otherTension.GetPlasticLimit() < tension.GetPlasticLimit() ? otherTension : tension);
+            return pdfBuilder.Add.Text().Append(weakerTension.GetLoad()).Append(" kN/m").Append(capacity)
+                .Append(weakerTension.GetPlasticLimit()).Append(" kN/m")
                 .GetText();
         }
 

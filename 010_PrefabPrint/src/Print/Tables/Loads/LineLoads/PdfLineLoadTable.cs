@@ -75,14 +75,14 @@ namespace PrefabPrint.Print.Tables.Loads.LineLoads
                 // rowCountOnListBegin carries over across storeys, so a storey only gets the rows
                 // left after earlier storeys. This count becomes the row span of the storey name
                 // cell.
-                var rowCoutList = Math.Min(storeyForceList.Count, rowCountListComplete - rowCountOnListBegin);
+                var storeyRowSpan = Math.Min(storeyForceList.Count, rowCountListComplete - rowCountOnListBegin);
 
                 // When the page is already full the count is zero or negative, so no storey cell
                 // or separator line is added before the rows.
-                if (rowCoutList > 0)
+                if (storeyRowSpan > 0)
                 {
                     table.AddLineBetween().StartIndex(0).ToLastColumn(0);
-                    table.AddCell(storey.Name).MaxWidth(40).RowSpan(rowCoutList).VerticalAlignment(VerticalAlignment.Middle).Build();
+                    table.AddCell(storey.Name).MaxWidth(40).RowSpan(storeyRowSpan).VerticalAlignment(VerticalAlignment.Middle).Build();
                 }
 
                 var rowCount = 0;
@@ -104,8 +104,8 @@ namespace PrefabPrint.Print.Tables.Loads.LineLoads
                         rowCountListComplete = Convert.ToInt32(Math.Floor((pdfBuilder.Get.YCursorPositionPage() - remainingPageHeight) / 6.93)) - 3;
                         // The storey name spans only the rows of this storey that are still
                         // unprinted, capped at the new page's capacity.
-                        rowCoutList = Math.Min(storeyForceList.Count - rowCount, rowCountListComplete);
-                        table.AddCell(storey.Name).MaxWidth(40).RowSpan(rowCoutList).VerticalAlignment(VerticalAlignment.Middle).Build();
+                        storeyRowSpan = Math.Min(storeyForceList.Count - rowCount, rowCountListComplete);
+                        table.AddCell(storey.Name).MaxWidth(40).RowSpan(storeyRowSpan).VerticalAlignment(VerticalAlignment.Middle).Build();
 
                         // The new page starts empty, so the count of rows on it restarts from
                         // zero.

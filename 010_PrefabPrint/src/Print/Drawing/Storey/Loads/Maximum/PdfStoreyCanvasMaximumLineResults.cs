@@ -149,8 +149,8 @@ namespace PrefabPrint.Print.Drawing.Storey.Loads.Maximum
                 var lineSegment3D = LineSegment3D.NewLineSegment().Point1(bbox.MinimumPoint.TransformLocalToGlobal(quaternion, point3D))
                     .Point2(bbox.MaximumPoint.TransformLocalToGlobal(quaternion, point3D));
                 var lineSegment2D = LineSegment2D.NewLineSegment().Point1(lineSegment3D.Point1).Point2(lineSegment3D.Point2);
-                var centrumNarrow = elementMark.Element.GetShellCorner(elementMark.Mark.GetOffsetToShellCorner());
-                var newDirection = new Point2D(elementMark.Element.Placement, centrumNarrow);
+                var shellCorner = elementMark.Element.GetShellCorner(elementMark.Mark.GetOffsetToShellCorner());
+                var newDirection = new Point2D(elementMark.Element.Placement, shellCorner);
                 // The line moves by the length to the corner, positive when that direction points
                 // along the counter-clockwise perpendicular and negative otherwise.
                 var perpendicular = lineSegment2D.GetDirectionPerpendicularCounterClockwise();
