@@ -142,7 +142,7 @@ namespace PrefabPrint.Print.Drawing
           break;
         default:
           // Any value not listed here throws instead of silently drawing no load overlay.
-          throw new ArgumentOutOfRangeException(nameof(storeyFloorPlanEnum), (object) storeyFloorPlanEnum, null);
+          throw new ArgumentOutOfRangeException(nameof(storeyFloorPlanEnum), storeyFloorPlanEnum, null);
       }
     }
 

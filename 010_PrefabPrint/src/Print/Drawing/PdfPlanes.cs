@@ -72,7 +72,7 @@ namespace PrefabPrint.Print.Drawing
       // logged for timing.
       this.pdfStoreyPlane.Create(null);
       stopwatch.Stop();
-      IoC.Logger.Info(string.Format("Elevation {0}", (object) stopwatch.ElapsedMilliseconds));
+      IoC.Logger.Info(string.Format("Elevation {0}", stopwatch.ElapsedMilliseconds));
     }
   }
 }

@@ -54,9 +54,9 @@ namespace PrefabPrint.Print.Tables.Bars
         /// Tolerance passed to the chart builder when graph areas are merged. The other constants
         /// fix the same chart style for every bar and every load combination.
         /// </summary>
-        private const double MergeAreaTolerance = (double) 0.2;
-        private const double XInterval = (double) 0.01;
-        private const double YInterval = (double) 0.01;
+        private const double MergeAreaTolerance = 0.2;
+        private const double XInterval = 0.01;
+        private const double YInterval = 0.01;
         private const bool ShowPoints = (bool) false;
         private const bool ShowPeaksLeader = (bool) true;
         private const bool ShowPeakGraphs = (bool) true;

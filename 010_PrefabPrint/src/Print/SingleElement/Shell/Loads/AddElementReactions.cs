@@ -86,8 +86,8 @@ namespace PrefabPrint.Print.SingleElement.Shell.Loads
         buildingSelector.Loads.Set.LoadCombination(calculatedToPrint.Guid);
         // Build references start with the combination Guid, so every combination gets distinct
         // names for its shear-load and line-load tables.
-        this.pdfReactionTables.Create(lowerLeftCornerCanvasPoint, string.Format("{0}Reactions{1}", (object) calculatedToPrint.Guid, (object) this.mechanicsLanguage.ShearLoads.UppercaseFirst()), string.Format("{0}Reactions{1}", (object) calculatedToPrint.Guid, (object) this.mechanicsLanguage.LineLoads.UppercaseFirst()));
-        this.pdfAnchorageTable.Create(lowerLeftCornerCanvasPoint, string.Format("{0}{1}Forces", (object) calculatedToPrint.Guid, (object) this.printingLanguage.Anchorage));
+        this.pdfReactionTables.Create(lowerLeftCornerCanvasPoint, string.Format("{0}Reactions{1}", calculatedToPrint.Guid, this.mechanicsLanguage.ShearLoads.UppercaseFirst()), string.Format("{0}Reactions{1}", calculatedToPrint.Guid, this.mechanicsLanguage.LineLoads.UppercaseFirst()));
+        this.pdfAnchorageTable.Create(lowerLeftCornerCanvasPoint, string.Format("{0}{1}Forces", calculatedToPrint.Guid, this.printingLanguage.Anchorage));
       }
     }
   }
