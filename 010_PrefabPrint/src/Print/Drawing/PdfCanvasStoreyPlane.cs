@@ -86,10 +86,8 @@ namespace PrefabPrint.Print.Drawing
       // The left offset is the larger of the maximum line load size and point force size, so load
       // symbols drawn at the edge stay on the page.
       double leftOffset = Math.Max(this.pdfBuilder.Settings.Sizes.GetMaximumLineLoadSize(), this.pdfBuilder.Settings.Sizes.GetMaximumPointForceSize());
-      double num2 = 0.0;
-      double x = num2 + leftOffset;
       // offsetCanvas is not read; the offset is always applied.
-      return this.pdfBuilder.Add.Canvas().HereAt(x).LeftTop();
+      return this.pdfBuilder.Add.Canvas().HereAt(leftOffset).LeftTop();
     }
 
     public void Draw(
