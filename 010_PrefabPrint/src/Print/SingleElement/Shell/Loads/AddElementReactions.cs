@@ -60,13 +60,13 @@ namespace PrefabPrint.Print.SingleElement.Shell.Loads
       // vertical position on the page.
       double yCursorPositionPage = this.pdfBuilder.Get.YCursorPositionPage();
       // The copy keeps Scale and Add below from altering the bounding box's own maximum point.
-      Point2D minimumPoint = buildingSelector.Location.Get.BoundingBox2DExcludingAnchorage().MaximumPoint.DeepCopy();
+      Point2D layersTitlePosition = buildingSelector.Location.Get.BoundingBox2DExcludingAnchorage().MaximumPoint.DeepCopy();
       // Model units are scaled by 10 and moved 50 to the right, so the panel title sits beside the
       // drawing. A maximum at (30, 20) gives (350, 200).
-      minimumPoint = minimumPoint.Scale(10.0).Add(new Point2D(50.0, 0.0));
+      layersTitlePosition = layersTitlePosition.Scale(10.0).Add(new Point2D(50.0, 0.0));
       // Other panel buttons find their place through the "LeftSidePanel" reference, so this title
       // has to be built first.
-      this.pdfBuilder.ContinueCanvas().AddText().RelativeToCanvas(minimumPoint.X, minimumPoint.Y).Append(this.printingLanguage.Layers.UppercaseFirst()).SetBuildReference("LeftSidePanel").FontSize(16.0).Build();
+      this.pdfBuilder.ContinueCanvas().AddText().RelativeToCanvas(layersTitlePosition.X, layersTitlePosition.Y).Append(this.printingLanguage.Layers.UppercaseFirst()).SetBuildReference("LeftSidePanel").FontSize(16.0).Build();
       // First throws if the selection holds no shell with a FEM mark.
       this.pdfSingleElement.Print(buildingSelector.Shells().GetFEMMarks().First<Domain.Services.Element.IElementDefinition<Domain.Models.Dimension.Mark.Covers.ICoverMark>>());
       this.pdfCanvasDimensionResults.AllLoadCombinations();
