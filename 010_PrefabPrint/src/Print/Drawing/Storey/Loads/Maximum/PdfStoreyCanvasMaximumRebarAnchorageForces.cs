@@ -66,14 +66,14 @@ namespace PrefabPrint.Print.Drawing.Storey.Loads.Maximum
 		{
 			// Every anchorage bar's element is sent to the repository each time; only the
 			// combination set changes between passes.
-			List<Guid> list = buildingSelector.Bars().GetRebarAnchorage().Select((IAnchorage x) => x.Truss.Element.Guid).ToList();
-			foreach (LoadCombinationType item in loadCombinationService.GetAllLoadCombinationTypesToPrint())
+			List<Guid> anchorageElementGuids = buildingSelector.Bars().GetRebarAnchorage().Select((IAnchorage x) => x.Truss.Element.Guid).ToList();
+			foreach (LoadCombinationType loadCombinationType in loadCombinationService.GetAllLoadCombinationTypesToPrint())
 			{
-				List<Guid> list2 = loadCombinationService.GetAllLoadCombinationsToPrintByType(item).Select((ILoadCombination x) => x.Guid).ToList();
-				anchorageResults = unitOfWork.BarResultRepository.GetMaximumResult(list, list2);
+				List<Guid> loadCombinationGuids = loadCombinationService.GetAllLoadCombinationsToPrintByType(loadCombinationType).Select((ILoadCombination x) => x.Guid).ToList();
+				anchorageResults = unitOfWork.BarResultRepository.GetMaximumResult(anchorageElementGuids, loadCombinationGuids);
 				// The layer key is the type's enum name, so it must match the layer names the
 				// combination type buttons switch.
-				floorLoadPlanMembershipLayerBuilder.LoadCombinationLayer = item.ToString();
+				floorLoadPlanMembershipLayerBuilder.LoadCombinationLayer = loadCombinationType.ToString();
 				AddRebarResults();
 			}
 		}
@@ -82,17 +82,17 @@ namespace PrefabPrint.Print.Drawing.Storey.Loads.Maximum
 		{
 			// Any value other than AllLoadCombinationOnPage prints only the combination currently
 			// selected on the building.
-			IEnumerable<ILoadCombination> enumerable = ((storeyFloorPlanEnum != StoreyFloorPlanEnum.AllLoadCombinationOnPage) ? new List<ILoadCombination>
+			IEnumerable<ILoadCombination> loadCombinations = ((storeyFloorPlanEnum != StoreyFloorPlanEnum.AllLoadCombinationOnPage) ? new List<ILoadCombination>
 			{
 				buildingSelector.Loads.Get.LoadCombination()
 			} : loadCombinationService.GetAllCalculatedToPrint());
-			List<Guid> list = buildingSelector.Bars().GetRebarAnchorage().Select((IAnchorage x) => x.Truss.Element.Guid).ToList();
-			foreach (ILoadCombination item in enumerable)
+			List<Guid> anchorageElementGuids = buildingSelector.Bars().GetRebarAnchorage().Select((IAnchorage x) => x.Truss.Element.Guid).ToList();
+			foreach (ILoadCombination loadCombination in loadCombinations)
 			{
-				anchorageResults = unitOfWork.BarResultRepository.GetMaximumResult(list, new List<Guid> { item.Guid });
+				anchorageResults = unitOfWork.BarResultRepository.GetMaximumResult(anchorageElementGuids, new List<Guid> { loadCombination.Guid });
 				// The combination Guid text is the layer key; the buttons in
 				// LoadCombinationLayerButtons hide and show layers under the same Guid text.
-				string loadCombinationLayer = item.Guid.ToString();
+				string loadCombinationLayer = loadCombination.Guid.ToString();
 				floorLoadPlanMembershipLayerBuilder.LoadCombinationLayer = loadCombinationLayer;
 				AddRebarResults();
 			}
@@ -106,16 +106,16 @@ namespace PrefabPrint.Print.Drawing.Storey.Loads.Maximum
 			// Rebuilds both direction lists on each pass, since the selection is read again every
 			// time.
 			RebarDirections();
-			foreach (IAnchorage item in rebarsPointingDown)
+			foreach (IAnchorage rebar in rebarsPointingDown)
 			{
 				// IsTop must be set before AddForceConnectionPoint, which derives IsUp from it.
 				floorLoadPlanMembershipLayerBuilder.IsTop = false;
-				AddForceConnectionPoint(item);
+				AddForceConnectionPoint(rebar);
 			}
-			foreach (IAnchorage item2 in rebarsPointingUp)
+			foreach (IAnchorage rebar in rebarsPointingUp)
 			{
 				floorLoadPlanMembershipLayerBuilder.IsTop = true;
-				AddForceConnectionPoint(item2);
+				AddForceConnectionPoint(rebar);
 			}
 		}
 
@@ -185,46 +185,46 @@ namespace PrefabPrint.Print.Drawing.Storey.Loads.Maximum
 		{
 			// Keeps only bars whose left vector Z is within 1e-4 of ±1, that is bars whose left
 			// axis is vertical.
-			List<IAnchorage> list = (from x in buildingSelector.Bars().GetRebarAnchorage()
+			List<IAnchorage> verticalAnchorages = (from x in buildingSelector.Bars().GetRebarAnchorage()
 				where Math.Abs(Math.Abs(x.Truss.Element.Quaternion.GetLeftVector().Z) - 1.0) < Math.Pow(10.0, -4.0)
 				select x).ToList();
 			rebarsPointingDown = new List<IAnchorage>();
 			rebarsPointingUp = new List<IAnchorage>();
-			foreach (IAnchorage item in list)
+			foreach (IAnchorage anchorage in verticalAnchorages)
 			{
 				// A bar whose two ends connect to the same element has no distinct pointing
 				// direction and is skipped.
-				if (!(item.StartConnectedElementGuid == item.EndConnectedElementGuid))
+				if (!(anchorage.StartConnectedElementGuid == anchorage.EndConnectedElementGuid))
 				{
-					IElementDefinition<IBarMark> truss = item.Truss;
+					IElementDefinition<IBarMark> truss = anchorage.Truss;
 					LineSegment2D lineSegment = ((ILineSegment2DExtension)((IBarLocationMark)truss.Mark).Edge).GetLineSegment();
-					LineSegment3D lineSegment2 = LineSegment3D.NewLineSegment().Point1(lineSegment.Point1.TransformLocalToGlobal(truss.Element.Quaternion, truss.Element.Placement)).Point2(lineSegment.Point2.TransformLocalToGlobal(truss.Element.Quaternion, truss.Element.Placement));
+					LineSegment3D lineSegment3D = LineSegment3D.NewLineSegment().Point1(lineSegment.Point1.TransformLocalToGlobal(truss.Element.Quaternion, truss.Element.Placement)).Point2(lineSegment.Point2.TransformLocalToGlobal(truss.Element.Quaternion, truss.Element.Placement));
 					// A bar counts only when a connected end is a FEM shell; the direction is
 					// taken from that shell end toward the other end.
-					foreach (Guid item2 in buildingSelector.Shells().GetFEMMarks().Select((IElementDefinition<ICoverMark> x) => x.Element.Guid))
+					foreach (Guid shellGuid in buildingSelector.Shells().GetFEMMarks().Select((IElementDefinition<ICoverMark> x) => x.Element.Guid))
 					{
-						if (item2 == item.StartConnectedElementGuid)
+						if (shellGuid == anchorage.StartConnectedElementGuid)
 						{
 							// Within 1e-5 of -1 means straight down. A sloped bar matches neither
 							// test and is not drawn.
-							if (Math.Abs(new Point3D(lineSegment2.Point1, lineSegment2.Point2).ConvertToUnitVector().Z + 1.0) < Math.Pow(10.0, -5.0))
+							if (Math.Abs(new Point3D(lineSegment3D.Point1, lineSegment3D.Point2).ConvertToUnitVector().Z + 1.0) < Math.Pow(10.0, -5.0))
 							{
-								rebarsPointingDown.Add(item);
+								rebarsPointingDown.Add(anchorage);
 							}
-							if (Math.Abs(new Point3D(lineSegment2.Point1, lineSegment2.Point2).ConvertToUnitVector().Z - 1.0) < Math.Pow(10.0, -5.0))
+							if (Math.Abs(new Point3D(lineSegment3D.Point1, lineSegment3D.Point2).ConvertToUnitVector().Z - 1.0) < Math.Pow(10.0, -5.0))
 							{
-								rebarsPointingUp.Add(item);
+								rebarsPointingUp.Add(anchorage);
 							}
 						}
-						if (item2 == item.EndConnectedElementGuid)
+						if (shellGuid == anchorage.EndConnectedElementGuid)
 						{
-							if (Math.Abs(new Point3D(lineSegment2.Point2, lineSegment2.Point1).ConvertToUnitVector().Z + 1.0) < Math.Pow(10.0, -5.0))
+							if (Math.Abs(new Point3D(lineSegment3D.Point2, lineSegment3D.Point1).ConvertToUnitVector().Z + 1.0) < Math.Pow(10.0, -5.0))
 							{
-								rebarsPointingDown.Add(item);
+								rebarsPointingDown.Add(anchorage);
 							}
-							if (Math.Abs(new Point3D(lineSegment2.Point2, lineSegment2.Point1).ConvertToUnitVector().Z - 1.0) < Math.Pow(10.0, -5.0))
+							if (Math.Abs(new Point3D(lineSegment3D.Point2, lineSegment3D.Point1).ConvertToUnitVector().Z - 1.0) < Math.Pow(10.0, -5.0))
 							{
-								rebarsPointingUp.Add(item);
+								rebarsPointingUp.Add(anchorage);
 							}
 						}
 					}
