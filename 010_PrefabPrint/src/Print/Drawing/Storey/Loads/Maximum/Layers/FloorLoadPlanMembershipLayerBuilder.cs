@@ -70,19 +70,19 @@ namespace PrefabPrint.Print.Drawing.Storey.Loads.Maximum.Layers
 			bool isTop = IsTop;
 			bool isUp = IsUp;
 			ElementType elementType = ElementType;
-			List<bool> list = new List<bool> { true, false };
-			List<bool> obj = new List<bool>();
-			obj.Add(true);
-			obj.Add(false);
-			foreach (bool item in obj)
+			List<bool> topValues = new List<bool> { true, false };
+			List<bool> upValues = new List<bool>();
+			upValues.Add(true);
+			upValues.Add(false);
+			foreach (bool up in upValues)
 			{
-				IsUp = item;
-				foreach (bool item2 in list)
+				IsUp = up;
+				foreach (bool top in topValues)
 				{
-					IsTop = item2;
-					foreach (ElementType elementType2 in elementTypes)
+					IsTop = top;
+					foreach (ElementType memberElementType in elementTypes)
 					{
-						ElementType = elementType2;
+						ElementType = memberElementType;
 						AddLayerColumnMembership();
 					}
 				}
@@ -96,8 +96,8 @@ namespace PrefabPrint.Print.Drawing.Storey.Loads.Maximum.Layers
 		{
 			// The two prefix characters are glyphs that stand for up and down before the rounded
 			// value.
-			IRegularTextBuilder obj = pdfBuilder.Add.Text(IsUp ? "\u0101 " : "\u00fe ");
-			return obj.Append(value.Round(0)).GetText();
+			IRegularTextBuilder text = pdfBuilder.Add.Text(IsUp ? "\u0101 " : "\u00fe ");
+			return text.Append(value.Round(0)).GetText();
 		}
 
 		public FluentPDF.Enum.Color GetColor()

@@ -49,19 +49,19 @@ namespace PrefabPrint.Print.Drawing.Storey.Loads.Maximum.Layers
 			// Only the first combination's layer starts visible; every other one is hidden in
 			// view, so one combination shows at a time.
 			bool isFirst = true;
-			foreach (ILoadCombination item in loadCombinationService.GetAllCalculatedToPrint().ToList())
+			foreach (ILoadCombination loadCombination in loadCombinationService.GetAllCalculatedToPrint().ToList())
 			{
-				string name = item.Guid.ToString();
-				ILayerBuilder obj = pdfBuilder.ContinueCanvas().Layer.Name(name).HideInLayers();
+				string name = loadCombination.Guid.ToString();
+				ILayerBuilder layer = pdfBuilder.ContinueCanvas().Layer.Name(name).HideInLayers();
 				if (isFirst)
 				{
 					isFirst = false;
 				}
 				else
 				{
-					obj.HideInView();
+					layer.HideInView();
 				}
-				obj.Build();
+				layer.Build();
 			}
 		}
 
@@ -75,19 +75,19 @@ namespace PrefabPrint.Print.Drawing.Storey.Loads.Maximum.Layers
 				.VerticalAlignment(VerticalAlignment.Bottom)
 				.FontSize(16.0)
 				.Build();
-			List<ILoadCombination> list = loadCombinationService.GetAllCalculatedToPrint().ToList();
-			List<string> allLoadCombinations = list.Select((ILoadCombination x) => x.Guid.ToString()).ToList();
-			foreach (ILoadCombination item in list)
+			List<ILoadCombination> loadCombinations = loadCombinationService.GetAllCalculatedToPrint().ToList();
+			List<string> allLoadCombinations = loadCombinations.Select((ILoadCombination x) => x.Guid.ToString()).ToList();
+			foreach (ILoadCombination loadCombination in loadCombinations)
 			{
 				// Each button is placed from the previous added object, so the buttons stack under
 				// the heading.
 				objectPosition = pdfBuilder.ContinueCanvas().GetLastAddedObjectPosition().LeftLowerCorner();
-				string loadCombinationName = item.Guid.ToString();
-				IButtonBuilder obj = pdfBuilder.ContinueCanvas().AddHideLayerButton().RelativeToCanvas(objectPosition.GetX(), objectPosition.GetY())
+				string loadCombinationName = loadCombination.Guid.ToString();
+				IButtonBuilder button = pdfBuilder.ContinueCanvas().AddHideLayerButton().RelativeToCanvas(objectPosition.GetX(), objectPosition.GetY())
 					.Width(10.0)
 					.Height(6.0)
 					.VerticalAlignment(VerticalAlignment.Bottom)
-					.Description(item.Name)
+					.Description(loadCombination.Name)
 					.VisibleStyle.Color(FluentPDF.Enum.Color.Blue)
 					.Return()
 					.AddToLayer(loadCombinationName);
@@ -95,10 +95,10 @@ namespace PrefabPrint.Print.Drawing.Storey.Loads.Maximum.Layers
 				// marker, which keeps the pages to one combination at a time.
 				foreach (string otherLayer in allLoadCombinations.Except(new List<string> { loadCombinationName }).ToList())
 				{
-					obj.AddLayerToHide(otherLayer);
-					obj.AddLayerToShowOnHide(otherLayer + "EyeSlashed");
+					button.AddLayerToHide(otherLayer);
+					button.AddLayerToShowOnHide(otherLayer + "EyeSlashed");
 				}
-				obj.Build();
+				button.Build();
 			}
 		}
 
