@@ -303,11 +303,11 @@ namespace PrefabPrint.Print.Tables.Bars
             {
                 // Results whose element storey matches no storey from the repository are never
                 // printed.
-                var list = barReactions2D.Where(x => x.GetElement().Storey == storey.Guid).ToList();
+                var storeyBarReactions = barReactions2D.Where(x => x.GetElement().Storey == storey.Guid).ToList();
 
-                if (list.Any())
+                if (storeyBarReactions.Any())
                 {
-                    var storeyRowSpan = CountStoreyRowSpan(list);
+                    var storeyRowSpan = CountStoreyRowSpan(storeyBarReactions);
                     tableBuilder
                         .AddLineBetween()
                         .StartIndex(0)
@@ -320,7 +320,7 @@ namespace PrefabPrint.Print.Tables.Bars
                         .Build();
 
                     PdfBarResult barReaction2DLoop = null;
-                    foreach (var barReaction in list)
+                    foreach (var barReaction in storeyBarReactions)
                     {
                         if (barReaction2DLoop == null ||
                             barReaction2DLoop.GetElement().Guid != barReaction.GetElement().Guid)
@@ -339,7 +339,7 @@ namespace PrefabPrint.Print.Tables.Bars
                             // those results must be consecutive for the cell to cover the right
                             // rows.
                             var barRowSpan =
-                                list.Count(pdfBarResult =>
+                                storeyBarReactions.Count(pdfBarResult =>
                                     pdfBarResult.GetElement().Guid == barReaction.GetElement().Guid);
                             tableBuilder.AddCell(barReaction.GetBarName())
                                 .RowSpan(barRowSpan)

@@ -68,14 +68,14 @@ namespace PrefabPrint.Print.Drawing.Object.Load.Line
             // Points are shifted by the minimum corner of the building bounding box, excluding
             // anchorage. The tooltip therefore shows coordinates relative to the building, not
             // global coordinates. The copy keeps the stored load geometry unchanged.
-            Point2D point2D0 = this.lineSegment2DLoad.Location.GetStartPoint().DeepCopy().Subtract(buildingSelection.Location.Get.BoundingBox2DExcludingAnchorage().MinimumPoint);
-            Point2D point2D1 = this.lineSegment2DLoad.Location.GetEndPoint().DeepCopy().Subtract(buildingSelection.Location.Get.BoundingBox2DExcludingAnchorage().MinimumPoint);
+            Point2D relativeStartPoint = this.lineSegment2DLoad.Location.GetStartPoint().DeepCopy().Subtract(buildingSelection.Location.Get.BoundingBox2DExcludingAnchorage().MinimumPoint);
+            Point2D relativeEndPoint = this.lineSegment2DLoad.Location.GetEndPoint().DeepCopy().Subtract(buildingSelection.Location.Get.BoundingBox2DExcludingAnchorage().MinimumPoint);
             this.ForceTip = this.pdfBuilder.Add.Text(this.geometryLanguage.Geometry.UppercaseFirst() ?? "").AppendLine();
-            this.ForceTip.AppendMath("P").AppendMathSubscript("1").AppendEqual().AppendPointInParentheses(point2D0.X, point2D0.Y, " m").AppendLine()
+            this.ForceTip.AppendMath("P").AppendMathSubscript("1").AppendEqual().AppendPointInParentheses(relativeStartPoint.X, relativeStartPoint.Y, " m").AppendLine()
                  .AppendMath("P")
                  .AppendMathSubscript("2")
                  .AppendEqual()
-                 .AppendPointInParentheses(point2D1.X, point2D1.Y, "m").AppendLine()
+                 .AppendPointInParentheses(relativeEndPoint.X, relativeEndPoint.Y, "m").AppendLine()
                  .AppendMath("L")
                  .AppendMathSubscript("eff")
                  .AppendEqual()
