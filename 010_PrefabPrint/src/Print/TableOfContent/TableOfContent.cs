@@ -512,24 +512,24 @@ namespace PrefabPrint.Print.TableOfContent
             int connections = buildingSelector.Bars().GetRebarAnchorage().Count();
             int fictitious = buildingSelector.Bars().GetAllFictitiousBars().Count() +
                              buildingSelector.Bars().GetFictitiousBarsIntersectingSetPlane().Count();
-            int beams = buildingSelector.Bars().GetColumns().Count() +
+            int numberOfColumns = buildingSelector.Bars().GetColumns().Count() +
                         buildingSelector.Bars().GetBarsIntersectingSetPlane().Count(x => x.Mark.Type == ElementType.Column);
-            int columns = buildingSelector.Bars().GetBeams().Count() +
+            int numberOfBeams = buildingSelector.Bars().GetBeams().Count() +
                           buildingSelector.Bars().GetBarsIntersectingSetPlane().Count(x => x.Mark.Type == ElementType.Beam);
             int trusses = buildingSelector.Bars().GetNotAnchorageTrusses().Count();
             // When every count is zero, nothing would be appended and the trim below would fail on
             // a missing newline, so no tooltip text is returned.
-            if (connections + fictitious + beams + columns + trusses == 0)
+            if (connections + fictitious + numberOfColumns + numberOfBeams + trusses == 0)
             {
                 return null;
             }
 
-            if (0 < columns)
+            if (0 < numberOfBeams)
                 stringBuilder.AppendLine(elementTypesLanguage.Beams + ":")
-                    .AppendLine(columns.ToString());
-            if (0 < beams)
+                    .AppendLine(numberOfBeams.ToString());
+            if (0 < numberOfColumns)
                 stringBuilder.AppendLine(elementTypesLanguage.Columns + ":")
-                    .AppendLine(beams.ToString());
+                    .AppendLine(numberOfColumns.ToString());
             if (0 < fictitious)
                 stringBuilder.AppendLine(elementTypesLanguage.FictitiousBar + ":")
                     .AppendLine(fictitious.ToString());
