@@ -57,11 +57,11 @@ namespace PrefabPrint.Print.Drawing.Bar
 
             // The join keeps only elements whose Guid is in the input; a Guid that appears twice
             // yields that element twice, and unknown Guids are ignored.
-            var elementDefBarBeams = elementJoinedMarkService.GetBeamColumnElements().Join(elementGuids, element => element.Element.Guid, guid => guid, (elementDefinition, mark) => elementDefinition).ToList();
-            var elementDefBarBars = elementJoinedMarkService.GetFictitiousBarElements().Join(elementGuids, element => element.Element.Guid, guid => guid, (elementDefinition, mark) => elementDefinition).ToList();
+            var beamColumnElements = elementJoinedMarkService.GetBeamColumnElements().Join(elementGuids, element => element.Element.Guid, guid => guid, (elementDefinition, mark) => elementDefinition).ToList();
+            var fictitiousBarElements = elementJoinedMarkService.GetFictitiousBarElements().Join(elementGuids, element => element.Element.Guid, guid => guid, (elementDefinition, mark) => elementDefinition).ToList();
             List<IElementDefinition<IBarLocationMark>> elements = new List<IElementDefinition<IBarLocationMark>>();
-            elements.AddRange(elementDefBarBeams);
-            elements.AddRange(elementDefBarBars);
+            elements.AddRange(beamColumnElements);
+            elements.AddRange(fictitiousBarElements);
 
             printBarDesignReport.PrintSelection(elements, elementJoinedMarkService);
             // Closes the PDF after all sections are written; anything added after this call is not
