@@ -61,7 +61,7 @@ namespace PrefabPrint.Print.Specification
                                 .Build();
 
             // The same tool-tip setting also appends the tool-tip hint to each design-check marker
-            // in DesignICons.
+            // in DesignIcons.
             if (unitOfWork.PrintSettingsRepository.GetPrintToolTipsTip())
             {
                 table.AddCell(instructionLanguage.DynamicReport)
@@ -216,14 +216,14 @@ namespace PrefabPrint.Print.Specification
             .Build();
 
             // The design-check markers follow the layer-visibility rows in the same Symbols block.
-            DesignICons(table);
+            DesignIcons(table);
         }
 
         /// <summary>
         /// Adds the green, yellow and red design-check marker rows. Nothing is added when
         /// calculation checks are not printed.
         /// </summary>
-        private void DesignICons(ITableBuilder table)
+        private void DesignIcons(ITableBuilder table)
         {
             if (!unitOfWork.PrintSettingsRepository.GetPrintCalculationChecks())
             {

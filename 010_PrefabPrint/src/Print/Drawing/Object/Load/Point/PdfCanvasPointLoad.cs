@@ -66,7 +66,7 @@ namespace PrefabPrint.Print.Drawing.Object.Load.Point
 
                     return CreateForce(point, pointLoad, referenceName, isTensile, isCompression, layerName, layerNameTag, actionEqualReaction, loadCombinationText);
                 case LoadType.Moment:
-                    return CrateMoment(point, pointLoad, referenceName, layerName, layerNameTag, loadCombinationText);
+                    return CreateMoment(point, pointLoad, referenceName, layerName, layerNameTag, loadCombinationText);
                 default:
                     IoC.Logger.Error("Load type does not exist.");
                     throw new ArgumentOutOfRangeException();
@@ -175,7 +175,7 @@ namespace PrefabPrint.Print.Drawing.Object.Load.Point
             return true;
         }
 
-        private bool CrateMoment(Point2D point, IPointLoad pointLoad, string referenceName, string layerName, string layerNameTag, string appendToToolTip = "")
+        private bool CreateMoment(Point2D point, IPointLoad pointLoad, string referenceName, string layerName, string layerNameTag, string appendToToolTip = "")
         {
             var rotationQuaternion = buildingSelector.Location.Get.Quaternion().DeepCopy().Inverse();
             // Only the Z component survives: after undoing the building rotation, Z is the moment
