@@ -74,14 +74,14 @@ namespace PrefabPrint.Converters.FEMDesignResults.ConvertToFEMResults
             unitOfWork.CoverPointLoadRepository.RemoveAll();
             unitOfWork.PointSupportResultRepository.RemoveAll();
 
-            var bodRB = NumberOfEdgeConnections();
-            var bodB = unitOfWork.BarRepository.GetAll().ToList().Count + unitOfWork.FictitiousBarRepository.GetAll().ToList().Count;
-            var bodP = unitOfWork.SlabRepository.GetAll().ToList().Count;
-            var bodW = unitOfWork.PanelRepository.GetAll().ToList().Count;
-            var bodPC = unitOfWork.PointConnectionRepository.GetAll().ToList().Count;
-            var bodV = unitOfWork.FictitiousShellRepository.GetAll().Count();
-            var bodL = unitOfWork.LineSupportRepository.GetAll().Count();
-            var bodUp = unitOfWork.PointSupportRepository.GetAll().Count();
+            var numberOfEdgeConnections = NumberOfEdgeConnections();
+            var numberOfBars = unitOfWork.BarRepository.GetAll().ToList().Count + unitOfWork.FictitiousBarRepository.GetAll().ToList().Count;
+            var numberOfSlabs = unitOfWork.SlabRepository.GetAll().ToList().Count;
+            var numberOfPanels = unitOfWork.PanelRepository.GetAll().ToList().Count;
+            var numberOfPointConnections = unitOfWork.PointConnectionRepository.GetAll().ToList().Count;
+            var numberOfFictitiousShells = unitOfWork.FictitiousShellRepository.GetAll().Count();
+            var numberOfLineSupports = unitOfWork.LineSupportRepository.GetAll().Count();
+            var numberOfPointSupports = unitOfWork.PointSupportRepository.GetAll().Count();
 
             // When loading returns null, no checks run and nothing is imported. Assigned loads and
             // bar/shell results from planes are still added at the end.
@@ -89,29 +89,29 @@ namespace PrefabPrint.Converters.FEMDesignResults.ConvertToFEMResults
             {
                 // The sum of these two analysis entries must equal the number of real plus
                 // fictitious bars in the model.
-                if (resultAnalysis.DataItem[160] + resultAnalysis.DataItem[168] != bodB)
+                if (resultAnalysis.DataItem[160] + resultAnalysis.DataItem[168] != numberOfBars)
                 {
                     errorFEMResults.AppendLine("Wrong number of bars compared to FEM-Design calculation");
                 }
 
                 // Shells are checked against slabs, panels and fictitious shells taken together.
-                if (resultAnalysis.DataItem[177] + resultAnalysis.DataItem[178] != bodP + bodW + bodV)
+                if (resultAnalysis.DataItem[177] + resultAnalysis.DataItem[178] != numberOfSlabs + numberOfPanels + numberOfFictitiousShells)
                 {
                     errorFEMResults.AppendLine("Wrong number of shells compared to FEM-Design calculation");
                 }
 
                 var six = resultAnalysis.DataItem[193];
-                if (resultAnalysis.DataItem[192] != bodPC)
+                if (resultAnalysis.DataItem[192] != numberOfPointConnections)
                 {
                     errorFEMResults.AppendLine("Wrong number of pointconnections compared to FEM-Design calculation");
                 }
 
-                if (resultAnalysis.DataItem[191] != bodUp)
+                if (resultAnalysis.DataItem[191] != numberOfPointSupports)
                 {
                     errorFEMResults.AppendLine("Wrong number of pointsupports compared to FEM-Design calculation");
                 }
 
-                if (resultAnalysis.DataItem[190] != bodL)
+                if (resultAnalysis.DataItem[190] != numberOfLineSupports)
                 {
                     errorFEMResults.AppendLine("Wrong number of linesupports compared to FEM-Design calculation");
                 }
@@ -130,23 +130,23 @@ namespace PrefabPrint.Converters.FEMDesignResults.ConvertToFEMResults
                     // Only the first count mismatch is reported for each combination. A
                     // combination with any mismatch adds none of its results, and the error then
                     // clears all the others too.
-                    if (loadCombinationResult.BarEdgeResults.Count != bodB)
+                    if (loadCombinationResult.BarEdgeResults.Count != numberOfBars)
                     {
                         errorFEMResults.AppendLine("Load combination: " + unitOfWork.LoadCombinationRepository.Get(loadCombinationResult.LoadCombination).Name + " Wrong number of bars compared to FEM-Design calculation");
                     }
-                    else if (loadCombinationResult.LineConnectionEdgeResults.Count != bodRB)
+                    else if (loadCombinationResult.LineConnectionEdgeResults.Count != numberOfEdgeConnections)
                     {
                         errorFEMResults.AppendLine("Load combination: " + unitOfWork.LoadCombinationRepository.Get(loadCombinationResult.LoadCombination).Name + " Wrong number of shells compared to FEM-Design calculation");
                     }
-                    else if (loadCombinationResult.PointConnectionResults.Count != bodPC)
+                    else if (loadCombinationResult.PointConnectionResults.Count != numberOfPointConnections)
                     {
                         errorFEMResults.AppendLine("Load combination: " + unitOfWork.LoadCombinationRepository.Get(loadCombinationResult.LoadCombination).Name + " Wrong number of point connections compared to FEM-Design calculation");
                     }
-                    else if (loadCombinationResult.PointSupportEdgeResults.Count != bodUp)
+                    else if (loadCombinationResult.PointSupportEdgeResults.Count != numberOfPointSupports)
                     {
                         errorFEMResults.AppendLine("Load combination: " + unitOfWork.LoadCombinationRepository.Get(loadCombinationResult.LoadCombination).Name + " Wrong number of point supports compared to FEM-Design calculation");
                     }
-                    else if (loadCombinationResult.LineSupportEdgeResults.Count != bodL)
+                    else if (loadCombinationResult.LineSupportEdgeResults.Count != numberOfLineSupports)
                     {
                         errorFEMResults.AppendLine("Load combination: " + unitOfWork.LoadCombinationRepository.Get(loadCombinationResult.LoadCombination).Name + " Wrong number of line supports compared to FEM-Design calculation");
                     }
