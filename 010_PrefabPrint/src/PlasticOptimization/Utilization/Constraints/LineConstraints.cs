@@ -8,7 +8,7 @@ using PrefabPrint.PlasticOptimization.Utilization.Variables.Edge;
 namespace PrefabPrint.PlasticOptimization.Utilization.Constraints
 {
     /// <summary>
-    /// Capacity rows for one edge's finite segments: each force divided by its capacity, minus the
+    /// Capacity rows for one edge's finite segments: each force divided by its capacity, plus the
     /// slacks, must not exceed 100.
     /// </summary>
     public class LineConstraints
