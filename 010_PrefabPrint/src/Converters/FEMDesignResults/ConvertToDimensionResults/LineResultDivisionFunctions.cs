@@ -916,7 +916,7 @@ namespace PrefabPrint.Converters.FEMDesignResults.ConvertToDimensionResults
                 {
                     // Cut points come in pairs, so pair i / 2 belongs to section i / 2 and to its
                     // peak.
-                    double maxX = maxXs[(int)i / 2];
+                    double maxX = maxXs[i / 2];
 
                     if (i == 0)
                     {
@@ -948,8 +948,8 @@ namespace PrefabPrint.Converters.FEMDesignResults.ConvertToDimensionResults
                         // length of 10, a gap below 0.2 is bridged from the previous peak to this
                         // peak.
                         if (dividePoints[i] - dividePoints[i - 1] < xTolerance * length
-                            && !(maxValues[(int)i / 2 - 1] > 0 && maxValues[(int)i / 2] > 0)
-                            && !(maxValues[(int)i / 2 - 1] < 0 && maxValues[(int)i / 2] < 0))
+                            && !(maxValues[i / 2 - 1] > 0 && maxValues[i / 2] > 0)
+                            && !(maxValues[i / 2 - 1] < 0 && maxValues[i / 2] < 0))
                         {
                             if(maxX - lastPoint > 0)
                             {
@@ -975,7 +975,7 @@ namespace PrefabPrint.Converters.FEMDesignResults.ConvertToDimensionResults
 
                     // After the last section, the interval from its peak runs to the section end,
                     // or to the line end if that is within xTolerance * length.
-                    if (i == (int)dividePoints.Count - 2)
+                    if (i == dividePoints.Count - 2)
                     {
 
                         if (length - dividePoints[i + 1] < xTolerance * length)
@@ -1038,7 +1038,7 @@ namespace PrefabPrint.Converters.FEMDesignResults.ConvertToDimensionResults
                     {
                         // The empty branch is what does the merge: the previous end and this start
                         // are left out, and the open interval continues to this section's end.
-                        if (dividePoints[i] - dividePoints[i - 1] < xTolerance * length && (maxValues[ (int)i / 2 - 1] > 0 && maxValues[(int)i / 2] > 0 || maxValues[(int)i / 2 - 1] < 0 && maxValues[(int)i / 2] < 0))
+                        if (dividePoints[i] - dividePoints[i - 1] < xTolerance * length && (maxValues[ i / 2 - 1] > 0 && maxValues[i / 2] > 0 || maxValues[i / 2 - 1] < 0 && maxValues[i / 2] < 0))
                         {
 
                         }
@@ -1049,7 +1049,7 @@ namespace PrefabPrint.Converters.FEMDesignResults.ConvertToDimensionResults
                         }
                     }
 
-                    if (i == (int)dividePoints.Count - 2)
+                    if (i == dividePoints.Count - 2)
                     {
 
                         if (length - dividePoints[i + 1] < xTolerance * length)

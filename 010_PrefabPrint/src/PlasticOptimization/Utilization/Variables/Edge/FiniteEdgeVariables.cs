@@ -48,7 +48,7 @@ namespace PrefabPrint.PlasticOptimization.Utilization.Variables.Edge
 
             // Center of segment i is at (i + 0.5) × size along the line; for example i = 2 with
             // size 0.5 gives 1.25 from Point1. Get3DDirection is scaled without a copy.
-            center = plasticLine.Get3DLineSegment().Point1.DeepCopy().Add(plasticLine.Get3DDirection().Scale(((double) finiteEdgeId + .5) * finiteSize));
+            center = plasticLine.Get3DLineSegment().Point1.DeepCopy().Add(plasticLine.Get3DDirection().Scale((finiteEdgeId + .5) * finiteSize));
         }
 
         public IEdgeDirectionVariables GetXDirectionVariables()
