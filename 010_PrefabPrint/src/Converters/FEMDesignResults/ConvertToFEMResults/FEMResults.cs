@@ -51,7 +51,6 @@ namespace PrefabPrint.Converters.FEMDesignResults.ConvertToFEMResults
             this.loadFEMResults = loadFEMResults;
             this.barResultAddFEMDesignAssignedLoad = barResultAddFEMDesignAssignedLoad;
             this.loadsFromOtherPlanes = loadsFromOtherPlanes;
-            this.loadsFromOtherPlanes = loadsFromOtherPlanes;
         }
 
         public void GetFEMResults(IEnumerable<IPointLoad> pointLoadsAssignedToElement)
