@@ -38,7 +38,7 @@ namespace PrefabPrint.Converters.FEMDesignResults.AssignedPointLoads
         {
             var bars = elementJoinedMarkService.GetAllBarElements().ToList();
             var barGuids = bars.Select(x => x.Element.Guid).ToList();
-            var pointLoadsAssignedToBar = GetAllPointLoadsAssignedToBars(pointLoadsAssignedToElements, barGuids);
+            var pointLoadsAssignedToBars = GetAllPointLoadsAssignedToBars(pointLoadsAssignedToElements, barGuids);
             // Kept in a field so the per-bar step can filter results without querying the
             // repository again.
             allBarResults = unitOfWork.FEMResultRepository.GetAllFEMResultOnElements(barGuids).ToList();
@@ -47,10 +47,10 @@ namespace PrefabPrint.Converters.FEMDesignResults.AssignedPointLoads
             {
                 // Loads are grouped by the guid of the bar they are assigned to; bars without
                 // loads are left untouched.
-                var pointLoadsAssignedToBare = pointLoadsAssignedToBar.Where(x => x.AssignedToElementGuid == bar.Element.Guid).ToList();
+                var pointLoadsAssignedToThisBar = pointLoadsAssignedToBars.Where(x => x.AssignedToElementGuid == bar.Element.Guid).ToList();
 
-                if(pointLoadsAssignedToBare.Any())
-                    AddAssignedPointLoadsToBarInAllLoadCombinations(pointLoadsAssignedToBare, bar);
+                if(pointLoadsAssignedToThisBar.Any())
+                    AddAssignedPointLoadsToBarInAllLoadCombinations(pointLoadsAssignedToThisBar, bar);
             }
         }
 
