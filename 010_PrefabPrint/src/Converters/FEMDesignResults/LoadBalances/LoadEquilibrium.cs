@@ -545,7 +545,7 @@ namespace PrefabPrint.Converters.FEMDesignResults.LoadBalances
                         dimensionResult.Length);
                     var momentYStart = dimensionResult.ResultantMomentBetweenPoints(ForceType.ForceY, 0.0,
                         dimensionResult.Length);
-                    var ressultantMomentZStart = dimensionResult.GetResultantBetweenPoints(
+                    var resultantMomentZStart = dimensionResult.GetResultantBetweenPoints(
                         ForceType.MomentX, 0.0,
                         dimensionResult.Length);
                     var forceXSign = -1;
@@ -571,8 +571,8 @@ namespace PrefabPrint.Converters.FEMDesignResults.LoadBalances
                     resultX += moveX + moveX2;
                     resultY += moveY + moveY2;
                     resultMomZ += resultantMomZX + resultantMomZY +
-                                  ressultantMomentZStart;
-                    momzneg += Math.Min(0, resultantMomZX + resultantMomZY + ressultantMomentZStart);
+                                  resultantMomentZStart;
+                    momzneg += Math.Min(0, resultantMomZX + resultantMomZY + resultantMomentZStart);
                 }
             }
 

@@ -62,24 +62,24 @@ namespace PrefabPrint.Converters.FEMDesignResults.AnalysisResults.Functions
             var nodeCoordinate = node.Coordinate.TransformGlobalToLocal(quaternion, placement);
             var point =  point1.TransformGlobalToLocal(quaternion, placement);
             
-            double angel;
+            double angle;
 
             if (clockWise)
-                angel = Math.Atan2(-nodeCoordinate.Y + point.Y , nodeCoordinate.X - point.X);
+                angle = Math.Atan2(-nodeCoordinate.Y + point.Y , nodeCoordinate.X - point.X);
             else
-                angel = Math.Atan2(nodeCoordinate.Y - point.Y , nodeCoordinate.X - point.X);
+                angle = Math.Atan2(nodeCoordinate.Y - point.Y , nodeCoordinate.X - point.X);
 
-            angel = angel - startAngle;
+            angle = angle - startAngle;
             
             // Two corrections of 2π bring a value down to about -4π back into range; small
             // negatives are kept as zero.
-            if (angel < -0.00001)
-                angel = angel + 2 * Math.PI;
+            if (angle < -0.00001)
+                angle = angle + 2 * Math.PI;
 
-            if (angel < -0.00001)
-                angel = angel + 2 * Math.PI;
+            if (angle < -0.00001)
+                angle = angle + 2 * Math.PI;
 
-            return angel;
+            return angle;
         }
 
         /// <summary>
