@@ -38,19 +38,19 @@ public class GeometryMaterial
     /// </summary>
     public int GetGeometryWithEdgeIndex(int edgeIndex)
     {
-        var geomIndes = 0;
+        var currentEdgeIndex = 0;
         var result = -1;
         foreach (var geometry in sections)
         {
             result++;
             foreach (var _ in geometry.GetAllEdges())
             {
-                if (geomIndes == edgeIndex)
+                if (currentEdgeIndex == edgeIndex)
                 {
                     return result;
                 }
 
-                geomIndes++;
+                currentEdgeIndex++;
             }
         }
 
