@@ -97,8 +97,8 @@ namespace PrefabPrint.Implementations.Domain.UnitOfWork.Repositories.Loads
         /// </summary>
         public IEnumerable<T> GetLoadsAssignedToElement(Guid elementGuid)
         {
-            performanceDictionary.ElementGuidResults.TryGetValue(elementGuid, out var stuff);
-            return stuff ?? new List<T>();
+            performanceDictionary.ElementGuidResults.TryGetValue(elementGuid, out var loads);
+            return loads ?? new List<T>();
         }
         /// <summary>
         /// A guid listed twice adds its loads twice.
@@ -114,8 +114,8 @@ namespace PrefabPrint.Implementations.Domain.UnitOfWork.Repositories.Loads
         }
         public IEnumerable<T> GetForcesInLoadCase(Guid loadCaseGuid)
         {
-            performanceDictionary.LoadCaseGuidResults.TryGetValue(loadCaseGuid, out var stuff);
-            return stuff ?? new List<T>();
+            performanceDictionary.LoadCaseGuidResults.TryGetValue(loadCaseGuid, out var loads);
+            return loads ?? new List<T>();
         }
         public IEnumerable<T> GetForcesInLoadCases(IEnumerable<Guid> loadCaseGuids)
         {
