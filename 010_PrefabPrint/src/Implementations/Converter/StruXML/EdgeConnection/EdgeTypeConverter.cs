@@ -242,10 +242,10 @@ namespace PrefabPrint.Implementations.Converter.StruXML.EdgeConnection
 
                 // Z × normal is horizontal and at right angles to the normal, giving a first
                 // in-plane axis.
-                var randomtwo = new Point3D(0.0, 0.0, 1.0).CrossProduct(point).ConvertToUnitVector();
-                var thirdOrtho = point.DeepCopy().CrossProduct(randomtwo);
+                var firstInPlaneAxis = new Point3D(0.0, 0.0, 1.0).CrossProduct(point).ConvertToUnitVector();
+                var thirdOrtho = point.DeepCopy().CrossProduct(firstInPlaneAxis);
                 thirdOrtho.ConvertToUnitVector();
-                var k = new Matrix3X3(randomtwo, thirdOrtho, point);
+                var k = new Matrix3X3(firstInPlaneAxis, thirdOrtho, point);
                 k.Inverse3X3();
                 return k;
             }
