@@ -405,10 +405,10 @@ namespace PrefabPrint.Services.EdgeConnectionReactions.ForceTypes {
         return maximum;
       }
       foreach(ILineDistribution lineDistribution in dimensionResult.ForceDistribution.X) {
-        double vedding = Math.Abs(lineDistribution.GetResultant());
+        double shearResultant = Math.Abs(lineDistribution.GetResultant());
         // Segments whose resultant is below 0.01 are skipped so that near-zero shear does not feed
         // the ratios.
-        if(Math.Abs(vedding) < 0.01) {
+        if(Math.Abs(shearResultant) < 0.01) {
           continue;
         }
         // The friction check applies only to joints whose Detach mode is ShearLimit. Callers that
@@ -427,7 +427,7 @@ namespace PrefabPrint.Services.EdgeConnectionReactions.ForceTypes {
         // times segment length. For example, a resultant of 30 on a 2.0 long segment with shearMax
         // 20 gives 30 / (20 * 2.0) = 0.75. util is not reset between segments, so it carries the
         // largest value seen so far.
-        util = Math.Max(util, vedding/(shearMax*lineDistribution.GetLength()));
+        util = Math.Max(util, shearResultant/(shearMax*lineDistribution.GetLength()));
         maximum = Math.Max(maximum, util);
       }
       return maximum;
@@ -459,19 +459,19 @@ namespace PrefabPrint.Services.EdgeConnectionReactions.ForceTypes {
       if(Math.Abs(shearForce.GetResultant()) < 0.1) {
         return maximum;
       }
-      double nedding = 0;
+      double normalForceSum = 0;
       foreach(var forceDistribution in normalForces) {
         // Only the part of each normal force distribution between the shear segment's endpoints x1
         // and x2 is summed, so normal force elsewhere on the edge gives no friction.
-        nedding += forceDistribution.GetResultantBetweenPoints(shearForce.x1, shearForce.x2);
+        normalForceSum += forceDistribution.GetResultantBetweenPoints(shearForce.x1, shearForce.x2);
       }
       // Friction capacity is |sum of normal force over the shear segment's span| times the
       // friction coefficient. If the normal force or the coefficient is zero, nMax is zero and the
       // ratio becomes +Infinity. Callers clamp it to 10^4 only at element and load combination
       // level.
-      double nMax = Math.Abs(nedding * edgeConnection.FrictionCoefficient);
-      double vEdding = Math.Abs(shearForce.GetResultant());
-      maximum = Math.Max(maximum, vEdding / nMax);
+      double nMax = Math.Abs(normalForceSum * edgeConnection.FrictionCoefficient);
+      double shearResultant = Math.Abs(shearForce.GetResultant());
+      maximum = Math.Max(maximum, shearResultant / nMax);
       return maximum;
     }
 
