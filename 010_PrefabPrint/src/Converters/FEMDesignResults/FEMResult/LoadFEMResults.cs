@@ -773,7 +773,7 @@ namespace PrefabPrint.Converters.FEMDesignResults.FEMResult
             {
                 int m = 0, p = 0, j = 0, k = 0, n = 0, o = 0;
                 bool start = true;
-                bool fic = false;
+                bool isFictitious = false;
                 List<IEdge> edges = new List<IEdge>();
                 List<bool> holes = new List<bool>();
                 List<IEdge> edges2 = new List<IEdge>();
@@ -803,11 +803,11 @@ namespace PrefabPrint.Converters.FEMDesignResults.FEMResult
                 {
                     if (elem.ElementType == ElementType.FictiousShell)
                     {
-                        fic = true;
+                        isFictitious = true;
                     }
                     if (elem.ElementType == ElementType.Shell)
                     {
-                        fic = false;
+                        isFictitious = false;
                     }
                     // Once a run of non-connection, non-shell elements appears, the flag is reset,
                     // so later line connections are not linked to a shell.
@@ -821,7 +821,7 @@ namespace PrefabPrint.Converters.FEMDesignResults.FEMResult
                     }
                     if (elem.ElementType == ElementType.LineConnection && lineConnectionBeforeShell == true)
                     {
-                        if (fic)
+                        if (isFictitious)
                         {
                             j = InckShell(j, ref edges2, ref p, ref o, ref holes2, fictitiousAndPanelElements);
                             // Edges without a connection type are skipped, moving on to the next
