@@ -19,7 +19,6 @@ namespace PrefabPrint.Converters.FEMDesignResults.FEMResult
                 using (BinaryReader b = new BinaryReader(File.Open(newFileName, FileMode.Open)))
                 {
                     int pos = 0;
-                    int number = 0;
                     long length = b.BaseStream.Length;
                     while (pos < length)
                     {
@@ -27,7 +26,6 @@ namespace PrefabPrint.Converters.FEMDesignResults.FEMResult
                         // parsed.
                         data.DataItem.Add(b.ReadInt32());
                         pos += 4;
-                        number = (++number);
                     }
                 }
                 return data;
