@@ -128,7 +128,7 @@ namespace PrefabPrint.Services.EdgeConnectionReactions
             if (femMark?.Mark?.Geometry.GetEdge(lineIndex) == null)
                 return Math.Pow(10, 6);
 
-            var upperSheerLimit = Math.Pow(10, 6);
+            var upperShearLimit = Math.Pow(10, 6);
 
             if (femMark.HasMaterial())
             {
@@ -138,11 +138,11 @@ namespace PrefabPrint.Services.EdgeConnectionReactions
                 // sentinel.
                 if (unitOfWork.MaterialRepository.Get(slabMark.Material).MaterialType == MaterialType.Concrete)
                 {
-                    upperSheerLimit = concreteDesignValues.UpperShearLimit(slabMark.Material) * slabMark.Thickness * 1000;
+                    upperShearLimit = concreteDesignValues.UpperShearLimit(slabMark.Material) * slabMark.Thickness * 1000;
                 }
             }
 
-            return Math.Min(ShearPlasticLimit(elementGuid, lineIndex), upperSheerLimit);
+            return Math.Min(ShearPlasticLimit(elementGuid, lineIndex), upperShearLimit);
         }
 
         public Double Shear(Guid elementGuid, Int32 lineIndex, Guid loadCombinationGuid)
@@ -154,7 +154,7 @@ namespace PrefabPrint.Services.EdgeConnectionReactions
             if (edge == null)
                 return Math.Pow(10, 6);
 
-            var upperSheerLimit = Math.Pow(10, 6);
+            var upperShearLimit = Math.Pow(10, 6);
 
             if (femMark.HasMaterial())
             {
@@ -162,7 +162,7 @@ namespace PrefabPrint.Services.EdgeConnectionReactions
 
                 if (unitOfWork.MaterialRepository.Get(slabMark.Material).MaterialType == MaterialType.Concrete)
                 {
-                    upperSheerLimit = concreteDesignValues.UpperShearLimit(slabMark.Material) * slabMark.Thickness * 1000;
+                    upperShearLimit = concreteDesignValues.UpperShearLimit(slabMark.Material) * slabMark.Thickness * 1000;
                 }
             }
 
@@ -173,7 +173,7 @@ namespace PrefabPrint.Services.EdgeConnectionReactions
 
             // The result is the least of the friction detach capacity, the plastic shear limit and
             // the concrete upper shear limit.
-            return Math.Min(Math.Min(ShearDetach(dimensionResult, edgeConnection), ShearPlasticLimit(elementGuid, lineIndex)), upperSheerLimit);
+            return Math.Min(Math.Min(ShearDetach(dimensionResult, edgeConnection), ShearPlasticLimit(elementGuid, lineIndex)), upperShearLimit);
         }
 
         /// <summary>
