@@ -531,14 +531,14 @@ namespace PrefabPrint.Converters.FEMDesignResults.ConvertToDimensionResults
                 {
                     foreach (var item in dimensionResult.ForceDistribution.Y)
                     {
-                        double IntY = dimensionResult.GetResultantBetweenPoints(ForceType.ForceY, item.x1, item.x2);
-                        if (IntY < 0)
+                        double resultantY = dimensionResult.GetResultantBetweenPoints(ForceType.ForceY, item.x1, item.x2);
+                        if (resultantY < 0)
                         {
                             Pair pair = new Pair(item.x1, item.x2);
                             double length = item.x2 - item.x1;
                             // The share of the total compression carried by this interval. The
                             // shares sum to 1 over all compression intervals.
-                            double distribute = IntY / resultOfCompressionZone;
+                            double distribute = resultantY / resultOfCompressionZone;
                             // Resultant over 0..Length is an average per unit length, so
                             // multiplying by Length gives the total shear. The total is spread
                             // over this interval's length. Example: Length 4 m and an average
