@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Text;
+using System.Text.RegularExpressions;
 using FluentPDF.Enum;
 using FluentPDF.File;
 using FluentPDF.Settings;
@@ -71,7 +73,7 @@ namespace PrefabPrint.Tests
             var text = PdfText.Page(reader, 1);
             Assert.Contains("Wall W1 utilisation", text);
             Assert.Contains("Element", text);
-            Assert.Contains("0.87", text);
+            Assert.Contains("0,87", text);
 
             var ocProperties = (PdfDictionary)PdfReader.GetPdfObject(reader.Catalog.Get(PdfName.Ocproperties));
             var layers = ((PdfArray)PdfReader.GetPdfObject(ocProperties.Get(PdfName.Ocgs))).ArrayList
@@ -110,6 +112,42 @@ namespace PrefabPrint.Tests
             Assert.Equal(420 * 72 / 25.4, pageSize.GetX(), 1);
             Assert.Equal(297 * 72 / 25.4, pageSize.GetY(), 1);
             Assert.Equal(420 * 72 / 25.4, reader.GetPageSize(3).Width, 1);
+        }
+
+        [Fact]
+        public void PaperSizeFromSizesTakesTheSmallestPaperThatHoldsBothSides()
+        {
+            var pdf = NewA4("paper.pdf");
+            // Sides in millimetres, in either order.
+            Assert.Equal(PaperSize.A4, pdf.Get.PaperSizeFromSizes(297, 210));
+            Assert.Equal(PaperSize.A3, pdf.Get.PaperSizeFromSizes(250, 300));
+            pdf.Close();
+        }
+
+        [Fact]
+        public void ATableInALayerWithAnAutoWidthColumnEndsItsLayer()
+        {
+            var pdf = NewA4("layered-table.pdf");
+            var canvas = pdf.Add.Canvas().RelativeToPage(20, 150).LeftBottom();
+            canvas.Layer.Name("Loads").Build();
+            canvas.AddShape().MoveTo(0, 0).LineTo(50, 0).Set().Stroke(Color.Black).AddToLayer("Loads").Build();
+            canvas.Build();
+            // A column of width -1 takes the width of its content.
+            pdf.Add.Table().AddToLayer("Loads").AddColumn().Width(-1).AddColumn().Width(40).Build()
+                .AddCell("Load").Build().AddCell(2.5).Build()
+                .AddToDocumentHere();
+            pdf.Add.Text("After the table").AddToDocumentHere();
+            pdf.Close();
+
+            // Each layer begun on the page (BDC) is ended (EMC) in the same stream.
+            var reader = new PdfReader(Path.Combine(folder, "layered-table.pdf"));
+            var resources = (PdfDictionary)PdfReader.GetPdfObject(reader.GetPageN(1).Get(PdfName.Resources));
+            var forms = (PdfDictionary)PdfReader.GetPdfObject(resources.Get(PdfName.Xobject));
+            foreach (var name in forms.Keys)
+            {
+                var operators = Regex.Matches(Encoding.ASCII.GetString(PdfReader.GetStreamBytes((PrStream)PdfReader.GetPdfObject(forms.Get(name)))), @"\b(BDC|EMC)\b");
+                Assert.Equal(operators.Cast<Match>().Count(m => m.Value == "BDC"), operators.Cast<Match>().Count(m => m.Value == "EMC"));
+            }
         }
 
         [Fact]
@@ -156,6 +194,44 @@ namespace PrefabPrint.Tests
             Assert.Equal(60, outline.RightTopCorner().GetY(), 3);
             Assert.Equal(20, label.LeftLowerCorner().GetX(), 3);
             Assert.Equal(labelWidth, label.RightTopCorner().GetX() - label.LeftLowerCorner().GetX(), 3);
+        }
+
+        [Fact]
+        public void LineMomentAndItsLeaderAreDrawnWhereTheCanvasPutsTheirPoints()
+        {
+            var pdf = NewA4("moment.pdf");
+            // The drawing starts at (100, 50) on the canvas, which the canvas puts at (20, 100) mm
+            // on the page: a canvas offset that every object takes off its points when drawn.
+            var canvas = pdf.Add.Canvas().RelativeToPage(20, 100).LeftBottom();
+            canvas.AddText().RelativeToCanvas(125, 50).Append("Mid").FontSize(10).Build();
+            canvas.AddStructure.Forces.LineMoment().StartPoint(100, 50).EndPoint(150, 50).StartValue(5).EndValue(5)
+                .AddMultiLeader().Append("M = 5 kNm").Build().Build();
+            canvas.Build();
+            pdf.Close();
+
+            var texts = PdfText.Texts(new PdfReader(Path.Combine(folder, "moment.pdf")), 1);
+            var mid = texts.Single(t => t.Text == "Mid");
+            var leader = texts.Single(t => t.Text == "M = 5 kNm");
+            // The leader starts at the moment's midpoint, where the text "Mid" stands, and rises
+            // 3 mm from it.
+            Assert.InRange(leader.X - mid.X, -5, 10);
+            Assert.InRange(leader.Y - mid.Y, 0, 20);
+        }
+
+        [Fact]
+        public void CanvasContentWithATextToolTipShowsTheToolTip()
+        {
+            var pdf = NewA4("tooltip.pdf");
+            var canvas = pdf.Add.Canvas().RelativeToPage(20, 100).LeftBottom();
+            canvas.AddShape().MoveTo(0, 0).LineTo(50, 0).Set().Stroke(Color.Black).Build();
+            // As the program's tables build an approval icon with a text tooltip.
+            var icon = pdf.Add.Images().InformationImageType(InfoType.Approved)
+                .Action.ToolTip("Capacity is enough", FluentPDF.Common.Fonts.Regular).Build();
+            canvas.AddContent().RelativeToCanvas(10, 10).Add(icon).Build();
+            canvas.Build();
+            pdf.Close();
+
+            Assert.Contains("Capacity is enough", PdfText.Page(new PdfReader(Path.Combine(folder, "tooltip.pdf")), 1));
         }
 
         private static IEnumerable<PdfDictionary> Annotations(PdfReader reader, int pageNumber)

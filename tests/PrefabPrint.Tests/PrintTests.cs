@@ -61,9 +61,10 @@ namespace PrefabPrint.Tests
             Assert.Contains("W2", report);
             Assert.Contains("C1", report);
             Assert.Contains(unitOfWork.StoreyRepository.GetAll().Single().Name, report);
-            // Wall weights: 2400 kg/m3 x 6 m x 3 m x 0.2 m x 9.81 m/s2 = 84.8 kN, and 56.5 kN for 4 m.
-            Assert.Contains(" = 84.8 kN", report);
-            Assert.Contains(" = 56.5 kN", report);
+            // Wall weights: 2400 kg/m3 x 6 m x 3 m x 0.2 m x 9.81 m/s2 = 84.8 kN, and 56.5 kN for 4 m,
+            // printed with the report's default comma separator.
+            Assert.Contains(" = 84,8 kN", report);
+            Assert.Contains(" = 56,5 kN", report);
             // The column's section area, 300 x 300 mm.
             Assert.Contains(" = 90000 mm", report);
             // The front page holds the 3D view's preview picture, as the worker renders it.
@@ -113,6 +114,25 @@ namespace PrefabPrint.Tests
             // Put back for the other tests.
             settings.SetAllPrintSettings(before, false);
             unitOfWork.OtherProjectInformationRepository.SetRedistributionType(redistribution);
+        }
+
+        [Fact]
+        public void ElevationsInThePagedFormatPrintWithTheBestFittedPaperOrientation()
+        {
+            IUnitOfWork unitOfWork = ImportModel();
+            var settings = unitOfWork.PrintSettingsRepository;
+            var before = settings.GetAllPrintSettings();
+            var orientation = settings.GetPaperOrientationOptimization();
+
+            // The print page's paper orientation choice "best fitted orientation".
+            settings.SetPrintFormat(PrintFormat.A4Format);
+            settings.SetPrintElevations(true);
+            settings.SetPaperOrientationOptimization(PaperOrientation.PaperOrientationBestFitted);
+            string report = Print(NewPrintFolder());
+
+            settings.SetPaperOrientationOptimization(orientation);
+            settings.SetAllPrintSettings(before, false);
+            Assert.Contains("Elevations", report);
         }
 
         [Fact]
@@ -206,7 +226,7 @@ namespace PrefabPrint.Tests
 
             string report = PdfText.Read(path);
             Assert.Contains("Element - W1", report);
-            Assert.Contains(" = 84.8 kN", report);
+            Assert.Contains(" = 84,8 kN", report);
             Assert.DoesNotContain("W2", report);
         }
 
