@@ -372,23 +372,15 @@ namespace Common.Geometry
 			}.Where(point => IsPointInside(point)).ToList();
 			if (pointKeepPoint2 == null)
 			{
-				pointKeepPoint2 = hits.OrderByDescending(point => SquaredDistance(point, pointKeepPoint1)).First();
+				pointKeepPoint2 = hits.OrderByDescending(point => point.LengthToPoint(pointKeepPoint1)).First();
 			}
 			if (pointKeepPoint1 == null)
 			{
-				pointKeepPoint1 = hits.OrderByDescending(point => SquaredDistance(point, pointKeepPoint2)).First();
+				pointKeepPoint1 = hits.OrderByDescending(point => point.LengthToPoint(pointKeepPoint2)).First();
 			}
 
 			// The segment runs from the Minimum-face hit to the Maximum-face hit when both exist.
 			return LineSegment3D.NewLineSegment().Point1(pointKeepPoint2).Point2(pointKeepPoint1);
-		}
-
-		private static double SquaredDistance(Point3D point1, Point3D point2)
-		{
-			var dx = point1.X - point2.X;
-			var dy = point1.Y - point2.Y;
-			var dz = point1.Z - point2.Z;
-			return dx * dx + dy * dy + dz * dz;
 		}
 	}
 }

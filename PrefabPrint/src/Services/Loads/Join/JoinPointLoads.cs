@@ -168,7 +168,7 @@ namespace PrefabPrint.Services.Loads.Join
       {
         var directionMultiplier = 1;
         // The sign of the dot product decides; only loads pointing the opposite way are subtracted.
-        if (!PointsSameWay(joinedLoad.Direction, sameGuidLoad.Direction))
+        if (joinedLoad.Direction.DotProduct(sameGuidLoad.Direction) < 0)
         {
           directionMultiplier *= -1;
         }
@@ -182,11 +182,6 @@ namespace PrefabPrint.Services.Loads.Join
       }
 
       return null;
-    }
-
-    private static bool PointsSameWay(Point3D a, Point3D b)
-    {
-      return a.X * b.X + a.Y * b.Y + a.Z * b.Z >= 0;
     }
   }
 }
