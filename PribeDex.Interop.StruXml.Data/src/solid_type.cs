@@ -9,7 +9,7 @@ namespace PribeDex.Interop.StruXml.Data {
     [System.Xml.Serialization.XmlRootAttribute(ElementName="solid_type", Namespace="urn:pribedex", IsNullable=true)]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:pribedex", TypeName="solid_type")]
     public class Solid_type {
-        private System.Collections.Generic.List<Edge_type> facetsField;
+        private System.Collections.Generic.List<System.Collections.Generic.List<System.Collections.Generic.List<Edge_type>>> facetsField;
 
         private Style_type styleField;
 
@@ -22,7 +22,7 @@ namespace PribeDex.Interop.StruXml.Data {
         [System.Xml.Serialization.XmlArrayItemAttribute("contour", IsNullable=false, NestingLevel=1)]
         [System.Xml.Serialization.XmlArrayItemAttribute("edge", IsNullable=false, NestingLevel=2)]
         [System.Xml.Serialization.XmlArrayAttribute(ElementName="facets")]
-        public System.Collections.Generic.List<Edge_type> Facets {
+        public System.Collections.Generic.List<System.Collections.Generic.List<System.Collections.Generic.List<Edge_type>>> Facets {
             get {
                 return this.facetsField;
             }

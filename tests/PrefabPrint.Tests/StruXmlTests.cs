@@ -39,6 +39,25 @@ namespace PrefabPrint.Tests
             Assert.Equal(30, ((Material_typeConcrete)loaded.Materials.Material[0].Item).Fck);
         }
 
+        [Fact]
+        public void ASolidKeepsTheEdgesOfItsFacets()
+        {
+            string first = AppKernel.NewPath(".struxml");
+            string second = AppKernel.NewPath(".struxml");
+            File.WriteAllText(first,
+                "<database xmlns=\"urn:pribedex\"><geometry><solid guid=\"solid\"><facets><region><contour>" +
+                "<edge type=\"line\"><point x=\"0\" y=\"0\" z=\"0\" /><point x=\"4\" y=\"0\" z=\"0\" /></edge>" +
+                "<edge type=\"line\"><point x=\"4\" y=\"0\" z=\"0\" /><point x=\"0\" y=\"3\" z=\"0\" /></edge>" +
+                "</contour></region></facets></solid></geometry></database>");
+
+            Database.Load(first).Save(second);
+
+            string saved = File.ReadAllText(second);
+            Assert.Contains("<contour>", saved);
+            Assert.Equal(2, saved.Split(new[] { "<edge " }, StringSplitOptions.None).Length - 1);
+            Assert.Contains("y=\"3\"", saved);
+        }
+
         private static Database Model()
         {
             var edgeConnection = new Ec_type
