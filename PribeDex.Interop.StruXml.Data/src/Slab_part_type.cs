@@ -71,7 +71,7 @@ namespace PribeDex.Interop.StruXml.Data {
 
         public override string ToString()
         {
-             return Name.ToString();
+             return Name ?? string.Empty;
         }
 
 

@@ -37,7 +37,7 @@ namespace PribeDex.Interop.StruXml.Data {
 
         public override string ToString()
         {
-             return Name.ToString();
+             return Name ?? string.Empty;
         }
 
         public Slab_type()

@@ -58,6 +58,19 @@ namespace PrefabPrint.Tests
             Assert.Contains("y=\"3\"", saved);
         }
 
+        [Fact]
+        public void ASlabReadWithoutANameShowsAsEmptyText()
+        {
+            string file = AppKernel.NewPath(".struxml");
+            File.WriteAllText(file,
+                "<database xmlns=\"urn:pribedex\"><entities><slab guid=\"wall\" type=\"wall\"><slab_part guid=\"part\" /></slab></entities></database>");
+
+            Slab_type slab = Database.Load(file).Entities.Slab[0];
+
+            Assert.Equal("", slab.ToString());
+            Assert.Equal("", slab.Slab_part[0].ToString());
+        }
+
         private static Database Model()
         {
             var edgeConnection = new Ec_type
