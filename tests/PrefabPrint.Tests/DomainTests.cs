@@ -160,6 +160,24 @@ namespace PrefabPrint.Tests
         }
 
         /// <summary>
+        /// A constant 4 along 0..2: over a zero span the mean load and its moment are 0, as they
+        /// are without added loads, and not a division by the zero span.
+        /// </summary>
+        [Fact]
+        public void AZeroSpanGivesNoMeanLoadEvenWithAddedLoads()
+        {
+            var femResult = new Domain.Models.Dimension.FEMResult.FEMResult();
+            femResult.LineResults.Add(new Domain.Models.Dimension.FEMResult.LineResult { Placement = 0, Force = new Domain.Models.Dimension.FEMResult.Force(4, 0, 0) });
+            femResult.LineResults.Add(new Domain.Models.Dimension.FEMResult.LineResult { Placement = 2, Force = new Domain.Models.Dimension.FEMResult.Force(4, 0, 0) });
+            var forceX = Domain.DataTransferObject.Enums.ForceType.ForceX;
+
+            Assert.Equal(4, femResult.Resultant(forceX, 0, 2), 9);
+            Assert.Equal(0, femResult.Resultant(forceX, 1, 1));
+            Assert.Equal(0, femResult.Resultant(forceX, 1, 1, 5, 3));
+            Assert.Equal(0, femResult.ResultantMoment(forceX, 1, 1, 5, 3, 2));
+        }
+
+        /// <summary>
         /// W1's and W2's top edges in the example model, their only connected lines (line 0),
         /// through the edge connection manager as the kernel joins it. W2's connection has no plastic limits, so its concrete
         /// governs compression: 20 MPa (C30/37, ULS) x 0.2 m x 1000 = 4000 kN/m. W1's connection

@@ -75,15 +75,13 @@ namespace Domain.Models.Dimension.FEMResult
 
         /// <summary>
         /// Integrates the chosen component over [y1, y2] and divides by y2 - y1, giving a mean
-        /// intensity. Example: a constant 4 from 0 to 2 integrates to 8 and returns 4. The early
-        /// return only covers a zero span with no added forces. A zero span with added forces still
-        /// divides by the length.
+        /// intensity. Example: a constant 4 from 0 to 2 integrates to 8 and returns 4. A zero span
+        /// gives 0, with or without added forces.
         /// </summary>
         public double Resultant(ForceType forceType, double y1, double y2, double addForceLeft = 0, double addForceRight = 0)
         {
             var length = y2 - y1;
-            if (length < 0.0001 && Math.Abs(addForceLeft) < 0.0001 &&
-                Math.Abs(addForceRight) < 0.0001) return 0;
+            if (length < 0.0001) return 0;
             var lineResults = GetForceType(forceType);
 
             var resultant = 0d;
@@ -110,7 +108,7 @@ namespace Domain.Models.Dimension.FEMResult
         {
             var resultant = 0d;
             var length = y2 - y1;
-            if (length < 0.0001 && Math.Abs(addMomentLeft) < 0.0001 && Math.Abs(addMomentRight) < 0.0001) return 0;
+            if (length < 0.0001) return 0;
             var lineResults = GetForceType(forceType);
             for (var index = 0; index < LineResults.Count - 1; index++)
                 resultant += LineResultFunction.ResultantMoment(LineResults[index].Placement,
