@@ -100,7 +100,7 @@ namespace Domain.Rotation2D.Loads.Line
             }
 
             // A test point just left of the edge midpoint is checked against the mark geometry in
-            // element-local coordinates, and the offset points away from the side it falls on.
+            // element-local coordinates, and the offset points to the side of the edge where the mark lies.
             if (element.Mark.Geometry.IsPointInside(FindCounterClockwiseParallelShiftedLineSegmentCenterPointWithSmallOffset().Subtract(element.Element.GetPlacement2D())))
             {
                 return GetOffset(false);
