@@ -198,5 +198,14 @@ namespace PrefabPrint.Tests
             AssertPoint(6, 0, pieces[1].Point1);
             AssertPoint(10, 0, pieces[1].Point2);
         }
+
+        [Fact]
+        public void RaysMeetASegmentOnlyWithinItsEnds()
+        {
+            // The segment's line crosses the ray at (3, 0), below the segment's lower end.
+            var ray = LineRay.NewLineRay().Point(0, 0).Direction(1, 0);
+            Assert.True(ray.IsIntersecting(LineSegment2D.NewLineSegment().Point1(3, -1).Point2(3, 1)).ToleranceDefault());
+            Assert.False(ray.IsIntersecting(LineSegment2D.NewLineSegment().Point1(3, 1).Point2(3, 2)).ToleranceDefault());
+        }
     }
 }

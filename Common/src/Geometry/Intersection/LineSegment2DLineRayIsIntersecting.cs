@@ -65,9 +65,9 @@ namespace Common.Geometry.Intersection
                 return false;
             }
 
-            // This tests against the segment's infinite line with no bounds check, so a hit past
-            // the segment ends still counts as true.
-            return lineRay?.GetIntersection(lineSegment.GetLine()).Tolerance(tolerance) != null;
+            // The segment intersection checks the segment bounds, so a hit past the segment ends
+            // counts as false.
+            return lineRay?.GetIntersection(lineSegment).Tolerance(tolerance) != null;
         }
     }
 }
