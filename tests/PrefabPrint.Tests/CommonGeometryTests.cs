@@ -206,6 +206,14 @@ namespace PrefabPrint.Tests
             var ray = LineRay.NewLineRay().Point(0, 0).Direction(1, 0);
             Assert.True(ray.IsIntersecting(LineSegment2D.NewLineSegment().Point1(3, -1).Point2(3, 1)).ToleranceDefault());
             Assert.False(ray.IsIntersecting(LineSegment2D.NewLineSegment().Point1(3, 1).Point2(3, 2)).ToleranceDefault());
+
+            // In the parallel modes only a segment lying on the ray counts; one beside it does not.
+            var onRay = LineSegment2D.NewLineSegment().Point1(3, 0).Point2(5, 0);
+            var besideRay = LineSegment2D.NewLineSegment().Point1(3, 1).Point2(5, 1);
+            Assert.True(ray.IsIntersecting(onRay).OnlyParallelIntersections().ToleranceDefault());
+            Assert.False(ray.IsIntersecting(besideRay).OnlyParallelIntersections().ToleranceDefault());
+            Assert.True(ray.IsIntersecting(onRay).IncludeParallelIntersections().ToleranceDefault());
+            Assert.False(ray.IsIntersecting(besideRay).IncludeParallelIntersections().ToleranceDefault());
         }
     }
 }

@@ -34,12 +34,11 @@ namespace Common.Geometry.Intersection
 
             if (onlyParallelIntersections)
             {
-                // The parallel list builders return lists, so this compares with null rather than
-                // checking whether the list is empty.
-                return lineRay.GetIntersection(lineSegment).OnlyParallelIntersections().Tolerance(tolerance) != null;
+                // The parallel list builders return lists, empty when nothing meets.
+                return lineRay.GetIntersection(lineSegment).OnlyParallelIntersections().Tolerance(tolerance).Count > 0;
             }
 
-            return lineRay.GetIntersection(lineSegment).IncludeParallelIntersections().Tolerance(tolerance) != null;
+            return lineRay.GetIntersection(lineSegment).IncludeParallelIntersections().Tolerance(tolerance).Count > 0;
         }
     }
 }
