@@ -76,7 +76,8 @@ internal class OverLapLocationVariableTwoDirection : OverLapLocationVariable,
     }
 
     /// <summary>
-    /// The box spans both line segments; each blocked shift sign widens the opposite side by 10000.
+    /// The box spans both line segments; each allowed shift sign widens its own side by 10000, so
+    /// the box covers every place the item may move to.
     /// </summary>
     public OverLapLocationVariableTwoDirection SetBoundingBox()
     {
@@ -84,12 +85,11 @@ internal class OverLapLocationVariableTwoDirection : OverLapLocationVariable,
         List<PdfPointInt> list =
             [PdfLineSegment1.Point1, PdfLineSegment1.Point2, PdfLineSegment2.Point1, PdfLineSegment2.Point2];
         box = new BoundingBox2D(list);
-        // The Subtract and Add results are discarded, so these lines only leave the box as it is
-        // if the point types return new values.
-        if (!XNegative) box.MinimumPoint.Subtract(new PdfPoint(maxScale, 0));
-        if (!XPositive) box.MaximumPoint.Add(new PdfPoint(maxScale, 0));
-        if (!YNegative) box.MinimumPoint.Subtract(new PdfPoint(0, maxScale));
-        if (!YPositive) box.MaximumPoint.Add(new PdfPoint(0, maxScale));
+        // Subtract and Add change the corner points in place.
+        if (XNegative) box.MinimumPoint.Subtract(new PdfPoint(maxScale, 0));
+        if (XPositive) box.MaximumPoint.Add(new PdfPoint(maxScale, 0));
+        if (YNegative) box.MinimumPoint.Subtract(new PdfPoint(0, maxScale));
+        if (YPositive) box.MaximumPoint.Add(new PdfPoint(0, maxScale));
         return this;
     }
 
