@@ -174,6 +174,29 @@ namespace PrefabPrint.Tests
         }
 
         [Fact]
+        public void DimensionLineIsStrokedBeforeItsTextBegins()
+        {
+            var pdf = NewA4("dimension.pdf");
+            var canvas = pdf.Add.Canvas().RelativeToPage(20, 100).LeftBottom();
+            canvas.AddStructure.DimensionLine().StartPoint(0, 0).EndPoint(100, 0).Append("1000").Build();
+            canvas.Build();
+            pdf.Close();
+
+            // A path begun with m is ended by its painting operator before any q or BT.
+            var reader = new PdfReader(Path.Combine(folder, "dimension.pdf"));
+            var forms = (PdfDictionary)PdfReader.GetPdfObject(((PdfDictionary)PdfReader.GetPdfObject(reader.GetPageN(1).Get(PdfName.Resources))).Get(PdfName.Xobject));
+            var streams = (forms?.Keys ?? new PdfName[0]).Select(name => PdfReader.GetStreamBytes((PrStream)PdfReader.GetPdfObject(forms.Get(name)))).Append(reader.GetPageContent(1));
+            var operators = streams.SelectMany(bytes => Regex.Matches(Encoding.ASCII.GetString(bytes), @"(?<=\s|^)(m|S|n|q|BT)(?=\s)").Cast<Match>().Select(m => m.Value)).ToList();
+            Assert.Contains("BT", operators);
+            bool open = false;
+            foreach (var op in operators)
+            {
+                Assert.False(open && (op == "q" || op == "BT"), op + " inside an open path");
+                open = op == "m" || (open && op != "S" && op != "n");
+            }
+        }
+
+        [Fact]
         public void ScalingAddedObjectsScalesTheirPositionsButNotTheirText()
         {
             var pdf = NewA4("scaled.pdf");

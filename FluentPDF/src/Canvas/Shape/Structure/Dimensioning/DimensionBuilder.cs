@@ -219,6 +219,10 @@ namespace FluentPDF.Canvas.Shape.Structure.Dimensioning
             DimensionLineEnding(pdfCanvas, startTranslated, vector, Math.PI / 4);
             DimensionLineEnding(pdfCanvas, endTranslated, vector, Math.PI / 2);
             DimensionLineEnding(pdfCanvas, endTranslated, vector, Math.PI / 4);
+            // The whole path, ticks included, is stroked once here, before the text; every line
+            // width set in DimensionLineEnding is overwritten by the last one, 0.1.
+            pdfCanvas.SetStrokeColor(Conversion.Color(FluentPDF.Enum.Color.Black));
+            pdfCanvas.Stroke();
             if (!string.IsNullOrWhiteSpace(GetText()))
             {
                 CanvasText canvasText = new CanvasText(pdfCanvas,
@@ -230,10 +234,6 @@ namespace FluentPDF.Canvas.Shape.Structure.Dimensioning
                 canvasText.Create();
             }
 
-            // The whole path, ticks included, is stroked once here; every line width set in
-            // DimensionLineEnding is overwritten by the last one, 0.1.
-            pdfCanvas.SetStrokeColor(Conversion.Color(FluentPDF.Enum.Color.Black));
-            pdfCanvas.Stroke();
             canvasObject.GetLayerService().EndLayer();
         }
 
