@@ -59,11 +59,11 @@ namespace FluentPDF.Common
         internal PdfPointInt ConvertToUnitVector()
         {
             // The result has a length of about 100, not 1. For example, (300, 400) has length 500,
-            // giving a divisor of 5 and a result of (60, 80). Lengths that round below 100 give a
-            // divisor of 0, and the integer division then throws DivideByZeroException.
-            var vectorLength = VectorLength() / 100;
-            x /= vectorLength;
-            y /= vectorLength;
+            // giving a divisor of 5 and a result of (60, 80); (3, 4) gives a divisor of 0.05 and
+            // the same result. Each coordinate is rounded to the nearest integer.
+            var vectorLength = new PdfPoint(x, y).VectorLength() / 100;
+            x = (int)Math.Round(x / vectorLength);
+            y = (int)Math.Round(y / vectorLength);
             return this;
         }
 
