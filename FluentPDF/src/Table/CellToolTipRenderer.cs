@@ -35,14 +35,13 @@ namespace FluentPDF.Table
 
         public override void Draw(DrawContext drawContext)
         {
-            // Returning before base.Draw means a cell with a null or empty tooltip list draws
-            // nothing at all, not even its own content.
+            base.Draw(drawContext);
+
+            // A null or empty tooltip list skips only the tooltip; the cell itself is drawn above.
             if (this.toolTip == null || !this.toolTip.Any())
             {
                 return;
             }
-
-            base.Draw(drawContext);
 
             PdfCanvas canvas = drawContext.GetCanvas();
             iText.Kernel.Geom.Rectangle tableRectangle = this.GetOccupiedAreaBBox();

@@ -36,14 +36,13 @@ namespace FluentPDF.Table
 
         public override void Draw(DrawContext drawContext)
         {
-            // A null or empty string skips the whole draw, cell content included, because
-            // base.Draw is never reached.
+            base.Draw(drawContext);
+
+            // A null or empty string skips only the tooltip; the cell itself is drawn above.
             if (this.toolTip == null || !this.toolTip.Any())
             {
                 return;
             }
-
-            base.Draw(drawContext);
 
             PdfCanvas canvas = drawContext.GetCanvas();
             iText.Kernel.Geom.Rectangle tableRectangle = this.GetOccupiedAreaBBox();
