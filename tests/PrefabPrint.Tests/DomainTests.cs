@@ -222,5 +222,24 @@ namespace PrefabPrint.Tests
             Assert.False(torn.Tension.HasCapacity());
             Assert.False(torn.HasCapacity());
         }
+
+        /// <summary>
+        /// Two loads on the line y = 0 and the segment from x = 1 to x = 3: one rising from 2 at
+        /// x = 0 to 6 at x = 4 (3 and 5 at the segment's ends), one of 4 from x = 2 to x = 6.
+        /// </summary>
+        [Fact]
+        public void TheLeastAndGreatestLoadOnASegmentComeFromTheOverlappingLoads()
+        {
+            var decimals = new PrefabPrint.Implementations.Domain.Settings.DecimalSettings();
+            var loads = new[]
+            {
+                new Domain.Rotation2D.Loads.Line.NormalLineLoad2D(decimals, new Common.Geometry.Point2D(0, 0), new Common.Geometry.Point2D(4, 0), 2, 6, Guid.NewGuid()),
+                new Domain.Rotation2D.Loads.Line.NormalLineLoad2D(decimals, new Common.Geometry.Point2D(2, 0), new Common.Geometry.Point2D(6, 0), 4, 4, Guid.NewGuid())
+            };
+            var segment = Common.Geometry.LineSegment2D.NewLineSegment().Point1(new Common.Geometry.Point2D(1, 0)).Point2(new Common.Geometry.Point2D(3, 0));
+
+            Assert.Equal(5, PrefabPrint.ExtensionMethods.Load.LineLoad2DExtensions.MaximumLoadOnLineSegment(loads, segment), 9);
+            Assert.Equal(3, PrefabPrint.ExtensionMethods.Load.LineLoad2DExtensions.MinimumLoadOnLineSegment(loads, segment), 9);
+        }
     }
 }

@@ -31,23 +31,23 @@ namespace PrefabPrint.ExtensionMethods.Load
         }
 
         /// <summary>
-        /// This takes the maximum as well, not the minimum, starting from 0, so it returns the same
-        /// value as MaximumLoadOnLineSegment.
+        /// Counts the same loads and overlap points as MaximumLoadOnLineSegment, but takes the
+        /// smallest value; with no overlapping load it returns 0.
         /// </summary>
         public static double MinimumLoadOnLineSegment<T>(this IEnumerable<T> loads, LineSegment2D lineSegment2DSegment) where T : ILineSegment2DLoad2D
         {
             Line2D line = lineSegment2DSegment.GetLine();
-            double maximumLoadOnLineSegment = 0;
+            double minimumLoadOnLineSegment = double.MaxValue;
             foreach (var load in loads.Where(x => line.Equals(x.Location.GetLine())))
             {
                 var parallelIntersections = load.GetParallelIntersections(lineSegment2DSegment);
                 if (parallelIntersections.Any())
                 {
-                    maximumLoadOnLineSegment = new[] { maximumLoadOnLineSegment, parallelIntersections.Select(parallelIntersection => load.LoadSegment.GetLoadAtPoint(parallelIntersection, 6)).Max() }.Max();
+                    minimumLoadOnLineSegment = new[] { minimumLoadOnLineSegment, parallelIntersections.Select(parallelIntersection => load.LoadSegment.GetLoadAtPoint(parallelIntersection, 6)).Min() }.Min();
                 }
             }
 
-            return maximumLoadOnLineSegment;
+            return minimumLoadOnLineSegment == double.MaxValue ? 0 : minimumLoadOnLineSegment;
         }
     }
 }
