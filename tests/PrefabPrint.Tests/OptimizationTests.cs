@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Threading;
 using Common.InversionOfControl.Base;
 using Domain.Models.Dimension.DimensionResult;
@@ -66,6 +67,25 @@ namespace PrefabPrint.Tests
             Assert.Empty(unitOfWork.DimensionResultRepository.GetAll());
             // The shells that cannot be solved on their own are named to the user.
             Assert.True(SpinWait.SpinUntil(() => AppKernel.Log().Contains("W1 is not solvable."), 20000));
+        }
+
+        /// <summary>
+        /// A truss T1 at y = 5, in the plane of no wall or slab, has no end in a shell: it is left
+        /// out of the optimisation, which still carries the walls as before, and the user is told.
+        /// </summary>
+        [Fact]
+        public void ATrussWithNoEndInAShellIsNamedAsLeftOut()
+        {
+            IUnitOfWork unitOfWork = ImportModel(model => WithEdgeConnectionsAtTheWallFeet(model).Replace("<loads>",
+                "<bar guid=\"" + Guid.NewGuid() + "\" name=\"T1\" type=\"truss\"><bar_part guid=\"" + Guid.NewGuid() + "\" name=\"T1.1\" complex_material=\"f0000000-0000-4000-8000-000000000001\" complex_section=\"e0000000-0000-4000-8000-000000000001\">" +
+                "<curve type=\"line\"><point x=\"1\" y=\"5\" z=\"1\" /><point x=\"3\" y=\"5\" z=\"1\" /></curve><local-y x=\"0\" y=\"1\" z=\"0\" /></bar_part>" +
+                "<truss_behaviour><compression><fixed_neg_capacity /></compression><tension><fixed_neg_capacity /></tension></truss_behaviour></bar><loads>"));
+
+            string message = Optimize(IoC.Get<IOptimizeModel>(), IoC.Get<IPlasticDialogOptimizationProgress>());
+
+            Assert.Contains("ULS Utilization 48 %", message);
+            AssertW1FootCarriesItsWeight(unitOfWork);
+            Assert.True(SpinWait.SpinUntil(() => Regex.IsMatch(AppKernel.Log(), "not connected to shell\\. They will be excluded .*, T1"), 20000));
         }
 
         private static void AssertW1FootCarriesItsWeight(IUnitOfWork unitOfWork)

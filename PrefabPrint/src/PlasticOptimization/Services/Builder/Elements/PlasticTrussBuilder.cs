@@ -59,10 +59,10 @@ namespace PrefabPrint.PlasticOptimization.Services.Builder.Elements
         IElementDefinition<IBarMark> currentTruss;
 
         /// <summary>
-        /// Collects truss names for the "not connected" warning and is reset at the start of every
-        /// build, so messages never carry over between calls.
+        /// Collects truss names for the "not connected" warning and is reset once the build has
+        /// reported them, so messages never carry over between calls.
         /// </summary>
-        List<string> errors;
+        List<string> errors = new List<string>();
 
         public PlasticTrussBuilder(IUnitOfWork unitOfWork, IElementJoinedMarkService elementJoinedMarkService,
             IBarSectionService barSectionService, IMaterialService materialService, IAnchorageDesignValues anchorageDesignValues)
@@ -82,6 +82,9 @@ namespace PrefabPrint.PlasticOptimization.Services.Builder.Elements
         {
             var rebarTrusses = elementJoinedMarkService.GetRebarTrussElements().ToList();
             var anchorages = new AnchorageDictionary(rebarTrusses).GetAnchorages(rebarTrusses.Select(x => x.Truss.Element.Guid)).ToList();
+            // A truss with neither end in a shell gets no anchorage and is left out of the build,
+            // which names it in the "not connected" warning.
+            errors = elementJoinedMarkService.GetTrussElements().Where(x => anchorages.All(y => y.Truss.Element.Guid != x.Element.Guid)).Select(x => x.Element.Name).ToList();
             return GetTrusses(solver, anchorages);
         }
 
@@ -91,7 +94,6 @@ namespace PrefabPrint.PlasticOptimization.Services.Builder.Elements
         /// </summary>
         public List<PlasticTruss> GetTrusses(Solver solver, IList<IAnchorage> anchorages)
         {
-            errors = new List<string>();
             var plasticTrusses = new List<PlasticTruss>();
             var id = 1;
             var anchoragesDictionary = anchorages.ToDictionary(x => x.Truss.Element.Guid, x => x);
@@ -165,6 +167,7 @@ namespace PrefabPrint.PlasticOptimization.Services.Builder.Elements
 
                 IoC.UI.ShowMessageThreadSafe(viewModel);
             }
+            errors = new List<string>();
             return plasticTrusses;
         }
 
