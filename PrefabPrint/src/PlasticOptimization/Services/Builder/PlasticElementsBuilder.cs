@@ -278,23 +278,22 @@ namespace PrefabPrint.PlasticOptimization.Services.Builder
                         fakePointSupports.Add(new FakePlasticPointSupport(fps, fassi));
                     }
 
+                    // If neither truss end lies on a shell in the set, point2D stays null and the
+                    // position becomes null.
+                    fps.Position = point2D?.TransformLocalToGlobal(rebarTrussElement.Truss.Element.Quaternion, rebarTrussElement.Truss.Element.Placement);
+
                     foreach (IAnchorage anchorage in allPlasticElements.GetAnchorages())
                     {
                         if (!anchorage.Truss.Element.Guid.Equals(rebarTrussElement.Truss.Element.Guid))
                         {
-                            // The test uses the support position at this point, which is still the
-                            // start point of this truss; the position is moved to the far end only
-                            // after the loop.
-                            if (rebarTrussElement.IsConnectedToPoint(fps.Position))
+                            // Only the other anchorages that end at the support, the far end of
+                            // this truss, add to its limits.
+                            if (anchorage.IsConnectedToPoint(fps.Position))
                             {
                                 AddToPlasticLimit(fassi.PlasticLimits, anchorage, fps.Position);
                             }
                         }
                     }
-
-                    // If neither truss end lies on a shell in the set, point2D stays null and the
-                    // position becomes null.
-                    fps.Position = point2D?.TransformLocalToGlobal(rebarTrussElement.Truss.Element.Quaternion, rebarTrussElement.Truss.Element.Placement);
 
                     // fassi is always assigned above, so the Guid.Empty fallback is not reached
                     // here.
