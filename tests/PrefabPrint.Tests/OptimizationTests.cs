@@ -2,11 +2,15 @@ using System;
 using System.Linq;
 using System.Text.RegularExpressions;
 using System.Threading;
+using Common.Geometry;
 using Common.InversionOfControl.Base;
 using Domain.Models.Dimension.DimensionResult;
+using Domain.Models.Dimension.Loads;
+using Domain.Services.LoadCombinations;
 using Domain.UnitOfWork;
 using PrefabPrint.PlasticOptimization.Dialog;
 using PrefabPrint.PlasticOptimization.OptimizationModes;
+using PrefabPrint.Services.LoadCombinations.Equilibrium.LoadTypes;
 using Xunit;
 
 namespace PrefabPrint.Tests
@@ -86,6 +90,31 @@ namespace PrefabPrint.Tests
             Assert.Contains("ULS Utilization 48 %", message);
             AssertW1FootCarriesItsWeight(unitOfWork);
             Assert.True(SpinWait.SpinUntil(() => Regex.IsMatch(AppKernel.Log(), "not connected to shell\\. They will be excluded .*, T1"), 20000));
+        }
+
+        /// <summary>
+        /// The equilibrium check that OptimizationPlastic runs after optimising, on the results that
+        /// ResultsImportTests imports, made to balance: the line supports' results go, and P1 is
+        /// moved under the resultant of the combination's loads (all downwards: the self-weight and
+        /// the live load) and carries all of it.
+        /// </summary>
+        [Fact]
+        public void ACombinationIsInEquilibriumOnlyWhenItsReactionsBalanceItsLoads()
+        {
+            IUnitOfWork unitOfWork = AppKernel.ImportModelWithResults();
+            unitOfWork.DimensionResultRepository.RemoveAll();
+            Guid uls = unitOfWork.LoadCombinationRepository.GetAll().Single().Guid;
+            var forces = IoC.Get<ForcesMomentAroundOrigo>();
+            Forces3D loads = forces.GetEquilibriumForces()[uls].Subtract(forces.GetSupportForces(uls));
+            IPointSupportResult reaction = unitOfWork.PointSupportResultRepository.GetAllInLoadCombination(uls).Single();
+            double load = loads.Force.Z;
+            unitOfWork.PointSupportRepository.Get(reaction.SupportGuid).Position = new Point3D(-loads.Moment.Y / load, loads.Moment.X / load, 0);
+            reaction.Force = new Point3D(0, 0, -load);
+            var loadCombinationManager = IoC.Get<ILoadCombinationManager>();
+
+            Assert.True(loadCombinationManager.IsLoadCombinationsInEquilibrium()[uls]);
+            reaction.Force.Scale(0.9);
+            Assert.False(loadCombinationManager.IsLoadCombinationsInEquilibrium()[uls]);
         }
 
         private static void AssertW1FootCarriesItsWeight(IUnitOfWork unitOfWork)

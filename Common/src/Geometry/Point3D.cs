@@ -130,8 +130,8 @@ namespace Common.Geometry
         }
 
         /// <summary>
-        /// Per axis, the difference relative to the larger of the two values, so 0.1 means ten
-        /// percent; two zeros give 0. Returns a new point.
+        /// Per axis, the size of other relative to this, so 0.1 means other is ten percent of this;
+        /// an axis where this is zero gives 0. Returns a new point.
         /// </summary>
         public Point3D PercentDifference(Point3D other)
         {
@@ -140,8 +140,7 @@ namespace Common.Geometry
 
         private static double PercentDifference(double value, double other)
         {
-            var largest = System.Math.Max(System.Math.Abs(value), System.Math.Abs(other));
-            return largest == 0 ? 0 : System.Math.Abs(value - other) / largest;
+            return value == 0 ? 0 : System.Math.Abs(other / value);
         }
 
         public new Point3D ConvertToUnitVector()

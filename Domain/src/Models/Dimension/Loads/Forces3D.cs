@@ -74,8 +74,9 @@ namespace Domain.Models.Dimension.Loads
         }
 
         /// <summary>
-        /// Returns the largest per-axis percent difference over force and moment, with this
-        /// object's values rounded to whole numbers first on copies. Returns 0 when other is null.
+        /// Returns the largest per-axis size of other relative to this over force and moment, with
+        /// this object's values rounded to whole numbers first on copies. Returns 0 when other is
+        /// null.
         /// </summary>
         public double PercentDifference(Forces3D other)
         {
