@@ -257,6 +257,56 @@ namespace PrefabPrint.Tests
             Assert.Contains("Capacity is enough", PdfText.Page(new PdfReader(Path.Combine(folder, "tooltip.pdf")), 1));
         }
 
+        [Fact]
+        public void ASingleArcEdgeIsDrawnAboutItsCentreFromItsStartPoint()
+        {
+            var pdf = NewA4("arc.pdf");
+            var canvas = pdf.Add.Canvas().RelativeToPage(20, 100).LeftBottom();
+            // A quarter arc of radius 10 about (30, 30), as an arc edge holds it: its centre is
+            // its one point. It runs from (40, 30) to (30, 40).
+            var arc = new Domain.Models.Dimension.GeometryParts.Edge
+            {
+                EdgeType = Domain.DataTransferObject.Enums.EdgeType.Arc,
+                Points = new List<Common.Geometry.Point2D> { new Common.Geometry.Point2D(30, 30) },
+                Radius = 10, StartAngle = 0, EndAngle = Math.PI / 2
+            };
+            PrefabPrint.Print.Drawing.Object.PdfCanvasGeometry.CreateSingleEdge(canvas.AddShape(), arc).Set().Stroke(Color.Black).Build();
+            canvas.Build();
+            pdf.Close();
+
+            // The path moves to the arc's start, joins it there (no line of its own) and its last
+            // curve ends one radius left of and above the start.
+            var path = PathPoints(new PdfReader(Path.Combine(folder, "arc.pdf")));
+            var (move, line, end) = (path.First(p => p.Op == "m"), path.First(p => p.Op == "l"), path.Last(p => p.Op == "c"));
+            Assert.Equal(move.X, line.X, 3);
+            Assert.Equal(move.Y, line.Y, 3);
+            Assert.Equal(move.X - end.X, end.Y - move.Y, 3);
+            Assert.True(move.X - end.X > 1, $"{move} to {end}");
+        }
+
+        /// <summary>The point each path operator (m, l, c) of page 1 and its forms goes to.</summary>
+        private static List<(string Op, float X, float Y)> PathPoints(PdfReader reader)
+        {
+            var points = new List<(string, float, float)>();
+            var resources = (PdfDictionary)PdfReader.GetPdfObject(reader.GetPageN(1).Get(PdfName.Resources));
+            var forms = (PdfDictionary)PdfReader.GetPdfObject(resources.Get(PdfName.Xobject));
+            var streams = new List<byte[]> { reader.GetPageContent(1) };
+            streams.AddRange((forms?.Keys ?? new PdfName[0]).Select(name => PdfReader.GetStreamBytes((PrStream)PdfReader.GetPdfObject(forms.Get(name)))));
+            foreach (var content in streams)
+            {
+                var parser = new PdfContentParser(new PrTokeniser(content));
+                var operands = new List<PdfObject>();
+                while (parser.Parse(operands).Count > 0)
+                {
+                    string op = operands[operands.Count - 1].ToString();
+                    if (op == "m" || op == "l" || op == "c")
+                        points.Add((op, ((PdfNumber)operands[operands.Count - 3]).FloatValue, ((PdfNumber)operands[operands.Count - 2]).FloatValue));
+                }
+            }
+
+            return points;
+        }
+
         private static IEnumerable<PdfDictionary> Annotations(PdfReader reader, int pageNumber)
         {
             var annotations = (PdfArray)PdfReader.GetPdfObject(reader.GetPageN(pageNumber).Get(PdfName.Annots));

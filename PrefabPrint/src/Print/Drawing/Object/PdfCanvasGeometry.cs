@@ -129,7 +129,7 @@ namespace PrefabPrint.Print.Drawing.Object
                     return pathBuilder
                         .MoveTo(startPoint.X, startPoint.Y)
                         .Arc()
-                        .Center(startPoint.X, startPoint.Y)
+                        .Center(edge.Points[0].X, edge.Points[0].Y)
                         .Radius(edge.Radius)
                         .StartAngle(edge.StartAngle)
                         .EndAngle(edge.EndAngle);
