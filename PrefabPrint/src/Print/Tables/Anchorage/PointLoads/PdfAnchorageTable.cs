@@ -121,9 +121,12 @@ namespace PrefabPrint.Print.Tables.Anchorage.PointLoads
                             .TransformToPoint2D(anchorage2D.Shell.Element.Quaternion).Scale(anchorage2D.IsTension ? +1 : -1).IsOneDirection() == false)
                         storeyRowSpaceCount++;
 
-                // The storey name cell may only span the rows left on this page; the rest of the
-                // storey is covered by a new name cell after the page break.
-                var shortStoreyRow = Math.Min(storeyRowSpaceCount, availableRowSpaces - subStoreyCounter);
+                // In the A4 format the storey name cell may only span the rows left on this
+                // page; the rest of the storey is covered by a new name cell after the page break.
+                // Other formats never break the table, so the cell spans the whole storey.
+                var shortStoreyRow = printFormat == PrintFormat.A4Format
+                    ? Math.Min(storeyRowSpaceCount, availableRowSpaces - subStoreyCounter)
+                    : storeyRowSpaceCount;
 
                 if (isFirstStorey)
                 {
