@@ -41,7 +41,8 @@ namespace PrefabPrint.Print.Tables.Loads.PointLoads
             var printFormat = unitOfWork.PrintSettingsRepository.GetPrintFormat();
 
             // OrderBy is stable, so loads at equal Y keep the X order set in GetOrderedMoments2D.
-            var points = GetOrderedMoments2D(buildingSelector).OrderBy(x => x.Location2D.Y).ToList();
+            // Moments that get no row are left out here, so the storey cells span only real rows.
+            var points = GetOrderedMoments2D(buildingSelector).Where(x => IsMomentLoadOnPlane(x.Moment)).OrderBy(x => x.Location2D.Y).ToList();
 
             if (points.Any() == false) { return; }
 
