@@ -65,9 +65,12 @@ namespace PrefabPrint.Print.Tables.Loads.PointLoads
                 // Rows left on the page are the free height divided by 6.93, minus 3. E.g. a
                 // cursor at 200 with a 12.7 margin gives floor(187.3 / 6.93) = 27, so 24 rows.
                 var maxNumberOfRows = Convert.ToInt32(Math.Floor((pdfBuilder.Get.YCursorPositionPage() - lengthOfPageToUse) / 6.93)) - 3;
-                // The storey cell spans only the rows still free on this page. This can be zero or
-                // negative when earlier storeys filled the page.
-                var numberOfStoreyRowSpan = Math.Min(pointLoadList.Count, maxNumberOfRows - numberOfStoreyRowsAdded);
+                // In the A4 format the storey cell spans only the rows still free on this page.
+                // This can be zero or negative when earlier storeys filled the page. Other formats
+                // never break the table, so the cell spans the whole storey.
+                var numberOfStoreyRowSpan = printFormat == PrintFormat.A4Format
+                    ? Math.Min(pointLoadList.Count, maxNumberOfRows - numberOfStoreyRowsAdded)
+                    : pointLoadList.Count;
 
                 if (showStoreyName)
                 {
