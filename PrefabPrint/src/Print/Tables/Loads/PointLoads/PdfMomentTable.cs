@@ -77,18 +77,20 @@ namespace PrefabPrint.Print.Tables.Loads.PointLoads
                     showStoreyName = false;
                 }
 
+                // When the page is already full no name cell is added here; the page break in the
+                // row loop then adds one.
                 if (numberOfStoreyRowSpan > 0)
                 {
                     tableBuilder.AddLineBetween()
                                 .StartIndex(0)
                                 .ToLastColumn(0);
-                }
 
-                tableBuilder.AddCell(storey.Name)
-                            .MaxWidth(40)
-                            .RowSpan(numberOfStoreyRowSpan)
-                            .VerticalAlignment(VerticalAlignment.Middle)
-                            .Build();
+                    tableBuilder.AddCell(storey.Name)
+                                .MaxWidth(40)
+                                .RowSpan(numberOfStoreyRowSpan)
+                                .VerticalAlignment(VerticalAlignment.Middle)
+                                .Build();
+                }
 
                 var moreNumberOfStoreyRowsAdded = 0;
 
