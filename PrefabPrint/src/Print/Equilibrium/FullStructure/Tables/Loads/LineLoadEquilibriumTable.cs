@@ -100,8 +100,8 @@ namespace PrefabPrint.Print.Equilibrium.FullStructure.Tables.Loads
             {
                 foreach (var lineLoad in lineLoadsList.Where(x => x.AssignedToElementGuid == element.Guid).ToList())
                 {
-                    // Only dead loads fill the force columns. Any other load type shows zeros and
-                    // adds nothing to sumForce, yet its moment is still printed and summed.
+                    // Only force loads fill the force columns. A moment load has no resultant
+                    // force, so it shows zeros there and adds its own moment alone.
                     var resultantVector = lineLoad.LoadType == LoadType.Force
                         ? lineLoad.GetResultantVector()
                         : new Point3D();
