@@ -160,6 +160,24 @@ namespace PrefabPrint.Tests
         }
 
         /// <summary>
+        /// A constant 4 along 0..2: over a zero span the mean load and its moment are 0, as they
+        /// are without added loads, and not a division by the zero span.
+        /// </summary>
+        [Fact]
+        public void AZeroSpanGivesNoMeanLoadEvenWithAddedLoads()
+        {
+            var femResult = new Domain.Models.Dimension.FEMResult.FEMResult();
+            femResult.LineResults.Add(new Domain.Models.Dimension.FEMResult.LineResult { Placement = 0, Force = new Domain.Models.Dimension.FEMResult.Force(4, 0, 0) });
+            femResult.LineResults.Add(new Domain.Models.Dimension.FEMResult.LineResult { Placement = 2, Force = new Domain.Models.Dimension.FEMResult.Force(4, 0, 0) });
+            var forceX = Domain.DataTransferObject.Enums.ForceType.ForceX;
+
+            Assert.Equal(4, femResult.Resultant(forceX, 0, 2), 9);
+            Assert.Equal(0, femResult.Resultant(forceX, 1, 1));
+            Assert.Equal(0, femResult.Resultant(forceX, 1, 1, 5, 3));
+            Assert.Equal(0, femResult.ResultantMoment(forceX, 1, 1, 5, 3, 2));
+        }
+
+        /// <summary>
         /// W1's and W2's top edges in the example model, their only connected lines (line 0),
         /// through the edge connection manager as the kernel joins it. W2's connection has no plastic limits, so its concrete
         /// governs compression: 20 MPa (C30/37, ULS) x 0.2 m x 1000 = 4000 kN/m. W1's connection
@@ -203,6 +221,25 @@ namespace PrefabPrint.Tests
             Assert.True(torn.Compression.HasCapacity());
             Assert.False(torn.Tension.HasCapacity());
             Assert.False(torn.HasCapacity());
+        }
+
+        /// <summary>
+        /// Two loads on the line y = 0 and the segment from x = 1 to x = 3: one rising from 2 at
+        /// x = 0 to 6 at x = 4 (3 and 5 at the segment's ends), one of 4 from x = 2 to x = 6.
+        /// </summary>
+        [Fact]
+        public void TheLeastAndGreatestLoadOnASegmentComeFromTheOverlappingLoads()
+        {
+            var decimals = new PrefabPrint.Implementations.Domain.Settings.DecimalSettings();
+            var loads = new[]
+            {
+                new Domain.Rotation2D.Loads.Line.NormalLineLoad2D(decimals, new Common.Geometry.Point2D(0, 0), new Common.Geometry.Point2D(4, 0), 2, 6, Guid.NewGuid()),
+                new Domain.Rotation2D.Loads.Line.NormalLineLoad2D(decimals, new Common.Geometry.Point2D(2, 0), new Common.Geometry.Point2D(6, 0), 4, 4, Guid.NewGuid())
+            };
+            var segment = Common.Geometry.LineSegment2D.NewLineSegment().Point1(new Common.Geometry.Point2D(1, 0)).Point2(new Common.Geometry.Point2D(3, 0));
+
+            Assert.Equal(5, PrefabPrint.ExtensionMethods.Load.LineLoad2DExtensions.MaximumLoadOnLineSegment(loads, segment), 9);
+            Assert.Equal(3, PrefabPrint.ExtensionMethods.Load.LineLoad2DExtensions.MinimumLoadOnLineSegment(loads, segment), 9);
         }
     }
 }

@@ -41,7 +41,8 @@ namespace PrefabPrint.Print.Tables.Loads.PointLoads
             var printFormat = unitOfWork.PrintSettingsRepository.GetPrintFormat();
 
             // OrderBy is stable, so loads at equal Y keep the X order set in GetOrderedMoments2D.
-            var points = GetOrderedMoments2D(buildingSelector).OrderBy(x => x.Location2D.Y).ToList();
+            // Moments that get no row are left out here, so the storey cells span only real rows.
+            var points = GetOrderedMoments2D(buildingSelector).Where(x => IsMomentLoadOnPlane(x.Moment)).OrderBy(x => x.Location2D.Y).ToList();
 
             if (points.Any() == false) { return; }
 
@@ -64,27 +65,32 @@ namespace PrefabPrint.Print.Tables.Loads.PointLoads
                 // Rows left on the page are the free height divided by 6.93, minus 3. E.g. a
                 // cursor at 200 with a 12.7 margin gives floor(187.3 / 6.93) = 27, so 24 rows.
                 var maxNumberOfRows = Convert.ToInt32(Math.Floor((pdfBuilder.Get.YCursorPositionPage() - lengthOfPageToUse) / 6.93)) - 3;
-                // The storey cell spans only the rows still free on this page. This can be zero or
-                // negative when earlier storeys filled the page.
-                var numberOfStoreyRowSpan = Math.Min(pointLoadList.Count, maxNumberOfRows - numberOfStoreyRowsAdded);
+                // In the A4 format the storey cell spans only the rows still free on this page.
+                // This can be zero or negative when earlier storeys filled the page. Other formats
+                // never break the table, so the cell spans the whole storey.
+                var numberOfStoreyRowSpan = printFormat == PrintFormat.A4Format
+                    ? Math.Min(pointLoadList.Count, maxNumberOfRows - numberOfStoreyRowsAdded)
+                    : pointLoadList.Count;
 
                 if (showStoreyName)
                 {
                     showStoreyName = false;
                 }
 
+                // When the page is already full no name cell is added here; the page break in the
+                // row loop then adds one.
                 if (numberOfStoreyRowSpan > 0)
                 {
                     tableBuilder.AddLineBetween()
                                 .StartIndex(0)
                                 .ToLastColumn(0);
-                }
 
-                tableBuilder.AddCell(storey.Name)
-                            .MaxWidth(40)
-                            .RowSpan(numberOfStoreyRowSpan)
-                            .VerticalAlignment(VerticalAlignment.Middle)
-                            .Build();
+                    tableBuilder.AddCell(storey.Name)
+                                .MaxWidth(40)
+                                .RowSpan(numberOfStoreyRowSpan)
+                                .VerticalAlignment(VerticalAlignment.Middle)
+                                .Build();
+                }
 
                 var moreNumberOfStoreyRowsAdded = 0;
 
