@@ -141,11 +141,9 @@ namespace PrefabPrint.Tests
 
             // Each layer begun on the page (BDC) is ended (EMC) in the same stream.
             var reader = new PdfReader(Path.Combine(folder, "layered-table.pdf"));
-            var resources = (PdfDictionary)PdfReader.GetPdfObject(reader.GetPageN(1).Get(PdfName.Resources));
-            var forms = (PdfDictionary)PdfReader.GetPdfObject(resources.Get(PdfName.Xobject));
-            foreach (var name in forms.Keys)
+            foreach (var content in Streams(reader))
             {
-                var operators = Regex.Matches(Encoding.ASCII.GetString(PdfReader.GetStreamBytes((PrStream)PdfReader.GetPdfObject(forms.Get(name)))), @"\b(BDC|EMC)\b");
+                var operators = Regex.Matches(Encoding.ASCII.GetString(content), @"\b(BDC|EMC)\b");
                 Assert.Equal(operators.Cast<Match>().Count(m => m.Value == "BDC"), operators.Cast<Match>().Count(m => m.Value == "EMC"));
             }
         }
@@ -184,9 +182,7 @@ namespace PrefabPrint.Tests
 
             // A path begun with m is ended by its painting operator before any q or BT.
             var reader = new PdfReader(Path.Combine(folder, "dimension.pdf"));
-            var forms = (PdfDictionary)PdfReader.GetPdfObject(((PdfDictionary)PdfReader.GetPdfObject(reader.GetPageN(1).Get(PdfName.Resources))).Get(PdfName.Xobject));
-            var streams = (forms?.Keys ?? new PdfName[0]).Select(name => PdfReader.GetStreamBytes((PrStream)PdfReader.GetPdfObject(forms.Get(name)))).Append(reader.GetPageContent(1));
-            var operators = streams.SelectMany(bytes => Regex.Matches(Encoding.ASCII.GetString(bytes), @"(?<=\s|^)(m|S|n|q|BT)(?=\s)").Cast<Match>().Select(m => m.Value)).ToList();
+            var operators = Streams(reader).SelectMany(bytes => Regex.Matches(Encoding.ASCII.GetString(bytes), @"(?<=\s|^)(m|S|n|q|BT)(?=\s)").Cast<Match>().Select(m => m.Value)).ToList();
             Assert.Contains("BT", operators);
             bool open = false;
             foreach (var op in operators)
@@ -288,11 +284,7 @@ namespace PrefabPrint.Tests
         private static List<(string Op, float X, float Y)> PathPoints(PdfReader reader)
         {
             var points = new List<(string, float, float)>();
-            var resources = (PdfDictionary)PdfReader.GetPdfObject(reader.GetPageN(1).Get(PdfName.Resources));
-            var forms = (PdfDictionary)PdfReader.GetPdfObject(resources.Get(PdfName.Xobject));
-            var streams = new List<byte[]> { reader.GetPageContent(1) };
-            streams.AddRange((forms?.Keys ?? new PdfName[0]).Select(name => PdfReader.GetStreamBytes((PrStream)PdfReader.GetPdfObject(forms.Get(name)))));
-            foreach (var content in streams)
+            foreach (var content in Streams(reader))
             {
                 var parser = new PdfContentParser(new PrTokeniser(content));
                 var operands = new List<PdfObject>();
@@ -305,6 +297,16 @@ namespace PrefabPrint.Tests
             }
 
             return points;
+        }
+
+        /// <summary>The content streams of page 1: its own and its forms'.</summary>
+        private static List<byte[]> Streams(PdfReader reader)
+        {
+            var resources = (PdfDictionary)PdfReader.GetPdfObject(reader.GetPageN(1).Get(PdfName.Resources));
+            var forms = (PdfDictionary)PdfReader.GetPdfObject(resources.Get(PdfName.Xobject));
+            var streams = new List<byte[]> { reader.GetPageContent(1) };
+            streams.AddRange((forms?.Keys ?? new PdfName[0]).Select(name => PdfReader.GetStreamBytes((PrStream)PdfReader.GetPdfObject(forms.Get(name)))));
+            return streams;
         }
 
         private static IEnumerable<PdfDictionary> Annotations(PdfReader reader, int pageNumber)
