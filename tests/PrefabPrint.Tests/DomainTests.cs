@@ -241,5 +241,17 @@ namespace PrefabPrint.Tests
             Assert.Equal(5, PrefabPrint.ExtensionMethods.Load.LineLoad2DExtensions.MaximumLoadOnLineSegment(loads, segment), 9);
             Assert.Equal(3, PrefabPrint.ExtensionMethods.Load.LineLoad2DExtensions.MinimumLoadOnLineSegment(loads, segment), 9);
         }
+
+        [Fact]
+        public void MovingTheEndsOfADeepCopiedLoadSegmentLeavesTheOriginalWhereItWas()
+        {
+            var location = new Domain.Rotation2D.Loads.Line.Location2D(new Common.Geometry.Point2D(0, 0), new Common.Geometry.Point2D(4, 0));
+            var original = new Domain.Rotation2D.Loads.Line.LoadSegment2D(new PrefabPrint.Implementations.Domain.Settings.DecimalSettings(), 2, 6, location);
+
+            original.DeepCopy().SetStartPoint(new Common.Geometry.Point2D(1, 0)).SetEndPoint(new Common.Geometry.Point2D(3, 0));
+
+            Assert.Equal(0, original.GetStartPoint().X);
+            Assert.Equal(4, original.GetEndPoint().X);
+        }
     }
 }

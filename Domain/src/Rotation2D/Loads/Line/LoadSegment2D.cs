@@ -248,8 +248,8 @@ namespace Domain.Rotation2D.Loads.Line
 
         public LoadSegment2D DeepCopy()
         {
-            // The same Location2D instance is passed on, so the copy shares its points.
-            return new LoadSegment2D(decimalSettings, startValue, endValue, location);
+            // The copy gets its own Location2D, so moving its points leaves this segment as it is.
+            return new LoadSegment2D(decimalSettings, startValue, endValue, location.DeepCopy());
         }
 
         public LoadSegment2D ShallowCopy()
