@@ -116,9 +116,12 @@ namespace PrefabPrint.Print.Tables.EdgeConnections
 					// header and closing lines. For example, a cursor 200 mm above a 20 mm margin
 					// gives floor(180 / 6.93) - 3 = 22 rows.
 					var maxHeight = Convert.ToInt32(Math.Floor((pdfBuilder.Get.YCursorPositionPage() - bottomMargin) / 6.93)) - 3;
-					// Rows already used on this page by earlier storeys reduce the space, so the
-					// storey cell's row span matches what fits.
-					int  amountToShow = Math.Min(reactionSegments.Count, maxHeight - spaceUsageOnSite);
+					// In the A3 format rows already used on this page by earlier storeys reduce the
+					// space, so the storey cell's row span matches what fits. Other formats never
+					// break the table, so the cell spans the whole storey.
+					int  amountToShow = printFormat == PrintFormat.FullSizeFormat
+						? Math.Min(reactionSegments.Count, maxHeight - spaceUsageOnSite)
+						: reactionSegments.Count;
 
 					// When no row fits, no separator or storey cell is added here. The page break
 					// below then starts the storey on the next page.
@@ -138,9 +141,9 @@ namespace PrefabPrint.Print.Tables.EdgeConnections
 					{
 						setLineLoad = lineLoad;
 
-						// Breaking only on an exact match relies on spaceUsageOnSite rising by one
-						// per row. Only A3 output breaks pages; other formats keep adding rows.
-						if (printFormat == PrintFormat.FullSizeFormat && spaceUsageOnSite == maxHeight)
+						// The page breaks once it holds as many rows as fit, or at once when not
+						// even one fits. Only A3 output breaks pages; other formats keep adding rows.
+						if (printFormat == PrintFormat.FullSizeFormat && spaceUsageOnSite >= maxHeight)
 						{
 							// If table does not fit we add another page for the table
 							table.AddBottomLine().HorizontalAlignment(FluentPDF.Enum.HorizontalAlignment.Center).AddToDocumentHere();
