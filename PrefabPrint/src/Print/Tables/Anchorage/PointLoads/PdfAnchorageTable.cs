@@ -147,11 +147,15 @@ namespace PrefabPrint.Print.Tables.Anchorage.PointLoads
                 var count = 0;
                 foreach (Anchorage2D anchorage2D in anchorageOnStorey)
                 {
+                    // The rows this anchorage takes: two when its load is not along one axis.
+                    var rows = anchorage2D.Anchorage.Direction(anchorage2D.Anchorage.StartConnectedElementGuid == anchorage2D.Shell.Element.Guid)
+                        .TransformToPoint2D(anchorage2D.Shell.Element.Quaternion).Scale(anchorage2D.IsTension ? +1 : -1).IsOneDirection() ? 1 : 2;
                     if (printFormat == PrintFormat.A4Format)
                     {
                         // Only the plant-pad format breaks tables by hand; in other formats rows
-                        // keep going into one table.
-                        if (subStoreyCounter == availableRowSpaces)
+                        // keep going into one table. The page breaks before an anchorage whose
+                        // rows no longer fit.
+                        if (subStoreyCounter + rows > availableRowSpaces)
                         {
                             table.AddBottomLine().HorizontalAlignment(HorizontalAlignment.Left).AddToDocumentHere();
 
@@ -170,8 +174,8 @@ namespace PrefabPrint.Print.Tables.Anchorage.PointLoads
                     }
 
                     CreateRebarAnchorageRow(anchorage2D);
-                    count++;
-                    subStoreyCounter++;
+                    count += rows;
+                    subStoreyCounter += rows;
                 }
             }
 
