@@ -138,7 +138,7 @@ namespace PrefabPrint.Print.Tables.ShellInformation {
                 foreach (IElementDefinition<ICoverMark> tempElementDefinition in marksOfStorey) {
                     // Only the single-page A4 format breaks the table across pages. In ONplusA4
                     // the rows keep flowing into one table.
-                    if (printFormat == PrintFormat.A4Format && count == maxStoreyRowCount) {
+                    if (printFormat == PrintFormat.A4Format && count >= maxStoreyRowCount) {
                         // Close and emit the current table before starting the page, because
                         // AddNewPage replaces this.table with a fresh one.
                         this.table.AddBottomLine().HorizontalAlignment(HorizontalAlignment.Center).AddToDocumentHere();

@@ -72,10 +72,12 @@ namespace PrefabPrint.Print.Tables.Loads.LineLoads
                 // is converted to the cursor's millimetres (/72*25.4). Example: cursor at 200 with
                 // a 20 mm margin gives floor(180/6.93)-3 = 22 rows.
                 var rowCountListComplete = Convert.ToInt32(Math.Floor((pdfBuilder.Get.YCursorPositionPage() - remainingPageHeight) / 6.93)) - 3;
-                // rowCountOnListBegin carries over across storeys, so a storey only gets the rows
-                // left after earlier storeys. This count becomes the row span of the storey name
-                // cell.
-                var storeyRowSpan = Math.Min(storeyForceList.Count, rowCountListComplete - rowCountOnListBegin);
+                // rowCountOnListBegin carries over across storeys, so on A3 a storey only gets the
+                // rows left after earlier storeys. This count becomes the row span of the storey
+                // name cell. Other formats never break the table, so the cell spans the whole storey.
+                var storeyRowSpan = printFormat == PrintFormat.FullSizeFormat
+                    ? Math.Min(storeyForceList.Count, rowCountListComplete - rowCountOnListBegin)
+                    : storeyForceList.Count;
 
                 // When the page is already full the count is zero or negative, so no storey cell
                 // or separator line is added before the rows.
@@ -91,7 +93,7 @@ namespace PrefabPrint.Print.Tables.Loads.LineLoads
                 {
                     // Page breaks happen only on A3. On A4 the rows keep being added to the same
                     // table even past the computed capacity.
-                    if (printFormat == PrintFormat.FullSizeFormat && rowCountOnListBegin == rowCountListComplete)
+                    if (printFormat == PrintFormat.FullSizeFormat && rowCountOnListBegin >= rowCountListComplete)
                     {
                         // The table so far is closed and placed before the new page, and a fresh
                         // header table is started on that page.

@@ -164,7 +164,7 @@ namespace PrefabPrint.Print.Tables.Loads.LineLoads
 
                     // Page breaks happen only in this print format; other formats let the table
                     // run on without a fresh header.
-                    if (printFormat == PrintFormat.A4Format && rowsOnPage == maxRowsOnPage)
+                    if (printFormat == PrintFormat.A4Format && rowsOnPage >= maxRowsOnPage)
                     {
                         //new page
                         table.AddBottomLine().HorizontalAlignment(HorizontalAlignment.Right).AddToDocumentHere();

@@ -98,7 +98,7 @@ namespace PrefabPrint.Print.Tables.Loads.PointLoads
                 {
                     // Only the Exterior format breaks onto new pages. Other formats keep adding
                     // rows to one table.
-                    if (printFormat == PrintFormat.A4Format && numberOfStoreyRowsAdded == maxNumberOfRows)
+                    if (printFormat == PrintFormat.A4Format && numberOfStoreyRowsAdded >= maxNumberOfRows)
                     {
                         tableBuilder.AddBottomLine()
                                     .HorizontalAlignment(HorizontalAlignment.Center)
