@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -10,6 +11,7 @@ using Common.InversionOfControl.Base;
 using Domain.Converter;
 using Domain.DataTransferObject.Enums;
 using Domain.File.IO;
+using Domain.Models.Dimension.FEMResult;
 using Domain.Print;
 using Domain.Services.Element;
 using Domain.Services.Loads;
@@ -257,12 +259,69 @@ namespace PrefabPrint.Tests
         }
 
         /// <summary>
-        /// The model, imported as the import does, then the 3D view's preview picture that the
-        /// front page waits for.
+        /// The anchorage table of the paged format, as the report's elevations print it: wall W3
+        /// beside W1 in its plane, and 20 sloping trusses from W1 into W3, each with 12 kN of
+        /// tension in the combination, so that each anchorage's load takes two rows (its x and y
+        /// parts). Their 40 rows do not fit on one page: the table breaks before an anchorage whose
+        /// rows no longer fit, each page of it has the header and the storey's cell, and every
+        /// truss's name stands in the element column.
         /// </summary>
-        private static IUnitOfWork ImportModel()
+        [Fact]
+        public void TwoRowAnchoragesBreakThePagedTableWhereTheirRowsNoLongerFitAndKeepTheirColumns()
         {
-            IUnitOfWork unitOfWork = AppKernel.ImportModel(AppKernel.Model);
+            var bars = new StringBuilder("<slab guid=\"" + Guid.NewGuid() + "\" name=\"W3\" type=\"wall\"><slab_part guid=\"" + Guid.NewGuid() + "\" name=\"W3.1\" complex_material=\"f0000000-0000-4000-8000-000000000001\" alignment=\"center\"><contour>" +
+                "<edge type=\"line\"><point x=\"6\" y=\"0\" z=\"0\" /><point x=\"12\" y=\"0\" z=\"0\" /></edge><edge type=\"line\"><point x=\"12\" y=\"0\" z=\"0\" /><point x=\"12\" y=\"0\" z=\"3\" /></edge>" +
+                "<edge type=\"line\"><point x=\"12\" y=\"0\" z=\"3\" /><point x=\"6\" y=\"0\" z=\"3\" /></edge><edge type=\"line\"><point x=\"6\" y=\"0\" z=\"3\" /><point x=\"6\" y=\"0\" z=\"0\" /></edge>" +
+                "</contour><thickness x=\"0\" y=\"0\" z=\"0\" val=\"0.2\" /></slab_part></slab>");
+            for (int i = 1; i <= 20; i++)
+            {
+                string z = (i / 10.0).ToString(CultureInfo.InvariantCulture), z2 = (i / 10.0 + 0.5).ToString(CultureInfo.InvariantCulture);
+                bars.Append("<bar guid=\"" + Guid.NewGuid() + "\" name=\"T" + i + "\" type=\"truss\"><bar_part guid=\"" + Guid.NewGuid() + "\" name=\"T" + i + ".1\" complex_material=\"f0000000-0000-4000-8000-000000000001\" complex_section=\"e0000000-0000-4000-8000-000000000001\">" +
+                    "<curve type=\"line\"><point x=\"5\" y=\"0\" z=\"" + z + "\" /><point x=\"7\" y=\"0\" z=\"" + z2 + "\" /></curve><local-y x=\"0\" y=\"1\" z=\"0\" /></bar_part>" +
+                    "<truss_behaviour><compression><fixed_neg_capacity /></compression><tension><fixed_neg_capacity /></tension></truss_behaviour></bar>");
+            }
+
+            IUnitOfWork unitOfWork = ImportModel(model => model.Replace("<loads>", bars + "<loads>"));
+            var uls = unitOfWork.LoadCombinationRepository.GetAll().Single();
+            uls.Active = true;
+            // The trusses' axial forces, where the results import puts the bars' results.
+            unitOfWork.BarResultRepository.AddRange(unitOfWork.ElementRepository.GetAll().Where(x => x.Name.StartsWith("T")).Select(x => (IFEMResult)new FEMResult
+            {
+                ElementGuid = x.Guid,
+                LoadCombinationGuid = uls.Guid,
+                LineResults = { new LineResult { Force = new Force(12, 0, 0) } },
+            }).ToList());
+            var settings = unitOfWork.PrintSettingsRepository;
+            var before = settings.GetAllPrintSettings();
+            settings.SetPrintFormat(PrintFormat.A4Format);
+            settings.SetPrintElevations(true);
+            string folder = NewPrintFolder();
+            IoC.Get<IPrinter>().PrintFile();
+            settings.SetAllPrintSettings(before, false);
+
+            var reader = new PdfReader(Pdfs(folder).Single());
+            int page = Enumerable.Range(1, reader.NumberOfPages).First(p => PdfText.Page(reader, p).Contains("Truss connections"));
+            var names = new List<string>();
+            for (; names.Count < 20 && page <= reader.NumberOfPages; page++)
+            {
+                var texts = PdfText.Texts(reader, page);
+                Assert.Contains(unitOfWork.StoreyRepository.GetAll().Single().Name, texts.Select(t => t.Text));
+                float elementColumn = Assert.Single(texts, t => t.Text == "Element").X;
+                var rows = texts.Where(t => Regex.IsMatch(t.Text, @"^T\d+$")).ToList();
+                Assert.All(rows, t => Assert.Equal((t.Text, elementColumn), (t.Text, t.X)));
+                names.AddRange(rows.Select(t => t.Text));
+            }
+
+            Assert.Equal(Enumerable.Range(1, 20).Select(i => "T" + i), names);
+        }
+
+        /// <summary>
+        /// The model, changed by edit if given, imported as the import does, then the 3D view's
+        /// preview picture that the front page waits for.
+        /// </summary>
+        private static IUnitOfWork ImportModel(Func<string, string> edit = null)
+        {
+            IUnitOfWork unitOfWork = edit == null ? AppKernel.ImportModel(AppKernel.Model) : AppKernel.ImportModel(edit);
 
             // A plain path: GDI+ saves the picture natively, past MONO_IOMAP's mapping of "\\".
             IoC.Get<IFileLocations>().EyeshotDirectory = Path.Combine(AppKernel.SetUp(), "Eyeshot");
