@@ -7,6 +7,7 @@ using System.Reflection;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading;
+using Common.Geometry;
 using Common.InversionOfControl.Base;
 using Domain.Converter;
 using Domain.DataTransferObject.Enums;
@@ -16,10 +17,12 @@ using Domain.Print;
 using Domain.Services.Element;
 using Domain.Services.Loads;
 using Domain.Services.Print.Shells;
+using Domain.Services.Selector;
 using Domain.UnitOfWork;
 using FluentPDF.File;
 using iTextSharp.text.pdf;
 using Ninject;
+using PrefabPrint.Print.Tables.Loads.LineLoads;
 using PrefabPrint.ViewModels.Pages;
 using PrefabPrint.ViewModels.Pages.Print;
 using PribeDex.Eyeshot_src.ViewModels;
@@ -313,6 +316,43 @@ namespace PrefabPrint.Tests
             }
 
             Assert.Equal(Enumerable.Range(1, 20).Select(i => "T" + i), names);
+        }
+
+        /// <summary>
+        /// The line-load table in the paged format, which never breaks it, started low on the
+        /// page, where fewer rows fit than the storey has: the storey's cell spans all its rows,
+        /// so every row's load stays in its column as the table runs on to the next page. Its
+        /// rows are W1's one line load in its plane, 5 kN/m down at 2 m height (6,75 kN/m in the
+        /// combination), as the table takes the plane's loads, listed 20 times.
+        /// </summary>
+        [Fact]
+        public void TheLineLoadTableOfAFormatThatDoesNotBreakItKeepsEachRowInItsColumnsPastThePage()
+        {
+            IUnitOfWork unitOfWork = AppKernel.ImportModel(model => model.Replace("<load_case ", "<line_load load_case=\"10000000-0000-4000-8000-000000000001\" guid=\"" + Guid.NewGuid() + "\" load_type=\"force\" load_dir=\"constant\" load_projection=\"false\">" +
+                "<edge><point x=\"1\" y=\"0\" z=\"2\" /><point x=\"5\" y=\"0\" z=\"2\" /><normal x=\"0\" y=\"-1\" z=\"0\" /></edge><direction x=\"0\" y=\"0\" z=\"-1\" /><normal x=\"0\" y=\"-1\" z=\"0\" />" +
+                "<load x=\"1\" y=\"0\" z=\"2\" val=\"5\" /><load x=\"5\" y=\"0\" z=\"2\" val=\"5\" /></line_load><load_case "));
+            var settings = unitOfWork.PrintSettingsRepository;
+            var format = settings.GetPrintFormat();
+            settings.SetPrintFormat(PrintFormat.A4Format);
+            string path = Path.Combine(NewPrintFolder(), "loads.pdf");
+            var pdf = IoC.Get<IPdfBuilder>();
+            pdf.Path(path).Add.Page().NewPage(FluentPDF.Enum.PaperSize.A4).IsPortrait();
+            // As the elevation of W1's plane selects its loads.
+            var selector = IoC.Get<IBuildingSelector>();
+            selector.Clear().Location.Set.Plane(unitOfWork.ElementRepository.GetAll().Single(x => x.Name == "W1").GetPlane()).SetLocation();
+            selector.Loads.Set.LoadCombination(unitOfWork.LoadCombinationRepository.GetAll().Single().Guid);
+            var load = selector.Loads.Get.LineLoadsNormalToAxis().Single();
+
+            // 100 mm above the page's foot: fewer rows fit than the 20.
+            pdf.Set.CursorPositionPage(0, 100);
+            IoC.Get<PdfLineLoadTable>().Create(Enumerable.Repeat(load, 20), ForceType.ForceY, new Point2D(0, 0), false);
+            pdf.Close();
+            settings.SetPrintFormat(format);
+
+            var reader = new PdfReader(path);
+            var values = Enumerable.Range(1, reader.NumberOfPages).SelectMany(p => PdfText.Texts(reader, p)).Where(t => t.Text == "6,75").ToList();
+            Assert.All(values, t => Assert.Equal(values[0].X, t.X));
+            Assert.Equal(20, values.Count);
         }
 
         /// <summary>
