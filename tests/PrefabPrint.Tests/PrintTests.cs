@@ -14,6 +14,7 @@ using Domain.DataTransferObject.Enums;
 using Domain.File.IO;
 using Domain.Models.Dimension.FEMResult;
 using Domain.Print;
+using Domain.Rotation2D.Reactions;
 using Domain.Services.Element;
 using Domain.Services.Loads;
 using Domain.Services.Print.Shells;
@@ -23,6 +24,8 @@ using FluentPDF.File;
 using iTextSharp.text.pdf;
 using Ninject;
 using PrefabPrint.Print.Tables.Loads.LineLoads;
+using PrefabPrint.Print.Tables.EdgeConnections;
+using PrefabPrint.Print.Tables.ShellInformation;
 using PrefabPrint.ViewModels.Pages;
 using PrefabPrint.ViewModels.Pages.Print;
 using PribeDex.Eyeshot_src.ViewModels;
@@ -262,6 +265,45 @@ namespace PrefabPrint.Tests
         }
 
         /// <summary>
+        /// Tables of W1's elevation started near the page bottom, as after a tall drawing. The
+        /// combined normal and shear table (the model with its results: one reaction, along the
+        /// wall's top), here in two rows: in the A3 format, where the table breaks pages, not even
+        /// one row fits, so the table goes on on a new page, with its storey cell; in the A4
+        /// format, which never breaks it, one row fits, and the storey cell still spans both rows,
+        /// so the second row's cells stay in their columns. The element information table, which
+        /// breaks pages in the A4 format, likewise goes on on a new page, with its storey cell,
+        /// when no row fits.
+        /// </summary>
+        [Fact]
+        public void TablesStartedNearThePageBottomKeepTheStoreyCellOverAllTheirRows()
+        {
+            IUnitOfWork unitOfWork = AppKernel.ImportModelWithResults();
+            string storey = unitOfWork.StoreyRepository.GetAll().Single().Name;
+            // W1's elevation with the combination chosen, as the elevations chapter selects them.
+            var selector = IoC.Get<IBuildingSelector>();
+            selector.Clear().Location.Set.Plane(IoC.Get<IElementService>().GetUniquePlanes().First()).SetLocation();
+            selector.Loads.Set.LoadCombination(unitOfWork.LoadCombinationRepository.GetAll().Single().Guid);
+            var reaction = selector.GetReactions.GetNormalAndShearEdgeConnectionReaction().Single();
+            var rows = new List<ReactionSegment2D> { reaction, reaction };
+
+            // The reactions start on an A3 page. The table's header, placed as the table starts,
+            // takes about 17 mm: 30 mm above the bottom margin leave floor(13 / 6.93) - 3 = -2
+            // rows, 48 mm leave floor(31 / 6.93) - 3 = 1.
+            var a3 = PrintTable(PrintFormat.FullSizeFormat, FluentPDF.Enum.PaperSize.A3, 30, () => IoC.Get<CombinedNormalAndShearLoadTable>().Create(rows, new Point2D(0, 0), ""));
+            Assert.Contains(a3, t => t.Text == storey);
+            var a4 = PrintTable(PrintFormat.A4Format, FluentPDF.Enum.PaperSize.A3, 48, () => IoC.Get<CombinedNormalAndShearLoadTable>().Create(rows, new Point2D(0, 0), ""));
+            // Each row's end X, 6 m, in the same column.
+            var endXs = a4.Where(t => t.Text == "6").Select(t => t.X).ToList();
+            Assert.Equal(2, endXs.Count);
+            Assert.Equal(endXs[0], endXs[1]);
+
+            // The summary's element information starts on an A4 page; its heading and the wall's
+            // size take about 47 mm before the table: 60 mm leave -2 rows.
+            var shells = PrintTable(PrintFormat.A4Format, FluentPDF.Enum.PaperSize.A4, 60, () => IoC.Get<PdfShellInformationTable>().CreateWeightInformation(new Point2D(0, 0)));
+            Assert.Contains(shells, t => t.Text == storey);
+        }
+
+        /// <summary>
         /// The anchorage table of the paged format, as the report's elevations print it: wall W3
         /// beside W1 in its plane, and 20 sloping trusses from W1 into W3, each with 12 kN of
         /// tension in the combination, so that each anchorage's load takes two rows (its x and y
@@ -331,26 +373,15 @@ namespace PrefabPrint.Tests
             IUnitOfWork unitOfWork = AppKernel.ImportModel(model => model.Replace("<load_case ", "<line_load load_case=\"10000000-0000-4000-8000-000000000001\" guid=\"" + Guid.NewGuid() + "\" load_type=\"force\" load_dir=\"constant\" load_projection=\"false\">" +
                 "<edge><point x=\"1\" y=\"0\" z=\"2\" /><point x=\"5\" y=\"0\" z=\"2\" /><normal x=\"0\" y=\"-1\" z=\"0\" /></edge><direction x=\"0\" y=\"0\" z=\"-1\" /><normal x=\"0\" y=\"-1\" z=\"0\" />" +
                 "<load x=\"1\" y=\"0\" z=\"2\" val=\"5\" /><load x=\"5\" y=\"0\" z=\"2\" val=\"5\" /></line_load><load_case "));
-            var settings = unitOfWork.PrintSettingsRepository;
-            var format = settings.GetPrintFormat();
-            settings.SetPrintFormat(PrintFormat.A4Format);
-            string path = Path.Combine(NewPrintFolder(), "loads.pdf");
-            var pdf = IoC.Get<IPdfBuilder>();
-            pdf.Path(path).Add.Page().NewPage(FluentPDF.Enum.PaperSize.A4).IsPortrait();
             // As the elevation of W1's plane selects its loads.
             var selector = IoC.Get<IBuildingSelector>();
             selector.Clear().Location.Set.Plane(unitOfWork.ElementRepository.GetAll().Single(x => x.Name == "W1").GetPlane()).SetLocation();
             selector.Loads.Set.LoadCombination(unitOfWork.LoadCombinationRepository.GetAll().Single().Guid);
             var load = selector.Loads.Get.LineLoadsNormalToAxis().Single();
 
-            // 100 mm above the page's foot: fewer rows fit than the 20.
-            pdf.Set.CursorPositionPage(0, 100);
-            IoC.Get<PdfLineLoadTable>().Create(Enumerable.Repeat(load, 20), ForceType.ForceY, new Point2D(0, 0), false);
-            pdf.Close();
-            settings.SetPrintFormat(format);
-
-            var reader = new PdfReader(path);
-            var values = Enumerable.Range(1, reader.NumberOfPages).SelectMany(p => PdfText.Texts(reader, p)).Where(t => t.Text == "6,75").ToList();
+            // 87 mm above the bottom margin: fewer rows fit than the 20.
+            var values = PrintTable(PrintFormat.A4Format, FluentPDF.Enum.PaperSize.A4, 87, () => IoC.Get<PdfLineLoadTable>().Create(Enumerable.Repeat(load, 20), ForceType.ForceY, new Point2D(0, 0), false))
+                .Where(t => t.Text == "6,75").ToList();
             Assert.All(values, t => Assert.Equal(values[0].X, t.X));
             Assert.Equal(20, values.Count);
         }
@@ -373,6 +404,32 @@ namespace PrefabPrint.Tests
             var worker = (ModelBuilderWorker)typeof(EyeshotVM).GetField("modelBuilderWorker", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(eyeshot);
             worker.SavePreviewPicture(eyeshot.Viewport.ImpactViewport);
             return unitOfWork;
+        }
+
+        /// <summary>
+        /// Prints a table in the format on a new page, A3 landscape or A4 portrait as the report
+        /// gives them, started heightAboveMargin mm above the bottom margin, and returns the texts of
+        /// all pages.
+        /// </summary>
+        private static List<(string Text, float X, float Y)> PrintTable(PrintFormat format, FluentPDF.Enum.PaperSize paper, double heightAboveMargin, Action create)
+        {
+            var settings = IoC.Get<IUnitOfWork>().PrintSettingsRepository;
+            var before = settings.GetPrintFormat();
+            settings.SetPrintFormat(format);
+            string path = Path.Combine(NewPrintFolder(), "table.pdf");
+            var pdfBuilder = IoC.Get<IPdfBuilder>();
+            var page = pdfBuilder.Path(path).Add.Page().NewPage(paper);
+            if (paper == FluentPDF.Enum.PaperSize.A3)
+                page.IsLandScape();
+            else
+                page.IsPortrait();
+            pdfBuilder.Set.CursorPositionPage(0, pdfBuilder.Document.GetBottomMargin() / 72 * 25.4 + heightAboveMargin);
+            create();
+            pdfBuilder.Close();
+            settings.SetPrintFormat(before);
+
+            var reader = new PdfReader(path);
+            return Enumerable.Range(1, reader.NumberOfPages).SelectMany(number => PdfText.Texts(reader, number)).ToList();
         }
 
         private static string NewPrintFolder()
