@@ -1,23 +1,31 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading;
+using Common.Geometry;
 using Common.InversionOfControl.Base;
 using Domain.Converter;
 using Domain.DataTransferObject.Enums;
 using Domain.File.IO;
+using Domain.Models.Dimension.FEMResult;
 using Domain.Print;
+using Domain.Rotation2D.Reactions;
 using Domain.Services.Element;
 using Domain.Services.Loads;
 using Domain.Services.Print.Shells;
+using Domain.Services.Selector;
 using Domain.UnitOfWork;
 using FluentPDF.File;
 using iTextSharp.text.pdf;
 using Ninject;
+using PrefabPrint.Print.Tables.Loads.LineLoads;
+using PrefabPrint.Print.Tables.EdgeConnections;
+using PrefabPrint.Print.Tables.ShellInformation;
 using PrefabPrint.ViewModels.Pages;
 using PrefabPrint.ViewModels.Pages.Print;
 using PribeDex.Eyeshot_src.ViewModels;
@@ -257,12 +265,134 @@ namespace PrefabPrint.Tests
         }
 
         /// <summary>
-        /// The model, imported as the import does, then the 3D view's preview picture that the
-        /// front page waits for.
+        /// Tables of W1's elevation started near the page bottom, as after a tall drawing. The
+        /// combined normal and shear table (the model with its results: one reaction, along the
+        /// wall's top), here in two rows: in the A3 format, where the table breaks pages, not even
+        /// one row fits, so the table goes on on a new page, with its storey cell; in the A4
+        /// format, which never breaks it, one row fits, and the storey cell still spans both rows,
+        /// so the second row's cells stay in their columns. The element information table, which
+        /// breaks pages in the A4 format, likewise goes on on a new page, with its storey cell,
+        /// when no row fits.
         /// </summary>
-        private static IUnitOfWork ImportModel()
+        [Fact]
+        public void TablesStartedNearThePageBottomKeepTheStoreyCellOverAllTheirRows()
         {
-            IUnitOfWork unitOfWork = AppKernel.ImportModel(AppKernel.Model);
+            IUnitOfWork unitOfWork = AppKernel.ImportModelWithResults();
+            string storey = unitOfWork.StoreyRepository.GetAll().Single().Name;
+            // W1's elevation with the combination chosen, as the elevations chapter selects them.
+            var selector = IoC.Get<IBuildingSelector>();
+            selector.Clear().Location.Set.Plane(IoC.Get<IElementService>().GetUniquePlanes().First()).SetLocation();
+            selector.Loads.Set.LoadCombination(unitOfWork.LoadCombinationRepository.GetAll().Single().Guid);
+            var reaction = selector.GetReactions.GetNormalAndShearEdgeConnectionReaction().Single();
+            var rows = new List<ReactionSegment2D> { reaction, reaction };
+
+            // The reactions start on an A3 page. The table's header, placed as the table starts,
+            // takes about 17 mm: 30 mm above the bottom margin leave floor(13 / 6.93) - 3 = -2
+            // rows, 48 mm leave floor(31 / 6.93) - 3 = 1.
+            var a3 = PrintTable(PrintFormat.FullSizeFormat, FluentPDF.Enum.PaperSize.A3, 30, () => IoC.Get<CombinedNormalAndShearLoadTable>().Create(rows, new Point2D(0, 0), ""));
+            Assert.Contains(a3, t => t.Text == storey);
+            var a4 = PrintTable(PrintFormat.A4Format, FluentPDF.Enum.PaperSize.A3, 48, () => IoC.Get<CombinedNormalAndShearLoadTable>().Create(rows, new Point2D(0, 0), ""));
+            // Each row's end X, 6 m, in the same column.
+            var endXs = a4.Where(t => t.Text == "6").Select(t => t.X).ToList();
+            Assert.Equal(2, endXs.Count);
+            Assert.Equal(endXs[0], endXs[1]);
+
+            // The summary's element information starts on an A4 page; its heading and the wall's
+            // size take about 47 mm before the table: 60 mm leave -2 rows.
+            var shells = PrintTable(PrintFormat.A4Format, FluentPDF.Enum.PaperSize.A4, 60, () => IoC.Get<PdfShellInformationTable>().CreateWeightInformation(new Point2D(0, 0)));
+            Assert.Contains(shells, t => t.Text == storey);
+        }
+
+        /// <summary>
+        /// The anchorage table of the paged format, as the report's elevations print it: wall W3
+        /// beside W1 in its plane, and 20 sloping trusses from W1 into W3, each with 12 kN of
+        /// tension in the combination, so that each anchorage's load takes two rows (its x and y
+        /// parts). Their 40 rows do not fit on one page: the table breaks before an anchorage whose
+        /// rows no longer fit, each page of it has the header and the storey's cell, and every
+        /// truss's name stands in the element column.
+        /// </summary>
+        [Fact]
+        public void TwoRowAnchoragesBreakThePagedTableWhereTheirRowsNoLongerFitAndKeepTheirColumns()
+        {
+            var bars = new StringBuilder("<slab guid=\"" + Guid.NewGuid() + "\" name=\"W3\" type=\"wall\"><slab_part guid=\"" + Guid.NewGuid() + "\" name=\"W3.1\" complex_material=\"f0000000-0000-4000-8000-000000000001\" alignment=\"center\"><contour>" +
+                "<edge type=\"line\"><point x=\"6\" y=\"0\" z=\"0\" /><point x=\"12\" y=\"0\" z=\"0\" /></edge><edge type=\"line\"><point x=\"12\" y=\"0\" z=\"0\" /><point x=\"12\" y=\"0\" z=\"3\" /></edge>" +
+                "<edge type=\"line\"><point x=\"12\" y=\"0\" z=\"3\" /><point x=\"6\" y=\"0\" z=\"3\" /></edge><edge type=\"line\"><point x=\"6\" y=\"0\" z=\"3\" /><point x=\"6\" y=\"0\" z=\"0\" /></edge>" +
+                "</contour><thickness x=\"0\" y=\"0\" z=\"0\" val=\"0.2\" /></slab_part></slab>");
+            for (int i = 1; i <= 20; i++)
+            {
+                string z = (i / 10.0).ToString(CultureInfo.InvariantCulture), z2 = (i / 10.0 + 0.5).ToString(CultureInfo.InvariantCulture);
+                bars.Append("<bar guid=\"" + Guid.NewGuid() + "\" name=\"T" + i + "\" type=\"truss\"><bar_part guid=\"" + Guid.NewGuid() + "\" name=\"T" + i + ".1\" complex_material=\"f0000000-0000-4000-8000-000000000001\" complex_section=\"e0000000-0000-4000-8000-000000000001\">" +
+                    "<curve type=\"line\"><point x=\"5\" y=\"0\" z=\"" + z + "\" /><point x=\"7\" y=\"0\" z=\"" + z2 + "\" /></curve><local-y x=\"0\" y=\"1\" z=\"0\" /></bar_part>" +
+                    "<truss_behaviour><compression><fixed_neg_capacity /></compression><tension><fixed_neg_capacity /></tension></truss_behaviour></bar>");
+            }
+
+            IUnitOfWork unitOfWork = ImportModel(model => model.Replace("<loads>", bars + "<loads>"));
+            var uls = unitOfWork.LoadCombinationRepository.GetAll().Single();
+            uls.Active = true;
+            // The trusses' axial forces, where the results import puts the bars' results.
+            unitOfWork.BarResultRepository.AddRange(unitOfWork.ElementRepository.GetAll().Where(x => x.Name.StartsWith("T")).Select(x => (IFEMResult)new FEMResult
+            {
+                ElementGuid = x.Guid,
+                LoadCombinationGuid = uls.Guid,
+                LineResults = { new LineResult { Force = new Force(12, 0, 0) } },
+            }).ToList());
+            var settings = unitOfWork.PrintSettingsRepository;
+            var before = settings.GetAllPrintSettings();
+            settings.SetPrintFormat(PrintFormat.A4Format);
+            settings.SetPrintElevations(true);
+            string folder = NewPrintFolder();
+            IoC.Get<IPrinter>().PrintFile();
+            settings.SetAllPrintSettings(before, false);
+
+            var reader = new PdfReader(Pdfs(folder).Single());
+            int page = Enumerable.Range(1, reader.NumberOfPages).First(p => PdfText.Page(reader, p).Contains("Truss connections"));
+            var names = new List<string>();
+            for (; names.Count < 20 && page <= reader.NumberOfPages; page++)
+            {
+                var texts = PdfText.Texts(reader, page);
+                Assert.Contains(unitOfWork.StoreyRepository.GetAll().Single().Name, texts.Select(t => t.Text));
+                float elementColumn = Assert.Single(texts, t => t.Text == "Element").X;
+                var rows = texts.Where(t => Regex.IsMatch(t.Text, @"^T\d+$")).ToList();
+                Assert.All(rows, t => Assert.Equal((t.Text, elementColumn), (t.Text, t.X)));
+                names.AddRange(rows.Select(t => t.Text));
+            }
+
+            Assert.Equal(Enumerable.Range(1, 20).Select(i => "T" + i), names);
+        }
+
+        /// <summary>
+        /// The line-load table in the paged format, which never breaks it, started low on the
+        /// page, where fewer rows fit than the storey has: the storey's cell spans all its rows,
+        /// so every row's load stays in its column as the table runs on to the next page. Its
+        /// rows are W1's one line load in its plane, 5 kN/m down at 2 m height (6,75 kN/m in the
+        /// combination), as the table takes the plane's loads, listed 20 times.
+        /// </summary>
+        [Fact]
+        public void TheLineLoadTableOfAFormatThatDoesNotBreakItKeepsEachRowInItsColumnsPastThePage()
+        {
+            IUnitOfWork unitOfWork = AppKernel.ImportModel(model => model.Replace("<load_case ", "<line_load load_case=\"10000000-0000-4000-8000-000000000001\" guid=\"" + Guid.NewGuid() + "\" load_type=\"force\" load_dir=\"constant\" load_projection=\"false\">" +
+                "<edge><point x=\"1\" y=\"0\" z=\"2\" /><point x=\"5\" y=\"0\" z=\"2\" /><normal x=\"0\" y=\"-1\" z=\"0\" /></edge><direction x=\"0\" y=\"0\" z=\"-1\" /><normal x=\"0\" y=\"-1\" z=\"0\" />" +
+                "<load x=\"1\" y=\"0\" z=\"2\" val=\"5\" /><load x=\"5\" y=\"0\" z=\"2\" val=\"5\" /></line_load><load_case "));
+            // As the elevation of W1's plane selects its loads.
+            var selector = IoC.Get<IBuildingSelector>();
+            selector.Clear().Location.Set.Plane(unitOfWork.ElementRepository.GetAll().Single(x => x.Name == "W1").GetPlane()).SetLocation();
+            selector.Loads.Set.LoadCombination(unitOfWork.LoadCombinationRepository.GetAll().Single().Guid);
+            var load = selector.Loads.Get.LineLoadsNormalToAxis().Single();
+
+            // 87 mm above the bottom margin: fewer rows fit than the 20.
+            var values = PrintTable(PrintFormat.A4Format, FluentPDF.Enum.PaperSize.A4, 87, () => IoC.Get<PdfLineLoadTable>().Create(Enumerable.Repeat(load, 20), ForceType.ForceY, new Point2D(0, 0), false))
+                .Where(t => t.Text == "6,75").ToList();
+            Assert.All(values, t => Assert.Equal(values[0].X, t.X));
+            Assert.Equal(20, values.Count);
+        }
+
+        /// <summary>
+        /// The model, changed by edit if given, imported as the import does, then the 3D view's
+        /// preview picture that the front page waits for.
+        /// </summary>
+        private static IUnitOfWork ImportModel(Func<string, string> edit = null)
+        {
+            IUnitOfWork unitOfWork = edit == null ? AppKernel.ImportModel(AppKernel.Model) : AppKernel.ImportModel(edit);
 
             // A plain path: GDI+ saves the picture natively, past MONO_IOMAP's mapping of "\\".
             IoC.Get<IFileLocations>().EyeshotDirectory = Path.Combine(AppKernel.SetUp(), "Eyeshot");
@@ -274,6 +404,32 @@ namespace PrefabPrint.Tests
             var worker = (ModelBuilderWorker)typeof(EyeshotVM).GetField("modelBuilderWorker", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(eyeshot);
             worker.SavePreviewPicture(eyeshot.Viewport.ImpactViewport);
             return unitOfWork;
+        }
+
+        /// <summary>
+        /// Prints a table in the format on a new page, A3 landscape or A4 portrait as the report
+        /// gives them, started heightAboveMargin mm above the bottom margin, and returns the texts of
+        /// all pages.
+        /// </summary>
+        private static List<(string Text, float X, float Y)> PrintTable(PrintFormat format, FluentPDF.Enum.PaperSize paper, double heightAboveMargin, Action create)
+        {
+            var settings = IoC.Get<IUnitOfWork>().PrintSettingsRepository;
+            var before = settings.GetPrintFormat();
+            settings.SetPrintFormat(format);
+            string path = Path.Combine(NewPrintFolder(), "table.pdf");
+            var pdfBuilder = IoC.Get<IPdfBuilder>();
+            var page = pdfBuilder.Path(path).Add.Page().NewPage(paper);
+            if (paper == FluentPDF.Enum.PaperSize.A3)
+                page.IsLandScape();
+            else
+                page.IsPortrait();
+            pdfBuilder.Set.CursorPositionPage(0, pdfBuilder.Document.GetBottomMargin() / 72 * 25.4 + heightAboveMargin);
+            create();
+            pdfBuilder.Close();
+            settings.SetPrintFormat(before);
+
+            var reader = new PdfReader(path);
+            return Enumerable.Range(1, reader.NumberOfPages).SelectMany(number => PdfText.Texts(reader, number)).ToList();
         }
 
         private static string NewPrintFolder()
